@@ -1,0 +1,9 @@
+namespace IntelligentPlanning.CustomControls
+{
+    public enum ScrollDirection
+    {
+        RightToLeft,
+        LeftToRight,
+        Bouncing
+    }
+}

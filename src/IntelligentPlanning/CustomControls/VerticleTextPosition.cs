@@ -1,0 +1,9 @@
+namespace IntelligentPlanning.CustomControls
+{
+    public enum VerticleTextPosition
+    {
+        Top,
+        Center,
+        Botom
+    }
+}

@@ -1,0 +1,16 @@
+using Utility;
+
+namespace IntelligentPlanning
+{
+    public class JDYL : QuickLinePlatform
+    {
+        protected override string App_Key { get => "YOUR_APP_KEY"; }
+
+        public override string GetBetsLotteryID(ConfigurationStatus.LotteryType pType)
+        {
+            string lotteryPlatformMapping;
+            AppState.scaccountData_0.Configuration.LotteryPlatformMapping.TryGetValue(pType.ToString(), out lotteryPlatformMapping);
+            return lotteryPlatformMapping;
+        }
+    }
+}

@@ -1,0 +1,42 @@
+using IntelligentPlanning.Models.Dzyl;
+using Newtonsoft.Json;
+
+namespace IntelligentPlanning
+{
+    public class XBYL : DzylApiClient
+    {
+        protected override bool IsPrizeFromApi
+        {
+            get => true;
+        }
+
+        protected override bool IsDoRefreshToken
+        {
+            get => false;
+        }
+
+        public override void GetAccountsMem(ConfigurationStatus.LotteryType pType, ConfigurationStatus.SCAccountData pInfo)
+        {
+            try
+            {
+                string uri = GetAccountsMemLine(pType);
+                string @ret = GetIndexLine();
+                string html = "";
+                string param = "";
+                HttpHelper.GetResponse1(ref html, uri, "POST", param, @ret, 10000);
+                var dz = JsonConvert.DeserializeObject<XbylMoneyResponse>(html);
+                AppState.scaccountData_0.BankBalance = dz.data.money;
+            }
+            catch
+            {
+            }
+        }
+
+        public override string GetBetsLotteryID(ConfigurationStatus.LotteryType pType)
+        {
+            string lotteryPlatformMapping;
+            AppState.scaccountData_0.Configuration.LotteryPlatformMapping.TryGetValue(pType.ToString(), out lotteryPlatformMapping);
+            return lotteryPlatformMapping;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using IntelligentPlanning.Models.Dzyl;
+
+namespace IntelligentPlanning
+{
+
+    public class XbylMoneyResponse : DzylResponse<DzylMoney>
+    {
+    }
+}

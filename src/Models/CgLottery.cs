@@ -1,0 +1,10 @@
+/*
+ * Lottery list reply whose data holds the available lotteries.
+ */
+namespace Models
+{
+    public class CgLottery
+    {
+        public CgLotteryData data { get; set; }
+    }
+}
