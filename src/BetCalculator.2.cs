@@ -1,5 +1,5 @@
 using IntelligentPlanning;
-using IntelligentPlanning.ConfigurationStatus;
+using static IntelligentPlanning.ConfigurationStatus;
 using IntelligentPlanning.Properties;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;

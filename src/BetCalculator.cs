@@ -208,7 +208,6 @@ internal partial class BetCalculator
 		}
 	}
 
-	public static string NextExpect { get; set; }
 
 	public static void RestoreControlStates(List<Control> pControlList, string keyPath)
 	{

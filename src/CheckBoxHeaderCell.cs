@@ -9,7 +9,7 @@ using System.Windows.Forms.VisualStyles;
 using System.Drawing;
 using System.Windows.Forms;
 
-internal  class  CheckBoxHeaderCell : DataGridViewColumnHeaderCell
+internal partial class CheckBoxHeaderCell : DataGridViewColumnHeaderCell
 {
 	public bool showCheckBox;
 

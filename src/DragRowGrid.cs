@@ -17,7 +17,7 @@ using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 
-internal class DragRowGrid : DataGridView {
+internal partial class DragRowGrid : DataGridView {
     private bool rowDragEnabled;
     private bool externalVirtualMode;
     private bool dropAtTop;

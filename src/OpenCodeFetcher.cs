@@ -23,6 +23,7 @@ using Microsoft.Win32;
 using Microsoft.VisualBasic;
 using Newtonsoft.Json;
 using Models;
+using IntelligentPlanning.Models;
 using System.Threading;
 using static IntelligentPlanning.ConfigurationStatus;
 
@@ -30,7 +31,7 @@ using static IntelligentPlanning.ConfigurationStatus;
 /// One instance serves one LotteryType on one platform; the constructor loads the stored history at
 /// once, so Context paths and Codes are ready before the first PublishCodes call.
 /// </summary>
-class OpenCodeFetcher
+partial class OpenCodeFetcher
 {
 	/// <summary>
 	/// Static, so SetOpenCode calls from every OpenCodeFetcher instance share this one lock, not

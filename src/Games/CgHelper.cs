@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Web;
-using Games.Models;
+using Models;
 using IntelligentPlanning;
 using static IntelligentPlanning.ConfigurationStatus;
 using Newtonsoft.Json;

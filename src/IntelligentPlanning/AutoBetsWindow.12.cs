@@ -7,9 +7,6 @@
  * context classes carry captured state for predicates, comparers and event handlers that filter
  * plans, sort lottery types, total winnings and report error counts.
  */
-using CTA7FrameUI;
-using CTA7FrameUI.Base;
-using CTA7FrameUI.EventParam;
 using IntelligentPlanning.CustomControls;
 using Models;
 using System;

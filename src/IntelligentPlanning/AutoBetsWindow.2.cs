@@ -10,16 +10,7 @@
  * these methods through static AppState and AppStatus rather than through parameters or return
  * values.
  */
-using DevExpress.XtraCharts;
-using Ext;
-using Hotkeys;
-using Hotkeys.Utilities;
-using IntelligentPlanning.BaseClass;
 using IntelligentPlanning.Models;
-using IntelligentPlanning.PT;
-using IntelligentPlanning.zdbase;
-using Lzma;
-using MdiTabControl;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.Logging;
 using Newtonsoft.Json;
@@ -33,8 +24,6 @@ using System.Net.NetworkInformation;
 using System.Runtime.Serialization.Json;
 using System.Security.Cryptography;
 using System.Windows.Forms;
-using Vold.Assets;
-using WebUtil;
 
 namespace IntelligentPlanning
 {

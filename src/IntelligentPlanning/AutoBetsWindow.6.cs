@@ -130,7 +130,7 @@ namespace IntelligentPlanning
 
             // A profit or loss limit hit here empties the whole map, so the time check and
             // stop-add filter below then work on an empty map.
-            ClearBetsOutsideProfitRange(ref codeDic, autoBets, betsScheme, plan.GetSingleFNGain);
+            ClearBetsOutsideProfitRange(ref codeDic, autoBets, betsScheme, (double)plan.GetSingleFNGain);
 
             // 投票していい時間帯かチェック (E.G. 19~21時までは投資しない)
             ClearBetsOutsideTimeWindow(ref codeDic, autoBets, betsScheme);

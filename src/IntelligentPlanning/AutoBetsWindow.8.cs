@@ -1,4 +1,4 @@
-using ConfigurationStatus;
+using static IntelligentPlanning.ConfigurationStatus;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -10,7 +10,7 @@
  * read them through CellValueNeeded. Tab visibility is kept in ShowTaps, read from and written to
  * one comma-separated registry value.
  */
-using ConfigurationStatus;
+using static IntelligentPlanning.ConfigurationStatus;
 using IntelligentPlanning.Properties;
 using System;
 using System.Collections.Generic;
@@ -540,7 +540,7 @@ namespace IntelligentPlanning
 			{
 				this.Egv_BTFNMain.Columns[i].SortMode = DataGridViewColumnSortMode.NotSortable;
 			}
-			this.LoadBTFNFiles(this.BTFNPath);
+			this.LoadBTFNFiles(BTFNPath);
 		}
 		/// <summary>
 		/// Loads every .txt file in the folder as a progression scheme named after the file.
@@ -600,7 +600,7 @@ namespace IntelligentPlanning
 		{
 			if (path == "")
 			{
-				path = this.BTFNPath;
+				path = BTFNPath;
 			}
 			bool result = true;
 			AppHelper.EnsureDirectory(path);
@@ -628,7 +628,7 @@ namespace IntelligentPlanning
 			string text = this.GetSelectedBTFNName();
 			if (!(text == ""))
 			{
-				string text2 = this.BTFNPath + text + ".txt";
+				string text2 = BTFNPath + text + ".txt";
 				if (AppHelper.ShowConfirm("是否要删除方案【" + text + "】？", true, MessageBoxIcon.Asterisk, ""))
 				{
 					File.Delete(text2);
@@ -810,7 +810,7 @@ namespace IntelligentPlanning
 		/// </summary>
 		private void Ckb_BTFNEdit_Click(object sender, EventArgs e)
 		{
-			string text = this.BTFNPath;
+			string text = BTFNPath;
 			AppHelper.EnsureDirectory(text);
 			string text2 = this.GetSelectedBTFNName();
 			if (!(text2 == ""))

@@ -13,13 +13,11 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Linq;
-using mshtml;
 using System.IO;
 using System.Threading;
 using System.Net.Security;
 using IntelligentPlanning.CustomControls;
 using System.Media;
-using MdiTabControl;
 using System.Management;
 using Microsoft.VisualBasic;
 using System.Web.Security;
@@ -32,7 +30,7 @@ namespace IntelligentPlanning
 		/// Public, unlike the other fields here, so code outside this form can reach the
 		/// FrmRunProgress instance it holds.
 		/// </summary>
-		public FrmRunProgress runProgress;
+		public static FrmRunProgress runProgress;
 		/// <summary>
 		/// components2 and the later components field are two separate IContainer references, so
 		/// disposing one does not dispose anything registered only in the other.

@@ -7,8 +7,9 @@
  * login-count list must be loaded with its Set...Info method before Set...Data adds keys and
  * Save... writes them back.
  */
-using ConfigurationStatus;
+using static IntelligentPlanning.ConfigurationStatus;
 using Models;
+using IntelligentPlanning.Models;
 using System;
 using System.Collections.Generic;
 using System.Linq;

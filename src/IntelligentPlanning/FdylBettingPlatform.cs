@@ -1,4 +1,4 @@
-using IntelligentPlanning.Games;
+using Games;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

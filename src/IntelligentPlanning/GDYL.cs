@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using ConfigurationStatus;
+using static IntelligentPlanning.ConfigurationStatus;
 using System.IO;
 using System.Net;
 using Games;

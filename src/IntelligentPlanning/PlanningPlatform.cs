@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using IntelligentPlanning.Games;
+using Games;
 using Newtonsoft.Json;
 
 namespace IntelligentPlanning

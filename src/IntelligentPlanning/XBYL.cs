@@ -1,4 +1,3 @@
-using IntelligentPlanning.Models.Dzyl;
 using Newtonsoft.Json;
 
 namespace IntelligentPlanning

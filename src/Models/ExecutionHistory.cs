@@ -3,7 +3,7 @@
  */
 using System;
 
-namespace Models
+namespace IntelligentPlanning.Models
 {
     public class ExecutionHistory
     {

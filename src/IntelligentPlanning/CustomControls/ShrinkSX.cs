@@ -6,7 +6,7 @@
  * SetControlInfoByReg. SaveControlInfoByReg must run after that: it reuses the same path and
  * lists, then asks each child panel to save its own state.
  */
-using ConfigurationStatus;
+using static IntelligentPlanning.ConfigurationStatus;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,0 +1,57 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Threading;
+using System.Windows.Forms;
+using IntelligentPlanning;
+using IntelligentPlanning.CustomControls;
+using static IntelligentPlanning.ConfigurationStatus;
+
+internal partial class BetCalculator
+{
+    public static bool BrowseFolder(ref string p1, string p2, string p3) => throw null;
+    public static void SortNames(List<string> p1) => throw null;
+    public static void SelectGridRow(DragRowGrid p1, string p2, int p3) => throw null;
+    public static void ShowProgress(IntelligentPlanning.AutoBetsWindow p1, string p2, long p3, int p4) => throw null;
+    public static void BindComboBox(System.Windows.Forms.ComboBox comboBox, List<string> items) => throw null;
+    public static List<List<int>> GetCodeGroups(string playType, string playName, List<int> rxwz, List<string> codeList) => throw null;
+    public static bool IsWinningPlay(int position, string playName, List<int> selectedPositions) => throw null;
+    public static string GetBetsValue(List<string> codeList, string play) => throw null;
+    public static string FormatMoney(double p1, bool p2) => throw null;
+    public static List<T> ConcatLists<T>(List<T> a, List<T> b) => throw null;
+    public static void smethod_385(System.Windows.Forms.ComboBox p1, string p2) => throw null;
+    public static void smethod_397(DragRowGrid p1, int p2) => throw null;
+    public static void DisableFipsPolicy() => throw null;
+    public static void SelectComboBoxItem(System.Windows.Forms.ComboBox p1, string p2) => throw null;
+    public static OpenData ParseOpenData(string value, string lotteryId, ref Dictionary<string, OpenData> map) => throw null;
+    public static void SelectTabByText(System.Windows.Forms.TabControl p1, string p2) => throw null;
+    public static void RestartAutoUpdater(string appName) => throw null;
+    public static void smethod_375(List<System.Windows.Forms.CheckBox> p1) => throw null;
+    public static void smethod_378(List<System.Windows.Forms.Button> p1) => throw null;
+    public static void smethod_379(List<System.Windows.Forms.CheckBox> p1) => throw null;
+    public static void smethod_380(List<System.Windows.Forms.RadioButton> p1) => throw null;
+    public static void smethod_382(List<System.Windows.Forms.Label> p1) => throw null;
+    public static void smethod_381(List<System.Windows.Forms.ComboBox> p1, int p2) => throw null;
+    public static bool smethod_415() => throw null;
+    public static void smethod_403(System.Windows.Forms.TabControl p1, string p2) => throw null;
+    public static bool IsUpdateAvailable() => throw null;
+    public static void SelectTab(System.Windows.Forms.TabControl p1, string p2) => throw null;
+    public static void RebuildGridRows(DragRowGrid p1, int p2, bool p3) => throw null;
+    public static void SelectComboItem(IntelligentPlanning.CustomControls.ImageComboBox p1, string p2) => throw null;
+    public static List<string> GetLotteryNames(List<string> p1) => throw null;
+    public static List<double> SplitToDoubleList(string text, string separator) => throw null;
+    public static bool BrowseFile(ref string p1, string p2) => throw null;
+    public static void SelectTabPageByText(System.Windows.Forms.TabControl p1, string p2) => throw null;
+    public static void SelectGridRowByValue(DragRowGrid p1, string p2, int p3) => throw null;
+    public static void StyleToggleButtons(List<System.Windows.Forms.CheckBox> p1) => throw null;
+    public static void smethod_330(List<ConfigurationStatus.ConfigurationItem> p1) => throw null;
+    public static void smethod_387(DragRowGrid p1, string p2, int p3) => throw null;
+    public static void ApplyLabelColors(List<System.Windows.Forms.Label> p1) => throw null;
+    public static void LoadRegistryValues(List<System.Windows.Forms.Control> p1, string p2) => throw null;
+    public static void LoadExtraRegistryValues(List<System.Windows.Forms.Control> p1, string p2) => throw null;
+    public static void SaveRegistryValues(List<System.Windows.Forms.Control> p1, string p2) => throw null;
+    public static void SaveExtraRegistryValues(List<System.Windows.Forms.Control> p1, string p2) => throw null;
+    public static string FormatWithOther(List<string> p1) => throw null;
+    public static string ToNestedJsonArray(List<List<string>> p1) => throw null;
+    public static void ShowMessage(string text, bool option, System.Windows.Forms.MessageBoxIcon icon, string caption = "") => ShowMessageBox(text, option, icon, caption);
+}

@@ -1,0 +1,20 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Threading;
+using System.Windows.Forms;
+using IntelligentPlanning;
+using IntelligentPlanning.CustomControls;
+using static IntelligentPlanning.ConfigurationStatus;
+
+namespace IntelligentPlanning
+{
+    public partial class ConfigurationStatus
+    {
+            public partial class BetsCode { //@ConfigurationStatus.BetsCode
+                public List<string> CodeList;
+                public bool IsCancel;
+                public bool IsWin;
+            }
+    }
+}

@@ -1,0 +1,20 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Threading;
+using System.Windows.Forms;
+using IntelligentPlanning;
+using IntelligentPlanning.CustomControls;
+using static IntelligentPlanning.ConfigurationStatus;
+
+namespace IntelligentPlanning
+{
+    public partial class ConfigurationStatus
+    {
+            public partial class ExpectCount { //@ConfigurationStatus.ExpectCount
+                public int Count;
+                public string Data;
+                public ExpectCount(string p1, int p2, string p3) => throw null;
+            }
+    }
+}

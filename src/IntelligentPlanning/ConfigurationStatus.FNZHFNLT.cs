@@ -1,0 +1,35 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Threading;
+using System.Windows.Forms;
+using IntelligentPlanning;
+using IntelligentPlanning.CustomControls;
+using static IntelligentPlanning.ConfigurationStatus;
+
+namespace IntelligentPlanning
+{
+    public partial class ConfigurationStatus
+    {
+            public partial class FNZHFNLT : FNBase { //@ConfigurationStatus.FNZHFNLT
+                public List<ZHFNLT> ZHFNLTValueList;
+                public ConfigurationStatus.FBType FBInfo;
+                public ConfigurationStatus.SCTimesType BTType;
+                public List<string> BTPlanList;
+                public string BTFNName;
+                public bool VisibleMore;
+                public bool ZSBetsSelect1;
+                public bool ZSBetsSelect2;
+                public bool MNBetsSelect1;
+                public bool MNBetsSelect2;
+                public string ZSBetsMoney1;
+                public string ZSBetsMoney2;
+                public string MNBetsMoney1;
+                public string MNBetsMoney2;
+                public bool YLStopSelect;
+                public bool KSStopSelect;
+                public string YLStopMoney;
+                public string KSStopMoney;
+            }
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Threading;
+using System.Windows.Forms;
+using IntelligentPlanning;
+using IntelligentPlanning.CustomControls;
+using static IntelligentPlanning.ConfigurationStatus;
+
+namespace IntelligentPlanning
+{
+    public partial class ConfigurationStatus
+    {
+            public partial class LotteryTimeRange { //@ConfigurationStatus.LotteryTimeRange
+                public string beginOpenTime;
+            }
+    }
+}

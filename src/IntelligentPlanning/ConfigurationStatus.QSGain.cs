@@ -1,0 +1,22 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Threading;
+using System.Windows.Forms;
+using IntelligentPlanning;
+using IntelligentPlanning.CustomControls;
+using static IntelligentPlanning.ConfigurationStatus;
+
+namespace IntelligentPlanning
+{
+    public partial class ConfigurationStatus
+    {
+            public partial class QSGain { //@ConfigurationStatus.QSGain
+                public double TotalGain;
+                public double TotalMoney;
+                public double Gain;
+                public double Money;
+                public int FNCount;
+            }
+    }
+}

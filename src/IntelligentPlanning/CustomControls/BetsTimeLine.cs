@@ -1,0 +1,16 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Threading;
+using System.Windows.Forms;
+using IntelligentPlanning;
+using IntelligentPlanning.CustomControls;
+using static IntelligentPlanning.ConfigurationStatus;
+
+namespace IntelligentPlanning.CustomControls
+{
+    public partial class BetsTimeLine : UserControl { //@BetsTimeLine
+        public void SetControlValue(ConfigurationStatus.FNBase p1) => throw null;
+        public void GetControlValue(ref ConfigurationStatus.FNBase p1) => throw null;
+    }
+}

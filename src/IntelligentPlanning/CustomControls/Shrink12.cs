@@ -1,0 +1,17 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Threading;
+using System.Windows.Forms;
+using IntelligentPlanning;
+using IntelligentPlanning.CustomControls;
+using static IntelligentPlanning.ConfigurationStatus;
+
+namespace IntelligentPlanning.CustomControls
+{
+    public partial class Shrink12 : UserControl { //@Shrink12
+        public void SaveControlInfoByReg() => throw null;
+        public List<string> GetSelectRange() => throw null;
+        public void ResetDefult() => throw null;
+    }
+}

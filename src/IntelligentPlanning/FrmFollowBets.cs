@@ -1,0 +1,15 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Threading;
+using System.Windows.Forms;
+using IntelligentPlanning;
+using IntelligentPlanning.CustomControls;
+using static IntelligentPlanning.ConfigurationStatus;
+
+namespace IntelligentPlanning
+{
+    public partial class FrmFollowBets : Form { //@FrmFollowBets
+        public FrmFollowBets(string p1, string p2) => throw null;
+    }
+}

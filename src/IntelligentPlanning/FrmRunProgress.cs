@@ -1,0 +1,16 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Threading;
+using System.Windows.Forms;
+using IntelligentPlanning;
+using IntelligentPlanning.CustomControls;
+using static IntelligentPlanning.ConfigurationStatus;
+
+namespace IntelligentPlanning
+{
+    public partial class FrmRunProgress : Form { //@FrmRunProgress
+        public FrmRunProgress(string p1) => throw null;
+        public event EventHandler<EventArgs> ButtonClick;
+    }
+}
