@@ -1,62 +1,78 @@
+/*
+ * The program's shared state: the current configuration, account and app type, the draw lists,
+ * the scheme and progression-scheme tables, the delegates the window hands to its worker threads,
+ * the timeouts, switches, colours and paths. Where the code reads one value under several names,
+ * one field holds it and the other names are properties pointing at that field, so a value set
+ * under one name is read under every other. Collections that callers fill without creating them
+ * start empty here. The platform slots are in AppState.Platforms.cs.
+ */
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Threading;
-using System.Windows.Forms;
 using IntelligentPlanning;
-using IntelligentPlanning.CustomControls;
 using static IntelligentPlanning.ConfigurationStatus;
 
-public static partial class AppState { //@AppState
+public static partial class AppState
+{
     public static ConfigurationStatus ConfigurationState;
-    public static ConfigurationStatus configurationStatus_0;
-    public static ConfigurationStatus Configuration;
-    public static ConfigurationStatus CurrentConfig;
-    public static ConfigurationStatus ConfigStatus;
-    public static SCAccountData AccountData;
-    public static SCAccountData scaccountData_0;
-    public static SCAccountData CurrentAccount;
+    public static ConfigurationStatus configurationStatus_0 { get => ConfigurationState; set => ConfigurationState = value; }
+    public static ConfigurationStatus Configuration { get => ConfigurationState; set => ConfigurationState = value; }
+    public static ConfigurationStatus CurrentConfig { get => ConfigurationState; set => ConfigurationState = value; }
+    public static ConfigurationStatus ConfigStatus { get => ConfigurationState; set => ConfigurationState = value; }
+    // scaccountData_0 is the field because callers pass members of it by ref.
+    public static SCAccountData scaccountData_0 = new SCAccountData();
+    public static SCAccountData AccountData { get => scaccountData_0; set => scaccountData_0 = value; }
+    public static SCAccountData CurrentAccount { get => scaccountData_0; set => scaccountData_0 = value; }
     public static AppType CurrentAppType;
-    public static AppType appType_0;
-    public static Dictionary<string, Thread> SpeedThreads;
-    public static List<OpenData> OpenDataList;
-    public static List<OpenData> FilteredOpenDataList;
-    public static List<OpenData> list_1;
-    public static Dictionary<string, OpenData> OpenDataMap;
-    public static Dictionary<string, int> ExpectIndexMap;
-    public static List<string> TJFNList;
-    public static List<string> BTFNList;
-    public static List<string> BTFNNames;
-    public static List<string> BTFNNameList;
-    public static List<string> list_7;
-    public static List<string> list_2;
-    public static Dictionary<string, GJBTScheme> BTFNDic;
-    public static Dictionary<string, GJBTScheme> BTFNSchemes;
-    public static Dictionary<string, GJBTScheme> BTFNSchemeDic;
-    public static Dictionary<string, GJBTScheme> TimesPlanDic;
-    public static List<FNPH> ShowFNPHList;
-    public static List<FNPH> AllFNPHList;
-    public static Dictionary<string, int> PtLoginCounts;
-    public static Dictionary<string, int> LotteryLoginCounts;
-    public static List<string> PTLoginCountList;
-    public static List<string> LotteryLoginCountList;
-    public static Dictionary<string, QSGain> QSGainDic;
-    public static Dictionary<string, string> LotteryIdByName;
-    public static Dictionary<string, string> PK10IssueDates;
-    public static List<string> PendingOpenCodes;
-    public static Dictionary<string, int> PositionIndexMap;
-    public static Dictionary<string, int> DragonTigerIndexMap;
-    public static Dictionary<string, int> dictionary_1;
-    public static Dictionary<string, int> dictionary_11;
-    public static Dictionary<string, List<PlayBase>> dictionary_14;
-    public static Dictionary<string, int> dictionary_16;
-    public static Dictionary<string, List<string>> dictionary_7;
-    public static Dictionary<string, string> PlatformLotteryCodes;
-    public static List<string> SelectedPlatformNames;
-    public static List<string> OfficialLotteryNames;
-    public static List<string> ImportedCXGData;
-    public static MNYZ MnyzState, SimulationInfo, Simulation;
-    public static bool IsMnyzMode, IsSimulating, IsSimulationMode;
+    public static AppType appType_0 { get => CurrentAppType; set => CurrentAppType = value; }
+    public static Dictionary<string, Thread> SpeedThreads = new Dictionary<string, Thread>();
+    public static List<OpenData> OpenDataList = new List<OpenData>();
+    public static List<OpenData> list_1 { get => OpenDataList; set => OpenDataList = value; }
+    public static List<OpenData> FilteredOpenDataList = new List<OpenData>();
+    public static Dictionary<string, OpenData> OpenDataMap = new Dictionary<string, OpenData>();
+    public static Dictionary<string, int> ExpectIndexMap = new Dictionary<string, int>();
+    public static List<string> TJFNList = new List<string>();
+    // The names of the progression schemes (高级倍投), beside their table BTFNDic.
+    public static List<string> BTFNList = new List<string>();
+    public static List<string> BTFNNames { get => BTFNList; set => BTFNList = value; }
+    public static List<string> BTFNNameList { get => BTFNList; set => BTFNList = value; }
+    public static List<string> list_7 { get => BTFNList; set => BTFNList = value; }
+    // Separators that ReplaceSeparators turns into the play's own separator.
+    public static List<string> list_2 = new List<string> { " ", ",", "-", "|", ";", "，", "\t" };
+    public static Dictionary<string, GJBTScheme> BTFNDic = new Dictionary<string, GJBTScheme>();
+    public static Dictionary<string, GJBTScheme> BTFNSchemes { get => BTFNDic; set => BTFNDic = value; }
+    public static Dictionary<string, GJBTScheme> BTFNSchemeDic { get => BTFNDic; set => BTFNDic = value; }
+    public static Dictionary<string, GJBTScheme> TimesPlanDic { get => BTFNDic; set => BTFNDic = value; }
+    public static List<FNPH> ShowFNPHList = new List<FNPH>();
+    public static List<FNPH> AllFNPHList = new List<FNPH>();
+    public static Dictionary<string, int> PtLoginCounts = new Dictionary<string, int>();
+    public static Dictionary<string, int> LotteryLoginCounts = new Dictionary<string, int>();
+    public static List<string> PTLoginCountList = new List<string>();
+    public static List<string> LotteryLoginCountList = new List<string>();
+    public static Dictionary<string, QSGain> QSGainDic = new Dictionary<string, QSGain>();
+    public static Dictionary<string, string> LotteryIdByName = new Dictionary<string, string>();
+    public static Dictionary<string, string> PK10IssueDates = new Dictionary<string, string>();
+    public static List<string> PendingOpenCodes = new List<string>();
+    // The position a 定位胆 play names (its fourth character), 0 for 万 to 4 for 个.
+    public static Dictionary<string, int> dictionary_1 = new Dictionary<string, int> { { "万", 0 }, { "千", 1 }, { "百", 2 }, { "十", 3 }, { "个", 4 } };
+    public static Dictionary<string, int> PositionIndexMap { get => dictionary_1; set => dictionary_1 = value; }
+    public static Dictionary<string, int> DragonTigerIndexMap = new Dictionary<string, int> { { "龙", 1 }, { "虎", 2 }, { "和", 3 } };
+    public static Dictionary<string, int> dictionary_11 = new Dictionary<string, int>();
+    public static Dictionary<string, List<PlayBase>> dictionary_14 = new Dictionary<string, List<PlayBase>>();
+    public static Dictionary<string, int> dictionary_16 = new Dictionary<string, int>();
+    public static Dictionary<string, List<string>> dictionary_7 = new Dictionary<string, List<string>>();
+    public static Dictionary<string, string> PlatformLotteryCodes = new Dictionary<string, string>();
+    public static List<string> SelectedPlatformNames = new List<string>();
+    public static List<string> OfficialLotteryNames = new List<string>();
+    public static List<string> ImportedCXGData = new List<string>();
+    public static MNYZ MnyzState;
+    public static MNYZ SimulationInfo { get => MnyzState; set => MnyzState = value; }
+    public static MNYZ Simulation { get => MnyzState; set => MnyzState = value; }
+    public static bool IsMnyzMode;
+    public static bool IsSimulating { get => IsMnyzMode; set => IsMnyzMode = value; }
+    public static bool IsSimulationMode { get => IsMnyzMode; set => IsMnyzMode = value; }
     public static FrmProgress frmProgress_0;
     public static FrmQSGain QSGainForm;
     public static Action<object> RefreshLSDataDelegate;
@@ -72,36 +88,87 @@ public static partial class AppState { //@AppState
     public static RefreshFNPHLaterDelegate RefreshFNPHLater;
     public static AnalysisVerifyCodeDelegate analysisVerifyCodeDelegate_0;
     public static Action gdelegate0_0, webDataDelegate_0;
-    public static string AppCnName, AppVer, FNEncryptSuffix;
+    public static string AppCnName = "智能计划";
+    public static string AppVer { get => AppInfo.AppVer; set => AppInfo.AppVer = value; }
+    public static string FNEncryptSuffix = "CXG";
     public static DateTime NextOpenTime;
-    public static int MaxLineDelay, BetTimeout, BetsTimeout, IoTimeout, DownloadTimeout, int_5, int_7, ZTTimes, ZTTimesType;
+    public static int MaxLineDelay = 9999;
+    // Timeouts in milliseconds: int_7 for placing bets, int_5 for reads.
+    public static int int_7 = 30000;
+    public static int BetTimeout { get => int_7; set => int_7 = value; }
+    public static int BetsTimeout { get => int_7; set => int_7 = value; }
+    public static int int_5 = 15000;
+    public static int IoTimeout { get => int_5; set => int_5 = value; }
+    public static int DownloadTimeout = 60000;
+    public static int ZTTimes = -1, ZTTimesType;
     public static bool ConfigLoaded, StartupCheck, ExtendedMode, DownloadMore, DownloadingHistory, ImportingData, LoadingSilently, LoginRunning, LoginCancelled, ServerDataLoaded, IsShareEnabled, ShareBetsEnabled, IsRecommendPT, UseRecommendedPlatforms, NoDefaultSchemes, IgnoreExpectTimeout, CheckTXFFCRepeat,
-    IsMNDai, SelectMN, FullDownloadDone, FullDownloadRequested, OpenCodesImported, OpenDataRejected, bool_0, bool_1, bool_2, bool_3, bool_8, bool_9, bool_12, bool_19, bool_20;
-    public static Color ActiveButtonBackColor, AlertColor, ButtonForeColor, FirstPlaceColor, SecondPlaceColor, ThirdPlaceColor, GridBackColor, NormalColor, NormalForeColor, PlanBackColor, PlanForeColor, RowBackColor, RowForeColor, SlowLineColor, color_1, color_2, color_7, color_10;
-    public static Color GetWinColor() => throw null;
-    public static Color GetLossColor() => throw null;
-    public static Color GetErrorColor() => throw null;
-    public static Color GetSuccessColor() => throw null;
-    public static Color GetNormalColor() => throw null;
-    public static Color GetNoticeColor() => throw null;
-    public static Color GetFontColor() => throw null;
-    public static Color GetDefaultBackColor() => throw null;
-    public static Color GetCheckBoxFontColor() => throw null;
-    public static Color duTmTxKopf() => throw null;
-    public static Color smethod_1() => throw null;
-    public static Color smethod_2() => throw null;
-    public static Color smethod_4() => throw null;
-    public static string GetAppDirectory() => throw null;
-    public static string GetPtLineFilePath() => throw null;
-    public static string GetPtLineFolder() => throw null;
-    public static string GetPtLineUrl(string s) => throw null;
-    public static bool HasPTLines() => throw null;
-    public static bool IsSinglePlatform() => throw null;
-    public static bool imkmxNjwOq() => throw null;
-    public static string smethod_10() => throw null;
-    public static Image smethod_14() => throw null;
-    public static bool smethod_16() => throw null;
-    public static bool smethod_17() => throw null;
+    IsMNDai, SelectMN, FullDownloadDone, FullDownloadRequested, OpenCodesImported, OpenDataRejected, bool_0, bool_1, bool_2, bool_3, bool_9, bool_12, bool_19, bool_20;
+    // The licence (tool account) login switch: while it is true, start-up goes through WebLoginMain.
+    public static bool bool_8 = true;
+
+    #region 颜色
+    public static Color ActiveButtonBackColor = Color.FromArgb(255, 128, 0), AlertColor = Color.FromArgb(255, 192, 192), ButtonForeColor = Color.White;
+    public static Color FirstPlaceColor = Color.FromArgb(255, 215, 0), SecondPlaceColor = Color.FromArgb(192, 192, 192), ThirdPlaceColor = Color.FromArgb(205, 127, 50);
+    public static Color GridBackColor = Color.White, NormalColor = Color.Black, NormalForeColor = Color.Black, PlanBackColor = Color.White, PlanForeColor = Color.Black;
+    public static Color RowBackColor = Color.White, RowForeColor = Color.Black, SlowLineColor = Color.Gray;
+    public static Color color_1 = Color.Black, color_2 = Color.White, color_7 = Color.Red, color_10 = Color.Red;
+    public static Color WinColor = Color.Red, LossColor = Color.Green, PanelBackColor = Color.FromArgb(240, 240, 240);
+
+    public static Color GetWinColor() => WinColor;
+    public static Color GetLossColor() => LossColor;
+    public static Color GetErrorColor() => WinColor;
+    public static Color GetSuccessColor() => LossColor;
+    public static Color GetNormalColor() => NormalColor;
+    public static Color GetNoticeColor() => color_7;
+    public static Color GetDefaultBackColor() => PanelBackColor;
+    // The default text colour, also used for fonts and check boxes.
+    public static Color duTmTxKopf() => color_1;
+    public static Color GetFontColor() => duTmTxKopf();
+    public static Color GetCheckBoxFontColor() => duTmTxKopf();
+    // Audit passed / audit failed.
+    public static Color smethod_1() => LossColor;
+    public static Color smethod_4() => WinColor;
+    // The back colour of the current-draw panel.
+    public static Color smethod_2() => PanelBackColor;
+    #endregion
+
+    #region 路径
+    public static string GetAppDirectory() => BetCalculator.GetAppDirectory();
+    public static string GetPtLineFolder() => GetAppDirectory();
+    public static string GetPtLineFilePath() => GetPtLineFolder() + "\\PTLine.txt";
+    public static string GetPtLineUrl(string s) => AppInfo.PtLineUrl + s;
+    public static bool HasPTLines() => File.Exists(GetPtLineFilePath());
+    // The base address images are downloaded from.
+    public static string smethod_10() => AppInfo.ImageUrl;
+    #endregion
+
+    #region 版式
+    // A single-platform build names its one platform in AutoBetsWindow.LotteryPT.
+    public static bool IsSinglePlatform() => !string.IsNullOrEmpty(AutoBetsWindow.LotteryPT);
+    // The CXG layout, with its own images.
+    public static bool imkmxNjwOq() => CurrentAppType == AppType.CXGGJ;
+    // The compact layout: the draw panel moves into the draw list and the top panel hides.
+    public static bool smethod_16() => CurrentAppType == AppType.SKYGJ || CurrentAppType == AppType.TYUEGJ;
+    // The platform combo searches when there are several platforms to choose from.
+    public static bool smethod_17() => !IsSinglePlatform();
+
+    /// <summary>
+    /// The round background behind each drawn number.
+    /// </summary>
+    public static Image smethod_14()
+    {
+        Bitmap bitmap = new Bitmap(24, 24);
+        using (Graphics graphics = Graphics.FromImage(bitmap))
+        {
+            graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+            using (SolidBrush brush = new SolidBrush(GetWinColor()))
+            {
+                graphics.FillEllipse(brush, 1, 1, 22, 22);
+            }
+        }
+        return bitmap;
+    }
+    #endregion
 }
 
 public delegate bool AnalysisVerifyCodeDelegate(string name, ref int num);

@@ -1,15 +1,72 @@
-using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.Threading;
+/*
+ * Check-box column with a check box in its header (CheckBoxHeaderCell) and CheckBoxCell cells.
+ * Ticking the header ticks or clears every row (method_1); a cell that changes makes the header
+ * show all, none or, for a three-state header, some rows ticked (method_2).
+ */
 using System.Windows.Forms;
-using IntelligentPlanning;
-using IntelligentPlanning.CustomControls;
-using static IntelligentPlanning.ConfigurationStatus;
 
-internal partial class CheckBoxColumn : DataGridViewCheckBoxColumn { //@CheckBoxColumn
-    public void method_2(CheckBoxCell p1, System.Windows.Forms.DataGridViewCellMouseEventArgs p2) => throw null;
-    public void method_1(CheckBoxHeaderCell p1, System.Windows.Forms.DataGridViewCellMouseEventArgs p2) => throw null;
-    public CheckBoxHeaderCell method_0() => throw null;
-    public CheckBoxColumn(bool p1, System.Windows.Forms.CheckState p2, bool p3) => throw null;
+internal class CheckBoxColumn : DataGridViewCheckBoxColumn
+{
+    public CheckBoxColumn(bool showCheckBox, CheckState initialState, bool isThreeState)
+    {
+        HeaderCell = new CheckBoxHeaderCell(showCheckBox, initialState, isThreeState);
+        CellTemplate = new CheckBoxCell();
+    }
+
+    public CheckBoxHeaderCell method_0()
+    {
+        return (CheckBoxHeaderCell)HeaderCell;
+    }
+
+    /// <summary>
+    /// The header was clicked: every row takes the header's new state.
+    /// </summary>
+    public void method_1(CheckBoxHeaderCell headerCell, DataGridViewCellMouseEventArgs e)
+    {
+        if (DataGridView == null)
+        {
+            return;
+        }
+        bool check = headerCell.checkState == CheckState.Checked;
+        foreach (DataGridViewRow row in DataGridView.Rows)
+        {
+            row.Cells[Index].Value = check;
+        }
+        DataGridView.InvalidateColumn(Index);
+    }
+
+    /// <summary>
+    /// A cell changed (or rows were added or removed): the header is Checked when every row is
+    /// ticked, Unchecked when none is or the grid has no rows, and otherwise Indeterminate for a
+    /// three-state header and Unchecked for a two-state one.
+    /// </summary>
+    public void method_2(CheckBoxCell cell, DataGridViewCellMouseEventArgs e)
+    {
+        CheckBoxHeaderCell headerCell = method_0();
+        if (DataGridView == null)
+        {
+            return;
+        }
+        int count = 0;
+        foreach (DataGridViewRow row in DataGridView.Rows)
+        {
+            if (System.Convert.ToBoolean(row.Cells[Index].Value))
+            {
+                count++;
+            }
+        }
+        if (!headerCell.bool_0 || count == 0)
+        {
+            headerCell.checkState = CheckState.Unchecked;
+        }
+        else if (count == DataGridView.Rows.Count)
+        {
+            headerCell.checkState = CheckState.Checked;
+        }
+        else
+        {
+            headerCell.checkState = headerCell.isThreeState ? CheckState.Indeterminate : CheckState.Unchecked;
+        }
+        DataGridView.InvalidateCell(headerCell);
+    }
 }

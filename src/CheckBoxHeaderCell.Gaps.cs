@@ -1,12 +1,7 @@
-using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.Threading;
-using System.Windows.Forms;
-using IntelligentPlanning;
-using IntelligentPlanning.CustomControls;
-using static IntelligentPlanning.ConfigurationStatus;
-
-internal partial class CheckBoxHeaderCell { //@CheckBoxHeaderCell
+/*
+ * CheckBoxHeaderCell.bool_0: whether the grid has rows, set by DragRowGrid.UpdateHeaderCheckBox.
+ */
+internal partial class CheckBoxHeaderCell
+{
     public bool bool_0;
 }

@@ -1,15 +1,13 @@
-using System;
+/*
+ * The other names the window uses for DragRowGrid members: InitColumns and method_0 build the
+ * columns, RefreshRows and method_15 bring the header check box in line with the rows.
+ */
 using System.Collections.Generic;
-using System.Drawing;
-using System.Threading;
-using System.Windows.Forms;
-using IntelligentPlanning;
-using IntelligentPlanning.CustomControls;
-using static IntelligentPlanning.ConfigurationStatus;
 
-internal partial class DragRowGrid { //@DragRowGrid
-    public void RefreshRows() => throw null;
-    public void InitColumns(List<int> types, List<string> headers, List<int> widths, List<bool> p4, List<bool> p5, List<int> p6) => throw null;
-    public void method_15() => throw null;
-    public void method_0(List<int> types, List<string> headers, List<int> widths, List<bool> p4, List<bool> p5, List<int> p6) => throw null;
+internal partial class DragRowGrid
+{
+    public void InitColumns(List<int> types, List<string> headers, List<int> widths, List<bool> read, List<bool> visible, List<int> sort) => BuildColumns(types, headers, widths, read, visible, sort);
+    public void method_0(List<int> types, List<string> headers, List<int> widths, List<bool> read, List<bool> visible, List<int> sort) => BuildColumns(types, headers, widths, read, visible, sort);
+    public void RefreshRows() => UpdateHeaderCheckBox();
+    public void method_15() => UpdateHeaderCheckBox();
 }

@@ -1,33 +1,63 @@
+/*
+ * One lottery: its ID (the LotteryType name), display name, group, number range, draw timing and
+ * the XML node of its group's plays. Built from the lottery's node in Resources.LotteryList and
+ * its group's node in Resources.LotteryData.
+ */
 using System;
 using System.Collections.Generic;
-using System.Drawing;
-using System.Threading;
-using System.Windows.Forms;
-using IntelligentPlanning;
-using IntelligentPlanning.CustomControls;
-using static IntelligentPlanning.ConfigurationStatus;
+using System.Xml;
 
 namespace IntelligentPlanning
 {
     public partial class ConfigurationStatus
     {
-            public partial class LotteryConfig { //@ConfigurationStatus.LotteryConfig
-                public string Expect;
-                public ConfigurationStatus.LotteryType Type;
-                public string Name;
-                public string ID;
-                public int SaveExpect;
-                public int RefreshExpect;
-                public LotteryGroup Group;
-                public int Min;
-                public int Max;
-                public string GroupString;
-                public bool IsLoadServerData;
-                public string NextExpect;
-                public double OpenInterval;
-                public List<LotteryTimeRange> TimeList;
-                public int GetInterval;
-                public System.Xml.XmlNode XmlPlayNode;
+        public class LotteryConfig
+        {
+            public string ID;
+            public string Name;
+            public LotteryType Type;
+            public LotteryGroup Group;
+            // The group's name in the lottery data, e.g. 时时彩.
+            public string GroupString;
+            // The smallest and largest number drawn in one position.
+            public int Min;
+            public int Max;
+            // Draws a day; the last draw's issue ends with it.
+            public string Expect;
+            public string NextExpect = "";
+            // Minutes between draws.
+            public double OpenInterval;
+            public List<LotteryTimeRange> TimeList = new List<LotteryTimeRange>();
+            public int GetInterval;
+            // Draws kept in the list, and the count of new draws that marks a gap.
+            public int SaveExpect = 3000;
+            public int RefreshExpect = 30;
+            public bool IsLoadServerData;
+            public XmlNode XmlPlayNode;
+
+            /// <summary>
+            /// Reads ID, Name, Group, Interval (minutes), Begin (the first draw, 00:00:00 when
+            /// absent) and Expect (draws a day, the whole day's worth when absent).
+            /// </summary>
+            public LotteryConfig(XmlNode node)
+            {
+                ID = BetCalculator.GetAttributeText(node, "ID", "");
+                Name = BetCalculator.GetAttributeText(node, "Name", "");
+                Type = (LotteryType)Enum.Parse(typeof(LotteryType), ID);
+                GroupString = BetCalculator.GetAttributeText(node, "Group", "");
+                XmlPlayNode = BetCalculator.FindLotteryDataNode(GroupString, "Name");
+                Group = (LotteryGroup)Enum.Parse(typeof(LotteryGroup), BetCalculator.GetAttributeText(XmlPlayNode, "ID", ""));
+                Min = BetCalculator.GetAttributeInt(XmlPlayNode, "Min", 0);
+                Max = BetCalculator.GetAttributeInt(XmlPlayNode, "Max", 9);
+                OpenInterval = Convert.ToDouble(BetCalculator.GetAttributeText(node, "Interval", "1"));
+                string begin = BetCalculator.GetAttributeText(node, "Begin", "");
+                TimeList.Add(new LotteryTimeRange { beginOpenTime = begin == "" ? "00:00:00" : begin });
+                Expect = BetCalculator.GetAttributeText(node, "Expect", "");
+                if (Expect == "")
+                {
+                    Expect = ((int)Math.Round(1440.0 / OpenInterval)).ToString();
+                }
             }
+        }
     }
 }

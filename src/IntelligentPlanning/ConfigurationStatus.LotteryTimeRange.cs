@@ -1,18 +1,13 @@
-using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.Threading;
-using System.Windows.Forms;
-using IntelligentPlanning;
-using IntelligentPlanning.CustomControls;
-using static IntelligentPlanning.ConfigurationStatus;
-
+/*
+ * A lottery's draw time range: beginOpenTime is the time of its first draw of the day, HH:mm:ss.
+ */
 namespace IntelligentPlanning
 {
     public partial class ConfigurationStatus
     {
-            public partial class LotteryTimeRange { //@ConfigurationStatus.LotteryTimeRange
-                public string beginOpenTime;
-            }
+        public class LotteryTimeRange
+        {
+            public string beginOpenTime;
+        }
     }
 }

@@ -1,21 +1,19 @@
+/*
+ * One draw: its issue (Expect), time and drawn code, whole and split into its numbers.
+ */
 using System;
 using System.Collections.Generic;
-using System.Drawing;
-using System.Threading;
-using System.Windows.Forms;
-using IntelligentPlanning;
-using IntelligentPlanning.CustomControls;
-using static IntelligentPlanning.ConfigurationStatus;
 
 namespace IntelligentPlanning
 {
     public partial class ConfigurationStatus
     {
-            public partial class OpenData { //@ConfigurationStatus.OpenData
-                public string Expect;
-                public DateTime Time;
-                public List<string> CodeList;
-                public string Code;
-            }
+        public class OpenData
+        {
+            public string Expect;
+            public DateTime Time;
+            public List<string> CodeList;
+            public string Code;
+        }
     }
 }

@@ -1,23 +1,42 @@
+/*
+ * Whether a tab page is shown, and its place. GetValue writes it as "Name|1|Index" for the
+ * registry, and the one-argument constructor reads that back; a value it can't read leaves Name
+ * null.
+ */
 using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.Threading;
-using System.Windows.Forms;
-using IntelligentPlanning;
-using IntelligentPlanning.CustomControls;
-using static IntelligentPlanning.ConfigurationStatus;
 
 namespace IntelligentPlanning
 {
     public partial class ConfigurationStatus
     {
-            public partial class ShowTap { //@ConfigurationStatus.ShowTap
-                public bool Selected;
-                public string Name;
-                public int Index;
-                public string GetValue() => throw null;
-                public ShowTap(string name) => throw null;
-                public ShowTap(string name, bool isDefault, int index) => throw null;
+        public class ShowTap
+        {
+            public string Name;
+            public bool Selected;
+            public int Index;
+
+            public ShowTap(string value)
+            {
+                string[] parts = value.Split('|');
+                if (parts.Length == 3 && int.TryParse(parts[2], out int index))
+                {
+                    Name = parts[0];
+                    Selected = parts[1] == "1";
+                    Index = index;
+                }
             }
+
+            public ShowTap(string name, bool isDefault, int index)
+            {
+                Name = name;
+                Selected = isDefault;
+                Index = index;
+            }
+
+            public string GetValue()
+            {
+                return Name + "|" + (Selected ? "1" : "0") + "|" + Index;
+            }
+        }
     }
 }

@@ -1,15 +1,13 @@
-using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.Threading;
-using System.Windows.Forms;
-using IntelligentPlanning;
-using IntelligentPlanning.CustomControls;
-using static IntelligentPlanning.ConfigurationStatus;
-
-namespace IntelligentPlanning
+/*
+ * LzmaAlone.Decoder: unpacks LZMA-packed hex text, the same job as Utility.ZipHelper.Decoder.
+ */
+namespace SevenZip
 {
-    public static partial class LzmaAlone { //@LzmaAlone
-        public static string Decoder(string p1) => throw null;
+    public static class LzmaAlone
+    {
+        public static string Decoder(string hex)
+        {
+            return Utility.ZipHelper.Decoder(hex);
+        }
     }
 }

@@ -1,15 +1,15 @@
-using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.Threading;
-using System.Windows.Forms;
-using IntelligentPlanning;
-using IntelligentPlanning.CustomControls;
-using static IntelligentPlanning.ConfigurationStatus;
+/*
+ * ToJson: an object as JSON text, used for request bodies.
+ */
+using Newtonsoft.Json;
 
 namespace IntelligentPlanning
 {
-    public static partial class ObjectExtensions { //@ObjectExtensions
-        public static string ToJson(this object obj) => throw null;
+    public static class ObjectExtensions
+    {
+        public static string ToJson(this object obj)
+        {
+            return JsonConvert.SerializeObject(obj);
+        }
     }
 }

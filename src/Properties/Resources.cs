@@ -1,39 +1,80 @@
-using System;
+/*
+ * The program's resources. The lottery list and the lottery data (the groups and their plays) are
+ * XML files embedded in the assembly (LotteryList.xml, LotteryData.xml beside this file). The images
+ * are blank placeholders, one per name, made once and kept; ResourceManager_0 hands out the same
+ * placeholders by name for the image strips ControlImageStyler loads.
+ */
 using System.Collections.Generic;
 using System.Drawing;
-using System.Threading;
-using System.Windows.Forms;
-using IntelligentPlanning;
-using IntelligentPlanning.CustomControls;
-using static IntelligentPlanning.ConfigurationStatus;
+using System.Globalization;
+using System.IO;
+using System.Reflection;
+using System.Resources;
 
 namespace IntelligentPlanning.Properties
 {
-    internal static partial class Resources { //@Resources
-        public static string LotteryData;
-        public static string LotteryList;
-        public static System.Resources.ResourceManager ResourceManager_0;
-        public static System.Drawing.Image WindowUp;
-        public static System.Drawing.Image WindowDown;
-        public static System.Drawing.Image CurrentExpectCXG;
-        public static System.Drawing.Image Bitmap_12;
-        public static System.Drawing.Image UserCXG;
-        public static System.Drawing.Image Finger1;
-        public static System.Drawing.Image Refresh;
-        public static System.Drawing.Image CancelRound;
-        public static System.Drawing.Image Setting;
-        public static System.Drawing.Image Search;
-        public static System.Drawing.Image FavoriteHot;
-        public static System.Drawing.Image FavoriteDefult;
-        public static System.Drawing.Image MathCount;
-        public static System.Drawing.Image PlanEdit;
-        public static System.Drawing.Image Add;
-        public static System.Drawing.Image EditHot;
-        public static System.Drawing.Image Remove;
-        public static System.Drawing.Image ClearAll;
-        public static System.Drawing.Image Copy;
-        public static System.Drawing.Image Filter;
-        public static System.Drawing.Image Reset;
-        public static System.Drawing.Image OkRound;
+    internal static class Resources
+    {
+        private static readonly Dictionary<string, Bitmap> images = new Dictionary<string, Bitmap>();
+        private static string lotteryData, lotteryList;
+
+        public static string LotteryData => lotteryData ?? (lotteryData = ReadText("LotteryData.xml"));
+        public static string LotteryList => lotteryList ?? (lotteryList = ReadText("LotteryList.xml"));
+        public static ResourceManager ResourceManager_0 { get; } = new PlaceholderResourceManager();
+
+        public static Image WindowUp => GetImage(nameof(WindowUp));
+        public static Image WindowDown => GetImage(nameof(WindowDown));
+        public static Image CurrentExpectCXG => GetImage(nameof(CurrentExpectCXG));
+        public static Image Bitmap_12 => GetImage(nameof(Bitmap_12));
+        public static Image UserCXG => GetImage(nameof(UserCXG));
+        public static Image Finger1 => GetImage(nameof(Finger1));
+        public static Image Refresh => GetImage(nameof(Refresh));
+        public static Image CancelRound => GetImage(nameof(CancelRound));
+        public static Image Setting => GetImage(nameof(Setting));
+        public static Image Search => GetImage(nameof(Search));
+        public static Image FavoriteHot => GetImage(nameof(FavoriteHot));
+        public static Image FavoriteDefult => GetImage(nameof(FavoriteDefult));
+        public static Image MathCount => GetImage(nameof(MathCount));
+        public static Image PlanEdit => GetImage(nameof(PlanEdit));
+        public static Image Add => GetImage(nameof(Add));
+        public static Image EditHot => GetImage(nameof(EditHot));
+        public static Image Remove => GetImage(nameof(Remove));
+        public static Image ClearAll => GetImage(nameof(ClearAll));
+        public static Image Copy => GetImage(nameof(Copy));
+        public static Image Filter => GetImage(nameof(Filter));
+        public static Image Reset => GetImage(nameof(Reset));
+        public static Image OkRound => GetImage(nameof(OkRound));
+
+        private static string ReadText(string fileName)
+        {
+            using (Stream stream = typeof(Resources).Assembly.GetManifestResourceStream("IntelligentPlanning.Properties." + fileName))
+            using (StreamReader reader = new StreamReader(stream))
+            {
+                return reader.ReadToEnd();
+            }
+        }
+
+        /// <summary>
+        /// A transparent 64×16 placeholder for the named image, wide enough to hold the four
+        /// state frames of an image strip.
+        /// </summary>
+        private static Bitmap GetImage(string name)
+        {
+            lock (images)
+            {
+                if (!images.ContainsKey(name))
+                {
+                    images[name] = new Bitmap(64, 16);
+                }
+                return images[name];
+            }
+        }
+
+        private sealed class PlaceholderResourceManager : ResourceManager
+        {
+            public override object GetObject(string name) => GetObject(name, null);
+
+            public override object GetObject(string name, CultureInfo culture) => GetImage(name);
+        }
     }
 }
