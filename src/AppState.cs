@@ -101,8 +101,12 @@ public static partial class AppState
     public static int IoTimeout { get => int_5; set => int_5 = value; }
     public static int DownloadTimeout = 60000;
     public static int ZTTimes = -1, ZTTimesType;
-    public static bool ConfigLoaded, StartupCheck, ExtendedMode, DownloadMore, DownloadingHistory, ImportingData, LoadingSilently, LoginRunning, LoginCancelled, ServerDataLoaded, IsShareEnabled, ShareBetsEnabled, IsRecommendPT, UseRecommendedPlatforms, NoDefaultSchemes, IgnoreExpectTimeout, CheckTXFFCRepeat,
+    public static bool ConfigLoaded, StartupCheck, ExtendedMode, DownloadingHistory, ImportingData, LoadingSilently, LoginRunning, LoginCancelled, ServerDataLoaded, IsShareEnabled, IsRecommendPT, NoDefaultSchemes, IgnoreExpectTimeout, CheckTXFFCRepeat,
     IsMNDai, SelectMN, FullDownloadDone, FullDownloadRequested, OpenCodesImported, OpenDataRejected, bool_0, bool_1, bool_2, bool_3, bool_9, bool_12, bool_19, bool_20;
+    // The window asks for the history download, the draw fetcher does it and clears the request.
+    public static bool DownloadMore { get => FullDownloadRequested; set => FullDownloadRequested = value; }
+    public static bool ShareBetsEnabled { get => IsShareEnabled; set => IsShareEnabled = value; }
+    public static bool UseRecommendedPlatforms { get => IsRecommendPT; set => IsRecommendPT = value; }
     // The licence (tool account) login switch: while it is true, start-up goes through WebLoginMain.
     public static bool bool_8 = true;
 

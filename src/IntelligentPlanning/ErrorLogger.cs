@@ -1,6 +1,7 @@
 /*
  * Writes errors to a dated text file in the Log folder beside the program, one time-stamped line
- * per entry. LogError, WriteLog and smethod_6 are the same call under the names the files use;
+ * per entry, while the 保存日志 option (AppState.bool_1) is on. LogError, WriteLog and smethod_6 are
+ * the same call under the names the files use;
  * LogException and LogBetsFailure format what they are given and go through it. smethod_1 runs
  * at start-up and removes log files older than a week.
  */
@@ -22,6 +23,10 @@ namespace IntelligentPlanning
         /// </summary>
         public static void LogError(string message, string name)
         {
+            if (!AppState.bool_1)
+            {
+                return;
+            }
             try
             {
                 lock (locker)

@@ -1,0 +1,151 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml;
+using Xunit;
+
+namespace IntelligentPlanning.Tests
+{
+    public class CoreTests
+    {
+        [Fact]
+        public void DefaultAccountLoadsEveryLotteryWithItsGroupAndPlays()
+        {
+            ConfigurationStatus.SCAccountData account = new ConfigurationStatus.SCAccountData();
+            ConfigurationStatus status = new ConfigurationStatus(account.Configuration.LotteryList);
+
+            Assert.Equal(Enum.GetNames(typeof(ConfigurationStatus.LotteryType)).OrderBy(t => t), status.LotteryDic.Keys.OrderBy(t => t));
+            Assert.Equal(status.LotteryDic.Values.First(), status.Lottery);
+            foreach (ConfigurationStatus.LotteryConfig lottery in status.LotteryDic.Values)
+            {
+                Assert.Equal(lottery.ID, lottery.Type.ToString());
+                Assert.True(lottery.XmlPlayNode.ChildNodes.Count > 0, lottery.ID);
+                Assert.True(lottery.Max > lottery.Min && Convert.ToInt32(lottery.Expect) > 0, lottery.ID);
+            }
+            Assert.Equal(ConfigurationStatus.LotteryGroup.GPSSC, status.LotteryDic["TXFFC"].Group);
+            Assert.Equal(ConfigurationStatus.LotteryGroup.GP11X5, status.LotteryDic["GD11X5"].Group);
+            Assert.Equal(ConfigurationStatus.LotteryGroup.GPPK10, status.LotteryDic["PK10"].Group);
+            Assert.Equal(ConfigurationStatus.LotteryGroup.GP3D, status.LotteryDic["VR1F3D"].Group);
+            Assert.Equal("59", status.LotteryDic["CQSSC"].Expect);
+            // The five-digit group gets its 组选包胆 and 任 sum plays added to its own copy.
+            XmlNode sscPlays = status.LotteryDic["CQSSC"].XmlPlayNode;
+            Assert.NotNull(sscPlays.SelectSingleNode("PlayType[@Name='前三']/Play[@Name='组选包胆']"));
+            Assert.NotNull(sscPlays.SelectSingleNode("PlayType[@Name='任三']/Play[@Name='组选和值']"));
+            // An ID the lottery list does not know is left out.
+            Assert.Empty(new ConfigurationStatus(new List<string> { "NOSUCH" }).LotteryDic);
+        }
+
+        [Fact]
+        public void FiveDigitGroupNamesAreOneGroup()
+        {
+            Assert.Equal(ConfigurationStatus.LotteryGroup.CQ, ConfigurationStatus.LotteryGroup.SSC);
+            Assert.Equal(ConfigurationStatus.LotteryGroup.CQ, ConfigurationStatus.LotteryGroup.GPSSC);
+            Assert.Equal(ConfigurationStatus.LotteryGroup.CQ, ConfigurationStatus.LotteryGroup.FuckSSC);
+            Assert.NotEqual(ConfigurationStatus.LotteryGroup.CQ, ConfigurationStatus.LotteryGroup.GP11X5);
+        }
+
+        [Fact]
+        public void ValueSetUnderOneNameIsReadUnderTheOthers()
+        {
+            ConfigurationStatus.SCAccountData account = new ConfigurationStatus.SCAccountData();
+            AppState.AccountData = account;
+            Assert.Same(account, AppState.scaccountData_0);
+            Assert.Same(account, AppState.CurrentAccount);
+
+            ConfigurationStatus status = new ConfigurationStatus(new List<string> { "TXFFC" });
+            AppState.configurationStatus_0 = status;
+            Assert.Same(status, AppState.ConfigurationState);
+            Assert.Same(status, AppState.CurrentConfig);
+            Assert.Same(status, AppState.ConfigStatus);
+            Assert.Same(status, AppState.Configuration);
+
+            AppState.BTFNSchemes["倍投A"] = null;
+            Assert.True(AppState.TimesPlanDic.ContainsKey("倍投A") && AppState.BTFNDic.ContainsKey("倍投A"));
+            AppState.BTFNDic.Clear();
+
+            AppState.BetsTimeout = 12345;
+            Assert.Equal(12345, AppState.int_7);
+            Assert.Equal(12345, AppState.BetTimeout);
+
+            AppState.IsSimulating = true;
+            Assert.True(AppState.IsMnyzMode && AppState.IsSimulationMode);
+            AppState.IsSimulating = false;
+            Assert.Equal(0, AppState.PositionIndexMap["万"]);
+            Assert.Equal(4, AppState.dictionary_1["个"]);
+        }
+
+        [Fact]
+        public void NextDrawCountdownFollowsTheLotteryTiming()
+        {
+            ConfigurationStatus status = new ConfigurationStatus(new List<string> { "TXFFC" });
+            int relativeDay = -1;
+            TimeSpan left = TimeSpan.Parse(status.CheckTimeInOpenTime(ref relativeDay, 0));
+            Assert.True(left <= TimeSpan.FromMinutes(1));
+            Assert.True(relativeDay == 0 || relativeDay == 1);
+            // Betting closing more seconds before the draw than are left gives no time.
+            Assert.Equal("00:00:00", status.CheckTimeInOpenTime(ref relativeDay, 120));
+        }
+
+        [Fact]
+        public void RenXuanPlaysCoverEveryChoiceOfPositions()
+        {
+            ConfigurationStatus.PlayBase play = new ConfigurationStatus.PlayBase { PlayType = "任二", PlayName = "直选复式", IndexList = new List<int> { -1, -1 } };
+            Assert.Equal("任二直选复式", play.Play);
+            // Picks at 万, 百 and 个 give the pairs (1,3), (1,5) and (3,5).
+            List<string> picks = new List<string> { "12", "*", "3", "*", "45" };
+            Assert.Equal(new[] { "1,3", "1,5", "3,5" }, play.ConvertRXFSWZList(picks).Select(t => string.Join(",", t)));
+            Assert.Equal(new[] { "12|3", "12|45", "3|45" }, play.ConvertRXFSCodeList(picks).Select(t => string.Join("|", t)));
+            // Four picks are 千 to 个.
+            Assert.Equal(new[] { "3,4" }, play.ConvertRXFSWZList(new List<string> { "*", "1", "2", "*" }).Select(t => string.Join(",", t)));
+            // Chosen positions are 0-based, the position sets 1-based.
+            Assert.Equal(new[] { "1,2", "1,4", "2,4" }, play.ConvertRXDSWZList(new List<int> { 3, 0, 1 }).Select(t => string.Join(",", t)));
+            Assert.Empty(play.ConvertRXDSWZList(new List<int> { 2 }));
+        }
+
+        [Fact]
+        public void LzStringCompressesToTheKnownBase64()
+        {
+            Assert.Equal("BIUwNmD2A0AEDukBOYAmQ===", Utility.LzStringHelper.CompressToBase64("Hello, world"));
+            Assert.Equal("rRynDTTStoq9EIYEYMawfIA=", Utility.LzStringHelper.CompressToBase64("中文测试abcabcabc"));
+            Assert.Equal("IZA=", Utility.LzStringHelper.CompressToBase64("a"));
+        }
+
+        [Fact]
+        public void ZippedTextUnzipsToTheSameText()
+        {
+            string text = "第一行\r\nline 2 " + new string('x', 500);
+            string packed = Utility.ZipHelper.Encoder(text);
+            Assert.Matches("^[0-9A-F]+$", packed);
+            Assert.True(packed.Length < text.Length * 2);
+            Assert.Equal(text, Utility.ZipHelper.Decoder(packed));
+            Assert.Equal(text, SevenZip.LzmaAlone.Decoder(packed));
+        }
+
+        [Fact]
+        public void HeaderCheckBoxAndRowsFollowEachOther()
+        {
+            using (Container container = new Container())
+            {
+                DragRowGrid grid = new DragRowGrid(container);
+                grid.InitColumns(new List<int> { 0, 1 }, new List<string> { "名称" }, new List<int> { 30, 80 }, null, null, null);
+                grid.Rows.Add(false, "a");
+                grid.Rows.Add(false, "b");
+                CheckBoxColumn column = (CheckBoxColumn)grid.Columns[0];
+                CheckBoxHeaderCell header = column.method_0();
+
+                header.checkState = CheckState.Checked;
+                column.method_1(header, null);
+                Assert.True(grid.Rows.Cast<DataGridViewRow>().All(r => (bool)r.Cells[0].Value));
+
+                grid.Rows[0].Cells[0].Value = false;
+                grid.RefreshRows();
+                Assert.Equal(CheckState.Indeterminate, header.checkState);
+                grid.Rows.Clear();
+                grid.RefreshRows();
+                Assert.Equal(CheckState.Unchecked, header.checkState);
+            }
+        }
+    }
+}
