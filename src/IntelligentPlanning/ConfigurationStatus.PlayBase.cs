@@ -23,17 +23,12 @@ namespace IntelligentPlanning
             public string PlayChar => BetCalculator.GetNumberSeparator(Play);
 
             /// <summary>
-            /// A 任 复式 bet names its picks per position, 万 to 个; a bet of four (千 to 个, for a
-            /// platform without 万) gets an empty 万 in front so positions line up with the draw.
+            /// The picks of a 任 复式 bet (one entry per position, "*" or empty where none) that
+            /// have numbers.
             /// </summary>
             public List<string> GetRXFSCodeList(List<string> codeList)
             {
-                List<string> list = new List<string>(codeList);
-                if (list.Count == 4)
-                {
-                    list.Insert(0, "*");
-                }
-                return list;
+                return codeList.FindAll(t => t != "*" && t != "");
             }
 
             /// <summary>
@@ -59,11 +54,10 @@ namespace IntelligentPlanning
             /// </summary>
             public List<List<int>> ConvertRXFSWZList(List<string> codeList)
             {
-                List<string> list = GetRXFSCodeList(codeList);
                 List<int> positions = new List<int>();
-                for (int i = 0; i < list.Count; i++)
+                for (int i = 0; i < codeList.Count; i++)
                 {
-                    if (list[i] != "*" && list[i] != "")
+                    if (codeList[i] != "*" && codeList[i] != "")
                     {
                         positions.Add(i + 1);
                     }

@@ -97,8 +97,7 @@ namespace IntelligentPlanning.Tests
             List<string> picks = new List<string> { "12", "*", "3", "*", "45" };
             Assert.Equal(new[] { "1,3", "1,5", "3,5" }, play.ConvertRXFSWZList(picks).Select(t => string.Join(",", t)));
             Assert.Equal(new[] { "12|3", "12|45", "3|45" }, play.ConvertRXFSCodeList(picks).Select(t => string.Join("|", t)));
-            // Four picks are 千 to 个.
-            Assert.Equal(new[] { "3,4" }, play.ConvertRXFSWZList(new List<string> { "*", "1", "2", "*" }).Select(t => string.Join(",", t)));
+            Assert.Equal(new[] { "12", "3", "45" }, play.GetRXFSCodeList(picks));
             // Chosen positions are 0-based, the position sets 1-based.
             Assert.Equal(new[] { "1,2", "1,4", "2,4" }, play.ConvertRXDSWZList(new List<int> { 3, 0, 1 }).Select(t => string.Join(",", t)));
             Assert.Empty(play.ConvertRXDSWZList(new List<int> { 2 }));
