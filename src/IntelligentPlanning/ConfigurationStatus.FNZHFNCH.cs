@@ -1,36 +1,54 @@
-using System;
+/*
+ * 组合方案出号 (ZHFNCH): bets several schemes, named in ZHFNCHValueList, together as one. Each
+ * member runs as its own scheme; the combination counts as a hit when the number of members that
+ * hit is one of ZHFNCHZJ ("2", "1-3", "1,3"; empty means every member).
+ */
 using System.Collections.Generic;
-using System.Drawing;
-using System.Threading;
-using System.Windows.Forms;
-using IntelligentPlanning;
-using IntelligentPlanning.CustomControls;
-using static IntelligentPlanning.ConfigurationStatus;
 
 namespace IntelligentPlanning
 {
     public partial class ConfigurationStatus
     {
-            public partial class FNZHFNCH : FNBase { //@ConfigurationStatus.FNZHFNCH
-                public string ZHFNCHZJ;
-                public List<ConfigurationItem> ZHFNCHValueList;
-                public ConfigurationStatus.FBType FBInfo;
-                public ConfigurationStatus.SCTimesType BTType;
-                public List<string> list_0;
-                public string BTFNName;
-                public bool VisibleMore;
-                public bool ZSBetsSelect1;
-                public bool ZSBetsSelect2;
-                public bool MNBetsSelect1;
-                public bool MNBetsSelect2;
-                public string ZSBetsMoney1;
-                public string ZSBetsMoney2;
-                public string MNBetsMoney1;
-                public string MNBetsMoney2;
-                public bool YLStopSelect;
-                public bool KSStopSelect;
-                public string string_6;
-                public string string_7;
+        public partial class FNZHFNCH : FNBase
+        {
+            public string ZHFNCHZJ = "";
+            public List<ConfigurationItem> ZHFNCHValueList = new List<ConfigurationItem>();
+
+            public override string ViewPlay
+            {
+                get { return string.Join(",", GetZHFNNameList(null)); }
             }
+
+            public override List<string> GetZHFNNameList(BetsScheme betsScheme)
+            {
+                return ZHFNCHValueList.ConvertAll(t => t.FNName);
+            }
+
+            public override List<int> GetZHFNZJList(BetsScheme betsScheme)
+            {
+                return ParseZJList(ZHFNCHZJ, ZHFNCHValueList.Count);
+            }
+
+            public override Dictionary<string, BetsCode> CountNumber(BetsScheme betsScheme, List<OpenData> dataList, int index)
+            {
+                return CountMemberNumber(GetZHFNNameList(betsScheme), betsScheme, dataList, index);
+            }
+
+            public override bool CheckCount(BetsScheme betsScheme, ref string error)
+            {
+                string message = CheckValue();
+                if (message != "")
+                {
+                    error = "【" + betsScheme.SchemeInfo.Name + "】" + message;
+                    return false;
+                }
+                return CheckMember(GetZHFNNameList(betsScheme), betsScheme, ref error);
+            }
+
+            protected override string CheckValue()
+            {
+                return (ZHFNCHValueList.Count == 0) ? "至少要有一个方案！" : "";
+            }
+        }
     }
 }

@@ -1,35 +1,79 @@
-using System;
+/*
+ * 组合方案轮投 (ZHFNLT): numbered groups (局) of schemes bet in turn. The scheme starts at group 1;
+ * after the group is settled the next group is its YesAfter on a hit and its NoAfter on a miss.
+ * A group hits when the number of its members that hit is one of its ZJ (empty: all of them).
+ * The group ID in turn is the state of key "0" in the combination's BetsScheme.ZuKeyDic.
+ */
 using System.Collections.Generic;
-using System.Drawing;
-using System.Threading;
-using System.Windows.Forms;
-using IntelligentPlanning;
-using IntelligentPlanning.CustomControls;
-using static IntelligentPlanning.ConfigurationStatus;
 
 namespace IntelligentPlanning
 {
     public partial class ConfigurationStatus
     {
-            public partial class FNZHFNLT : FNBase { //@ConfigurationStatus.FNZHFNLT
-                public List<ZHFNLT> ZHFNLTValueList;
-                public ConfigurationStatus.FBType FBInfo;
-                public ConfigurationStatus.SCTimesType BTType;
-                public List<string> BTPlanList;
-                public string BTFNName;
-                public bool VisibleMore;
-                public bool ZSBetsSelect1;
-                public bool ZSBetsSelect2;
-                public bool MNBetsSelect1;
-                public bool MNBetsSelect2;
-                public string ZSBetsMoney1;
-                public string ZSBetsMoney2;
-                public string MNBetsMoney1;
-                public string MNBetsMoney2;
-                public bool YLStopSelect;
-                public bool KSStopSelect;
-                public string YLStopMoney;
-                public string KSStopMoney;
+        public partial class FNZHFNLT : FNBase
+        {
+            public List<ZHFNLT> ZHFNLTValueList = new List<ZHFNLT>();
+
+            private ZHFNLT GetGroup(object state)
+            {
+                int id = (state is int) ? (int)state : 1;
+                return ZHFNLTValueList.Find(t => t.ID == id) ?? ZHFNLTValueList[0];
             }
+
+            private ZHFNLT GetGroup(BetsScheme betsScheme)
+            {
+                return GetGroup(((betsScheme != null) && betsScheme.ZuKeyDic.ContainsKey("0")) ? betsScheme.ZuKeyDic["0"] : null);
+            }
+
+            public override string ViewPlay
+            {
+                get { return string.Format("{0}组方案", ZHFNLTValueList.Count); }
+            }
+
+            public override List<string> GetZHFNNameList(BetsScheme betsScheme)
+            {
+                return new List<string>(GetGroup(betsScheme).FNList);
+            }
+
+            public override List<int> GetZHFNZJList(BetsScheme betsScheme)
+            {
+                ZHFNLT group = GetGroup(betsScheme);
+                return ParseZJList(group.ZJ ?? "", group.FNList.Count);
+            }
+
+            protected override object GetNextZuKeyState(object state, bool isWin)
+            {
+                ZHFNLT group = GetGroup(state);
+                return isWin ? group.YesAfter : group.NoAfter;
+            }
+
+            public override Dictionary<string, BetsCode> CountNumber(BetsScheme betsScheme, List<OpenData> dataList, int index)
+            {
+                return CountMemberNumber(GetZHFNNameList(betsScheme), betsScheme, dataList, index);
+            }
+
+            public override bool CheckCount(BetsScheme betsScheme, ref string error)
+            {
+                string message = CheckValue();
+                if (message != "")
+                {
+                    error = "【" + betsScheme.SchemeInfo.Name + "】" + message;
+                    return false;
+                }
+                foreach (ZHFNLT group in ZHFNLTValueList)
+                {
+                    if (!CheckMember(group.FNList, betsScheme, ref error))
+                    {
+                        return false;
+                    }
+                }
+                return true;
+            }
+
+            protected override string CheckValue()
+            {
+                return (ZHFNLTValueList.Count == 0) ? "至少要有一组方案！" : "";
+            }
+        }
     }
 }
