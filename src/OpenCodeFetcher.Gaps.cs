@@ -1,13 +1,29 @@
-using System;
-using System.Collections.Generic;
-using System.Drawing;
+/*
+ * The window's names on the draw engine: ptbase_0 is its Platform, and Begin runs the first
+ * fetch round of a new login at once on a background thread, without waiting for the runner's
+ * next tick.
+ */
 using System.Threading;
-using System.Windows.Forms;
 using IntelligentPlanning;
-using IntelligentPlanning.CustomControls;
-using static IntelligentPlanning.ConfigurationStatus;
 
-internal partial class OpenCodeFetcher { //@OpenCodeFetcher
-    public void Begin() => throw null;
-    public PTBase ptbase_0;
+partial class OpenCodeFetcher
+{
+    public PTBase ptbase_0 { get => Platform; set => Platform = value; }
+
+    public void Begin()
+    {
+        ResetState();
+        Thread thread = new Thread(() =>
+        {
+            try
+            {
+                PublishCodes();
+            }
+            catch
+            {
+            }
+        });
+        thread.IsBackground = true;
+        thread.Start();
+    }
 }

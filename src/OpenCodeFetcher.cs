@@ -99,13 +99,13 @@ partial class OpenCodeFetcher
 	/// <summary>
 	/// Only its IsFinished result is read, in the overlap rule shared by every fetcher.
 	/// </summary>
-	private LotteryTaskRunner taskRunner;
+	private AutoBetRunner taskRunner;
 
 	/// <summary>
 	/// Fields are assigned before LoadInitialCodes because it reads LotteryType to build the file
 	/// path and the lottery name.
 	/// </summary>
-	public OpenCodeFetcher(LotteryTaskRunner taskRunner, LotteryType lotteryType, PTBase platform, int minNewCount, int maxListSize)
+	public OpenCodeFetcher(AutoBetRunner taskRunner, LotteryType lotteryType, PTBase platform, int minNewCount, int maxListSize)
 	{
 		this.taskRunner = taskRunner;
 		LotteryType = lotteryType;
@@ -2014,7 +2014,7 @@ partial class OpenCodeFetcher
 				return false;
 			}
 			this.Platform.ErrorCount = 0;
-			var cyResult = JsonConvert.DeserializeObject<Models.CYYL.CyResult<Models.CYYL.CyIssue>>(response);
+			var cyResult = JsonConvert.DeserializeObject<IntelligentPlanning.Models.CYYL.CyResult<IntelligentPlanning.Models.CYYL.CyIssue>>(response);
 			if (!cyResult.success)
 			{
 				this.Platform.AgainLoginMain(this.LotteryType, response, 10, false);
@@ -2118,7 +2118,7 @@ partial class OpenCodeFetcher
 				return false;
 			}
 			this.Platform.ErrorCount = 0;
-			var v6IssueResult = JsonConvert.DeserializeObject<Models.VELTERIX.V6IssueResult>(response);
+			var v6IssueResult = JsonConvert.DeserializeObject<IntelligentPlanning.Models.VELTERIX.V6IssueResult>(response);
 			Dictionary<string, string> existingCodes = BetCalculator.ToCodeDictionary(this.Codes);
 			bool canUpdate = true;
 			foreach (var issue in v6IssueResult.data.OrderByDescending(t => t.id))

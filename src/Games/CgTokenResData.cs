@@ -1,18 +1,15 @@
-using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.Threading;
-using System.Windows.Forms;
-using IntelligentPlanning;
-using IntelligentPlanning.CustomControls;
-using static IntelligentPlanning.ConfigurationStatus;
+/*
+ * The CG game login answer: the token that CgHelper sends as its bearer header.
+ */
 
 namespace Games
 {
-    public partial class CgTokenResData { //@CgTokenResData
+    public partial class CgTokenResData
+    {
         public CgTokenLogin login;
     }
-    public partial class CgTokenLogin { //@CgTokenLogin
+    public partial class CgTokenLogin
+    {
         public string token;
     }
 }

@@ -1,20 +1,29 @@
-using System;
+/*
+ * The names the window gives the draw runner of LotteryTaskRunner.cs: Engine and class14_0 are its
+ * Monitor, ThreadDic its threadsByKey, StopAll its Stop, and the window's own worker threads are
+ * its spare slots.
+ */
 using System.Collections.Generic;
-using System.Drawing;
 using System.Threading;
-using System.Windows.Forms;
-using IntelligentPlanning;
-using IntelligentPlanning.CustomControls;
-using static IntelligentPlanning.ConfigurationStatus;
 
-namespace IntelligentPlanning
+internal partial class AutoBetRunner
 {
-    internal partial class AutoBetRunner { //@AutoBetRunner
-        public AutoBetRunner(string lotteryId, PTBase platform) => throw null;
-        public Thread LSThread, TJThread, ThreadSpare5, WorkerThread, FNPHThread;
-        public Dictionary<string, Thread> ThreadDic;
-        public OpenCodeFetcher Engine;
-        public OpenCodeFetcher class14_0;
-        public void StopAll() => throw null;
+    public OpenCodeFetcher Engine { get => Monitor; set => Monitor = value; }
+
+    public OpenCodeFetcher class14_0 { get => Monitor; set => Monitor = value; }
+
+    public Dictionary<string, Thread> ThreadDic => threadsByKey;
+
+    public Thread LSThread { get => ThreadSpare6; set => ThreadSpare6 = value; }
+
+    public Thread TJThread { get => ThreadSpare7; set => ThreadSpare7 = value; }
+
+    public Thread FNPHThread { get => ThreadSpare8; set => ThreadSpare8 = value; }
+
+    public Thread WorkerThread;
+
+    public void StopAll()
+    {
+        Stop();
     }
 }

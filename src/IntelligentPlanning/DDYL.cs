@@ -1,15 +1,5 @@
-using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.Threading;
-using System.Windows.Forms;
-using IntelligentPlanning;
-using IntelligentPlanning.CustomControls;
-using static IntelligentPlanning.ConfigurationStatus;
-
-namespace IntelligentPlanning
-{
-    public partial class DDYL : PTBase { //@DDYL
-        protected virtual string Key => throw null;
-    }
-}
+/*
+ * DDYL is PlanningPlatform under the brand's own name: XHUI derives from it and the ddyl, lszx
+ * and olyl slots hold one.
+ */
+global using DDYL = IntelligentPlanning.PlanningPlatform;

@@ -1,23 +1,23 @@
-using System;
+/*
+ * The CYYL platform's JSON shapes (LotteryPlatform and the cyyl fetcher): the result wrapper, the
+ * login, member, group-config and issue documents, and the limit order a bet posts.
+ */
 using System.Collections.Generic;
-using System.Drawing;
-using System.Threading;
-using System.Windows.Forms;
-using IntelligentPlanning;
-using IntelligentPlanning.CustomControls;
-using static IntelligentPlanning.ConfigurationStatus;
 
 namespace IntelligentPlanning.Models.CYYL
 {
-    public partial class CyResult<T> { //@CyResult<T>
+    public partial class CyResult<T>
+    {
         public bool success;
         public string errorMessage;
         public T items;
     }
-    public partial class CyGroupConfig { //@CyGroupConfig
+    public partial class CyGroupConfig
+    {
         public decimal maxMode;
     }
-    public partial class CyLimitOrder { //@CyLimitOrder
+    public partial class CyLimitOrder
+    {
         public int betCount;
         public decimal betAmount;
         public string lotteryID;
@@ -31,19 +31,36 @@ namespace IntelligentPlanning.Models.CYYL
         public int compress;
         public int killDouble;
     }
-    public partial class CyLimitOrderResult { //@CyLimitOrderResult
+    public partial class CyLimitOrderResult
+    {
     }
-    public partial class CyLoginInput { //@CyLoginInput
+    public partial class CyLoginInput
+    {
         public string username;
         public string password;
         public string equip;
         public string deviceID;
-        public string ToJson() => throw null;
     }
-    public partial class CyLoginResult { //@CyLoginResult
+    public partial class CyLoginResult
+    {
         public string token;
     }
-    public partial class CyMemberInfo { //@CyMemberInfo
+    public partial class CyMemberInfo
+    {
         public decimal balanceAmount;
+    }
+    public partial class CyIssue
+    {
+        public List<CyOpenCode> openCodes;
+        public CyNextIssue nextIssue;
+    }
+    public partial class CyOpenCode
+    {
+        public string issueNO;
+        public string openCode;
+    }
+    public partial class CyNextIssue
+    {
+        public string issueNO;
     }
 }

@@ -7,7 +7,7 @@
  * run before IsConnected can report true.
  */
 using IntelligentPlanning;
-using Models.VELTERIX;
+using IntelligentPlanning.Models.VELTERIX;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
