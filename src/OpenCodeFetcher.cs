@@ -486,7 +486,7 @@ partial class OpenCodeFetcher
 						canUpdatePeriods = false;
 						break;
 					}
-					if (!addedCodes.ContainsKey(current.issue))
+					if (!addedCodes.ContainsKey(line))
 					{
 						addedCodes[line] = String.Empty;
 						Context.AddedCount++;
@@ -1153,7 +1153,7 @@ partial class OpenCodeFetcher
 						canUpdate = false;
 						break;
 					}
-					if (!addedCodes.ContainsKey(current.cycle_value))
+					if (!addedCodes.ContainsKey(line))
 					{
 						addedCodes[line] = string.Empty;
 						this.Context.AddedCount++;
@@ -1266,7 +1266,7 @@ partial class OpenCodeFetcher
 					canUpdate = false;
 					break;
 				}
-				if (!addedCodes.ContainsKey(current.cycle_issue))
+				if (!addedCodes.ContainsKey(line))
 				{
 					addedCodes[line] = string.Empty;
 					this.Context.AddedCount++;
@@ -1448,7 +1448,7 @@ partial class OpenCodeFetcher
                         issueFlag = false;
                         break;
                     }
-                    if (!addedCodes.ContainsKey(item.bet_no))
+                    if (!addedCodes.ContainsKey(line))
                     {
                         addedCodes[line] = string.Empty;
                         this.Context.AddedCount++;
@@ -1541,7 +1541,7 @@ partial class OpenCodeFetcher
 						canUpdate = false;
 						break;
 					}
-					if (!addedCodes.ContainsKey(current.SerialNumber))
+					if (!addedCodes.ContainsKey(line))
 					{
 						addedCodes[line] = string.Empty;
 						this.Context.AddedCount++;
@@ -1817,7 +1817,7 @@ partial class OpenCodeFetcher
 						canUpdate = false;
 						break;
 					}
-					if (!addedCodes.ContainsKey(history.numero))
+					if (!addedCodes.ContainsKey(line))
 					{
 						addedCodes[line] = string.Empty;
 						this.Context.AddedCount++;
@@ -1911,7 +1911,7 @@ partial class OpenCodeFetcher
 					canUpdate = false;
 					break;
 				}
-				if (!addedCodes.ContainsKey(data.bet_no))
+				if (!addedCodes.ContainsKey(line))
 				{
 					addedCodes[line] = string.Empty;
 					Context.AddedCount++;
@@ -2047,7 +2047,7 @@ partial class OpenCodeFetcher
 					canUpdate = false;
 					break;
 				}
-				if (!addedCodes.ContainsKey(issue.issueNO))
+				if (!addedCodes.ContainsKey(line))
 				{
 					addedCodes[line] = string.Empty;
 					this.Context.AddedCount++;
@@ -2133,7 +2133,7 @@ partial class OpenCodeFetcher
 					canUpdate = false;
 					break;
 				}
-				if (!addedCodes.ContainsKey(issue.periods))
+				if (!addedCodes.ContainsKey(line))
 				{
 					addedCodes[line] = string.Empty;
 					this.Context.AddedCount++;

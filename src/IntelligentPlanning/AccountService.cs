@@ -1,18 +1,85 @@
-using System;
+/*
+ * The follow-bet side of the vendor's account service (see RandomHelper for the protocol): how
+ * many plans the followed user, ranking or master has shared for this issue, fetching them one
+ * by one into SCPlans, and the FNPH ranking list.
+ */
 using System.Collections.Generic;
-using System.Drawing;
-using System.Threading;
-using System.Windows.Forms;
-using IntelligentPlanning;
-using IntelligentPlanning.CustomControls;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 using static IntelligentPlanning.ConfigurationStatus;
 
 namespace IntelligentPlanning
 {
-    public static partial class AccountService { //@AccountService
-        public static string getCJEncrypt(string p1) => throw null;
-        public static void smethod_35(ConfigurationStatus.AutoBets p1, List<int> p2, ref List<ConfigurationStatus.SCPlan> p3) => throw null;
-        public static bool smethod_33(AutoBets autoBets, ref int count, ref string errorHint) => throw null;
-        public static bool GetFNPHList(ref string p1, ref string p2, string p3) => throw null;
+    public static class AccountService
+    {
+        public static string getCJEncrypt(string userID)
+        {
+            return RandomHelper.getCJEncrypt(userID);
+        }
+
+        /// <summary>
+        /// Whom this bet set follows: the type, the share code and the ranking or master keys.
+        /// </summary>
+        private static JObject GetFollowData(AutoBets autoBets)
+        {
+            ShareBets share = autoBets.ShareBetsInfo;
+            return new JObject { ["type"] = share.BetsTypeInfo.ToString(), ["code"] = share.ShareCode, ["fnph"] = share.FNPHKey, ["fnds"] = share.FNDSKey, ["expect"] = autoBets.Expect };
+        }
+
+        public static bool smethod_33(AutoBets autoBets, ref int count, ref string errorHint)
+        {
+            JObject result = RandomHelper.Post("followcount", GetFollowData(autoBets));
+            if (!RandomHelper.IsOk(result))
+            {
+                errorHint = (string)result["msg"] ?? "";
+                return false;
+            }
+            count = (int)result["data"];
+            return true;
+        }
+
+        /// <summary>
+        /// Fetches the shared plans at the given indexes into list; an index that fails stays in
+        /// FollowErrorIndexList for the next round. FollowYes tells whether all have come.
+        /// </summary>
+        public static void smethod_35(AutoBets autoBets, List<int> indexes, ref List<SCPlan> list)
+        {
+            ShareBets share = autoBets.ShareBetsInfo;
+            foreach (int index in indexes)
+            {
+                JObject data = GetFollowData(autoBets);
+                data["index"] = index;
+                JObject result = RandomHelper.Post("followplan", data);
+                string userId = "", password = "", content = "";
+                if (RandomHelper.IsOk(result) && AppHelper.ParseShareCodeJson((string)result["data"], ref userId, ref password, ref content))
+                {
+                    SCPlan plan = JsonConvert.DeserializeObject<SCPlan>(content);
+                    plan.SchemeInfo = plan.SchemeInfo ?? new BetsScheme { IsRightBets = true };
+                    list.Add(plan);
+                    share.FollowErrorIndexList.Remove(index);
+                }
+                else
+                {
+                    share.FollowErrorHint = (string)result["msg"] ?? "";
+                    if (!share.FollowErrorIndexList.Contains(index))
+                    {
+                        share.FollowErrorIndexList.Add(index);
+                    }
+                }
+            }
+            share.FollowYes = share.FollowErrorIndexList.Count == 0;
+        }
+
+        /// <summary>
+        /// The FNPH ranking for the query as FNPH/Item XML in message; flag is the service's mark
+        /// of the list.
+        /// </summary>
+        public static bool GetFNPHList(ref string flag, ref string message, string query)
+        {
+            JObject result = RandomHelper.Post("fnphlist", new JObject { ["query"] = query });
+            flag = (string)result["msg"] ?? "";
+            message = RandomHelper.IsOk(result) ? (string)result["data"] ?? "" : "";
+            return RandomHelper.IsOk(result);
+        }
     }
 }

@@ -438,7 +438,7 @@ namespace IntelligentPlanning
                                     }
                                     else if (AppStatus.BalanceType.Equals("11"))
                                     {
-                                        money = decimal.Round(1 / AppStatus.CurrencyExchangeRate["11"], 9);
+                                        money = decimal.Round(money / AppStatus.CurrencyExchangeRate["11"], 9);
                                         if (AppStatus.SettleCurrencyType.Equals("15"))
                                         {
                                             money *= AppStatus.CurrencyExchangeRate["15"];

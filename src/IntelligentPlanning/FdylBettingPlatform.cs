@@ -159,7 +159,7 @@ namespace IntelligentPlanning
 							text = text5 + ":" + text6;
 						}
 					}
-					if (playName.Contains("龙虎"))
+					else if (playName.Contains("龙虎"))
 					{
 						string text7 = "";
 						string text8 = "";
@@ -405,7 +405,7 @@ namespace IntelligentPlanning
 					FdylLoginResult fdylLoginResult = JsonConvert.DeserializeObject<FdylLoginResult>(text);
 					HttpHelper.GetResponse1(ref text, base.GetLine() + "/api/v1/platform", "GET", "", base.GetLine(), 10000, "UTF-8", true, "", false);
 					FdylBonus fdylBonus = JsonConvert.DeserializeObject<FdylBonus>(text);
-					Prize = (fdylBonus.bonus.max + int.Parse(fdylLoginResult.commissions.FirstOrDefault().value)).ToString();
+					Prize = (fdylBonus.bonus.max + decimal.Parse(fdylLoginResult.commissions.FirstOrDefault().value)).ToString();
 				}
 				catch
 				{

@@ -101,7 +101,7 @@ namespace IntelligentPlanning
                                 if (GetMixPrize(pType, playName, betType.Awards, out mixPrize))
                                 {
                                     PrizeStorage.Add(prizeKey, mixPrize);
-                                    return Prize;
+                                    return mixPrize;
                                 }
                             }
 
@@ -202,7 +202,7 @@ namespace IntelligentPlanning
 
         public override string GetVrBetLine()
         {
-            return @"https://gamehost.example";
+            return System.Configuration.ConfigurationManager.AppSettings["GdylVrUrl"] ?? @"https://gamehost.example";
         }
 
         public override void QuitPT()

@@ -1,29 +1,172 @@
+/*
+ * The client of the vendor's account service, whose address is the AccountServiceUrl setting.
+ * Every call posts JSON to {AccountServiceUrl}/api/<action> with the app name and the user's ID,
+ * and the service answers {"ok":true|false,"msg":"...","data":...}. It keeps the login counts
+ * per platform and lottery, the super-encryption (CJEncrypt) keys, the schemes a user shares with
+ * the accounts below him, and the plans shared for following and the FNPH ranking. A call that
+ * gets no answer counts as refused. AccountService holds the calls of the follow-bet side.
+ */
 using System;
 using System.Collections.Generic;
-using System.Drawing;
-using System.Threading;
-using System.Windows.Forms;
-using IntelligentPlanning;
-using IntelligentPlanning.CustomControls;
+using System.Configuration;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 using static IntelligentPlanning.ConfigurationStatus;
 
 namespace IntelligentPlanning
 {
-    public static partial class RandomHelper { //@RandomHelper
-        public static bool DeleteUploadedSchemes() => throw null;
-        public static bool UploadScheme(string p1, string p2, string p3, string p4, string p5) => throw null;
-        public static bool FinishUpload(int p1, int p2) => throw null;
-        public static string GetFollowUserList(string p1) => throw null;
-        public static bool GetSharedSchemeCount(string p1, string p2, ref string p3, ref int p4, ref int p5) => throw null;
-        public static bool DownloadScheme(string p1, string p2, int p3, ref string p4, ref string p5) => throw null;
-        public static string smethod_24() => throw null;
-        public static string getCJEncrypt(string p1) => throw null;
-        public static Dictionary<string, int> GetLotteryLoginCounts(string p1) => throw null;
-        public static Dictionary<string, int> GetPtLoginCounts() => throw null;
-        public static bool SendSharePlans(AutoBets autoBets, List<SCPlan> plans, ref string errorHint) => throw null;
-        public static void UpdateShareCount(ConfigurationStatus.AutoBets p1, int p2, bool p3) => throw null;
-        public static void UploadFNPH(ConfigurationStatus.FNPH p1) => throw null;
-        public static void RecordUserID(string p1) => throw null;
-        public static bool updateCJEncrypt(string p1) => throw null;
+    public static class RandomHelper
+    {
+        public static string GetServiceUrl()
+        {
+            return (ConfigurationManager.AppSettings["AccountServiceUrl"] ?? "").TrimEnd('/');
+        }
+
+        /// <summary>
+        /// Posts the call; an unreachable service or an unreadable answer gives ok false.
+        /// </summary>
+        internal static JObject Post(string action, JObject data)
+        {
+            try
+            {
+                data["app"] = AppState.AccountData?.AppName;
+                data["user"] = AppState.AccountData?.ID;
+                string text = "";
+                HttpHelper.GetResponse(ref text, GetServiceUrl() + "/api/" + action, "POST", data.ToString(Formatting.None), "", 10000, "UTF-8", false);
+                return JObject.Parse(text);
+            }
+            catch (Exception ex)
+            {
+                return new JObject { ["ok"] = false, ["msg"] = ex.Message };
+            }
+        }
+
+        internal static bool IsOk(JObject result)
+        {
+            return (bool?)result["ok"] ?? false;
+        }
+
+        public static Dictionary<string, int> GetPtLoginCounts()
+        {
+            JObject result = Post("ptlogincounts", new JObject());
+            return IsOk(result) ? result["data"].ToObject<Dictionary<string, int>>() : new Dictionary<string, int>();
+        }
+
+        public static Dictionary<string, int> GetLotteryLoginCounts(string ptName)
+        {
+            JObject result = Post("lotterylogincounts", new JObject { ["pt"] = ptName });
+            return IsOk(result) ? result["data"].ToObject<Dictionary<string, int>>() : new Dictionary<string, int>();
+        }
+
+        /// <summary>
+        /// Counts a login of this platform account for the statistics above.
+        /// </summary>
+        public static void RecordUserID(string ptUserID)
+        {
+            Post("recorduser", new JObject { ["pt"] = AppState.PrizeService.PTName, ["ptuser"] = ptUserID, ["lottery"] = AppState.ConfigurationState?.Lottery?.Name });
+        }
+
+        /// <summary>
+        /// The super-encryption key of the given user, or the current user's for "".
+        /// </summary>
+        public static string getCJEncrypt(string userID)
+        {
+            JObject result = Post("getcjencrypt", new JObject { ["of"] = userID });
+            return IsOk(result) ? (string)result["data"] ?? "" : "";
+        }
+
+        public static bool updateCJEncrypt(string value)
+        {
+            return IsOk(Post("updatecjencrypt", new JObject { ["value"] = value }));
+        }
+
+        /// <summary>
+        /// The number the service hands this account at start-up.
+        /// </summary>
+        public static string smethod_24()
+        {
+            JObject result = Post("randomnum", new JObject());
+            return IsOk(result) ? (string)result["data"] ?? "" : "";
+        }
+
+        public static bool DeleteUploadedSchemes()
+        {
+            return IsOk(Post("deleteschemes", new JObject()));
+        }
+
+        public static bool UploadScheme(string group, string name, string chType, string play, string value)
+        {
+            return IsOk(Post("uploadscheme", new JObject { ["group"] = group, ["name"] = name, ["chtype"] = chType, ["play"] = play, ["value"] = value }));
+        }
+
+        public static bool FinishUpload(int schemeCount, int btfnCount)
+        {
+            return IsOk(Post("finishupload", new JObject { ["schemes"] = schemeCount, ["btfn"] = btfnCount }));
+        }
+
+        /// <summary>
+        /// The IDs, comma-separated, the sharing user lets download his schemes.
+        /// </summary>
+        public static string GetFollowUserList(string shareUser)
+        {
+            JObject result = Post("followusers", new JObject { ["of"] = shareUser });
+            return IsOk(result) ? (string)result["data"] ?? "" : "";
+        }
+
+        public static bool GetSharedSchemeCount(string shareUser, string shareCode, ref string msg, ref int schemeCount, ref int btfnCount)
+        {
+            JObject result = Post("schemecount", new JObject { ["of"] = shareUser, ["code"] = shareCode });
+            msg = (string)result["msg"] ?? "";
+            if (!IsOk(result))
+            {
+                return false;
+            }
+            schemeCount = (int)result["data"]["schemes"];
+            btfnCount = (int)result["data"]["btfn"];
+            return true;
+        }
+
+        /// <summary>
+        /// The index-th shared scheme of the group as Scheme/Item/{FNName,Value} XML.
+        /// </summary>
+        public static bool DownloadScheme(string group, string shareUser, int index, ref string msg, ref string xml)
+        {
+            JObject result = Post("downloadscheme", new JObject { ["group"] = group, ["of"] = shareUser, ["index"] = index });
+            msg = (string)result["msg"] ?? "";
+            xml = IsOk(result) ? (string)result["data"] ?? "" : "";
+            return IsOk(result);
+        }
+
+        /// <summary>
+        /// Sends this plans for the followers, each as the "key"/"value" text of
+        /// BuildShareCodeJson, and marks the plans the service took as shared (addShare).
+        /// </summary>
+        public static bool SendSharePlans(AutoBets autoBets, List<SCPlan> plans, ref string errorHint)
+        {
+            JArray items = new JArray();
+            foreach (SCPlan plan in plans)
+            {
+                string content = JsonConvert.SerializeObject(new { plan.FNName, plan.LotteryName, plan.PlayType, plan.PlayName, plan.CurrentExpect, plan.UnitType, plan.Money, plan.NumberList, plan.RXWZ, plan.BetNumbers });
+                items.Add("{" + AppHelper.BuildShareCodeJson(content, AppState.AccountData.SendUserID, AppState.AccountData.string_1) + "}");
+            }
+            JObject result = Post("sendplans", new JObject { ["expect"] = autoBets.Expect, ["plans"] = items });
+            if (!IsOk(result))
+            {
+                errorHint = (string)result["msg"] ?? "";
+                return false;
+            }
+            plans.ForEach(p => p.addShare = true);
+            return true;
+        }
+
+        public static void UpdateShareCount(AutoBets autoBets, int sendCount, bool isBetsYes)
+        {
+            Post("sharecount", new JObject { ["expect"] = autoBets.Expect, ["count"] = sendCount, ["bets"] = isBetsYes });
+        }
+
+        public static void UploadFNPH(FNPH fnph)
+        {
+            Post("uploadfnph", new JObject { ["fnph"] = JObject.FromObject(fnph) });
+        }
     }
 }

@@ -73,8 +73,11 @@ namespace Utility
             string webUrl = string.Join(".", label);
 
 
-            // The token from HttpHelper.BetsToken goes into the query string exactly as it is.
-            string wssUrl = $"wss://{webUrl}/?token={HttpHelper.BetsToken}";
+            // The token from HttpHelper.BetsToken goes into the query string exactly as it is. The
+            // VelterixWsUrl setting, when present, names the socket server in place of the one
+            // derived from the line.
+            string wsHost = System.Configuration.ConfigurationManager.AppSettings["VelterixWsUrl"];
+            string wssUrl = string.IsNullOrEmpty(wsHost) ? $"wss://{webUrl}/?token={HttpHelper.BetsToken}" : $"{wsHost.TrimEnd('/')}/?token={HttpHelper.BetsToken}";
 
             ws = new WebSocket(wssUrl);
 
