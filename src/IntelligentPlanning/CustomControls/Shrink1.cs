@@ -1,17 +1,21 @@
-using System;
+/*
+ * 胆码: the digits 0 to 9, of which a code must hold at least one (ShrinkSX.CheckDM).
+ */
 using System.Collections.Generic;
 using System.Drawing;
-using System.Threading;
-using System.Windows.Forms;
-using IntelligentPlanning;
-using IntelligentPlanning.CustomControls;
-using static IntelligentPlanning.ConfigurationStatus;
 
 namespace IntelligentPlanning.CustomControls
 {
-    public partial class Shrink1 : UserControl { //@Shrink1
-        public void SaveControlInfoByReg() => throw null;
-        public List<int> GetSelectRange() => throw null;
-        public void ResetDefult() => throw null;
+    public class Shrink1 : ShrinkBase
+    {
+        public Shrink1()
+        {
+            this.InitializePanel("Shrink1", "胆码", new Size(239, 105), 5, 43, 6, new string[] { "0", "1", "2", "3", "4", "5", "6", "7", "8", "9" });
+        }
+
+        public List<int> GetSelectRange()
+        {
+            return this.GetSelectNumbers(0, 10);
+        }
     }
 }

@@ -1,17 +1,22 @@
-using System;
+/*
+ * 大小形态排除: the eight big/small patterns of a three-digit code (5-9 大, 0-4 小), as
+ * BetCalculator.GetBigSmallSequence writes them.
+ */
 using System.Collections.Generic;
 using System.Drawing;
-using System.Threading;
-using System.Windows.Forms;
-using IntelligentPlanning;
-using IntelligentPlanning.CustomControls;
-using static IntelligentPlanning.ConfigurationStatus;
 
 namespace IntelligentPlanning.CustomControls
 {
-    public partial class Shrink12 : UserControl { //@Shrink12
-        public void SaveControlInfoByReg() => throw null;
-        public List<string> GetSelectRange() => throw null;
-        public void ResetDefult() => throw null;
+    public class Shrink12 : ShrinkBase
+    {
+        public Shrink12()
+        {
+            this.InitializePanel("Shrink12", "大小形态排除", new Size(275, 105), 4, 68, 6, new string[] { "大大大", "大大小", "大小大", "小大大", "小小小", "小小大", "小大小", "大小小" });
+        }
+
+        public List<string> GetSelectRange()
+        {
+            return this.GetSelectTexts(0, 8);
+        }
     }
 }

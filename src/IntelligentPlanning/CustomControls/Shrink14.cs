@@ -1,17 +1,22 @@
-using System;
+/*
+ * 质合形态排除: the eight prime/composite patterns of a three-digit code, as
+ * BetCalculator.GetPrimeCompositeSequence writes them.
+ */
 using System.Collections.Generic;
 using System.Drawing;
-using System.Threading;
-using System.Windows.Forms;
-using IntelligentPlanning;
-using IntelligentPlanning.CustomControls;
-using static IntelligentPlanning.ConfigurationStatus;
 
 namespace IntelligentPlanning.CustomControls
 {
-    public partial class Shrink14 : UserControl { //@Shrink14
-        public void SaveControlInfoByReg() => throw null;
-        public List<string> GetSelectRange() => throw null;
-        public void ResetDefult() => throw null;
+    public class Shrink14 : ShrinkBase
+    {
+        public Shrink14()
+        {
+            this.InitializePanel("Shrink14", "质合形态排除", new Size(275, 105), 4, 68, 6, new string[] { "质质质", "质质合", "质合质", "合质质", "合合合", "合合质", "合质合", "质合合" });
+        }
+
+        public List<string> GetSelectRange()
+        {
+            return this.GetSelectTexts(0, 8);
+        }
     }
 }

@@ -1,17 +1,21 @@
-using System;
+/*
+ * 跨度排除: the spans 0 to 9 (largest digit minus smallest) whose codes are dropped.
+ */
 using System.Collections.Generic;
 using System.Drawing;
-using System.Threading;
-using System.Windows.Forms;
-using IntelligentPlanning;
-using IntelligentPlanning.CustomControls;
-using static IntelligentPlanning.ConfigurationStatus;
 
 namespace IntelligentPlanning.CustomControls
 {
-    public partial class Shrink7 : UserControl { //@Shrink7
-        public void SaveControlInfoByReg() => throw null;
-        public List<int> GetSelectRange() => throw null;
-        public void ResetDefult() => throw null;
+    public class Shrink7 : ShrinkBase
+    {
+        public Shrink7()
+        {
+            this.InitializePanel("Shrink7", "跨度排除", new Size(275, 76), 5, 43, 6, new string[] { "0", "1", "2", "3", "4", "5", "6", "7", "8", "9" });
+        }
+
+        public List<int> GetSelectRange()
+        {
+            return this.GetSelectNumbers(0, 10);
+        }
     }
 }
