@@ -815,7 +815,7 @@ namespace IntelligentPlanning
                 true,
                 true
             };
-            this.Egv_LSDataList.InitColumns(columnTypes, headers, widths, visibleFlags, readOnlyFlags, null);
+            this.Egv_LSDataList.BuildColumns(columnTypes, headers, widths, visibleFlags, readOnlyFlags, null);
             this.Egv_LSDataList.MultiSelect = false;
             this.Egv_LSDataList.VirtualMode = true;
             AppHelper.ApplyGridStyle(this.Egv_LSDataList, 9);

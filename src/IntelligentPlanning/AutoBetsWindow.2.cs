@@ -845,7 +845,7 @@ namespace IntelligentPlanning
             if (this.refreshTimer.Enabled)
                 return;
             this.refreshTimer.Start();
-            this.refreshTimer.Tick += new EventHandler(this.refreshTimer_Tick);
+            this.refreshTimer.Tick += new EventHandler(this.countdownTimer_Tick);
         }
 
         /// <summary>

@@ -313,7 +313,7 @@ namespace IntelligentPlanning
                 Ckb_XYPT.ForeColor = Ckb_HMBG.ForeColor = AppState.color_1;
                 //登录图片
                 List<Control> myControlList = new List<Control>() { Ckb_XYPT, Ckb_HMBG };
-                ControlLayout.ApplyImageStyle(myControlList);
+                ControlImageStyler.ApplyImageStyle(myControlList);
                 Pic_Notice.Image = IntelligentPlanning.Properties.Resources.Bitmap_12;
                 Ckb_Login.Image = global::IntelligentPlanning.Properties.Resources.UserCXG;
             }

@@ -506,7 +506,7 @@ namespace IntelligentPlanning
                         BetCalculator.SettlePlanAgainstCodes(betsScheme, scPlan, openData.CodeList);
                         List<ConfigurationStatus.SCPlan> plans = new List<ConfigurationStatus.SCPlan>();
                         scPlan.Code = code;
-                        this.method_74(scPlan, plans, null);
+                        this.CollectSubPlans(scPlan, plans, null);
                         double num2 = 0;
                         double num3 = 0;
                         foreach (ConfigurationStatus.SCPlan plan in plans)
@@ -1252,7 +1252,7 @@ namespace IntelligentPlanning
                 true,   //玩法
                 true,   //投注位置
             };
-            this.Egv_SchemeList.method_0(items, items2, items3, items4, items5, null);
+            this.Egv_SchemeList.BuildColumns(items, items2, items3, items4, items5, null);
             this.Egv_SchemeList.MultiSelect = false;
             // In virtual mode the grid stores no cell values. It asks CellValueNeeded for each
             // visible cell and hands edits to CellValuePushed, both of which are hooked below.
