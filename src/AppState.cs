@@ -137,8 +137,16 @@ public static partial class AppState
     #endregion
 
     #region 路径
-    public static string GetAppDirectory() => BetCalculator.GetAppDirectory();
-    public static string GetPtLineFolder() => GetAppDirectory();
+    // The program keeps its platform-line data (the line list and newlines.txt) in PTLine beside it.
+    public static string GetAppDirectory() => GetPtLineFolder();
+
+    public static string GetPtLineFolder()
+    {
+        string path = BetCalculator.GetAppDirectory() + "\\PTLine";
+        Directory.CreateDirectory(path);
+        return path;
+    }
+
     public static string GetPtLineFilePath() => GetPtLineFolder() + "\\PTLine.txt";
     public static string GetPtLineUrl(string s) => AppInfo.PtLineUrl + s;
     public static bool HasPTLines() => File.Exists(GetPtLineFilePath());

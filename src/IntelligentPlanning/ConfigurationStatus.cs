@@ -133,9 +133,10 @@ namespace IntelligentPlanning
             Yuan, Jiao, Fen, Li, Hao
         }
 
+        // 0 is a scheme not yet submitted for audit (未提交).
         public enum SchemeAuditState
         {
-            AuditRun, AuditYes, AuditNo
+            AuditRun = 1, AuditYes, AuditNo
         }
 
         public delegate void RefreshFNPHLaterDelegate();

@@ -15,7 +15,7 @@ namespace IntelligentPlanning
     {
         private static readonly object locker = new object();
 
-        public static string LogFolder => AppState.GetAppDirectory() + "\\Log\\";
+        public static string LogFolder => BetCalculator.GetAppDirectory() + "\\Log\\";
 
         /// <summary>
         /// Appends the message to Log\yyyyMMdd{name}.txt. A failure to write is swallowed, so
