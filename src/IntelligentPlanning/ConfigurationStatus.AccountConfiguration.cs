@@ -28,8 +28,8 @@ namespace IntelligentPlanning
             public List<string> EnabledLineNames;
             public List<string> LotteryList = GetDefaultLotteryList();
             public List<string> SkipLotteryNameList = new List<string>();
-            public bool IsSendUserID, QuickOpen, DownMore, NoWebLogin, ViewAppName = true, HideLSTJ, FixAppText, IsHideMNBets, bool_2;
-            public bool StopLogin, OpenXYPT, OpenHMBG, MustUpdate, LotteryLoginCountSort, IsSpeedLine, PTLoginCountSort, CanJoinFNPH = true, IsHideFNPHSearch;
+            public bool IsSendUserID, QuickOpen, DownMore, NoWebLogin, ViewAppName, HideLSTJ, FixAppText, IsHideMNBets, bool_2;
+            public bool StopLogin, OpenXYPT, OpenHMBG, MustUpdate, LotteryLoginCountSort, IsSpeedLine, PTLoginCountSort, CanJoinFNPH, IsHideFNPHSearch;
             public string FollowFNDSHint = "", ScrollText = "", QQ = "", QQHint = "", QQGroup = "", BetsHint = "", ZBJUrl = "";
             public string SwitchHint = "", SwitchUrl = "", StopLoginHint = "", ImageLink = "", AppTag = "", UpdateHint = "", WebUrl = "";
             public string BetsBeginHint = "", BetsEndHint = "", BasePrize = "", RefreshAccountsTime = "";
