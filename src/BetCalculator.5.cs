@@ -234,10 +234,10 @@ internal partial class BetCalculator
                 if (IsUnorderedPlay(playName))
                 {
                   int count = GetCodeCountFromPlay(playName);
-                  // Each combination of count picks returned by GetCombinations counts as a hit
+                  // Each combination of count picks returned by GetCodeCombinations counts as a hit
                   // when every one of its characters occurs somewhere in bet.text. The check is
                   // per character, not per whole pick.
-                  List<string> selected_list = GetCombinations(bet.Prize.pNumberList, count, "");
+                  List<string> selected_list = GetCodeCombinations(bet.Prize.pNumberList, count, "");
                   foreach (string str in selected_list)
                   {
                     bool flag3 = true;
@@ -696,12 +696,11 @@ internal partial class BetCalculator
                   list3.Add(dragList[index1]);
                   for (int index2 = index1 + 1; index2 < dragList.Count(); ++index2)
                   {
-                    list3.Add(dragList[index2]);
-                    dragChecker.bet.Add(list3);
+                    dragChecker.bet.Add(new List<string>(list3) { dragList[index2] });
                   }
                 }
               }
-              if (dragChecker.bet.Contains(pCodeList))
+              if (dragChecker.bet.Exists(t => t.OrderBy(c => c).SequenceEqual(pCodeList.OrderBy(c => c))))
               {
                 ++prize.num;
               }

@@ -591,6 +591,7 @@ internal partial class BetCalculator
 	private static void SaveComboBoxItems(ComboBox comboBox, string keyPath)
 	{
 		string itemsKeyPath = keyPath + "\\" + comboBox.Name;
+		BetCalculator.ClearRegistryKey(itemsKeyPath);
 		int index = 0;
 		foreach (object obj in comboBox.Items)
 		{
