@@ -62,5 +62,30 @@ namespace IntelligentPlanning.Tests
             Assert.Equal("B", lines.Text);
             Registry.CurrentUser.DeleteSubKeyTree(key, false);
         }
+
+        [Fact]
+        public void GridBuildsItsColumnsAndMovesTheSelectedRow()
+        {
+            DragRowGrid grid = new DragRowGrid(new System.ComponentModel.Container());
+            grid.BuildColumns(new List<int> { 1, 3, 1 }, new List<string> { "期号", "状态", "号码" }, new List<int> { 60, 80, 100 },
+                new List<bool> { true, false, true }, new List<bool> { true, false, true }, null);
+            Assert.Equal(new[] { "Column0", "Column1", "Column2" }, grid.Columns.Cast<DataGridViewColumn>().Select(c => c.Name));
+            Assert.IsType<DataGridViewComboBoxColumn>(grid.Columns[1]);
+            Assert.Equal("号码", grid.Columns[2].HeaderText);
+            Assert.Equal(100, grid.Columns[2].Width);
+            Assert.True(grid.Columns[0].ReadOnly);
+            Assert.False(grid.Columns[1].Visible);
+
+            foreach (string issue in new[] { "001", "002", "003" })
+            {
+                grid.AddRow(new object[] { issue, null, "12345" });
+            }
+            Assert.Equal(2, grid.SelectedRows[0].Index);
+            Assert.True(grid.MoveSelectedRowUp());
+            Assert.False(grid.MoveSelectedRowUp());
+            Assert.Equal(new[] { "003", "001", "002" }, grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[0].Value));
+            Assert.True(grid.MoveSelectedRowDown());
+            Assert.Equal("003", grid.Rows[1].Cells[0].Value);
+        }
     }
 }
