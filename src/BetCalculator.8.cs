@@ -367,20 +367,14 @@ internal partial class BetCalculator
     }
 
     /// <summary>
-    /// Asks the update service named by the UpdateUrl setting for the newest version of this
-    /// application; a version other than the running one is an update. No answer means none.
+    /// Asks the vendor's account service for the newest version of this application; a version
+    /// other than the running one is an update. No answer means none.
     /// </summary>
     public static bool IsUpdateAvailable()
     {
-        try
-        {
-            string version = HttpHelper.GetWebData(System.Configuration.ConfigurationManager.AppSettings["UpdateUrl"] + AppState.scaccountData_0.AppPerName, "").Trim();
-            return version != "" && version != AppState.AppVer;
-        }
-        catch
-        {
-            return false;
-        }
+        Newtonsoft.Json.Linq.JObject result = RandomHelper.Post("version", new Newtonsoft.Json.Linq.JObject());
+        string version = RandomHelper.IsOk(result) ? (string)result["data"] : "";
+        return !string.IsNullOrEmpty(version) && version != AppState.AppVer;
     }
 
     /// <summary>
