@@ -330,15 +330,16 @@ internal partial class BetCalculator
     {
         List<string> names = new List<string>();
         List<string> rows = SplitWithPadding(content, "\r\n", -1);
+        // A closing blank row, so the last block gets its rows even when the text ends without one.
+        rows.Add("");
         // The caller's dictionary is emptied first, so entries from an earlier parse never
         // survive.
         lines.Clear();
         string currentName = "";
         List<string> lineRows = new List<string>();
 
-        // If newlines.txt exists, it is read as a JSON string array and appended to
-        // AppStatus.NewLines. Every call appends again, so calling this more than once adds the
-        // same entries again.
+        // If newlines.txt exists, it is read as a JSON string array and replaces
+        // AppStatus.NewLines, so calling this more than once does not add the entries again.
         string path = AppState.GetAppDirectory() + "\\newlines.txt";
         if (File.Exists(path))
         {
@@ -350,6 +351,7 @@ internal partial class BetCalculator
                 json = "[]";
             }
             List<string> collection = JsonConvert.DeserializeObject<List<string>>(json);
+            AppStatus.NewLines.Clear();
             AppStatus.NewLines.AddRange(collection);
         }
         foreach (string row in rows)
@@ -358,7 +360,6 @@ internal partial class BetCalculator
             {
                 // A blank row closes the current block. A copy of the collected rows is assigned
                 // to its LineList, because lineRows is cleared and reused for the next block.
-                // Without a trailing blank row, the last block's rows are never assigned.
                 if (currentName != "")
                 {
                     lines[currentName].LineList = CopyStringList(lineRows);
