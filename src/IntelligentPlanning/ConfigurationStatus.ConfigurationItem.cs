@@ -1,20 +1,23 @@
-using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.Threading;
-using System.Windows.Forms;
-using IntelligentPlanning;
-using IntelligentPlanning.CustomControls;
-using static IntelligentPlanning.ConfigurationStatus;
-
+/*
+ * ConfigurationItem is one member of a 组合方案出号 scheme: the member scheme's name.
+ */
 namespace IntelligentPlanning
 {
     public partial class ConfigurationStatus
     {
-            public partial class ConfigurationItem { //@ConfigurationStatus.ConfigurationItem
-                public string FNName;
-                public ConfigurationItem(string value) => throw null;
-                public ConfigurationItem(ConfigurationItem other) => throw null;
+        public partial class ConfigurationItem
+        {
+            public string FNName;
+
+            public ConfigurationItem(string value)
+            {
+                FNName = value;
             }
+
+            public ConfigurationItem(ConfigurationItem other)
+            {
+                FNName = other.FNName;
+            }
+        }
     }
 }

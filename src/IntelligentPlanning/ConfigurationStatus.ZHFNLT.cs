@@ -1,25 +1,41 @@
-using System;
+/*
+ * ZHFNLT is one group (局) of a 组合方案轮投 scheme: the member schemes bet together, how many of
+ * them must hit (ZJ, as FNZHFNCH.ZHFNCHZJ), and the group that follows a hit or a miss.
+ */
 using System.Collections.Generic;
-using System.Drawing;
-using System.Threading;
-using System.Windows.Forms;
-using IntelligentPlanning;
-using IntelligentPlanning.CustomControls;
-using static IntelligentPlanning.ConfigurationStatus;
 
 namespace IntelligentPlanning
 {
     public partial class ConfigurationStatus
     {
-            public partial class ZHFNLT { //@ConfigurationStatus.ZHFNLT
-                public int ID;
-                public int YesAfter;
-                public int NoAfter;
-                public string FNName;
-                public List<string> FNList;
-                public string ZJ;
-                public ZHFNLT(int id) => throw null;
-                public ZHFNLT(ZHFNLT other) => throw null;
+        public partial class ZHFNLT
+        {
+            public int ID;
+            public int YesAfter;
+            public int NoAfter;
+            public List<string> FNList = new List<string>();
+            public string ZJ = "";
+
+            /// <summary>
+            /// The members as the group grid shows them.
+            /// </summary>
+            public string FNName { get { return string.Join(",", FNList); } }
+
+            public ZHFNLT(int id)
+            {
+                ID = id;
+                YesAfter = id;
+                NoAfter = id;
             }
+
+            public ZHFNLT(ZHFNLT other)
+            {
+                ID = other.ID;
+                YesAfter = other.YesAfter;
+                NoAfter = other.NoAfter;
+                FNList = new List<string>(other.FNList);
+                ZJ = other.ZJ;
+            }
+        }
     }
 }
