@@ -104,9 +104,9 @@ namespace IntelligentPlanning
                 {
                     if (RXWZ.Count == 0)
                     {
-                        return Play;
+                        return PlayType + "-" + PlayName;
                     }
-                    return Play + "(" + string.Join(",", RXWZ) + ")";
+                    return PlayType + "-" + PlayName + "(" + string.Join(",", RXWZ) + ")";
                 }
             }
 
