@@ -1,11 +1,11 @@
 /*
- * ConfigurationItem is one member of a 组合方案出号 scheme: the member scheme's name.
+ * A member scheme of a combined scheme (组合方案), by name.
  */
 namespace IntelligentPlanning
 {
     public partial class ConfigurationStatus
     {
-        public partial class ConfigurationItem
+        public class ConfigurationItem
         {
             public string FNName;
 
