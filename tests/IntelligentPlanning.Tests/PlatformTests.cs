@@ -1,0 +1,163 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Runtime.Serialization;
+using System.Text;
+using System.Threading;
+using Xunit;
+using static IntelligentPlanning.ConfigurationStatus;
+
+namespace IntelligentPlanning.Tests
+{
+    public class PlatformTests
+    {
+        /// <summary>
+        /// The lottery the platform code reads through AppState, set without the settings files.
+        /// </summary>
+        private static void SetLottery(LotteryGroup group)
+        {
+            ConfigurationStatus config = (ConfigurationStatus)FormatterServices.GetUninitializedObject(typeof(ConfigurationStatus));
+            config.Lottery = new LotteryConfig { Group = group, Type = LotteryType.CQSSC, Name = "重庆时时彩" };
+            AppState.ConfigurationState = config;
+            AppState.configurationStatus_0 = config;
+        }
+
+        /// <summary>
+        /// Serves one request on 127.0.0.1 with the given status and body, and hands back what came.
+        /// </summary>
+        private static string Serve(int status, string body, Action<string> ask, string setCookie = null)
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            HttpListener listener = new HttpListener();
+            listener.Prefixes.Add($"http://127.0.0.1:{port}/");
+            listener.Start();
+            string seen = "";
+            Thread server = new Thread(() =>
+            {
+                HttpListenerContext context = listener.GetContext();
+                seen = context.Request.Headers.ToString() + new StreamReader(context.Request.InputStream).ReadToEnd();
+                context.Response.StatusCode = status;
+                if (setCookie != null)
+                {
+                    context.Response.Headers.Add("Set-Cookie", setCookie);
+                }
+                byte[] bytes = Encoding.UTF8.GetBytes(body);
+                context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                context.Response.Close();
+            });
+            server.Start();
+            try
+            {
+                ask($"http://127.0.0.1:{port}");
+                server.Join(5000);
+            }
+            finally
+            {
+                listener.Close();
+            }
+            return seen;
+        }
+
+        [Fact]
+        public void RegistryGivesEachSlotTheClientOfItsProtocol()
+        {
+            Dictionary<string, Type> expected = new Dictionary<string, Type>
+            {
+                { "GDYL", typeof(GDYL) }, { "yxyl", typeof(GDYL) }, { "LGZX", typeof(GDYL) }, { "sund", typeof(SUND) },
+                { "hryl2", typeof(FdylBettingPlatform) }, { "fbao", typeof(QuickLinePlatform) }, { "wtyl", typeof(WTYL) },
+                { "jdyl", typeof(JDYL) }, { "jyyl", typeof(JYYL) }, { "qiyi", typeof(QIYI) }, { "ddyl", typeof(PlanningPlatform) },
+                { "xhui", typeof(XHUI) }, { "olyl", typeof(PlanningPlatform) }, { "llyl", typeof(TMYL) }, { "ztyl", typeof(DzylApiClient) },
+                { "xbyl", typeof(XBYL) }, { "cyyl", typeof(LotteryPlatform) }, { "VELTERIX", typeof(VELTERIX) }
+            };
+            foreach (KeyValuePair<string, Type> slot in expected)
+            {
+                Assert.IsType(slot.Value, AppState.GetPlatform(slot.Key));
+            }
+            Assert.NotSame(AppState.gdyl_0, AppState.lgzx_0);
+
+            PTBase chosen = AppState.SelectPlatform("LGZX");
+            Assert.Same(AppState.lgzx_0, chosen);
+            Assert.Same(chosen, AppState.ptbase_0);
+            Assert.Same(chosen, AppState.CurrentPlatform);
+            Assert.Same(chosen, AppState.SelectPlatform("无此平台"));
+        }
+
+        [Fact]
+        public void RefusedBetShowsTheSiteMessageUnderEveryName()
+        {
+            SetLottery(LotteryGroup.CQ);
+            Assert.Equal("余额不足", new PlanningPlatform().GetStateMessage("{\"Success\":false,\"ErrorMessage\":\"余额不足\",\"ErrorMessageCode\":12,}"));
+            Assert.Equal("已封盘", new GDYL().vmethod_3("{\"ErrorMessageCode\":3,\"ErrorMessage\":\"已封盘\"}"));
+            Assert.Equal("投注成功", new GDYL().PassResponseText("{\"ErrorMessageCode\":0}"));
+            Assert.Equal("余额不足", new QIYI().GetStateMessage("{\"Success\":false,\"ErrorMessage\":\"余额不足\"}"));
+            Assert.Equal("余额不足", new FdylBettingPlatform().GetStateMessage("{\"type\":\"BetError\",\"message\":\"余额不足\"}"));
+            Assert.Equal("投注额超过余额", new TMYL().GetStateMessage("投注额超过余额"));
+        }
+
+        [Fact]
+        public void BasePrizeScalesThePlatformPrizeToThePlay()
+        {
+            SetLottery(LotteryGroup.CQ);
+            PTBase platform = new PTBase { Prize = "1960" };
+            Assert.Equal("19.6", platform.GetPrize(LotteryType.CQSSC, "定位胆定位胆"));
+            Assert.Equal("196000", platform.GetPrize(LotteryType.CQSSC, "五星直选复式"));
+            Assert.Equal("653.3333", platform.GetPrize(LotteryType.CQSSC, "后三组三复式"));
+            Assert.Equal("4.3556", platform.GetPrize(LotteryType.CQSSC, "龙虎龙虎万千"));
+            Assert.Equal("", new PTBase().GetPrize(LotteryType.CQSSC, "定位胆定位胆"));
+        }
+
+        [Fact]
+        public void LineListDropsBlanksAndRepeatsAndSwitchingWraps()
+        {
+            PTBase platform = new PTBase();
+            platform.LineList = PTBase.GetSkipUrlList(new List<string> { "http://a.example/", "", "http://b.example", "http://a.example" }, platform);
+            Assert.Equal(new List<string> { "http://a.example", "http://b.example" }, platform.LineList);
+            Assert.Equal("http://a.example", platform.GetLine());
+            platform.SwitchNextLine();
+            platform.SwitchNextLine();
+            Assert.Equal("http://b.example", platform.GetLine());
+            Assert.Equal("http://b.example", platform.LoginUrl);
+        }
+
+        [Fact]
+        public void HttpHelperReturnsTheBodyOfARefusalAndKeepsTheCookies()
+        {
+            string text = "";
+            HttpStatusCode status = HttpStatusCode.OK;
+            HttpHelper.BetsTokenKey = "Authorization";
+            HttpHelper.BetsTokenValue = "Bearer t1";
+            string seen = Serve(401, "{\"code\":401,\"msg\":\"请重新登录\"}", url => status = HttpHelper.GetResponse1(ref text, url + "/bet/add", "POST", "{\"bet_no\":\"1\"}", url), "sid=abc; Path=/");
+            Assert.Equal(HttpStatusCode.Unauthorized, status);
+            Assert.Equal("{\"code\":401,\"msg\":\"请重新登录\"}", text);
+            Assert.Contains("Bearer t1", seen);
+            Assert.Contains("application/json", seen);
+            Assert.Contains("{\"bet_no\":\"1\"}", seen);
+
+            seen = Serve(200, "ok", url => HttpHelper.GetResponse6(ref text, url + "/home", "GET", "", url));
+            Assert.Contains("sid=abc", seen);
+
+            WebException refused = null;
+            Serve(403, "forbidden", url => refused = Assert.Throws<WebException>(() => HttpHelper.GetResponse(ref text, url, "GET", "", "")));
+            Assert.Equal(HttpStatusCode.Forbidden, ((HttpWebResponse)refused.Response).StatusCode);
+            Assert.Equal("forbidden", text);
+            HttpHelper.BetsTokenKey = "";
+        }
+
+        [Fact]
+        public void CodeFileStoreKeepsEachDrawOnceAndGivesTheNewestFirst()
+        {
+            CodeFileStore.ClearCodes("TESTSTORE");
+            Assert.Equal(0, CodeFileStore.GetCodeCount("TESTSTORE"));
+            CodeFileStore.SaveCodes(new List<string> { "20240101-002\t12345", "20240101-001\t54321" }, "TESTSTORE");
+            CodeFileStore.SaveCodes(new List<string> { "20240101-003\t00000", "20240101-002\t12345" }, "TESTSTORE");
+            Assert.Equal(3, CodeFileStore.GetCodeCount("TESTSTORE"));
+            Assert.Equal(new List<string> { "20240101-003\t00000", "20240101-002\t12345" }, CodeFileStore.LoadLatestCodes("TESTSTORE", 2));
+            Assert.Equal(-1, CodeFileStore.GetCodeCount("NOSUCHSTORE"));
+        }
+    }
+}
