@@ -1,7 +1,7 @@
 /*
  * The window's names on the draw engine: ptbase_0 is its Platform, and Begin runs the first
  * fetch round of a new login at once on a background thread, without waiting for the runner's
- * next tick.
+ * next tick; the round holds the fetcher's lock, as the runner's rounds do.
  */
 using System.Threading;
 using IntelligentPlanning;
@@ -17,7 +17,10 @@ partial class OpenCodeFetcher
         {
             try
             {
-                PublishCodes();
+                lock (this)
+                {
+                    PublishCodes();
+                }
             }
             catch
             {

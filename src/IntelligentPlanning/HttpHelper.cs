@@ -83,6 +83,7 @@ namespace IntelligentPlanning
                 VisitedHosts.Add(request.RequestUri.GetLeftPart(UriPartial.Authority));
             }
             request.Method = pMethod;
+            request.ServicePoint.Expect100Continue = false;
             request.Timeout = pTimeout;
             request.ReadWriteTimeout = pTimeout;
             request.CookieContainer = CookieContainers;
