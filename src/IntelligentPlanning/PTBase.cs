@@ -237,7 +237,6 @@ namespace IntelligentPlanning
                         VRWebLoginMain(pType);
                         return;
                     }
-                    WebLog.WebLogAgent.Warn("重新登录失败(" + pHint + ")");
                     if (pSwitch)
                     {
                         SwitchNextLine();

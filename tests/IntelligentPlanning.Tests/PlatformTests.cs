@@ -111,6 +111,41 @@ namespace IntelligentPlanning.Tests
             Assert.Equal("", new PTBase().GetPrize(LotteryType.CQSSC, "定位胆定位胆"));
         }
 
+        /// <summary>
+        /// A platform whose login fails the first given number of times.
+        /// </summary>
+        private class FlakyPlatform : PTBase
+        {
+            public int Failures, Attempts;
+
+            public override bool WebLoginMain(string pID, string pW, ref string pHint)
+            {
+                Attempts++;
+                return pID == "u1" && pW == "p1" && Attempts > Failures;
+            }
+        }
+
+        [Fact]
+        public void ReloginTriesTheNextLineUntilItGetsInAndClearsTheBrokenFlag()
+        {
+            SetLottery(LotteryGroup.CQ);
+            AppState.AccountData = new SCAccountData { PTID = "u1", PTPW = "p1" };
+            FlakyPlatform platform = new FlakyPlatform { Failures = 1, LineList = new List<string> { "http://a.example", "http://b.example" }, LineIndex = 0 };
+            platform.IsDisconnected = true;
+            platform.AgainLoginMain(LotteryType.CQSSC, "", 3, true);
+            Assert.Equal(2, platform.Attempts);
+            Assert.Equal("http://b.example", platform.GetLine());
+            Assert.True(platform.PTLoginStatus);
+            Assert.False(platform.NeedRelogin);
+            Assert.False(platform.IsLoginRun);
+
+            FlakyPlatform locked = new FlakyPlatform { Failures = 5, IsConnectBreak = true };
+            locked.AgainLoginMain(LotteryType.CQSSC, "", 3, false);
+            Assert.Equal(3, locked.Attempts);
+            Assert.True(locked.bool_0);
+            Assert.False(locked.PTLoginStatus);
+        }
+
         [Fact]
         public void LineListDropsBlanksAndRepeatsAndSwitchingWraps()
         {
