@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Runtime.Serialization;
@@ -175,6 +176,9 @@ namespace IntelligentPlanning.Tests
 
             seen = Serve(200, "ok", url => HttpHelper.GetResponse6(ref text, url + "/home", "GET", "", url));
             Assert.Contains("sid=abc", seen);
+            HttpHelper.SaveCookies("vr=1; lang=zh", "127.0.0.1");
+            Assert.Equal(new[] { "lang=zh", "sid=abc", "vr=1" }, HttpHelper.GetHttpHelperCookieString("http://127.0.0.1/").Split(new[] { "; " }, StringSplitOptions.None).OrderBy(c => c));
+            Assert.Contains(HttpHelper.GetAllCookies(HttpHelper.CookieContainers), c => c.Name == "sid" && c.Domain == "127.0.0.1");
 
             WebException refused = null;
             Serve(403, "forbidden", url => refused = Assert.Throws<WebException>(() => HttpHelper.GetResponse(ref text, url, "GET", "", "")));
