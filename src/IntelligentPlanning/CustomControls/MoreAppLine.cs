@@ -1,15 +1,34 @@
-using System;
-using System.Collections.Generic;
+/*
+ * The content of an extra-app tab (one per MoreAppData in the account configuration): the app's
+ * name as the title of the page.
+ */
 using System.Drawing;
-using System.Threading;
 using System.Windows.Forms;
-using IntelligentPlanning;
-using IntelligentPlanning.CustomControls;
-using static IntelligentPlanning.ConfigurationStatus;
 
 namespace IntelligentPlanning.CustomControls
 {
-    public partial class MoreAppLine : UserControl { //@MoreAppLine
-        public void LoadData(ConfigurationStatus.MoreAppData p1) => throw null;
+    public class MoreAppLine : UserControl
+    {
+        private Label Lbl_Name;
+
+        public MoreAppLine()
+        {
+            this.Lbl_Name = new Label();
+            this.SuspendLayout();
+            this.Lbl_Name.Dock = DockStyle.Fill;
+            this.Lbl_Name.Font = new Font("微软雅黑", 12f, FontStyle.Bold);
+            this.Lbl_Name.Name = "Lbl_Name";
+            this.Lbl_Name.TextAlign = ContentAlignment.MiddleLeft;
+            this.Controls.Add(this.Lbl_Name);
+            this.Font = new Font("微软雅黑", 9f);
+            this.Name = "MoreAppLine";
+            this.Size = new Size(1000, 40);
+            this.ResumeLayout(false);
+        }
+
+        public void LoadData(ConfigurationStatus.MoreAppData data)
+        {
+            this.Lbl_Name.Text = data.ViewName;
+        }
     }
 }
