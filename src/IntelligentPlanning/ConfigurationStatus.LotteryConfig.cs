@@ -39,24 +39,26 @@ namespace IntelligentPlanning
             /// Reads ID, Name, Group, Interval (minutes), Begin (the first draw, 00:00:00 when
             /// absent) and Expect (draws a day, the whole day's worth when absent).
             /// </summary>
-            public LotteryConfig(XmlNode node)
+            public static LotteryConfig FromNode(XmlNode node)
             {
-                ID = BetCalculator.GetAttributeText(node, "ID", "");
-                Name = BetCalculator.GetAttributeText(node, "Name", "");
-                Type = (LotteryType)Enum.Parse(typeof(LotteryType), ID);
-                GroupString = BetCalculator.GetAttributeText(node, "Group", "");
-                XmlPlayNode = BetCalculator.FindLotteryDataNode(GroupString, "Name");
-                Group = (LotteryGroup)Enum.Parse(typeof(LotteryGroup), BetCalculator.GetAttributeText(XmlPlayNode, "ID", ""));
-                Min = BetCalculator.GetAttributeInt(XmlPlayNode, "Min", 0);
-                Max = BetCalculator.GetAttributeInt(XmlPlayNode, "Max", 9);
-                OpenInterval = Convert.ToDouble(BetCalculator.GetAttributeText(node, "Interval", "1"));
+                LotteryConfig lottery = new LotteryConfig();
+                lottery.ID = BetCalculator.GetAttributeText(node, "ID", "");
+                lottery.Name = BetCalculator.GetAttributeText(node, "Name", "");
+                lottery.Type = (LotteryType)Enum.Parse(typeof(LotteryType), lottery.ID);
+                lottery.GroupString = BetCalculator.GetAttributeText(node, "Group", "");
+                lottery.XmlPlayNode = BetCalculator.FindLotteryDataNode(lottery.GroupString, "Name");
+                lottery.Group = (LotteryGroup)Enum.Parse(typeof(LotteryGroup), BetCalculator.GetAttributeText(lottery.XmlPlayNode, "ID", ""));
+                lottery.Min = BetCalculator.GetAttributeInt(lottery.XmlPlayNode, "Min", 0);
+                lottery.Max = BetCalculator.GetAttributeInt(lottery.XmlPlayNode, "Max", 9);
+                lottery.OpenInterval = Convert.ToDouble(BetCalculator.GetAttributeText(node, "Interval", "1"));
                 string begin = BetCalculator.GetAttributeText(node, "Begin", "");
-                TimeList.Add(new LotteryTimeRange { beginOpenTime = begin == "" ? "00:00:00" : begin });
-                Expect = BetCalculator.GetAttributeText(node, "Expect", "");
-                if (Expect == "")
+                lottery.TimeList.Add(new LotteryTimeRange { beginOpenTime = begin == "" ? "00:00:00" : begin });
+                lottery.Expect = BetCalculator.GetAttributeText(node, "Expect", "");
+                if (lottery.Expect == "")
                 {
-                    Expect = ((int)Math.Round(1440.0 / OpenInterval)).ToString();
+                    lottery.Expect = ((int)Math.Round(1440.0 / lottery.OpenInterval)).ToString();
                 }
+                return lottery;
             }
         }
     }

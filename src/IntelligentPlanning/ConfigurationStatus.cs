@@ -27,7 +27,7 @@ namespace IntelligentPlanning
                 XmlNode node = BetCalculator.FindLotteryListNode(id, "ID");
                 if (node != null && Enum.IsDefined(typeof(LotteryType), id) && !LotteryDic.ContainsKey(id))
                 {
-                    LotteryDic[id] = new LotteryConfig(node);
+                    LotteryDic[id] = LotteryConfig.FromNode(node);
                 }
             }
             foreach (LotteryConfig lotteryConfig in LotteryDic.Values)

@@ -20,7 +20,7 @@ namespace IntelligentPlanning.Tests
             AppState.ConfigurationState = AppState.configurationStatus_0 = status;
             AppState.dictionary_14 = new Dictionary<string, List<PlayBase>>
             {
-                { "定位胆", new List<PlayBase> { new PlayBase { PlayType = "定位胆", PlayName = "定位胆", Play = "定位胆定位胆", IndexList = new List<int> { 1, 2 }, CodeCount = 1 } } }
+                { "定位胆", new List<PlayBase> { new PlayBase { PlayType = "定位胆", PlayName = "定位胆", IndexList = new List<int> { 1, 2 }, CodeCount = 1 } } }
             };
             AppState.OpenDataList = new List<OpenData>();
             for (int i = 0; i < Draws.Length; i++)
