@@ -292,8 +292,17 @@ namespace IntelligentPlanning
             }
 
             /// <summary>
-            /// Every number the current lottery draws, written as its draws write them ("3", or "03"
-            /// where the numbers run past 9).
+            /// True for the groups whose numbers are written with two digits and bet apart ("01 03"),
+            /// as FilterCodeLists joins them.
+            /// </summary>
+            protected static bool IsTwoDigitGroup()
+            {
+                LotteryGroup group = AppState.ConfigurationState.Lottery.Group;
+                return (group == LotteryGroup.GPPK10) || (group == LotteryGroup.PK6) || (group == LotteryGroup.GP11X5);
+            }
+
+            /// <summary>
+            /// Every number the current lottery draws, written as its draws write them.
             /// </summary>
             protected static List<string> GetAllNumbers()
             {
@@ -301,7 +310,7 @@ namespace IntelligentPlanning
                 List<string> list = new List<string>();
                 for (int i = lottery.Min; i <= lottery.Max; i++)
                 {
-                    list.Add((lottery.Max > 9) ? i.ToString("00") : i.ToString());
+                    list.Add(IsTwoDigitGroup() ? i.ToString("00") : i.ToString());
                 }
                 return list;
             }
@@ -401,7 +410,7 @@ namespace IntelligentPlanning
 
             /// <summary>
             /// Shapes per-position numbers into the play's code list: a 复式/定位 play takes one code
-            /// text per position ("135", or "01 03 05" in the groups whose numbers run past 9, "*"
+            /// text per position ("135", or "01 03 05" in the two-digit groups, "*"
             /// for a position with none); a 龙虎/大小单双 play takes the symbols; any other play takes
             /// each of its combinations made only of the numbers given for its positions.
             /// </summary>
@@ -412,7 +421,7 @@ namespace IntelligentPlanning
                 int count = GetPositions().Count;
                 if (BetCalculator.IsMultiplePlay(play))
                 {
-                    string separator = (AppState.ConfigurationState.Lottery.Max > 9) ? " " : "";
+                    string separator = IsTwoDigitGroup() ? " " : "";
                     for (int i = 0; i < count; i++)
                     {
                         List<string> numbers = numberList[i % numberList.Count];

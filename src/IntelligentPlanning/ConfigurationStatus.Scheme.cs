@@ -5,7 +5,8 @@
  * window's partials use; so are IsZHFN and IsCombination.
  * A scheme file (<Name>-<CHType>.txt) is lines of "name=value": the scheme's own lines, then one
  * "FN.<field>=value" line for each field of the rule. A list is written with "," between entries;
- * a list of groups (组合方案, 高级定码) with "|" between groups and ";" between a group's fields.
+ * a list of groups (组合方案, 高级定码) with "|" between groups and ";" between a group's fields;
+ * an entry keeps those characters of its own as %XX.
  */
 using System;
 using System.Collections;
@@ -204,7 +205,7 @@ namespace IntelligentPlanning
 
             /// <summary>
             /// A field value as text. A list puts "," between entries; a list of groups puts "|"
-            /// between groups and ";" between a group's fields.
+            /// between groups and ";" between a group's fields. An entry or field is escaped.
             /// </summary>
             private static string ToText(object value)
             {
@@ -214,11 +215,19 @@ namespace IntelligentPlanning
                     List<string> items = new List<string>();
                     foreach (object item in list)
                     {
-                        items.Add(IsGroup(itemType) ? GroupToText(item) : ToText(item));
+                        items.Add(IsGroup(itemType) ? GroupToText(item) : Escape(ToText(item)));
                     }
                     return string.Join(IsGroup(itemType) ? "|" : ",", items);
                 }
                 return (value == null) ? "" : value.ToString();
+            }
+
+            /// <summary>
+            /// An entry keeps its own ",", "|" and ";" (and "%") as %XX.
+            /// </summary>
+            private static string Escape(string text)
+            {
+                return text.Replace("%", "%25").Replace(",", "%2C").Replace("|", "%7C").Replace(";", "%3B");
             }
 
             private static bool IsGroup(Type type)
@@ -231,7 +240,7 @@ namespace IntelligentPlanning
                 List<string> items = new List<string>();
                 foreach (FieldInfo field in group.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
                 {
-                    items.Add(ToText(field.GetValue(group)));
+                    items.Add(Escape(ToText(field.GetValue(group))));
                 }
                 return string.Join(";", items);
             }
@@ -252,7 +261,7 @@ namespace IntelligentPlanning
                     IList list = (IList)Activator.CreateInstance(type);
                     foreach (string item in text.Split(IsGroup(itemType) ? '|' : ',').Where(t => t != ""))
                     {
-                        list.Add(IsGroup(itemType) ? GroupFromText(itemType, item) : FromText(itemType, item));
+                        list.Add(IsGroup(itemType) ? GroupFromText(itemType, item) : FromText(itemType, Uri.UnescapeDataString(item)));
                     }
                     return list;
                 }
@@ -269,7 +278,7 @@ namespace IntelligentPlanning
                 string[] items = text.Split(';');
                 for (int i = 0; i < fields.Length; i++)
                 {
-                    fields[i].SetValue(group, FromText(fields[i].FieldType, (i < items.Length) ? items[i] : ""));
+                    fields[i].SetValue(group, FromText(fields[i].FieldType, (i < items.Length) ? Uri.UnescapeDataString(items[i]) : ""));
                 }
                 return group;
             }

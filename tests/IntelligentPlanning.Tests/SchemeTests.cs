@@ -167,6 +167,16 @@ namespace IntelligentPlanning.Tests
         }
 
         [Fact]
+        public void TwoDigitGroupsWriteNumbersApart()
+        {
+            AppState.ConfigurationState.Lottery = new LotteryConfig { Group = LotteryGroup.GPPK10, Min = 1, Max = 10 };
+            AppState.OpenDataList[0].CodeList = new List<string> { "03", "10" };
+            AppState.OpenDataList[1].CodeList = new List<string> { "10", "01" };
+            Assert.Equal("03 10/10 01", Codes(Saved("足迹出号", f => ((FNZJCH)f).ZJQS = 2)));
+            Assert.Equal("01 03/01 03", Codes(Saved("定码轮换", f => ((FNDMLH)f).DMList = new List<string> { "01,03" })));
+        }
+
+        [Fact]
         public void CheckCountNamesWhatIsMissing()
         {
             string error = "";
