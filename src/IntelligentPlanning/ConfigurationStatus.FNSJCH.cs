@@ -1,7 +1,8 @@
 /*
- * 随机出号 (SJCH): SJCount different numbers drawn at random for each bet position. The draw is
- * seeded from the latest draw's 期号 and the play, so the same draw always gives the same codes
- * (a backtest or streak replay bets what the live run bet).
+ * 随机出号 (SJCH): SJCount different numbers drawn at random for each bet position of a 复式/定位
+ * play, or once for any other play. The draw is seeded from the latest draw's 期号 and the play, so
+ * the same draw always gives the same codes (a backtest or streak replay bets what the live run
+ * bet).
  */
 using System;
 using System.Collections.Generic;
@@ -23,7 +24,8 @@ namespace IntelligentPlanning
                 }
                 Random random = new Random(seed);
                 List<List<string>> numberList = new List<List<string>>();
-                for (int i = 0; i < GetPositions().Count; i++)
+                int count = BetCalculator.IsMultiplePlay(Play) ? GetPositions().Count : 1;
+                for (int i = 0; i < count; i++)
                 {
                     List<string> allList = GetAllNumbers();
                     List<string> numbers = new List<string>();
