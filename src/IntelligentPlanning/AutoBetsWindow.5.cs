@@ -441,13 +441,15 @@ namespace IntelligentPlanning
         }
         /// <summary>
         /// If LastError is not a key in ptLines, the lookup throws before anything is assigned, the
-        /// exception is logged, and PrizeService keeps its previous platform.
+        /// exception is logged, and PrizeService keeps its previous platform; otherwise it becomes
+        /// the registry's client for the entry's ID.
         /// </summary>
         private void ApplyCurrentPt()
         {
             try
             {
                 ConfigurationStatus.PTLine pTLine = this.ptLines[this.LastError];
+                AppState.SelectPlatform(pTLine.ID);
                 AppState.PrizeService.PTID = pTLine.ID;
                 AppState.PrizeService.PTName = pTLine.Name;
                 AppState.PrizeService.LineList.Clear();

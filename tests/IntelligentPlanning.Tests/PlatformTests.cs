@@ -20,7 +20,10 @@ namespace IntelligentPlanning.Tests
         private static void SetLottery(LotteryGroup group)
         {
             ConfigurationStatus config = (ConfigurationStatus)FormatterServices.GetUninitializedObject(typeof(ConfigurationStatus));
-            config.Lottery = new LotteryConfig { Group = group, Type = LotteryType.CQSSC, Name = "重庆时时彩" };
+            config.Lottery = (LotteryConfig)FormatterServices.GetUninitializedObject(typeof(LotteryConfig));
+            config.Lottery.Group = group;
+            config.Lottery.Type = LotteryType.CQSSC;
+            config.Lottery.Name = "重庆时时彩";
             AppState.ConfigurationState = config;
             AppState.configurationStatus_0 = config;
         }
