@@ -30,14 +30,20 @@ namespace IntelligentPlanning.CustomControls
         protected List<CheckBox> ButtonList = new List<CheckBox>();
 
         /// <summary>
-        /// Inputs whose text or check is kept in the registry; selectionList keeps the combos'
-        /// selected items.
+        /// Inputs whose text is kept in the registry, and combos whose selected item is.
         /// </summary>
-        protected List<Control> controlList = new List<Control>();
+        private List<Control> inputList = new List<Control>();
 
-        protected List<Control> selectionList = new List<Control>();
+        private List<Control> comboList = new List<Control>();
 
         private string registryPath = "";
+
+        /// <summary>
+        /// Both lists are created in SetControlInfoByReg, so saving before Load writes nothing.
+        /// </summary>
+        private List<Control> controlList;
+
+        private List<Control> selectionList;
 
         private int inputRow;
 
@@ -105,7 +111,7 @@ namespace IntelligentPlanning.CustomControls
             txt.Size = new Size(140, 23);
             txt.Text = value;
             this.Pnl_Input.Controls.Add(txt);
-            this.controlList.Add(txt);
+            this.inputList.Add(txt);
             return txt;
         }
 
@@ -125,7 +131,7 @@ namespace IntelligentPlanning.CustomControls
             if (items.Length > 0)
             {
                 cbb.SelectedIndex = 0;
-                this.selectionList.Add(cbb);
+                this.comboList.Add(cbb);
             }
             this.Pnl_Input.Controls.Add(cbb);
             return cbb;
@@ -165,6 +171,8 @@ namespace IntelligentPlanning.CustomControls
         public void SetControlInfoByReg()
         {
             this.registryPath = "software\\GARVERIA\\CXGGJ\\DlgConfig\\" + AppState.AppCnName + "\\" + base.Name;
+            this.controlList = new List<Control>(this.inputList);
+            this.selectionList = new List<Control>(this.comboList);
             AppHelper.LoadRegistryValues(this.controlList, this.registryPath);
             AppHelper.LoadExtraRegistryValues(this.selectionList, this.registryPath);
         }
