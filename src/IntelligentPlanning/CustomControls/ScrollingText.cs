@@ -1,7 +1,8 @@
 /*
  * The notice marquee: ScrollText moves across the control one step every 30 ms, right to left, left
  * to right or bouncing between the edges (ScrollDirection), drawn at the top, middle or bottom
- * (VerticleTextPosition) in the control's ForeColor. An empty text stops the timer.
+ * (VerticleTextPosition) in the control's ForeColor. A new text starts again from its edge; an
+ * empty text stops the timer.
  */
 using System;
 using System.ComponentModel;
@@ -34,6 +35,11 @@ namespace IntelligentPlanning.CustomControls
             }
             set
             {
+                // The window sets the notice again after every draw; the same text keeps its place.
+                if ((value ?? "") == this.scrollText)
+                {
+                    return;
+                }
                 this.scrollText = value ?? "";
                 this.textLeft = (this.ScrollDirection == ScrollDirection.LeftToRight) ? 0f : this.Width;
                 this.step = (this.ScrollDirection == ScrollDirection.LeftToRight) ? 1 : -1;
