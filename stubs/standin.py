@@ -1,0 +1,505 @@
+#!/usr/bin/env python3
+"""Stand-in for the servers the program talks to and that can't be had here: the betting
+platforms (one family a protocol, as the client classes in src/IntelligentPlanning speak them)
+and the vendor's services (the encrypted platform-line list, the account service, the shared
+draw history, the update check and the remote log sink). All on one local port.
+
+Draws are made on a clock: every lottery id draws each PERIOD seconds, with random codes in
+its group's range (ids 1-99 时时彩 five digits, 100-199 11选5, 200-299 PK10, 300-399 3D).
+Accounts: user "test", password "123456", balance 10000; a bet is refused past the balance,
+else the stake is deducted and the bet recorded (GET /standin/bets lists them).
+
+    python3 stubs/standin.py [--port 8080] [--period 60]
+"""
+import base64, hashlib, json, random, re, sys, threading, time
+from datetime import datetime
+from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
+from urllib.parse import parse_qs, urlparse
+
+PORT = int(sys.argv[sys.argv.index("--port") + 1]) if "--port" in sys.argv else 8080
+PERIOD = int(sys.argv[sys.argv.index("--period") + 1]) if "--period" in sys.argv else 60
+USERS = {"test": {"pw": "123456", "balance": 10000.0}}
+TOKENS = {}
+BETS = []
+LOCK = threading.Lock()
+PT_KEY = "PTLINE"
+SLOTS = ["gdyl", "yxyl", "lgzx", "sund", "fdyl", "hryl", "hryl2", "xoyl", "fbao", "shyl", "wtyl", "sjyl", "mtyl",
+         "ysyl", "jdyl", "jyyl", "ndyl", "qiyi", "ddyl", "xhui", "lszx", "olyl", "tmyl", "llyl", "dzyl", "ztyl",
+         "xbyl", "xlyl", "cyyl", "velterix"]
+
+
+def dumps(o):
+    return json.dumps(o, separators=(",", ":"), ensure_ascii=False)
+
+
+def draw(lid, n):
+    """The code of draw number n of lottery lid, as a list of strings."""
+    r = random.Random("%s:%d" % (lid, n))
+    lid = int(lid)
+    if lid < 100:
+        return [str(r.randint(0, 9)) for _ in range(5)]
+    if lid < 200:
+        return ["%02d" % x for x in r.sample(range(1, 12), 5)]
+    if lid < 300:
+        return ["%02d" % x for x in r.sample(range(1, 11), 10)]
+    return [str(r.randint(0, 9)) for _ in range(3)]
+
+
+def issue(n):
+    """Issue name of draw n: the day and the draw's number in that day."""
+    t = n * PERIOD
+    return datetime.fromtimestamp(t).strftime("%Y%m%d") + "-%04d" % (t % 86400 // PERIOD + 1)
+
+
+def history(lid, count):
+    """The last count draws, newest first, as (issue, code list, draw number)."""
+    now = int(time.time()) // PERIOD
+    return [(issue(n), draw(lid, n), n) for n in range(now, now - count, -1)]
+
+
+def next_issue():
+    return issue(int(time.time()) // PERIOD + 1)
+
+
+def des_encrypt(text, key):
+    """DES-CBC with the key as IV, base64, as the program's BetCalculator.Encrypt reads it."""
+    import subprocess
+    k = key.encode("ascii").hex()
+    out = subprocess.run(["openssl", "enc", "-des-cbc", "-K", k, "-iv", k, "-base64", "-A", "-provider", "legacy",
+                          "-provider", "default"], input=text.encode("utf-8"), capture_output=True)
+    if out.returncode:
+        out = subprocess.run(["openssl", "enc", "-des-cbc", "-K", k, "-iv", k, "-base64", "-A"],
+                             input=text.encode("utf-8"), capture_output=True)
+    return out.stdout.decode()
+
+
+def login(user, pw):
+    u = USERS.get((user or "").lower())
+    if not u or u["pw"] != pw:
+        return None
+    tok = hashlib.md5(("%s%f" % (user, time.time())).encode()).hexdigest()
+    TOKENS[tok] = user.lower()
+    return tok
+
+
+def place(user, amount, what):
+    """Deducts a stake; False when the balance can't cover it."""
+    with LOCK:
+        u = USERS[user]
+        if amount <= 0 or amount > u["balance"]:
+            return False
+        u["balance"] -= amount
+        BETS.append({"user": user, "amount": amount, "bet": what, "issue": next_issue()})
+        return True
+
+
+class Handler(BaseHTTPRequestHandler):
+    protocol_version = "HTTP/1.1"
+
+    def log_message(self, *a):
+        pass
+
+    def send(self, body, status=200, ctype="application/json; charset=utf-8", headers=None):
+        data = body if isinstance(body, bytes) else (body if isinstance(body, str) else dumps(body)).encode("utf-8")
+        self.send_response(status)
+        self.send_header("Content-Type", ctype)
+        self.send_header("Content-Length", str(len(data)))
+        for k, v in (headers or {}).items():
+            self.send_header(k, v)
+        self.end_headers()
+        self.wfile.write(data)
+
+    def user(self):
+        """The account of the token in Authorization (with or without its scheme) or the cookie."""
+        auth = (self.headers.get("Authorization") or self.headers.get("authorization") or "").split(" ")[-1]
+        if auth in TOKENS:
+            return TOKENS[auth]
+        m = re.search(r"sid=(\w+)", self.headers.get("Cookie") or "")
+        return TOKENS.get(m.group(1)) if m else None
+
+    def do_GET(self):
+        self.route("GET", "")
+
+    def do_POST(self):
+        n = int(self.headers.get("Content-Length") or 0)
+        self.route("POST", self.rfile.read(n).decode("utf-8", "replace") if n else "")
+
+    def route(self, method, body):
+        url = urlparse(self.path)
+        p = url.path
+        q = parse_qs(url.query)
+        try:
+            js = json.loads(body) if body[:1] in "[{" and body else {}
+        except ValueError:
+            js = {}
+        form = {k: v[0] for k, v in parse_qs(body).items()} if body and body[:1] not in "[{" else {}
+        for prefix, fn in ROUTES:
+            m = re.fullmatch(prefix, p)
+            if m:
+                return fn(self, m, q, js, form, body)
+        self.send({"error": "not found"}, 404)
+
+
+def need_user(fn):
+    def wrap(h, *a):
+        u = h.user()
+        if not u:
+            return h.send({"code": 401, "msg": "请登录", "success": False, "message": "请重新登录"}, 401)
+        return fn(h, u, *a)
+    return wrap
+
+
+# ---- vendor services -------------------------------------------------------------------------
+
+def pt_lines(h, m, q, js, form, body):
+    line = "http://%s" % h.headers.get("Host", "127.0.0.1:%d" % PORT)
+    text = "".join("%s 测试%s\r\n%s\r\n\r\n" % (s, s.upper(), line) for s in SLOTS)
+    h.send(des_encrypt(text, PT_KEY), ctype="text/plain; charset=utf-8")
+
+
+def open_code(h, m, q, js, form, body):
+    lid, total = m.group(1), int(m.group(2))
+    data = [{"issue": i, "code": ",".join(c)} for i, c, _ in history(lid, min(total, 500))]
+    h.send({"current": int(m.group(3)), "total": len(data), "Data": data})
+
+
+def account(h, m, q, js, form, body):
+    """Account service: counts and shared plans are kept; a licence is never granted."""
+    name = m.group(1)
+    with LOCK:
+        SHARED.setdefault(name, [])
+        if method_is_post(h) and body:
+            SHARED[name].append(body)
+        h.send({"success": name not in ("login", "active", "licence"), "data": SHARED[name], "msg": "未授权"})
+
+
+SHARED = {}
+
+
+def method_is_post(h):
+    return h.command == "POST"
+
+
+def log_sink(h, m, q, js, form, body):
+    h.send({"success": True})
+
+
+def update(h, m, q, js, form, body):
+    h.send({"version": "1.0", "url": ""})
+
+
+def bets(h, m, q, js, form, body):
+    h.send({"bets": BETS, "users": USERS})
+
+
+# ---- CYYL (LotteryPlatform) ------------------------------------------------------------------
+
+def cy_login(h, m, q, js, form, body):
+    tok = login(js.get("username"), js.get("password"))
+    h.send({"success": bool(tok), "errorMessage": "" if tok else "用户名或密码错误", "items": {"token": tok or ""}})
+
+
+@need_user
+def cy_info(h, u, m, q, js, form, body):
+    h.send({"success": True, "items": {"balanceAmount": USERS[u]["balance"]}})
+
+
+def cy_config(h, m, q, js, form, body):
+    h.send({"success": True, "items": {"maxMode": 1960}})
+
+
+@need_user
+def cy_issue(h, u, m, q, js, form, body):
+    h.send({"success": True, "items": {"openCodes": [{"issueNO": i.split("-")[1], "openCode": ",".join(c)} for i, c, _ in
+                                                     history(m.group(1), 20)], "nextIssue": {"issueNO": next_issue()}}})
+
+
+@need_user
+def cy_order(h, u, m, q, js, form, body):
+    orders = js if isinstance(js, list) else [js]
+    ok = place(u, sum(float(o.get("betAmount", 0)) for o in orders), orders)
+    h.send({"success": ok, "errorMessage": "" if ok else "余额不足"})
+
+
+# ---- DDYL family (PlanningPlatform, QIYI, XHUI) ----------------------------------------------
+
+def dd_auth(h, m, q, js, form, body):
+    h.send("", headers={"Set-Cookie": "ASP.NET_SessionId=standin; path=/"}, ctype="text/html")
+
+
+def dd_login(h, m, q, js, form, body):
+    tok = login(js.get("LoginId"), js.get("Password"))
+    if not tok:
+        return h.send({"Result": 6, "Message": "密码错误"})
+    h.send('{"Result":0,"access_token":"%s","token_type":"bearer"}' % tok)
+
+
+@need_user
+def dd_refresh(h, u, m, q, js, form, body):
+    h.send('{"Result":0,"access_token":"%s"}' % login(u, USERS[u]["pw"]))
+
+
+@need_user
+def bare_balance(h, u, m, q, js, form, body):
+    h.send("%.4f" % USERS[u]["balance"])
+
+
+def dd_user_game(h, m, q, js, form, body):
+    h.send('{"UserReturnPoint":0,"Success":true}')
+
+
+def dd_game_info(h, m, q, js, form, body):
+    h.send({"FloorOdds": 1960, "BetTypeInfos": {}})
+
+
+def dd_issue(h, m, q, js, form, body):
+    old = [{"SerialNumber": i, "WinningNumber": ",".join(c), "OriginalWinningNumber": ",".join(c), "SequenceNumber": n,
+            "Date": i[:8]} for i, c, n in history(m.group(1), int(js.get("OldIssueLength", 20)))]
+    nxt = next_issue()
+    h.send({"DateTimeNow": datetime.now().isoformat(), "CurrentIssue": {"SerialNumber": nxt, "SequenceNumber": 0,
+            "Date": nxt[:8], "StartTimeStamp": 0, "CloseTimeStamp": 0}, "OldIssues": old})
+
+
+def dd_verify(h, m, q, js, form, body):
+    h.send('{"uid":"%s"}' % hashlib.md5(str(time.time()).encode()).hexdigest())
+
+
+@need_user
+def dd_confirm(h, u, m, q, js, form, body):
+    bets_ = js.get("Bets") or []
+    ok = place(u, sum(float(b.get("Unit", 0)) * float(b.get("Multiple", 1)) * 2 for b in bets_), js)
+    h.send('{"Success":true,"ErrorMessageCode":0}' if ok else '{"Success":false,"ErrorMessage":"余额不足","ErrorMessageCode":1,}')
+
+
+# ---- GDYL ------------------------------------------------------------------------------------
+
+def gd_token(h, m, q, js, form, body):
+    if form.get("grant_type") == "refresh_token":
+        u = TOKENS.get(form.get("refresh_token"))
+        tok = login(u, USERS[u]["pw"]) if u else None
+    else:
+        tok = login(form.get("username"), form.get("Password"))
+    if not tok:
+        return h.send('{"error":"invalid_password","error_description":"密码错误"}', 400)
+    h.send('{"access_token":"%s","token_type":"bearer","refresh_token":"%s"}' % (tok, tok))
+
+
+def gd_award(h, m, q, js, form, body):
+    h.send({"AwardData": {"lotteryAwardDetail": [{"CategoryID": c, "ReturnPoint": 0, "PrizeDiscount": 0,
+            "CategoryFloorOdds": 1960, "BetTypes": {}} for c in (1, 2, 4, 5)]}})
+
+
+def gd_game_info(h, m, q, js, form, body):
+    lid = form.get("lotteryGameId", "1")
+    old = [{"GameSerialNumber": i, "GameWinningNumber": ",".join(c)} for i, c, _ in history(lid, 21)]
+    h.send('{"UserReturnPoint":0,"OldIssues":%s,"OddsRestrict":{"SerialNumber":"%s"}}' % (dumps(old), next_issue()))
+
+
+@need_user
+def gd_confirm(h, u, m, q, js, form, body):
+    ok = place(u, sum(float(b.get("Unit", 0)) * float(b.get("Multiple", 1)) * 2 for b in js.get("Bets") or []), js)
+    h.send('{"ErrorMessageCode":0}' if ok else '{"ErrorMessage":"余额不足","ErrorMessageCode":1}')
+
+
+# ---- QuickLine (GraphQL) ---------------------------------------------------------------------
+
+def graphql(h, m, q, js, form, body):
+    if "CaptchaData" in body:
+        return h.send({"data": {"CaptchaData": {"captcha_id": "", "captcha_base64_string": "", "need_verify": False}}})
+    if "Login" in body and "account" in body:
+        acc = re.search(r'account"?\s*:\s*"([^"]*)"', body)
+        pw = re.search(r'password"?\s*:\s*"([^"]*)"', body)
+        tok = login(acc and acc.group(1), pw and pw.group(1))
+        if not tok:
+            return h.send('{"errors":[{"message":"账号或密码错误","error_code":1}]}')
+        return h.send('{"data":{"info":{"user_id":1,"token":"%s"}}}' % tok)
+    u = h.user()
+    if not u:
+        return h.send('{"errors":[{"message":"请先登录"}]}')
+    if "user_balance" in body:
+        return h.send('{"data":{"User":{"user_balance":%.4f,"dividend_setting":{"user_percent":"1960"}}}}' % USERS[u]["balance"])
+    if "getGameBonus" in body or "lottery_game_bonus" in body:
+        return h.send({"data": {"User": {"lottery_game_bonus_v2": {"user_max_bonus": 1960, "lottery_bonus_list": [
+            {"max_bonus": 1960.0, "min_bonus": 1800.0, "name": "", "original_bonus": 1960.0}]}}}})
+    if "GetLotteryCycle" in body or "lottery_cycle_now" in body:
+        gid = re.search(r'game_id"?\s*:\s*"?(\d+)', body)
+        gid = gid.group(1) if gid else "1"
+        hist = history(gid, 21)
+        nxt = int(time.time()) // PERIOD + 1
+        return h.send({"data": {"LotteryGame": {"game_id": int(gid), "game_value": gid, "lottery_cycle_now": {
+            "now_cycle_id": nxt, "now_cycle_value": issue(nxt), "now_cycle_count_down": PERIOD - int(time.time()) % PERIOD,
+            "last_cycle_value": hist[0][0], "last_cycle_game_result": hist[0][1], "future_cycle_list": []},
+            "lottery_result_history": [{"cycle_value": i, "game_result": c, "open_time": ""} for i, c, _ in hist]}}})
+    if "AddLotteryOrders" in body:
+        mult = re.findall(r'bet_multiple"?\s*:\s*(\d+)', body)
+        ok = place(u, sum(2.0 * int(x) for x in mult) or 2.0, body)
+        return h.send('{"data":{"AddLotteryOrders":"\\u6295\\u6ce8\\u6210\\u529f!"}}' if ok else
+                      '{"errors":[{"message":"余额不足"}]}')
+    h.send('{"data":{}}')
+
+
+# ---- DZYL family (DzylApiClient, XBYL) -------------------------------------------------------
+
+def dz_login(h, m, q, js, form, body):
+    tok = login(js.get("username"), js.get("password"))
+    h.send({"code": 200 if tok else 500, "msg": "" if tok else "账号或密码错误", "data": tok or ""})
+
+
+@need_user
+def dz_money(h, u, m, q, js, form, body):
+    h.send({"code": 200, "data": [{"token_id": t, "money": USERS[u]["balance"]} for t in ("11", "15")]})
+
+
+def dz_base(h, m, q, js, form, body):
+    h.send({"code": 200, "data": {"tokens": {"11": "USDT", "15": "CNY"}, "system_config": {"systemRatio": "{}"},
+                                  "game_special_rules": {}}})
+
+
+@need_user
+def dz_user(h, u, m, q, js, form, body):
+    h.send({"code": 200, "data": {"mode": 1960}})
+
+
+def dz_rules(h, m, q, js, form, body):
+    h.send({"code": 200, "data": {}})
+
+
+@need_user
+def dz_open_logs(h, u, m, q, js, form, body):
+    h.send({"code": 200, "data": [{"bet_no": i, "bet_open_number": ",".join(c), "begin_money": 0, "end_money": 0}
+                                  for i, c, _ in history(js.get("game_id", 1), int(js.get("nums", 60)))]})
+
+
+def dz_open_time(h, m, q, js, form, body):
+    h.send({"code": 200, "data": {"bet_no": next_issue(), "ratio": "1"}})
+
+
+def dz_price(h, m, q, js, form, body):
+    h.send({"code": 200, "data": {"11": 7.2, "15": 1}})
+
+
+@need_user
+def dz_bet(h, u, m, q, js, form, body):
+    ok = place(u, sum(float(b.get("money", 0)) for b in js.get("bet_numbers") or []), js)
+    h.send({"code": 200 if ok else 500, "msg": "投注成功" if ok else "余额不足", "data": None})
+
+
+# ---- FDYL (REST, cookie session) -------------------------------------------------------------
+
+def fd_guest(h, m, q, js, form, body):
+    h.send({"isEnableLoginGoogleTOTPValidation": False})
+
+
+def fd_login(h, m, q, js, form, body):
+    tok = login(js.get("username"), js.get("password"))
+    if not tok:
+        return h.send({"type": "AuthenticationError", "message": "用户名或密码错误"}, 401)
+    host = h.headers.get("Host", "127.0.0.1").split(":")[0]
+    h.send({"loginAt": int(time.time()), "commissions": [{"value": "0"}]},
+           headers={"Set-Cookie": "sid=%s; Domain=%s; Path=/" % (tok, host)})
+
+
+def fd_platform(h, m, q, js, form, body):
+    h.send({"bonus": {"max": 1960}})
+
+
+@need_user
+def fd_wallets(h, u, m, q, js, form, body):
+    h.send([{"code": "100", "balance": USERS[u]["balance"]}])
+
+
+def fd_me(h, m, q, js, form, body):
+    h.send({"commissions": [{"value": "0"}]})
+
+
+def fd_plays(h, m, q, js, form, body):
+    h.send([])
+
+
+def fd_drawings(h, m, q, js, form, body):
+    hist = history(m.group(1), 20)
+    h.send([{"issue": i, "opencode": ",".join(c), "next": {"issue": issue(n + 1)}} for i, c, n in hist])
+
+
+@need_user
+def fd_bet(h, u, m, q, js, form, body):
+    ok = place(u, sum(float(d.get("amountPerBet", 0)) * float(d.get("multiple", 1)) for d in js.get("data") or []), js)
+    h.send({"type": "", "code": "", "message": "投注成功", "print": {"id": str(len(BETS))}} if ok else
+           {"type": "RequestValidationError", "code": "", "message": "余额不足", "print": {"id": ""}})
+
+
+# ---- VELTERIX (V6) ---------------------------------------------------------------------------
+
+def v6_login(h, m, q, js, form, body):
+    tok = login(js.get("username"), js.get("password")) if "refresh_token" not in js else \
+        (lambda u: login(u, USERS[u]["pw"]) if u else None)(TOKENS.get(js.get("refresh_token")))
+    h.send({"code": "" if tok else "401", "message": "" if tok else "账号或密码错误", "success": bool(tok),
+            "data": {"token_type": "Bearer", "token": tok or "", "refresh_token": tok or ""}})
+
+
+@need_user
+def v6_info(h, u, m, q, js, form, body):
+    b = USERS[u]["balance"]
+    h.send({"account": {"balance": b, "balance_trx": b, "balance_cny": b}})
+
+
+def v6_new_lott(h, m, q, js, form, body):
+    h.send({"data": [{"id": str(i), "pump_rate": 0.02} for i in range(1, 10)]})
+
+
+def v6_rules(h, m, q, js, form, body):
+    h.send({"data": []})
+
+
+@need_user
+def v6_logs(h, u, m, q, js, form, body):
+    h.send({"data": [{"id": n, "periods": i, "last5_num": "".join(c)} for i, c, n in history(1, 20)]})
+
+
+@need_user
+def v6_bet(h, u, m, q, js, form, body):
+    ok = place(u, sum(float(b.get("bet_amount", 0)) for b in js.get("bet_contents") or []), js)
+    h.send({"message": "下注成功" if ok else "余额不足", "success": ok})
+
+
+# ---- SUND, TMYL (draws only) -----------------------------------------------------------------
+
+def sund(h, m, q, js, form, body):
+    rows = ['{"n":"%s","o":"%s"}' % (i, ",".join(c)) for i, c, _ in history(js.get("data", 1), 20)]
+    h.send('{"data":[' + ",".join(rows) + "]}")
+
+
+def tmyl(h, m, q, js, form, body):
+    h.send({"content": [{"gameCode": m.group(1), "numero": i, "winningTime": "", "winNo": ",".join(c)}
+                        for i, c, _ in history(m.group(1), 20)]})
+
+
+ROUTES = [
+    (r"/PTLine\.txt", pt_lines), (r"/api/opencode/(\w+)/(\d+)/(\d+)", open_code), (r"/account/(\w+)", account),
+    (r"/log.*", log_sink), (r"/update.*", update), (r"/standin/bets", bets),
+    (r"/web/login", cy_login), (r"/web/member/info", cy_info), (r"/web/cty/group/config/(\w+)", cy_config),
+    (r"/web/cty/issue/(\w+)", cy_issue), (r"/web/limit_order", cy_order),
+    (r"/auth", dd_auth), (r"/api/Token/Login", dd_login), (r"/api/Token/Refresh", dd_refresh),
+    (r"/api/Wallet/GetWalletAmount", bare_balance), (r"/api/Bet/UserGameInfo/\w+", dd_user_game),
+    (r"/api/Bet/GameInfo/\w+", dd_game_info), (r"/api/Bet/IssueInfo/(\w+)", dd_issue),
+    (r"/api/Bet/GetBetVerification", dd_verify), (r"/api/Bet/Confirm", dd_confirm),
+    (r"/Token", gd_token), (r"/Home/GetWalletAmount", bare_balance), (r"/AwardDetail/GetAllAwardData", gd_award),
+    (r"/Bet/GameInfo", gd_game_info), (r"/Bet/Confirm", gd_confirm),
+    (r"/APIV2/GraphQL", graphql),
+    (r"/public/login", dz_login), (r"/user/money", dz_money), (r"/app/base", dz_base), (r"/user/info", dz_user),
+    (r"/game/rules", dz_rules), (r"/game/(?:prediction_)?open_logs", dz_open_logs), (r"/game/open_time", dz_open_time),
+    (r"/app/tokens_price", dz_price), (r"/bet/add", dz_bet),
+    (r"/api/v1/guests/.*", fd_guest), (r"/api/v1/login", fd_login), (r"/api/v1/platform", fd_platform),
+    (r"/api/v1/wallets", fd_wallets), (r"/api/v1/users/id=me", fd_me), (r"/api/v1/lotteries/id=\w+/plays", fd_plays),
+    (r"/api/v1/lotteries/ids?=(\w+)/drawings", fd_drawings),
+    (r"/api/v1/lotteries/id=\w+/drawings/issue=[\w-]+/bettings", fd_bet),
+    (r"/auth/login", v6_login), (r"/auth/refresh/token", v6_login), (r"/api/users/i/info", v6_info),
+    (r"/api/games/new_lott", v6_new_lott), (r"/api/games/rules", v6_rules), (r"/api/lottery_log\d*s", v6_logs),
+    (r"/api/web_bets/lott", v6_bet),
+    (r"/sund/.*", sund), (r"/tmyl/(\w+).*", tmyl),
+]
+
+if __name__ == "__main__":
+    server = ThreadingHTTPServer(("127.0.0.1", PORT), Handler)
+    print("stand-in listening on http://127.0.0.1:%d" % PORT, flush=True)
+    server.serve_forever()
