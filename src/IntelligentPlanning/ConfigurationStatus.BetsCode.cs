@@ -1,20 +1,18 @@
-using System;
+/*
+ * The codes a scheme bets under one key for one draw, and how that key came out: won, or
+ * cancelled when the draw was void.
+ */
 using System.Collections.Generic;
-using System.Drawing;
-using System.Threading;
-using System.Windows.Forms;
-using IntelligentPlanning;
-using IntelligentPlanning.CustomControls;
-using static IntelligentPlanning.ConfigurationStatus;
 
 namespace IntelligentPlanning
 {
     public partial class ConfigurationStatus
     {
-            public partial class BetsCode { //@ConfigurationStatus.BetsCode
-                public List<string> CodeList;
-                public bool IsCancel;
-                public bool IsWin;
-            }
+        public class BetsCode
+        {
+            public List<string> CodeList = new List<string>();
+            public bool IsCancel;
+            public bool IsWin;
+        }
     }
 }

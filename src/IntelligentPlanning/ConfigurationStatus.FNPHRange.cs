@@ -1,20 +1,21 @@
-using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.Threading;
-using System.Windows.Forms;
-using IntelligentPlanning;
-using IntelligentPlanning.CustomControls;
-using static IntelligentPlanning.ConfigurationStatus;
+/*
+ * The number of shared plans and their money in one draw, summed for the ranking upload.
+ */
 
 namespace IntelligentPlanning
 {
     public partial class ConfigurationStatus
     {
-            public partial class FNPHRange { //@ConfigurationStatus.FNPHRange
-                public int FNCount;
-                public double BetsMoney;
-                public FNPHRange(int p1, double p2) => throw null;
+        public class FNPHRange
+        {
+            public int FNCount;
+            public double BetsMoney;
+
+            public FNPHRange(int fnCount, double betsMoney)
+            {
+                this.FNCount = fnCount;
+                this.BetsMoney = betsMoney;
             }
+        }
     }
 }

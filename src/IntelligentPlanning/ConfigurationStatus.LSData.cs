@@ -1,27 +1,26 @@
+/*
+ * The settings of one streak (两面追单) calculation: the scheme, the day it counts back from,
+ * the highlight options, and whether it fills the tab's grid (RefreshControl) or its own ViewList.
+ */
 using System;
 using System.Collections.Generic;
-using System.Drawing;
-using System.Threading;
-using System.Windows.Forms;
-using IntelligentPlanning;
-using IntelligentPlanning.CustomControls;
-using static IntelligentPlanning.ConfigurationStatus;
 
 namespace IntelligentPlanning
 {
     public partial class ConfigurationStatus
     {
-            public partial class LSData { //@ConfigurationStatus.LSData
-                public List<ConfigurationStatus.LSDataView> ViewList;
-                public bool RefreshControl;
-                public bool IsBJ;
-                public ConfigurationStatus.Scheme SchemeInfo;
-                public int LSBJTypeIndex;
-                public bool BJExpectSelect;
-                public int BJExpectValue;
-                public string LotteryName;
-                public string LotteryID;
-                public DateTime Date;
-            }
+        public class LSData
+        {
+            public List<LSDataView> ViewList = new List<LSDataView>();
+            public bool RefreshControl = true;
+            public bool IsBJ;
+            public Scheme SchemeInfo;
+            public int LSBJTypeIndex;
+            public bool BJExpectSelect;
+            public int BJExpectValue;
+            public string LotteryName;
+            public string LotteryID;
+            public DateTime Date = DateTime.Now;
+        }
     }
 }

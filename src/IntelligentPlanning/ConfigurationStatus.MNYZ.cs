@@ -1,23 +1,40 @@
-using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.Threading;
-using System.Windows.Forms;
-using IntelligentPlanning;
-using IntelligentPlanning.CustomControls;
-using static IntelligentPlanning.ConfigurationStatus;
+/*
+ * The range of stored draws a simulation (模拟验证) replays. CurrentIndex is the index in
+ * AppState.OpenDataList of the draw being simulated, -1 before the first step; CountNextExpect moves
+ * to the next newer draw, whose issue then stands in CurrentExpect.
+ */
 
 namespace IntelligentPlanning
 {
     public partial class ConfigurationStatus
     {
-            public partial class MNYZ { //@ConfigurationStatus.MNYZ
-                public int CurrentIndex;
-                public int Count;
-                public string CurrentExpect;
-                public string EndExpect;
-                public void CountNextExpect() => throw null;
-                public MNYZ(string p1, string p2, int p3) => throw null;
+        public class MNYZ
+        {
+            public int CurrentIndex = -1;
+            public int Count;
+            public string CurrentExpect;
+            public string EndExpect;
+
+            public MNYZ(string beginExpect, string endExpect, int count)
+            {
+                this.CurrentExpect = beginExpect;
+                this.EndExpect = endExpect;
+                this.Count = count;
+                this.CurrentIndex = AppState.ExpectIndexMap.ContainsKey(beginExpect) ? AppState.ExpectIndexMap[beginExpect] : -1;
             }
+
+            /// <summary>
+            /// The draws are stored newest first, so the next draw is one index lower. The step stops
+            /// at the newest draw.
+            /// </summary>
+            public void CountNextExpect()
+            {
+                if (this.CurrentIndex > 0)
+                {
+                    this.CurrentIndex--;
+                    this.CurrentExpect = AppState.OpenDataList[this.CurrentIndex].Expect;
+                }
+            }
+        }
     }
 }

@@ -1,18 +1,14 @@
-using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.Threading;
-using System.Windows.Forms;
-using IntelligentPlanning;
-using IntelligentPlanning.CustomControls;
-using static IntelligentPlanning.ConfigurationStatus;
+/*
+ * An entry of the more-apps list: the name it is shown under.
+ */
 
 namespace IntelligentPlanning
 {
     public partial class ConfigurationStatus
     {
-            public partial class MoreAppData { //@ConfigurationStatus.MoreAppData
-                public string ViewName;
-            }
+        public class MoreAppData
+        {
+            public string ViewName;
+        }
     }
 }

@@ -1,19 +1,15 @@
-using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.Threading;
-using System.Windows.Forms;
-using IntelligentPlanning;
-using IntelligentPlanning.CustomControls;
-using static IntelligentPlanning.ConfigurationStatus;
+/*
+ * A play's name and prize as the GDYL platform lists them.
+ */
 
 namespace IntelligentPlanning
 {
     public partial class ConfigurationStatus
     {
-            public partial class NewGdAward { //@ConfigurationStatus.NewGdAward
-                public string Name;
-                public decimal Prize;
-            }
+        public class NewGdAward
+        {
+            public string Name;
+            public decimal Prize;
+        }
     }
 }

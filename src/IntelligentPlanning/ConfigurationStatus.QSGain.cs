@@ -1,22 +1,19 @@
-using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.Threading;
-using System.Windows.Forms;
-using IntelligentPlanning;
-using IntelligentPlanning.CustomControls;
-using static IntelligentPlanning.ConfigurationStatus;
+/*
+ * The gain and money of one draw's plans, and the account totals after it, shown by the
+ * gain-per-draw window (FrmQSGain).
+ */
 
 namespace IntelligentPlanning
 {
     public partial class ConfigurationStatus
     {
-            public partial class QSGain { //@ConfigurationStatus.QSGain
-                public double TotalGain;
-                public double TotalMoney;
-                public double Gain;
-                public double Money;
-                public int FNCount;
-            }
+        public class QSGain
+        {
+            public double TotalGain;
+            public double TotalMoney;
+            public double Gain;
+            public double Money;
+            public int FNCount;
+        }
     }
 }

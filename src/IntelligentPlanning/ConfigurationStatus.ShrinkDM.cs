@@ -1,19 +1,20 @@
-using System;
+/*
+ * The codes the shrink filter keeps (定码).
+ */
 using System.Collections.Generic;
-using System.Drawing;
-using System.Threading;
-using System.Windows.Forms;
-using IntelligentPlanning;
-using IntelligentPlanning.CustomControls;
-using static IntelligentPlanning.ConfigurationStatus;
 
 namespace IntelligentPlanning
 {
     public partial class ConfigurationStatus
     {
-            public partial class ShrinkDM { //@ConfigurationStatus.ShrinkDM
-                public List<int> CodeList;
-                public ShrinkDM(List<int> codes) => throw null;
+        public class ShrinkDM
+        {
+            public List<int> CodeList;
+
+            public ShrinkDM(List<int> codes)
+            {
+                this.CodeList = codes;
             }
+        }
     }
 }

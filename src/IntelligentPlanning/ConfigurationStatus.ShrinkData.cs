@@ -1,26 +1,23 @@
-using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.Threading;
-using System.Windows.Forms;
-using IntelligentPlanning;
-using IntelligentPlanning.CustomControls;
-using static IntelligentPlanning.ConfigurationStatus;
+/*
+ * The filters of the two-digit shrink tab (ShrinkSX): the codes kept, and the sum, 012-way, size,
+ * parity, prime, span, sum-tail and position exclusions.
+ */
 
 namespace IntelligentPlanning
 {
     public partial class ConfigurationStatus
     {
-            public partial class ShrinkData { //@ConfigurationStatus.ShrinkData
-                public ConfigurationStatus.ShrinkDM DM;
-                public ConfigurationStatus.ShrinkIntExclude AndExclude;
-                public ConfigurationStatus.ShrinkStringExclude L012Exclude;
-                public ConfigurationStatus.ShrinkStringExclude DXExclude;
-                public ConfigurationStatus.ShrinkStringExclude JOExclude;
-                public ConfigurationStatus.ShrinkStringExclude ZHExclude;
-                public ConfigurationStatus.ShrinkIntExclude OutExclude;
-                public ConfigurationStatus.ShrinkIntExclude AndEndExclude;
-                public ConfigurationStatus.ShrinkDWExclude DWExclude;
-            }
+        public class ShrinkData
+        {
+            public ShrinkDM DM;
+            public ShrinkIntExclude AndExclude;
+            public ShrinkStringExclude L012Exclude;
+            public ShrinkStringExclude DXExclude;
+            public ShrinkStringExclude JOExclude;
+            public ShrinkStringExclude ZHExclude;
+            public ShrinkIntExclude OutExclude;
+            public ShrinkIntExclude AndEndExclude;
+            public ShrinkDWExclude DWExclude;
+        }
     }
 }

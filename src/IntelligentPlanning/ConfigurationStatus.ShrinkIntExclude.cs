@@ -1,19 +1,20 @@
-using System;
+/*
+ * The numbers a shrink filter excludes (sums, spans or sum tails).
+ */
 using System.Collections.Generic;
-using System.Drawing;
-using System.Threading;
-using System.Windows.Forms;
-using IntelligentPlanning;
-using IntelligentPlanning.CustomControls;
-using static IntelligentPlanning.ConfigurationStatus;
 
 namespace IntelligentPlanning
 {
     public partial class ConfigurationStatus
     {
-            public partial class ShrinkIntExclude { //@ConfigurationStatus.ShrinkIntExclude
-                public List<int> RangeList;
-                public ShrinkIntExclude(List<int> p1) => throw null;
+        public class ShrinkIntExclude
+        {
+            public List<int> RangeList;
+
+            public ShrinkIntExclude(List<int> rangeList)
+            {
+                this.RangeList = rangeList;
             }
+        }
     }
 }

@@ -1,19 +1,20 @@
-using System;
+/*
+ * The shapes a shrink filter excludes (012-way, size, parity or prime patterns).
+ */
 using System.Collections.Generic;
-using System.Drawing;
-using System.Threading;
-using System.Windows.Forms;
-using IntelligentPlanning;
-using IntelligentPlanning.CustomControls;
-using static IntelligentPlanning.ConfigurationStatus;
 
 namespace IntelligentPlanning
 {
     public partial class ConfigurationStatus
     {
-            public partial class ShrinkStringExclude { //@ConfigurationStatus.ShrinkStringExclude
-                public List<string> RangeList;
-                public ShrinkStringExclude(List<string> p1) => throw null;
+        public class ShrinkStringExclude
+        {
+            public List<string> RangeList;
+
+            public ShrinkStringExclude(List<string> rangeList)
+            {
+                this.RangeList = rangeList;
             }
+        }
     }
 }

@@ -1,30 +1,36 @@
-using System;
+/*
+ * One day of the backtest: bets, hits, misses, highest gain and loss, money, gain, longest miss
+ * run and the 炸 (wipe-out) blocks, each block kept in ZRDic under its number. ZRValue lists them.
+ */
 using System.Collections.Generic;
-using System.Drawing;
-using System.Threading;
-using System.Windows.Forms;
-using IntelligentPlanning;
-using IntelligentPlanning.CustomControls;
-using static IntelligentPlanning.ConfigurationStatus;
 
 namespace IntelligentPlanning
 {
     public partial class ConfigurationStatus
     {
-            public partial class TJDataView1 { //@ConfigurationStatus.TJDataView1
-                public string Date;
-                public int BetsCount;
-                public int YesCount;
-                public int NoCount;
-                public double MaxYL;
-                public double MaxKS;
-                public double XZMoney;
-                public double Gain;
-                public int MaxLC;
-                public int ZRCount;
-                public string ZRValue;
-                public Dictionary<string, string> ZRDic;
-                public TJDataView1(string p1) => throw null;
+        public class TJDataView1
+        {
+            public string Date;
+            public int BetsCount;
+            public int YesCount;
+            public int NoCount;
+            public double MaxYL;
+            public double MaxKS;
+            public double XZMoney;
+            public double Gain;
+            public int MaxLC;
+            public int ZRCount;
+            public Dictionary<string, string> ZRDic = new Dictionary<string, string>();
+
+            public TJDataView1(string date)
+            {
+                this.Date = date;
             }
+
+            public string ZRValue
+            {
+                get { return string.Join(";", this.ZRDic.Values); }
+            }
+        }
     }
 }

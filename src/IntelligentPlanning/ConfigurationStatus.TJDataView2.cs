@@ -1,25 +1,23 @@
-using System;
+/*
+ * One draw of the backtest: its date, time, issue and codes, the draw's gain (Gain1), the day's
+ * running gain (Gain2, Gain3) and the settled sub-plans by group key.
+ */
 using System.Collections.Generic;
-using System.Drawing;
-using System.Threading;
-using System.Windows.Forms;
-using IntelligentPlanning;
-using IntelligentPlanning.CustomControls;
-using static IntelligentPlanning.ConfigurationStatus;
 
 namespace IntelligentPlanning
 {
     public partial class ConfigurationStatus
     {
-            public partial class TJDataView2 { //@ConfigurationStatus.TJDataView2
-                public string Date;
-                public string Time;
-                public string Expect;
-                public List<string> CodeList;
-                public double Gain1;
-                public double Gain2;
-                public double Gain3;
-                public Dictionary<string, SCPlan> ValueDic;
-            }
+        public class TJDataView2
+        {
+            public string Date;
+            public string Time;
+            public string Expect;
+            public List<string> CodeList = new List<string>();
+            public double Gain1;
+            public double Gain2;
+            public double Gain3;
+            public Dictionary<string, SCPlan> ValueDic = new Dictionary<string, SCPlan>();
+        }
     }
 }

@@ -1,19 +1,16 @@
-using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.Threading;
-using System.Windows.Forms;
-using IntelligentPlanning;
-using IntelligentPlanning.CustomControls;
-using static IntelligentPlanning.ConfigurationStatus;
+/*
+ * The block shape of a cycled multiplier list: Cycle blocks of TBCycle steps. ImportCycleTimes
+ * numbers the steps block by block from it.
+ */
 
 namespace IntelligentPlanning
 {
     public partial class ConfigurationStatus
     {
-            public partial class TimesCount { //@ConfigurationStatus.TimesCount
-                public int Cycle;
-                public int TBCycle;
-            }
+        public class TimesCount
+        {
+            public int Cycle;
+            public int TBCycle;
+        }
     }
 }

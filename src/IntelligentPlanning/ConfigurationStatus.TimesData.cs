@@ -1,18 +1,15 @@
-using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.Threading;
-using System.Windows.Forms;
-using IntelligentPlanning;
-using IntelligentPlanning.CustomControls;
-using static IntelligentPlanning.ConfigurationStatus;
+/*
+ * One multiplier entered in the calculator's result list. The import of multiplier
+ * plans (ImportCycleTimes, ImportLinearTimes) turns each entry into a step of a 高级倍投 plan.
+ */
 
 namespace IntelligentPlanning
 {
     public partial class ConfigurationStatus
     {
-            public partial class TimesData { //@ConfigurationStatus.TimesData
-                public double Times;
-            }
+        public class TimesData
+        {
+            public double Times;
+        }
     }
 }
