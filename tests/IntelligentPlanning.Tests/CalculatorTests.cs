@@ -1,5 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using Xunit;
@@ -67,25 +69,113 @@ namespace IntelligentPlanning.Tests
         public void GridBuildsItsColumnsAndMovesTheSelectedRow()
         {
             DragRowGrid grid = new DragRowGrid(new System.ComponentModel.Container());
-            grid.BuildColumns(new List<int> { 1, 3, 1 }, new List<string> { "期号", "状态", "号码" }, new List<int> { 60, 80, 100 },
-                new List<bool> { true, false, true }, new List<bool> { true, false, true }, null);
-            Assert.Equal(new[] { "Column0", "Column1", "Column2" }, grid.Columns.Cast<DataGridViewColumn>().Select(c => c.Name));
-            Assert.IsType<DataGridViewComboBoxColumn>(grid.Columns[1]);
-            Assert.Equal("号码", grid.Columns[2].HeaderText);
-            Assert.Equal(100, grid.Columns[2].Width);
-            Assert.True(grid.Columns[0].ReadOnly);
-            Assert.False(grid.Columns[1].Visible);
+            grid.BuildColumns(new List<int> { 0, 1, 3, 1 }, new List<string> { "期号", "状态", "号码" }, new List<int> { 30, 60, 80, 100 },
+                new List<bool> { false, true, false, true }, new List<bool> { true, true, false, true }, null);
+            Assert.Equal(new[] { "Column0", "Column1", "Column2", "Column3" }, grid.Columns.Cast<DataGridViewColumn>().Select(c => c.Name));
+            Assert.IsType<CheckBoxColumn>(grid.Columns[0]);
+            Assert.IsType<DataGridViewComboBoxColumn>(grid.Columns[2]);
+            Assert.Equal(new[] { "", "期号", "状态", "号码" }, grid.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText));
+            Assert.Equal(100, grid.Columns[3].Width);
+            Assert.True(grid.Columns[1].ReadOnly);
+            Assert.False(grid.Columns[2].Visible);
 
             foreach (string issue in new[] { "001", "002", "003" })
             {
-                grid.AddRow(new object[] { issue, null, "12345" });
+                grid.AddRow(new object[] { true, issue, null, "12345" });
             }
             Assert.Equal(2, grid.SelectedRows[0].Index);
             Assert.True(grid.MoveSelectedRowUp());
             Assert.False(grid.MoveSelectedRowUp());
-            Assert.Equal(new[] { "003", "001", "002" }, grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[0].Value));
+            Assert.Equal(new[] { "003", "001", "002" }, grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[1].Value));
             Assert.True(grid.MoveSelectedRowDown());
-            Assert.Equal("003", grid.Rows[1].Cells[0].Value);
+            Assert.Equal("003", grid.Rows[1].Cells[1].Value);
+        }
+
+        /// <summary>
+        /// Makes lotteryId the current lottery and loads its plays as the window does on a choice.
+        /// </summary>
+        private static void Select(string lotteryId)
+        {
+            AppState.ConfigurationState = new ConfigurationStatus(new List<string> { lotteryId });
+            typeof(AutoBetsWindow).GetMethod("LoadPlayConfig", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(FormatterServices.GetUninitializedObject(typeof(AutoBetsWindow)), null);
+        }
+
+        [Theory]
+        [InlineData("CQSSC", "前三直选复式", "12|345|6", 6)]
+        [InlineData("CQSSC", "前三组六复式", "1|2|3|4", 4)]
+        [InlineData("CQSSC", "定位胆定位胆", "13|*|5|*|*", 3)]
+        [InlineData("GD11X5", "任选复式二中二", "01|02|03", 3)]
+        [InlineData("PK10", "猜前二复式", "01 02|02 03", 3)]
+        [InlineData("SUNDKT4", "猜冠亚复式", "1 2|2 3", 3)]
+        [InlineData("VR1F3D", "三不同号胆拖", "1-2345", 6)]
+        [InlineData("BNBTCUPDOWN", "涨跌涨跌", "涨|跌", 2)]
+        [InlineData("CQSSC", "前三直选复式", "", 0)]
+        public void EnteredCodesMakeTheirBets(string lotteryId, string play, string codes, int bets)
+        {
+            Select(lotteryId);
+            List<string> codeList = codes == "" ? new List<string>() : codes.Split('|').ToList();
+            Assert.Equal(bets, AppHelper.GetBetsCodeCount(codeList, play, null));
+        }
+
+        [Theory]
+        [InlineData("CQSSC", "前三直选复式", "12|345|6", "1,3,6,0,0", 1, "")]
+        [InlineData("CQSSC", "前三直选复式", "12|345|6", "1,3,7,0,0", 0, "")]
+        [InlineData("CQSSC", "前三直选复式", "12|345|6", "1,3,10,0,0", 0, "撤")]
+        [InlineData("CQSSC", "前三直选复式", "12|345|6", "1,,6,0,0", 0, "撤")]
+        [InlineData("GD11X5", "前二直选复式", "01 02|03", "02,03,05,07,09", 1, "")]
+        [InlineData("GD11X5", "前二直选复式", "01 02|03", "02,12,05,07,09", 0, "撤")]
+        [InlineData("VR1F3D", "三不同号胆拖", "1-2345", "3,1,5", 1, "")]
+        [InlineData("VR1F3D", "三不同号胆拖", "1-2345", "3,1,7", 0, "撤")]
+        [InlineData("SUNDKT4", "猜冠亚复式", "1 2|2 3", "2,3,1,4,5,6", 1, "")]
+        [InlineData("BNBTCUPDOWN", "涨跌涨跌", "涨", "平", 0, "撤")]
+        public void ADrawScoresThePicks(string lotteryId, string play, string picks, string draw, int hits, string ext)
+        {
+            Select(lotteryId);
+            ConfigurationStatus.PlayBase playBase = BetCalculator.FindPlayByKeyedName(play);
+            List<string> pickList = picks.Split('|').ToList();
+            List<List<int>> indexLists = AppHelper.GetCodeGroups(playBase.PlayType, playBase.PlayName, null, pickList);
+            string mode = "2";
+            Assert.Equal(hits, AppHelper.VerificationCode(play, indexLists, draw.Split(',').ToList(), pickList, ref mode, out string cancel));
+            Assert.Equal(ext, cancel);
+        }
+
+        [Fact]
+        public void APlayNoGroupHoldsIsNotFound()
+        {
+            Select("CQSSC");
+            Assert.Null(BetCalculator.FindPlayByKeyedName("前三三中三"));
+            Assert.Null(BetCalculator.FindPlayByName("猜前二", "复式"));
+            Assert.Throws<System.NullReferenceException>(() => AppHelper.GetCodeGroups("猜前二", "复式", null, new List<string> { "01" }));
+        }
+
+        [Theory]
+        [InlineData("20240101041", "20240101042")]
+        [InlineData("20240101059", "20240102001")]
+        [InlineData("A-059", "A-060")]
+        [InlineData("12345", "12346")]
+        public void TheNextIssueFollows(string issue, string next)
+        {
+            Select("CQSSC");
+            BetCalculator.NextExpect = null;
+            Assert.Equal(next, AppHelper.GetNextExpect(issue, ""));
+            BetCalculator.NextExpect = "20240101050";
+            Assert.Equal("20240101050", AppHelper.GetNextExpect(issue, ""));
+            BetCalculator.NextExpect = null;
+        }
+
+        [Fact]
+        public void APlatformLineListParses()
+        {
+            Dictionary<string, ConfigurationStatus.PTLine> lines = new Dictionary<string, ConfigurationStatus.PTLine>();
+            List<string> names = AppHelper.ParsePtLines(ref lines, "GDYL 高德娱乐\r\nhttp://a1\r\nhttp://a2\r\n\r\nDZYL 大众娱乐\r\nhttp://b1");
+            Assert.Equal(new[] { "高德娱乐", "大众娱乐" }, names);
+            Assert.Equal("GDYL", lines["高德娱乐"].ID);
+            Assert.Equal(new[] { "http://a1", "http://a2" }, lines["高德娱乐"].LineList);
+            Assert.Equal(new[] { "http://b1" }, lines["大众娱乐"].LineList);
+            AppState.SelectedPlatformNames.Add("大众娱乐");
+            Assert.Equal(new[] { "大众娱乐" }, AppHelper.ParsePtLines(ref lines, "GDYL 高德娱乐\r\n\r\nDZYL 大众娱乐\r\n"));
+            AppState.SelectedPlatformNames.Clear();
         }
     }
 }
