@@ -300,23 +300,25 @@ internal partial class BetCalculator
     /// <summary>
     /// Turns an "issue\tcode" line from the draw engine into a draw, its codes split for the
     /// current group, and records it in map under its issue. A line without both fields, or with
-    /// an issue already in map, gives null. The draw's date is the one the issue starts with
-    /// ("yyyy-MM-dd issue" for PK10 lines, yyMMdd otherwise), or today for counter issues.
+    /// an issue already in map, gives null. The draw's date is the one the line carries: the
+    /// "yyyy-MM-dd " in front of a PK10 issue, else the yyMMdd the issue starts with, or today for
+    /// lotteries that number their draws with a counter.
     /// </summary>
     public static OpenData ParseOpenData(string value, string lotteryId, ref Dictionary<string, OpenData> map)
     {
         List<string> fields = SplitWithPadding(value, "\t", -1);
-        if (fields.Count < 2 || fields[0] == "" || fields[1] == "" || map.ContainsKey(fields[0]))
+        string[] issue = fields[0].Split(' ');
+        if (fields.Count < 2 || fields[0] == "" || fields[1] == "" || map.ContainsKey(issue[issue.Length - 1]))
         {
             return null;
         }
         OpenData openData = new OpenData();
-        openData.Expect = fields[0];
+        openData.Expect = issue[issue.Length - 1];
         openData.Code = fields[1];
         openData.CodeList = SplitBetInput(fields[1]);
-        string date = fields[0].Contains(" ") ? StripNonNumeric(fields[0].Split(' ')[0]) : "20" + StripNonNumeric(fields[0]);
+        string date = issue.Length > 1 ? StripNonNumeric(issue[0]) : "20" + StripNonNumeric(openData.Expect);
         DateTime time;
-        if (IsSpecialLotteryCode(lotteryId) || date.Length < 8 || !DateTime.TryParseExact(date.Substring(0, 8), "yyyyMMdd", CultureInfo.InvariantCulture, DateTimeStyles.None, out time))
+        if (IsSpecialLotteryCode(lotteryId) && issue.Length == 1 || date.Length < 8 || !DateTime.TryParseExact(date.Substring(0, 8), "yyyyMMdd", CultureInfo.InvariantCulture, DateTimeStyles.None, out time))
         {
             time = DateTime.Today;
         }
