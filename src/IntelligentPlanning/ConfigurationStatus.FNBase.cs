@@ -249,7 +249,8 @@ namespace IntelligentPlanning
             }
 
             /// <summary>
-            /// "2" gives {2}, "1-3" gives {1,2,3}, "1,3" gives {1,3}; "" gives {all}.
+            /// "2" gives {2}, "1-3" gives {1,2,3}, "1,3" gives {1,3}; "" (or nothing readable) gives
+            /// {all}.
             /// </summary>
             protected static List<int> ParseZJList(string value, int all)
             {
@@ -257,8 +258,12 @@ namespace IntelligentPlanning
                 foreach (string item in value.Replace("，", ",").Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
                 {
                     string[] range = item.Split('-');
-                    int begin = Convert.ToInt32(range[0].Trim());
-                    int end = Convert.ToInt32(range[range.Length - 1].Trim());
+                    int begin;
+                    int end;
+                    if (!int.TryParse(range[0].Trim(), out begin) || !int.TryParse(range[range.Length - 1].Trim(), out end))
+                    {
+                        continue;
+                    }
                     for (int i = begin; i <= end; i++)
                     {
                         if (!list.Contains(i))
