@@ -2,6 +2,7 @@
  * ZHFNLT is one group (局) of a 组合方案轮投 scheme: the member schemes bet together, how many of
  * them must hit (ZJ, as FNZHFNCH.ZHFNCHZJ), and the group that follows a hit or a miss.
  */
+using System;
 using System.Collections.Generic;
 
 namespace IntelligentPlanning
@@ -17,9 +18,13 @@ namespace IntelligentPlanning
             public string ZJ = "";
 
             /// <summary>
-            /// The members as the group grid shows them.
+            /// The members as the group grid shows them, "," between names.
             /// </summary>
-            public string FNName { get { return string.Join(",", FNList); } }
+            public string FNName
+            {
+                get { return string.Join(",", FNList); }
+                set { FNList = new List<string>(value.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries)); }
+            }
 
             public ZHFNLT(int id)
             {
