@@ -18,10 +18,10 @@ namespace IntelligentPlanning.CustomControls
             this.InitializeBase("HJFGCount", new string[] { "期数", "倍数", "当期投入", "累计投入", "中奖奖金", "中奖盈利", "收益率" });
             this.Txt_Expect = this.AddInput("Txt_Expect", "计划期数：", "10", true);
             this.Txt_StartTimes = this.AddInput("Txt_StartTimes", "起始倍数：", "1", true);
-            this.AddButton("Ckb_Count", "计算倍投", IntelligentPlanning.Properties.Resources.MathCount, delegate { this.CountMoneyMain(); });
+            this.AddButton("Ckb_Count", "计算倍投", IntelligentPlanning.Properties.Resources.MathCount, delegate { this.CountMoney(); });
         }
 
-        public void CountMoneyMain()
+        private void CountMoney()
         {
             string error = "";
             double cost = 0.0, prize = 0.0, expect = 0.0, startTimes = 0.0;
