@@ -20,7 +20,7 @@ namespace IntelligentPlanning.Tests
             AppState.ConfigurationState = AppState.configurationStatus_0 = status;
             AppState.dictionary_14 = new Dictionary<string, List<PlayBase>>
             {
-                { "定位胆", new List<PlayBase> { new PlayBase { PlayType = "定位胆", PlayName = "定位胆", Play = "定位胆定位胆", IndexList = new List<int> { 1, 2 }, CodeCount = 1 } } }
+                { "定位胆", new List<PlayBase> { new PlayBase { PlayType = "定位胆", PlayName = "定位胆", IndexList = new List<int> { 1, 2 }, CodeCount = 1 } } }
             };
             AppState.OpenDataList = new List<OpenData>();
             for (int i = 0; i < Draws.Length; i++)
@@ -164,6 +164,16 @@ namespace IntelligentPlanning.Tests
             lt.FNBase.CountZuKeyList("0", bets, false);
             Assert.Equal(new List<string> { "B" }, lt.FNBase.GetZHFNNameList(bets));
             Assert.Equal(new[] { "B" }, new List<string>(lt.FNBase.CountNumber(bets, AppState.OpenDataList, 0).Keys));
+        }
+
+        [Fact]
+        public void TwoDigitGroupsWriteNumbersApart()
+        {
+            AppState.ConfigurationState.Lottery = new LotteryConfig { Group = LotteryGroup.GPPK10, Min = 1, Max = 10 };
+            AppState.OpenDataList[0].CodeList = new List<string> { "03", "10" };
+            AppState.OpenDataList[1].CodeList = new List<string> { "10", "01" };
+            Assert.Equal("03 10/10 01", Codes(Saved("足迹出号", f => ((FNZJCH)f).ZJQS = 2)));
+            Assert.Equal("01 03/01 03", Codes(Saved("定码轮换", f => ((FNDMLH)f).DMList = new List<string> { "01,03" })));
         }
 
         [Fact]
