@@ -34,7 +34,7 @@ namespace IntelligentPlanning
                 AppHelper.ShowMessage("复制共享码成功！", true, MessageBoxIcon.Asterisk, "");
             });
             this.AddLabel(this, "跟单用户：", 12, 48);
-            this.Txt_FollowUser = this.AddTextBox(this, "Txt_FollowUser", RandomHelper.GetFollowUserList(AppState.AccountData.SendUserID), 12, 70, 376);
+            this.Txt_FollowUser = this.AddTextBox(this, "Txt_FollowUser", RandomHelper.GetFollowUserList(AppState.AccountData.SendUserID).Replace(",", "\r\n"), 12, 70, 376);
             this.Txt_FollowUser.Multiline = true;
             this.Txt_FollowUser.ReadOnly = true;
             this.Txt_FollowUser.ScrollBars = ScrollBars.Vertical;
