@@ -119,6 +119,7 @@ namespace IntelligentPlanning.Tests
             Find<NumTextBox>(bt, "Txt_Gain").Text = "100";
             bt.CountMoneyMain();
             Assert.Equal("最低收益率过高，无法计算倍投！", Find<Label>(bt, "Lbl_Hint").Text);
+            AppState.AccountData.SchemeDic.Remove("方案1");
         }
 
         [Fact]
