@@ -1,17 +1,58 @@
-using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.Threading;
+/*
+ * Edits a 超级开某投某 scheme (FNCJKMTM): one "开=投" list, one pair a line, that every bet
+ * position applies to the number it opened itself. The play, multiplier and other shared settings
+ * are FNLineBase's.
+ */
 using System.Windows.Forms;
-using IntelligentPlanning;
-using IntelligentPlanning.CustomControls;
-using static IntelligentPlanning.ConfigurationStatus;
 
 namespace IntelligentPlanning.CustomControls
 {
-    public partial class FNCJKMTMLine : UserControl { //@FNCJKMTMLine
-        public ConfigurationStatus.FNBase GetControlValue(ref string p1) => throw null;
-        public void SetBTPlanValue(string p1) => throw null;
-        public void SetControlValue(ConfigurationStatus.FNBase p1) => throw null;
+    public class FNCJKMTMLine : FNLineBase
+    {
+        private Label Lbl_KMTMList;
+        private TextBox Txt_KMTMList;
+
+        public FNCJKMTMLine()
+        {
+            InitializeComponent();
+        }
+
+        protected override ConfigurationStatus.FNBase NewValue()
+        {
+            return new ConfigurationStatus.FNCJKMTM();
+        }
+
+        protected override void SetTypeValue(ConfigurationStatus.FNBase pInfo)
+        {
+            ConfigurationStatus.FNCJKMTM info = (ConfigurationStatus.FNCJKMTM)pInfo;
+            SetLines(Txt_KMTMList, info.KMTMList);
+        }
+
+        protected override bool GetTypeValue(ConfigurationStatus.FNBase pInfo, ref string pError)
+        {
+            ConfigurationStatus.FNCJKMTM info = (ConfigurationStatus.FNCJKMTM)pInfo;
+            info.KMTMList = GetLines(Txt_KMTMList);
+            if (!info.KMTMList.Exists(t => t.IndexOf('=') > 0))
+            {
+                pError = "至少要输入一组开某投某！";
+                Txt_KMTMList.Focus();
+                return false;
+            }
+            return true;
+        }
+
+        private void InitializeComponent()
+        {
+            this.Lbl_KMTMList = new System.Windows.Forms.Label();
+            this.Txt_KMTMList = new System.Windows.Forms.TextBox();
+            this.SuspendLayout();
+            SetLabel(this.Lbl_KMTMList, "Lbl_KMTMList", "开=投（各位按本位开出的号，每行一组）：", 6, 30);
+            SetListBox(this.Txt_KMTMList, "Txt_KMTMList", 6, 52, 320, 230);
+            this.Controls.AddRange(new Control[] { this.Lbl_KMTMList, this.Txt_KMTMList });
+            this.Hint = "超级开某投某";
+            this.Name = "FNCJKMTMLine";
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
     }
 }

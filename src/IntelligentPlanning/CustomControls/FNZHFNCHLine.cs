@@ -464,7 +464,7 @@ namespace IntelligentPlanning.CustomControls {
 			this.Lbl_MoreHint.TabIndex = 314;
 			this.Lbl_MoreHint.Text = "【设置更多参数请点击】\r\n";
 			this.errorProvider.ContainerControl = this;
-			this.errorProvider.Icon = ((System.Drawing.Icon)(resources.GetObject("Err_Hint.Icon")));
+			this.errorProvider.Icon = global::IntelligentPlanning.Properties.Resources.Err_Hint;
 			this.Pnl_ZHFNLTCH.Controls.Add(this.Egv_ZHFNCHList);
 			this.Pnl_ZHFNLTCH.Controls.Add(this.Pnl_ZHFNCHBottom);
 			this.Pnl_ZHFNLTCH.Location = new System.Drawing.Point(6, 26);

@@ -487,7 +487,7 @@ namespace IntelligentPlanning.CustomControls
             // errorProvider
             // 
             this.errorProvider.ContainerControl = this;
-            this.errorProvider.Icon = ((System.Drawing.Icon)(resources.GetObject("Err_Hint.Icon")));
+            this.errorProvider.Icon = global::IntelligentPlanning.Properties.Resources.Err_Hint;
             // 
             // Pnl_ZHFNLT
             // 
