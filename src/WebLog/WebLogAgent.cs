@@ -16,7 +16,7 @@ namespace WebLog
 { 
      public  class  WebLogAgent
     {
-        private const string LOG_URL = "https://log-push.example";
+        private static readonly string LOG_URL = IntelligentPlanning.AppInfo.Setting("LogUrl", "http://127.0.0.1:8080/log");
         private const string PROJECT_NAME = "pcbot";
         public static string ProductName { get; set; }
         /// <summary>

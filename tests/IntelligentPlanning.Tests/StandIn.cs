@@ -1,0 +1,97 @@
+/*
+ * The local stand-in for the platforms and the vendor's services (stubs/standin.py), started on a
+ * free port for the tests of one class (IClassFixture<StandIn>) and stopped after them. Url is its
+ * base; the GDYL VR host answers on the next port (VrUrl), the VELTERIX socket on the one after
+ * (WsUrl). Setting points a config key of the program at it for the tests.
+ */
+using System;
+using System.Collections.Specialized;
+using System.Configuration;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+
+namespace IntelligentPlanning.Tests
+{
+    public sealed class StandIn : IDisposable
+    {
+        private readonly Process process;
+
+        public int Port { get; }
+
+        public string Url => $"http://127.0.0.1:{Port}";
+
+        public string VrUrl => $"http://127.0.0.1:{Port + 1}";
+
+        public string WsUrl => $"ws://127.0.0.1:{Port + 2}";
+
+        public StandIn()
+        {
+            Port = FreePort();
+            string root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(root, "stubs", "standin.py")))
+            {
+                root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
+            }
+            process = Process.Start(new ProcessStartInfo("python3", $"stubs/standin.py --port {Port} --period 2")
+            {
+                WorkingDirectory = root,
+                UseShellExecute = false,
+                RedirectStandardOutput = true
+            });
+            process.StandardOutput.ReadLine();
+            Setting("AccountServiceUrl", Url);
+            Setting("GdylVrUrl", VrUrl);
+            Setting("VelterixWsUrl", WsUrl);
+        }
+
+        /// <summary>
+        /// A port free now, with the two after it free as well.
+        /// </summary>
+        private static int FreePort()
+        {
+            while (true)
+            {
+                TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+                probe.Start();
+                int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+                probe.Stop();
+                try
+                {
+                    for (int i = 1; i <= 2; i++)
+                    {
+                        TcpListener next = new TcpListener(IPAddress.Loopback, port + i);
+                        next.Start();
+                        next.Stop();
+                    }
+                    return port;
+                }
+                catch (SocketException)
+                {
+                }
+            }
+        }
+
+        /// <summary>
+        /// Sets an appSettings value of the running program, as its config file would.
+        /// </summary>
+        public static void Setting(string key, string value)
+        {
+            NameValueCollection settings = ConfigurationManager.AppSettings;
+            typeof(NameObjectCollectionBase).GetProperty("IsReadOnly", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(settings, false);
+            settings[key] = value;
+        }
+
+        public void Dispose()
+        {
+            if (!process.HasExited)
+            {
+                process.Kill();
+            }
+            process.WaitForExit(5000);
+        }
+    }
+}
