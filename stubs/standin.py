@@ -2,19 +2,25 @@
 """Stand-in for the servers the program talks to and that can't be had here: the betting
 platforms (one family a protocol, as the client classes in src/IntelligentPlanning speak them)
 and the vendor's services (the encrypted platform-line list, the account service, the shared
-draw history, the update check and the remote log sink). All on one local port.
+draw history, the images, the update check and the remote log sink). One port for all of it; the
+GDYL/DDYL VR game host answers on the next port and the VELTERIX WebSocket push on the one after.
+Each platform-list entry's line is http://127.0.0.1:<port>/<slot>: the first path segment names
+the slot, so clients of families sharing a path (XBYL's and DZYL's /user/money) get their own
+answer shape. A token the stand-in did not give out is refused as each family's client expects
+(401, 417, or a "请登录" text); a licence or activation call to the account service is refused.
 
 Draws are made on a clock: every lottery id draws each PERIOD seconds, with random codes in
 its group's range (ids 1-99 时时彩 five digits, 100-199 11选5, 200-299 PK10, 300-399 3D).
 Accounts: user "test", password "123456", balance 10000; a bet is refused past the balance,
 else the stake is deducted and the bet recorded (GET /standin/bets lists them).
 
-    python3 stubs/standin.py [--port 8080] [--period 60]
+    python3 stubs/standin.py [--port 8080] [--period 60]     (ports 8080, 8081 VR, 8082 socket)
 """
-import base64, hashlib, json, random, re, sys, threading, time
+import base64, hashlib, json, random, re, socket, sys, threading, time
 from datetime import datetime
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
 from urllib.parse import parse_qs, urlparse
+from xml.sax.saxutils import escape
 
 PORT = int(sys.argv[sys.argv.index("--port") + 1]) if "--port" in sys.argv else 8080
 PERIOD = int(sys.argv[sys.argv.index("--period") + 1]) if "--period" in sys.argv else 60
@@ -22,7 +28,7 @@ USERS = {"test": {"pw": "123456", "balance": 10000.0}}
 TOKENS = {}
 BETS = []
 LOCK = threading.Lock()
-PT_KEY = "PTLINE"
+PT_KEY = "PTLINE"  # AppInfo.PtKey
 SLOTS = ["gdyl", "yxyl", "lgzx", "sund", "fdyl", "hryl", "hryl2", "xoyl", "fbao", "shyl", "wtyl", "sjyl", "mtyl",
          "ysyl", "jdyl", "jyyl", "ndyl", "qiyi", "ddyl", "xhui", "lszx", "olyl", "tmyl", "llyl", "dzyl", "ztyl",
          "xbyl", "xlyl", "cyyl", "velterix"]
@@ -71,6 +77,12 @@ def des_encrypt(text, key):
         out = subprocess.run(["openssl", "enc", "-des-cbc", "-K", k, "-iv", k, "-base64", "-A"],
                              input=text.encode("utf-8"), capture_output=True)
     return out.stdout.decode()
+
+
+def notes(number):
+    """Notes in a bet number: one a token, a run of single digits one a digit ("13" = 2)."""
+    toks = [t for t in re.split(r"[,|\s;]+", str(number).replace("*", "")) if t]
+    return max(1, sum(len(t) if len(t) > 2 and t.isdigit() or (len(t) == 2 and t[0] != "0") else 1 for t in toks))
 
 
 def login(user, pw):
@@ -127,24 +139,32 @@ class Handler(BaseHTTPRequestHandler):
     def route(self, method, body):
         url = urlparse(self.path)
         p = url.path
+        self.slot = ""
+        seg = p.split("/")
+        if len(seg) > 2 and seg[1].lower() in SLOTS:
+            self.slot, p = seg[1].lower(), "/" + "/".join(seg[2:])
         q = parse_qs(url.query)
         try:
             js = json.loads(body) if body[:1] in "[{" and body else {}
         except ValueError:
             js = {}
         form = {k: v[0] for k, v in parse_qs(body).items()} if body and body[:1] not in "[{" else {}
-        for prefix, fn in ROUTES:
+        for prefix, fn in (VR_ROUTES if self.server.server_port == PORT + 1 else ROUTES):
             m = re.fullmatch(prefix, p)
             if m:
                 return fn(self, m, q, js, form, body)
         self.send({"error": "not found"}, 404)
 
 
-def need_user(fn):
+def need_user(fn, status=401):
+    """Runs fn with the token's account; else refuses with status, the text saying 请登录."""
+    if isinstance(fn, int):
+        return lambda f: need_user(f, fn)
+
     def wrap(h, *a):
         u = h.user()
         if not u:
-            return h.send({"code": 401, "msg": "请登录", "success": False, "message": "请重新登录"}, 401)
+            return h.send({"code": 401, "msg": "请登录", "success": False, "message": "请重新登录"}, status)
         return fn(h, u, *a)
     return wrap
 
@@ -153,35 +173,88 @@ def need_user(fn):
 
 def pt_lines(h, m, q, js, form, body):
     line = "http://%s" % h.headers.get("Host", "127.0.0.1:%d" % PORT)
-    text = "".join("%s 测试%s\r\n%s\r\n\r\n" % (s, s.upper(), line) for s in SLOTS)
+    text = "".join("%s 测试%s\r\n%s/%s\r\n\r\n" % (s, s.upper(), line, s) for s in SLOTS)
     h.send(des_encrypt(text, PT_KEY), ctype="text/plain; charset=utf-8")
 
 
 def open_code(h, m, q, js, form, body):
-    lid, total = m.group(1), int(m.group(2))
-    data = [{"issue": i, "code": ",".join(c)} for i, c, _ in history(lid, min(total, 500))]
-    h.send({"current": int(m.group(3)), "total": len(data), "Data": data})
+    """The shared draw history, a page of 100 a call, newest first."""
+    lid, page = m.group(1), max(1, int(m.group(3)))
+    data = [{"issue": i, "code": ",".join(c)} for i, c, _ in history(lid, page * 100)[-100:]]
+    h.send({"current": page, "total": 5, "Data": data})
+
+
+ACCOUNT = {}  # per app and user: the shared schemes, plans, counts and keys
 
 
 def account(h, m, q, js, form, body):
-    """Account service: counts and shared plans are kept; a licence is never granted."""
-    name = m.group(1)
+    """The vendor account service: {"ok","msg","data"}. A licence is never granted."""
+    act, js = m.group(1).lower(), js if isinstance(js, dict) else {}
+    if re.search("licen|activ|regist|auth|trial|expire", act):
+        return h.send({"ok": False, "msg": "未授权", "data": None})
     with LOCK:
-        SHARED.setdefault(name, [])
-        if method_is_post(h) and body:
-            SHARED[name].append(body)
-        h.send({"success": name not in ("login", "active", "licence"), "data": SHARED[name], "msg": "未授权"})
-
-
-SHARED = {}
-
-
-def method_is_post(h):
-    return h.command == "POST"
+        me = ACCOUNT.setdefault("%s/%s" % (js.get("app"), js.get("user")), {"schemes": {}, "counts": {}})
+        of = ACCOUNT.get("%s/%s" % (js.get("app"), js.get("of")), me) if js.get("of") else me
+        data, shared = None, ACCOUNT.setdefault("shared", {"plans": {}, "fnph": []})
+        if act == "recorduser":
+            c = ACCOUNT.setdefault("logins", {})
+            c.setdefault(js.get("pt"), {})[js.get("lottery")] = c.get(js.get("pt"), {}).get(js.get("lottery"), 0) + 1
+        elif act == "ptlogincounts":
+            data = {pt: sum(v.values()) for pt, v in ACCOUNT.get("logins", {}).items()}
+        elif act == "lotterylogincounts":
+            data = ACCOUNT.get("logins", {}).get(js.get("pt"), {})
+        elif act == "getcjencrypt":
+            data = of.get("cj", "")
+        elif act == "updatecjencrypt":
+            me["cj"] = js.get("value", "")
+        elif act == "randomnum":
+            data = "%06d" % random.randint(0, 999999)
+        elif act == "deleteschemes":
+            me["schemes"] = {}
+        elif act == "uploadscheme":
+            me["schemes"].setdefault(js.get("group"), []).append(js)
+        elif act == "finishupload":
+            me["counts"] = {"schemes": js.get("schemes", 0), "btfn": js.get("btfn", 0)}
+        elif act == "followusers":
+            data = ",".join(k.split("/", 1)[1] for k, v in ACCOUNT.items() if "/" in k and v.get("schemes") and v is not me)
+        elif act == "schemecount":
+            data = {"schemes": of["counts"].get("schemes", 0), "btfn": of["counts"].get("btfn", 0)}
+        elif act == "downloadscheme":
+            items = of["schemes"].get(js.get("group"), [])
+            i = int(js.get("index", 0))
+            data = "<Scheme>%s</Scheme>" % "".join("<Item><FNName>%s</FNName><Value>%s</Value></Item>" % (
+                escape(str(x.get("name"))), escape(str(x.get("value")))) for x in items[i:i + 1])
+        elif act == "sendplans":
+            shared["plans"].setdefault(js.get("expect"), []).extend(js.get("plans") or [])
+        elif act == "followcount":
+            data = len(shared["plans"].get(js.get("expect"), []))
+        elif act == "followplan":
+            plans = shared["plans"].get(js.get("expect"), [])
+            i = int(js.get("index", 0))
+            data = plans[i] if i < len(plans) else ""
+        elif act == "uploadfnph":
+            shared["fnph"].append(js.get("fnph"))
+        elif act == "fnphlist":
+            data = "<FNPH>%s</FNPH>" % "".join("<Item>%s</Item>" % escape(dumps(x)) for x in shared["fnph"]
+                                               if str(js.get("query") or "") in dumps(x))
+        elif act != "sharecount":
+            return h.send({"ok": False, "msg": "未知的调用 " + act, "data": None})
+    h.send({"ok": True, "msg": "", "data": data})
 
 
 def log_sink(h, m, q, js, form, body):
+    with LOCK:
+        LOGS.append(js or body)
     h.send({"success": True})
+
+
+LOGS = []
+
+
+def image(h, m, q, js, form, body):
+    """A blank 1x1 PNG for every picture the program asks for."""
+    h.send(base64.b64decode("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8/5+hHgAHggJ/PchI7wAAAABJRU5ErkJggg=="),
+           ctype="image/png")
 
 
 def update(h, m, q, js, form, body):
@@ -189,7 +262,7 @@ def update(h, m, q, js, form, body):
 
 
 def bets(h, m, q, js, form, body):
-    h.send({"bets": BETS, "users": USERS})
+    h.send({"bets": BETS, "users": USERS, "logs": LOGS})
 
 
 # ---- CYYL (LotteryPlatform) ------------------------------------------------------------------
@@ -254,7 +327,7 @@ def dd_game_info(h, m, q, js, form, body):
 
 def dd_issue(h, m, q, js, form, body):
     old = [{"SerialNumber": i, "WinningNumber": ",".join(c), "OriginalWinningNumber": ",".join(c), "SequenceNumber": n,
-            "Date": i[:8]} for i, c, n in history(m.group(1), int(js.get("OldIssueLength", 20)))]
+            "Date": i[:8]} for i, c, n in history(m.group(1) or 1, int(js.get("OldIssueLength", 20)))]
     nxt = next_issue()
     h.send({"DateTimeNow": datetime.now().isoformat(), "CurrentIssue": {"SerialNumber": nxt, "SequenceNumber": 0,
             "Date": nxt[:8], "StartTimeStamp": 0, "CloseTimeStamp": 0}, "OldIssues": old})
@@ -267,7 +340,7 @@ def dd_verify(h, m, q, js, form, body):
 @need_user
 def dd_confirm(h, u, m, q, js, form, body):
     bets_ = js.get("Bets") or []
-    ok = place(u, sum(float(b.get("Unit", 0)) * float(b.get("Multiple", 1)) * 2 for b in bets_), js)
+    ok = place(u, sum(notes(b.get("Number")) * float(b.get("Unit", 0)) * float(b.get("Multiple", 1)) for b in bets_), js)
     h.send('{"Success":true,"ErrorMessageCode":0}' if ok else '{"Success":false,"ErrorMessage":"余额不足","ErrorMessageCode":1,}')
 
 
@@ -291,13 +364,44 @@ def gd_award(h, m, q, js, form, body):
 
 def gd_game_info(h, m, q, js, form, body):
     lid = form.get("lotteryGameId", "1")
-    old = [{"GameSerialNumber": i, "GameWinningNumber": ",".join(c)} for i, c, _ in history(lid, 21)]
-    h.send('{"UserReturnPoint":0,"OldIssues":%s,"OddsRestrict":{"SerialNumber":"%s"}}' % (dumps(old), next_issue()))
+    h.send('{"UserReturnPoint":0,"OldIssues":%s,"OddsRestrict":{"SerialNumber":"%s"}}' % (gd_old(lid), next_issue()))
+
+
+def gd_old(lid):
+    """OldIssues as GDYL lists them: the issue on sale first, without a number, then the draws."""
+    return dumps([{"GameSerialNumber": next_issue(), "GameWinningNumber": ""}] +
+                 [{"GameSerialNumber": i, "GameWinningNumber": ",".join(c)} for i, c, _ in history(lid, 21)])
+
+
+def vr_entry(h, m, q, js, form, body):
+    """The site's VR page: GDYL reads data=<token>, DDYL url=<vr host>/Account..."""
+    u = h.user()
+    if not u:
+        return h.send("<html>请登录</html>", ctype="text/html; charset=utf-8")
+    tok = login(u, USERS[u]["pw"])
+    vr = "http://127.0.0.1:%d" % (PORT + 1)
+    h.send('<iframe src="%s/Account/LoginValidate?version=1.0&id=GD&data=%s"></iframe><a href="/go?url=%s/Account/Login?t=%s">VR</a>'
+           % (vr, tok, vr, tok), ctype="text/html; charset=utf-8")
+
+
+def vr_login(h, m, q, js, form, body):
+    """The VR host takes the site's token and keeps its own session cookie."""
+    tok = (q.get("data") or q.get("t") or [""])[0]
+    if tok not in TOKENS:
+        return h.send("<html>请登录</html>", 401, ctype="text/html; charset=utf-8")
+    h.send('<html><title>竞速娱乐 VR</title>VR GAMING<input name="__RequestVerificationToken" type="hidden" value="%s" /></html>'
+           % hashlib.md5(tok.encode()).hexdigest(), ctype="text/html; charset=utf-8", headers={"Set-Cookie": "sid=%s; Path=/" % tok})
+
+
+@need_user
+def vr_index(h, u, m, q, js, form, body):
+    h.send('<html><input name="__RequestVerificationToken" type="hidden" value="%s" /><script>var d={"OldIssues":%s};</script></html>'
+           % (hashlib.md5(u.encode()).hexdigest(), gd_old(m.group(1))), ctype="text/html; charset=utf-8")
 
 
 @need_user
 def gd_confirm(h, u, m, q, js, form, body):
-    ok = place(u, sum(float(b.get("Unit", 0)) * float(b.get("Multiple", 1)) * 2 for b in js.get("Bets") or []), js)
+    ok = place(u, sum(notes(b.get("Number")) * float(b.get("Unit", 0)) * float(b.get("Multiple", 1)) for b in js.get("Bets") or []), js)
     h.send('{"ErrorMessageCode":0}' if ok else '{"ErrorMessage":"余额不足","ErrorMessageCode":1}')
 
 
@@ -331,8 +435,9 @@ def graphql(h, m, q, js, form, body):
             "last_cycle_value": hist[0][0], "last_cycle_game_result": hist[0][1], "future_cycle_list": []},
             "lottery_result_history": [{"cycle_value": i, "game_result": c, "open_time": ""} for i, c, _ in hist]}}})
     if "AddLotteryOrders" in body:
-        mult = re.findall(r'bet_multiple"?\s*:\s*(\d+)', body)
-        ok = place(u, sum(2.0 * int(x) for x in mult) or 2.0, body)
+        orders = re.findall(r'bet_info\W*:\W*"(.*?)",\s*bet_mode\W*:\W*"One(\w+)\W*,\s*bet_multiple\W*:\W*(\d+)', body)
+        unit = {"Yuan": 2.0, "Jiao": 0.2, "Fen": 0.02, "Li": 0.002, "Hao": 0.0002}
+        ok = place(u, sum(notes(re.sub(r'[\\"\[\]]', " ", i)) * unit.get(b, 2.0) * int(x) for i, b, x in orders) or 2.0, body)
         return h.send('{"data":{"AddLotteryOrders":"\\u6295\\u6ce8\\u6210\\u529f!"}}' if ok else
                       '{"errors":[{"message":"余额不足"}]}')
     h.send('{"data":{}}')
@@ -347,7 +452,9 @@ def dz_login(h, m, q, js, form, body):
 
 @need_user
 def dz_money(h, u, m, q, js, form, body):
-    h.send({"code": 200, "data": [{"token_id": t, "money": USERS[u]["balance"]} for t in ("11", "15")]})
+    b = USERS[u]["balance"]
+    h.send({"code": 200, "data": {"money": b}} if h.slot == "xbyl" else
+           {"code": 200, "data": [{"token_id": t, "money": b} for t in (11, 15)]})
 
 
 def dz_base(h, m, q, js, form, body):
@@ -364,7 +471,7 @@ def dz_rules(h, m, q, js, form, body):
     h.send({"code": 200, "data": {}})
 
 
-@need_user
+@need_user(417)
 def dz_open_logs(h, u, m, q, js, form, body):
     h.send({"code": 200, "data": [{"bet_no": i, "bet_open_number": ",".join(c), "begin_money": 0, "end_money": 0}
                                   for i, c, _ in history(js.get("game_id", 1), int(js.get("nums", 60)))]})
@@ -451,9 +558,14 @@ def v6_rules(h, m, q, js, form, body):
     h.send({"data": []})
 
 
-@need_user
+def v6_lid(sfx):
+    """The stand-in lottery of a VELTERIX log suffix: 1 for the 分分彩 (no suffix), else the suffix."""
+    return int(sfx) % 100 if sfx else 1
+
+
+@need_user(417)
 def v6_logs(h, u, m, q, js, form, body):
-    h.send({"data": [{"id": n, "periods": i, "last5_num": "".join(c)} for i, c, n in history(1, 20)]})
+    h.send({"data": [{"id": n, "periods": i, "last5_num": "".join(c)} for i, c, n in history(v6_lid(m.group(1)), 20)]})
 
 
 @need_user
@@ -462,20 +574,101 @@ def v6_bet(h, u, m, q, js, form, body):
     h.send({"message": "下注成功" if ok else "余额不足", "success": ok})
 
 
-# ---- SUND, TMYL (draws only) -----------------------------------------------------------------
+# ---- SUND ------------------------------------------------------------------------------------
 
-def sund(h, m, q, js, form, body):
+def sd_login(h, m, q, js, form, body):
+    d = js.get("data") or {}
+    tok = login(d.get("n"), d.get("p"))
+    h.send('{"code":0,"data":{"t":"%s","r":"1960"}}' % tok if tok else {"code": 1, "msg": "用户名或密码错误"})
+
+
+def sd_history(h, m, q, js, form, body):
+    if not h.user():
+        return h.send({"code": 401, "msg": "请重新登录"})
     rows = ['{"n":"%s","o":"%s"}' % (i, ",".join(c)) for i, c, _ in history(js.get("data", 1), 20)]
-    h.send('{"data":[' + ",".join(rows) + "]}")
+    h.send('{"code":0,"data":[' + ",".join(rows) + "]}")
 
 
-def tmyl(h, m, q, js, form, body):
+def sd_bet(h, m, q, js, form, body):
+    u, d = h.user(), js.get("data") or {}
+    if not u:
+        return h.send({"code": 401, "msg": "请重新登录"})
+    if not place(u, sum(notes(b.get("c")) * float(b.get("m", 1)) * float(b.get("u", 2)) for b in d.get("b") or []), d):
+        return h.send({"code": 2, "msg": "余额不足"})
+    h.send({"code": 0, "data": {"b": USERS[u]["balance"]}})
+
+
+# ---- TMYL / LLYL -----------------------------------------------------------------------------
+
+TM_PLAYS = {"定位胆定位胆": "19.6", "五星直选复式": "196000", "前三直选复式": "1960", "中三直选复式": "1960",
+            "后三直选复式": "1960", "前二直选复式": "196", "后二直选复式": "196", "龙虎龙虎万千": "4.3556"}
+
+
+def tm_login(h, m, q, js, form, body):
+    tok = login(js.get("username"), js.get("password"))
+    h.send({"success": bool(tok), "value": tok or "用户名或密码错误"})
+
+
+@need_user(417)
+def tm_rebate(h, u, m, q, js, form, body):
+    h.send({"success": True, "value": [{"rebateValue": "0"}]})
+
+
+@need_user(417)
+def tm_balance(h, u, m, q, js, form, body):
+    h.send({"success": True, "value": {"sumBalance": USERS[u]["balance"]}})
+
+
+def tm_bonus(h, m, q, js, form, body):
+    menus = [{"playCode": k, "playMenuInfos": [{"playInfoId": "%s-%d" % (m.group(1), n), "bonus": v}]}
+             for n, (k, v) in enumerate(TM_PLAYS.items())]
+    h.send({"playMenuGroups": [{"playSubGroups": [{"playMenus": menus}]}]})
+
+
+@need_user(417)
+def tm_history(h, u, m, q, js, form, body):
     h.send({"content": [{"gameCode": m.group(1), "numero": i, "winningTime": "", "winNo": ",".join(c)}
                         for i, c, _ in history(m.group(1), 20)]})
 
 
+@need_user(417)
+def tm_bet(h, u, m, q, js, form, body):
+    ok = place(u, sum(float(b.get("stakes", 1)) * float(b.get("unitMoney", 2)) * float(b.get("multiple", 1))
+                      for b in js.get("bets") or []), js)
+    h.send({"success": ok, "value": "投注成功" if ok else "投注额超过余额"})
+
+
+# ---- VELTERIX draw push (RFC 6455, text frames from the server only) ------------------------
+
+def ws_serve(conn):
+    try:
+        req = conn.recv(4096).decode("latin-1")
+        key = re.search(r"Sec-WebSocket-Key:\s*(\S+)", req, re.I).group(1)
+        acc = base64.b64encode(hashlib.sha1((key + "258EAFA5-E914-47DA-95CA-C5AB0DC85B11").encode()).digest()).decode()
+        conn.sendall(("HTTP/1.1 101 Switching Protocols\r\nUpgrade: websocket\r\nConnection: Upgrade\r\n"
+                      "Sec-WebSocket-Accept: %s\r\n\r\n" % acc).encode())
+        while True:
+            for kind, lid in (("lottery1_wsds", 1), ("lottery3_wsds", 3), ("lottery5_wsds", 5)):
+                i, c, n = history(lid, 1)[0]
+                data = dumps({"message": {"type": kind, "next_periods": issue(n + 1), "periods": i, "last5_num": "".join(c)}}).encode()
+                head = bytes([0x81, len(data)]) if len(data) < 126 else bytes([0x81, 126]) + len(data).to_bytes(2, "big")
+                conn.sendall(head + data)
+            time.sleep(PERIOD - time.time() % PERIOD + 0.1)
+    except (OSError, AttributeError):
+        conn.close()
+
+
+def ws_listen():
+    sock = socket.socket()
+    sock.setsockopt(socket.SOL_SOCKET, socket.SO_REUSEADDR, 1)
+    sock.bind(("127.0.0.1", PORT + 2))
+    sock.listen(8)
+    while True:
+        threading.Thread(target=ws_serve, args=(sock.accept()[0],), daemon=True).start()
+
+
 ROUTES = [
-    (r"/PTLine\.txt", pt_lines), (r"/api/opencode/(\w+)/(\d+)/(\d+)", open_code), (r"/account/(\w+)", account),
+    (r"/PTLine\.txt", pt_lines), (r"/api/opencode/(\w+)/(\d+)/(\d+)", open_code), 
     (r"/log.*", log_sink), (r"/update.*", update), (r"/standin/bets", bets),
     (r"/web/login", cy_login), (r"/web/member/info", cy_info), (r"/web/cty/group/config/(\w+)", cy_config),
     (r"/web/cty/issue/(\w+)", cy_issue), (r"/web/limit_order", cy_order),
@@ -494,12 +687,22 @@ ROUTES = [
     (r"/api/v1/lotteries/ids?=(\w+)/drawings", fd_drawings),
     (r"/api/v1/lotteries/id=\w+/drawings/issue=[\w-]+/bettings", fd_bet),
     (r"/auth/login", v6_login), (r"/auth/refresh/token", v6_login), (r"/api/users/i/info", v6_info),
-    (r"/api/games/new_lott", v6_new_lott), (r"/api/games/rules", v6_rules), (r"/api/lottery_log\d*s", v6_logs),
+    (r"/api/games/new_lott", v6_new_lott), (r"/api/games/rules", v6_rules), (r"/api/lottery_log(\d*)s", v6_logs),
     (r"/api/web_bets/lott", v6_bet),
-    (r"/sund/.*", sund), (r"/tmyl/(\w+).*", tmyl),
+    (r"/api/user/login", sd_login), (r"/api/lottery/history", sd_history), (r"/api/lottery/bet", lambda h, *a: (tm_bet if h.slot in ("tmyl", "llyl") else sd_bet)(h, *a)),
+    (r"/api/auth/login", tm_login), (r"/api/user/rebate", tm_rebate), (r"/api/user/balance", tm_balance),
+    (r"/api/lottery/(\w+)/bonus", tm_bonus), (r"/api/lottery/(\w+)/history", tm_history), (r"/Home/VR", vr_entry),
+    (r"/api/([a-z]+)", account), (r"/Image/.*", image),
+]
+VR_ROUTES = [
+    (r"/Account/LoginValidate", vr_login), (r"/Account/Login", vr_login), (r"/Bet/Index/(\w+)", vr_index),
+    (r"/Bet/Confirm", gd_confirm), (r"/v/api/Bet/GameInfo/?(\w*)", dd_issue), (r"/v/api/Bet/Confirm", dd_confirm),
 ]
 
 if __name__ == "__main__":
-    server = ThreadingHTTPServer(("127.0.0.1", PORT), Handler)
+    for port in (PORT + 1, PORT):
+        server = ThreadingHTTPServer(("127.0.0.1", port), Handler)
+        threading.Thread(target=server.serve_forever, daemon=True).start()
+    threading.Thread(target=ws_listen, daemon=True).start()
     print("stand-in listening on http://127.0.0.1:%d" % PORT, flush=True)
-    server.serve_forever()
+    threading.Event().wait()
