@@ -640,22 +640,49 @@ def tm_bet(h, u, m, q, js, form, body):
 
 # ---- VELTERIX draw push (RFC 6455, text frames from the server only) ------------------------
 
+def ws_frame(conn, op, data):
+    head = bytes([0x80 | op, len(data)]) if len(data) < 126 else bytes([0x80 | op, 126]) + len(data).to_bytes(2, "big")
+    with LOCK:
+        conn.sendall(head + data)
+
+
+def ws_push(conn):
+    """Each period, the draw just made and the issue on sale of the three hash lotteries."""
+    try:
+        while True:
+            for kind, lid in (("lottery1_wsds", 1), ("lottery3_wsds", 3), ("lottery5_wsds", 5)):
+                i, c, n = history(lid, 1)[0]
+                ws_frame(conn, 1, dumps({"message": {"type": kind, "next_periods": issue(n + 1), "periods": i,
+                                                     "last5_num": "".join(c)}}).encode())
+            time.sleep(PERIOD - time.time() % PERIOD + 0.1)
+    except OSError:
+        pass
+
+
 def ws_serve(conn):
+    """The handshake, then the pushes; a ping gets its pong and a close its close."""
     try:
         req = conn.recv(4096).decode("latin-1")
         key = re.search(r"Sec-WebSocket-Key:\s*(\S+)", req, re.I).group(1)
         acc = base64.b64encode(hashlib.sha1((key + "258EAFA5-E914-47DA-95CA-C5AB0DC85B11").encode()).digest()).decode()
         conn.sendall(("HTTP/1.1 101 Switching Protocols\r\nUpgrade: websocket\r\nConnection: Upgrade\r\n"
                       "Sec-WebSocket-Accept: %s\r\n\r\n" % acc).encode())
+        threading.Thread(target=ws_push, args=(conn,), daemon=True).start()
+        rf = conn.makefile("rb")
         while True:
-            for kind, lid in (("lottery1_wsds", 1), ("lottery3_wsds", 3), ("lottery5_wsds", 5)):
-                i, c, n = history(lid, 1)[0]
-                data = dumps({"message": {"type": kind, "next_periods": issue(n + 1), "periods": i, "last5_num": "".join(c)}}).encode()
-                head = bytes([0x81, len(data)]) if len(data) < 126 else bytes([0x81, 126]) + len(data).to_bytes(2, "big")
-                conn.sendall(head + data)
-            time.sleep(PERIOD - time.time() % PERIOD + 0.1)
-    except (OSError, AttributeError):
-        conn.close()
+            b0, b1 = rf.read(2)
+            n = b1 & 0x7F
+            n = int.from_bytes(rf.read(2 if n == 126 else 8), "big") if n >= 126 else n
+            mask = rf.read(4) if b1 & 0x80 else b"\0\0\0\0"
+            data = bytes(x ^ mask[i % 4] for i, x in enumerate(rf.read(n)))
+            if b0 & 0x0F == 9:
+                ws_frame(conn, 10, data)
+            elif b0 & 0x0F == 8:
+                ws_frame(conn, 8, data[:2])
+                break
+    except (OSError, AttributeError, ValueError):
+        pass
+    conn.close()
 
 
 def ws_listen():

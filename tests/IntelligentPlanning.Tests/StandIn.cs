@@ -5,7 +5,6 @@
  * (WsUrl). Setting points a config key of the program at it for the tests.
  */
 using System;
-using System.Collections.Specialized;
 using System.Configuration;
 using System.Diagnostics;
 using System.IO;
@@ -76,13 +75,16 @@ namespace IntelligentPlanning.Tests
         }
 
         /// <summary>
-        /// Sets an appSettings value of the running program, as its config file would.
+        /// Sets an appSettings value of the running program, as its config file would: in the
+        /// configuration Mono's ConfigurationManager holds, from which it builds AppSettings.
         /// </summary>
         public static void Setting(string key, string value)
         {
-            NameValueCollection settings = ConfigurationManager.AppSettings;
-            typeof(NameObjectCollectionBase).GetProperty("IsReadOnly", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(settings, false);
-            settings[key] = value;
+            string loaded = ConfigurationManager.AppSettings[key];
+            object system = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            Configuration config = (Configuration)system.GetType().GetField("cfg", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(system);
+            config.AppSettings.Settings.Remove(key);
+            config.AppSettings.Settings.Add(key, value);
         }
 
         public void Dispose()
