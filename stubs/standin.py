@@ -145,7 +145,7 @@ class Handler(BaseHTTPRequestHandler):
             self.slot, p = seg[1].lower(), "/" + "/".join(seg[2:])
         q = parse_qs(url.query)
         try:
-            js = json.loads(body) if body[:1] in "[{" and body else {}
+            js = json.loads(body, strict=False) if body[:1] in "[{" and body else {}
         except ValueError:
             js = {}
         form = {k: v[0] for k, v in parse_qs(body).items()} if body and body[:1] not in "[{" else {}
@@ -265,6 +265,13 @@ def bets(h, m, q, js, form, body):
     h.send({"bets": BETS, "users": USERS, "logs": LOGS})
 
 
+def expire(h, m, q, js, form, body):
+    """Ends every session, as a site does when its tokens lapse."""
+    with LOCK:
+        TOKENS.clear()
+    h.send({"success": True})
+
+
 # ---- CYYL (LotteryPlatform) ------------------------------------------------------------------
 
 def cy_login(h, m, q, js, form, body):
@@ -303,7 +310,7 @@ def dd_auth(h, m, q, js, form, body):
 def dd_login(h, m, q, js, form, body):
     tok = login(js.get("LoginId"), js.get("Password"))
     if not tok:
-        return h.send({"Result": 6, "Message": "密码错误"})
+        return h.send('{"Message":"账号或密码错误","Result":6}')
     h.send('{"Result":0,"access_token":"%s","token_type":"bearer"}' % tok)
 
 
@@ -415,11 +422,11 @@ def graphql(h, m, q, js, form, body):
         pw = re.search(r'password"?\s*:\s*"([^"]*)"', body)
         tok = login(acc and acc.group(1), pw and pw.group(1))
         if not tok:
-            return h.send('{"errors":[{"message":"账号或密码错误","error_code":1}]}')
+            return h.send(json.dumps({"errors": [{"message": "账号或密码错误", "error_code": 1}]}, separators=(",", ":")))
         return h.send('{"data":{"info":{"user_id":1,"token":"%s"}}}' % tok)
     u = h.user()
     if not u:
-        return h.send('{"errors":[{"message":"请先登录"}]}')
+        return h.send(json.dumps({"errors": [{"message": "请先登录"}]}, separators=(",", ":")))
     if "user_balance" in body:
         return h.send('{"data":{"User":{"user_balance":%.4f,"dividend_setting":{"user_percent":"1960"}}}}' % USERS[u]["balance"])
     if "getGameBonus" in body or "lottery_game_bonus" in body:
@@ -435,11 +442,12 @@ def graphql(h, m, q, js, form, body):
             "last_cycle_value": hist[0][0], "last_cycle_game_result": hist[0][1], "future_cycle_list": []},
             "lottery_result_history": [{"cycle_value": i, "game_result": c, "open_time": ""} for i, c, _ in hist]}}})
     if "AddLotteryOrders" in body:
-        orders = re.findall(r'bet_info\W*:\W*"(.*?)",\s*bet_mode\W*:\W*"One(\w+)\W*,\s*bet_multiple\W*:\W*(\d+)', body)
-        unit = {"Yuan": 2.0, "Jiao": 0.2, "Fen": 0.02, "Li": 0.002, "Hao": 0.0002}
-        ok = place(u, sum(notes(re.sub(r'[\\"\[\]]', " ", i)) * unit.get(b, 2.0) * int(x) for i, b, x in orders) or 2.0, body)
+        unit = {"OneYuan": 2.0, "OneJiao": 0.2, "OneFen": 0.02, "OneLi": 0.002, "OneHao": 0.0002}
+        orders = (js.get("variables") or {}).get("input") or []
+        ok = bool(orders) and place(u, sum(notes(re.sub(r'[\\"\[\]]', " ", o.get("bet_info", ""))) * unit.get(o.get("bet_mode"), 2.0)
+                                           * int(o.get("bet_multiple", 1)) for o in orders), orders)
         return h.send('{"data":{"AddLotteryOrders":"\\u6295\\u6ce8\\u6210\\u529f!"}}' if ok else
-                      '{"errors":[{"message":"余额不足"}]}')
+                      json.dumps({"errors": [{"message": "余额不足"}]}, separators=(",", ":")))
     h.send('{"data":{}}')
 
 
@@ -447,7 +455,8 @@ def graphql(h, m, q, js, form, body):
 
 def dz_login(h, m, q, js, form, body):
     tok = login(js.get("username"), js.get("password"))
-    h.send({"code": 200 if tok else 500, "msg": "" if tok else "账号或密码错误", "data": tok or ""})
+    # A refusal carries its text in data too: an empty data asks the client for a 2FA code.
+    h.send({"code": 200 if tok else 500, "msg": "success" if tok else "账号或密码错误", "data": tok or "账号或密码错误"})
 
 
 @need_user
@@ -696,7 +705,7 @@ def ws_listen():
 
 ROUTES = [
     (r"/PTLine\.txt", pt_lines), (r"/api/opencode/(\w+)/(\d+)/(\d+)", open_code), 
-    (r"/log.*", log_sink), (r"/update.*", update), (r"/standin/bets", bets),
+    (r"/log.*", log_sink), (r"/update.*", update), (r"/standin/bets", bets), (r"/standin/expire", expire),
     (r"/web/login", cy_login), (r"/web/member/info", cy_info), (r"/web/cty/group/config/(\w+)", cy_config),
     (r"/web/cty/issue/(\w+)", cy_issue), (r"/web/limit_order", cy_order),
     (r"/auth", dd_auth), (r"/api/Token/Login", dd_login), (r"/api/Token/Refresh", dd_refresh),

@@ -87,13 +87,27 @@ namespace IntelligentPlanning.Tests
             config.AppSettings.Settings.Add(key, value);
         }
 
+        /// <summary>
+        /// Leaves the VELTERIX socket first, without its reconnect handlers, which would
+        /// otherwise keep retrying the stopped stand-in for a minute; the stand-in's cookies
+        /// and token go with it.
+        /// </summary>
         public void Dispose()
         {
+            WebSocketSharp.WebSocket socket = Utility.WebSocketHelper.ws;
+            if (socket != null)
+            {
+                typeof(WebSocketSharp.WebSocket).GetField("OnClose", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(socket, null);
+                typeof(WebSocketSharp.WebSocket).GetField("OnError", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(socket, null);
+                socket.Close();
+            }
             if (!process.HasExited)
             {
                 process.Kill();
             }
             process.WaitForExit(5000);
+            HttpHelper.CookieContainers = new CookieContainer();
+            HttpHelper.BetsTokenKey = "";
         }
     }
 }
