@@ -28,7 +28,7 @@ USERS = {"test": {"pw": "123456", "balance": 10000.0}}
 TOKENS = {}
 BETS = []
 LOCK = threading.Lock()
-PT_KEY = "PTLINE"  # AppInfo.PtKey
+PT_KEY = "PTLINE01"  # AppInfo.PtKey, eight bytes as DES wants
 SLOTS = ["gdyl", "yxyl", "lgzx", "sund", "fdyl", "hryl", "hryl2", "xoyl", "fbao", "shyl", "wtyl", "sjyl", "mtyl",
          "ysyl", "jdyl", "jyyl", "ndyl", "qiyi", "ddyl", "xhui", "lszx", "olyl", "tmyl", "llyl", "dzyl", "ztyl",
          "xbyl", "xlyl", "cyyl", "velterix"]
@@ -116,6 +116,7 @@ class Handler(BaseHTTPRequestHandler):
         self.send_response(status)
         self.send_header("Content-Type", ctype)
         self.send_header("Content-Length", str(len(data)))
+        self.send_header("Connection", "close")
         for k, v in (headers or {}).items():
             self.send_header(k, v)
         self.end_headers()
@@ -126,8 +127,10 @@ class Handler(BaseHTTPRequestHandler):
         auth = (self.headers.get("Authorization") or self.headers.get("authorization") or "").split(" ")[-1]
         if auth in TOKENS:
             return TOKENS[auth]
-        m = re.search(r"sid=(\w+)", self.headers.get("Cookie") or "")
-        return TOKENS.get(m.group(1)) if m else None
+        for value in re.findall(r"=(\w+)", self.headers.get("Cookie") or ""):
+            if value in TOKENS:
+                return TOKENS[value]
+        return None
 
     def do_GET(self):
         self.route("GET", "")

@@ -17,7 +17,7 @@ namespace IntelligentPlanning
         public static string AppVer = "1.0";
         public static bool IsSelectBalanceType;
         // DES key of the cached platform-line list.
-        public static string PtKey = "PTLINE";
+        public static string PtKey = "PTLINE01";
         // Milliseconds between two bets.
         public static int BetInterval = 1000;
         public static int OpenCodeInterval = 10000;

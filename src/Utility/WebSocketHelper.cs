@@ -191,14 +191,13 @@ namespace Utility
 
                                     break;
                                 }
-
-                                dueTime++;
-                                Thread.Sleep(500);
                             }
                             catch (Exception ex)
                             {
                                 Console.WriteLine(ex.StackTrace);
                             }
+                            dueTime++;
+                            Thread.Sleep(500);
                         }
                     };
                     backgroundWorker.RunWorkerAsync();

@@ -19,6 +19,10 @@ namespace IntelligentPlanning.Tests
     {
         private readonly Process process;
 
+        private readonly ConfigurationStatus configuration = AppState.ConfigurationState;
+
+        private readonly ConfigurationStatus.SCAccountData account = AppState.AccountData;
+
         public int Port { get; }
 
         public string Url => $"http://127.0.0.1:{Port}";
@@ -90,7 +94,7 @@ namespace IntelligentPlanning.Tests
         /// <summary>
         /// Leaves the VELTERIX socket first, without its reconnect handlers, which would
         /// otherwise keep retrying the stopped stand-in for a minute; the stand-in's cookies
-        /// and token go with it.
+        /// and token go with it, and the lottery and account are those from before the tests.
         /// </summary>
         public void Dispose()
         {
@@ -108,6 +112,8 @@ namespace IntelligentPlanning.Tests
             process.WaitForExit(5000);
             HttpHelper.CookieContainers = new CookieContainer();
             HttpHelper.BetsTokenKey = "";
+            AppState.ConfigurationState = configuration;
+            AppState.AccountData = account;
         }
     }
 }
