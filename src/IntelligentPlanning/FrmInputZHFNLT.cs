@@ -164,7 +164,6 @@ namespace IntelligentPlanning
             {
                 result.FNList.Add(item.ToString());
             }
-            result.FNName = string.Join(",", result.FNList);
             result.ZJ = Txt_ZJ.Text;
             result.YesAfter = Convert.ToInt32(Nm_YesAfter.Value);
             result.NoAfter = Convert.ToInt32(Nm_NoAfter.Value);

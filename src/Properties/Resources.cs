@@ -13,7 +13,7 @@ using System.Resources;
 
 namespace IntelligentPlanning.Properties
 {
-    internal static class Resources
+    internal static partial class Resources
     {
         private static readonly Dictionary<string, Bitmap> images = new Dictionary<string, Bitmap>();
         private static string lotteryData, lotteryList;
