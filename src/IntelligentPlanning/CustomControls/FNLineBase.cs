@@ -174,7 +174,9 @@ namespace IntelligentPlanning.CustomControls
             if (!GetTypeValue(result, ref pError)) return null;
             result.FBInfo = (ConfigurationStatus.FBType)Cbb_FBType.SelectedIndex;
             result.BTType = Rdb_BTPlan.Checked ? ConfigurationStatus.SCTimesType.Plan : ConfigurationStatus.SCTimesType.FN;
+            // Empty entries ("1,2," or an empty box) are dropped, so an empty box is an empty plan.
             result.PlanList = AppHelper.SplitWithPadding(Txt_BTPlan.Text.Replace("，", ","), ",", -1);
+            result.PlanList.RemoveAll(item => item.Trim() == "");
             if (Rdb_BTPlan.Checked && result.PlanList.Count == 0)
             {
                 pError = "至少要输入一个直线倍投！";
