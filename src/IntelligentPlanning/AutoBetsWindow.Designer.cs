@@ -2802,7 +2802,6 @@ namespace IntelligentPlanning
             this.Cbb_LoginPT.Name = "Cbb_LoginPT";
             this.Cbb_LoginPT.Size = new Size(130, 25);
             this.Cbb_LoginPT.SelectedIndexChanged += new EventHandler(this.Cbb_LoginPT_SelectedIndexChanged);
-            this.Cbb_LoginPT.SelectedIndexChanged += new EventHandler(this.Cbb_LoginPT_SelectedIndexChanged);
             // 
             // Cbb_BalanceType
             // 
@@ -3000,7 +2999,6 @@ namespace IntelligentPlanning
             this.Cbb_MNYZExpect1.Location = new Point(116, 5);
             this.Cbb_MNYZExpect1.Name = "Cbb_MNYZExpect1";
             this.Cbb_MNYZExpect1.Size = new Size(130, 25);
-            this.Cbb_MNYZExpect1.TextChanged += new EventHandler(this.Cbb_MNYZExpect1_TextChanged);
             this.Cbb_MNYZExpect1.TextChanged += new EventHandler(this.Cbb_MNYZExpect1_TextChanged);
             // 
             // Ckb_MNYZ
