@@ -146,7 +146,7 @@ namespace IntelligentPlanning
         private void RefreshSchemeGrid()
         {
             AppHelper.SetGridRowCount(this.Egv_SchemeList, AppState.TJFNList.Count);
-            this.Egv_SchemeList.RefreshRows();
+            this.Egv_SchemeList.UpdateHeaderCheckBox();
         }
 
         private string GetSelectedSchemeName()

@@ -729,7 +729,7 @@ namespace IntelligentPlanning
                 {
                     if (isLoadingSettings == false)
                     {
-                        Egv_SchemeList.method_15();
+                        Egv_SchemeList.UpdateHeaderCheckBox();
                         UpdateSchemeButtons();
                     }
                 }

@@ -1080,7 +1080,7 @@ namespace IntelligentPlanning
 		{
 			// Shows ShowTaps.Count - 1 rows, so the last ShowTap has no row in the grid.
 			AppHelper.SetGridRowCount(this.Egv_ShowTapList, ShowTaps.Count - 1);
-			this.Egv_ShowTapList.RefreshRows();
+			this.Egv_ShowTapList.UpdateHeaderCheckBox();
 		}
 		/// <summary>
 		/// Writes each ShowTap's GetValue joined by commas to the same registry value
