@@ -44,7 +44,7 @@ namespace IntelligentPlanning
         public Dictionary<string, ConfigurationStatus.PTLine> ptLines = new Dictionary<string, ConfigurationStatus.PTLine>();
         private Dictionary<string, ConfigurationStatus.AutoBets> AutoBetsByName = new Dictionary<string, ConfigurationStatus.AutoBets>();
         /// <summary>
-        /// Keys of the bet attempts that failed in the current pass.
+        /// Keys of failed bet attempts, so a failure sounds once until that bet goes through.
         /// </summary>
         private List<string> Names = new List<string>();
         /// <summary>
