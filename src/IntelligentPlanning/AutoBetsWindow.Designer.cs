@@ -1581,6 +1581,7 @@ namespace IntelligentPlanning
             this.Ckb_RrfreshPT.Name = "Ckb_RrfreshPT";
             this.Ckb_RrfreshPT.Size = new Size(80, 24);
             this.Ckb_RrfreshPT.Text = "平台线路";
+            this.Ckb_RrfreshPT.Checked = true;
             this.Ckb_RrfreshPT.CheckedChanged += new EventHandler(this.Ckb_RrfreshPT_CheckedChanged);
             // 
             // Ckb_LeftInfo
@@ -1589,6 +1590,7 @@ namespace IntelligentPlanning
             this.Ckb_LeftInfo.Name = "Ckb_LeftInfo";
             this.Ckb_LeftInfo.Size = new Size(80, 24);
             this.Ckb_LeftInfo.Text = "左侧信息";
+            this.Ckb_LeftInfo.Checked = true;
             this.Ckb_LeftInfo.CheckedChanged += new EventHandler(this.Ckb_LeftInfo_CheckedChanged);
             // 
             // Pnl_AppName
@@ -1619,6 +1621,7 @@ namespace IntelligentPlanning
             this.Ckb_Data.Name = "Ckb_Data";
             this.Ckb_Data.Size = new Size(80, 24);
             this.Ckb_Data.Text = "开奖数据";
+            this.Ckb_Data.Checked = true;
             this.Ckb_Data.CheckedChanged += new EventHandler(this.Ckb_Data_CheckedChanged);
             // 
             // Ckb_OpenHint
