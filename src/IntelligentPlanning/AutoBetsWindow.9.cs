@@ -504,6 +504,12 @@ namespace IntelligentPlanning
                         // fills plans, and the Gain and FNAutoTotalMoney of those entries are
                         // summed into num2 and num3.
                         BetCalculator.SettlePlanAgainstCodes(betsScheme, scPlan, openData.CodeList);
+                        // Each key pays its written prize per multiple for each winning bet; the
+                        // gain is that less the stake.
+                        if (!scPlan.IsCancel)
+                        {
+                            scPlan.Gain = BetCalculator.FormatNumberAsDouble(scPlan.NumberList.Select(line => line.Split('|')).GroupBy(f => f[0]).Sum(g => Convert.ToDouble(g.First()[1]) * scPlan.AutoTimes(g.Key, true) * Convert.ToInt32(g.First()[4])) - scPlan.FNAutoTotalMoney);
+                        }
                         List<ConfigurationStatus.SCPlan> plans = new List<ConfigurationStatus.SCPlan>();
                         scPlan.Code = code;
                         this.CollectSubPlans(scPlan, plans, null);

@@ -483,6 +483,7 @@ namespace IntelligentPlanning
                     List<string> lines = plan.Dictionary_0[plan.FNName][key];
                     double prize = isWin ? Convert.ToDouble(lines[0].Split('|')[1]) * plan.AutoTimes(key, true) * Convert.ToInt32(lines[0].Split('|')[4]) : 0.0;
                     scheme.StepKey(key, isWin, prize - money);
+                    scheme.SchemeInfo.FNBaseInfo.CountZuKeyList(key, scheme, isWin);
                     if (isWin && key.Contains("-"))
                     {
                         scheme.FNBetsCodeDic.Remove(key);

@@ -110,12 +110,14 @@ namespace IntelligentPlanning
 
             /// <summary>
             /// A scheme that may add no new codes (its end time passed with 停止追加) and whose keys all
-            /// stand at the first step has nothing left to bet.
+            /// stand at the first step has nothing left to bet; a followed plan's scheme is set to bet.
             /// </summary>
             public bool IsRightBets
             {
-                get { return !this.IsStopAddFN || this.FNBTIndexDic.Values.Any(step => step != 0); }
+                get { return this.isRightBets || !this.IsStopAddFN || this.FNBTIndexDic.Values.Any(step => step != 0); }
+                set { this.isRightBets = value; }
             }
+            private bool isRightBets;
 
             public string GetBTIndexString
             {
@@ -195,6 +197,7 @@ namespace IntelligentPlanning
             public void CountAutoTimes(AutoBets autoBets, bool isWin)
             {
                 this.StepKey("0", isWin, 0.0);
+                this.SchemeInfo.FNBaseInfo.CountZuKeyList("0", this, isWin);
                 if (this.IsStopAddFN && !this.IsRightBets)
                 {
                     string name = this.SchemeInfo.Name;

@@ -275,7 +275,7 @@ namespace IntelligentPlanning
 
             public double FNAutoTotalMoney
             {
-                get { return this.GetKeys().Where(key => !this.method_0(key, true)).Sum(key => this.AutoTotalMoney(key, true)); }
+                get { return this.GetKeys().Sum(key => this.AutoTotalMoney(key, true)); }
             }
 
             /// <summary>

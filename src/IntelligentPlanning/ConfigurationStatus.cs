@@ -85,7 +85,7 @@ namespace IntelligentPlanning
 
         public enum SCTimesType
         {
-            FN, Normal, Plan
+            FN, Normal, Plan = Normal
         }
 
         public enum CombinaType
@@ -100,7 +100,7 @@ namespace IntelligentPlanning
 
         public enum BetsType
         {
-            None, SendBets, RankingFollow, MasterFollow, FollowBets, FNBets, FollowFNPH, FollowFND, const_3, const_4, Normal, LimitScheme, LimitTotal
+            None, SendBets, FollowBets, FNBets, FollowFNPH, FollowFND, Normal = FNBets, RankingFollow = FollowFNPH, const_3 = FollowFNPH, LimitTotal = FollowFNPH, MasterFollow = FollowFND, const_4 = FollowFND, LimitScheme = FollowFND
         }
 
         public enum FBType
@@ -115,7 +115,7 @@ namespace IntelligentPlanning
 
         public enum StopBetsType
         {
-            AddFN
+            AddFN, StopBets
         }
 
         public enum TimeType
