@@ -102,10 +102,13 @@ public static partial class AppState
     public static int DownloadTimeout = 60000;
     public static int ZTTimes = -1, ZTTimesType;
     public static bool ConfigLoaded, StartupCheck, ExtendedMode, DownloadingHistory, ImportingData, LoadingSilently, LoginRunning, LoginCancelled, ServerDataLoaded, IsShareEnabled, IsRecommendPT, NoDefaultSchemes, IgnoreExpectTimeout, CheckTXFFCRepeat,
-    IsMNDai, SelectMN, FullDownloadDone, FullDownloadRequested, OpenCodesImported, OpenDataRejected, bool_0, bool_1, bool_2, bool_3, bool_9, bool_12, bool_19, bool_20;
+    FullDownloadDone, FullDownloadRequested, OpenCodesImported, OpenDataRejected, bool_0, bool_1, bool_2, bool_3, bool_9, bool_12, bool_19, bool_20;
     // The window asks for the history download, the draw fetcher does it and clears the request.
     public static bool DownloadMore { get => FullDownloadRequested; set => FullDownloadRequested = value; }
     public static bool ShareBetsEnabled { get => IsShareEnabled; set => IsShareEnabled = value; }
+    // The 虚拟模式 switch (Ckb_MNBets): bool_19, read as SelectMN and IsMNDai.
+    public static bool SelectMN { get => bool_19; set => bool_19 = value; }
+    public static bool IsMNDai { get => bool_19; set => bool_19 = value; }
     public static bool UseRecommendedPlatforms { get => IsRecommendPT; set => IsRecommendPT = value; }
     // The licence (tool account) login switch: while it is true, start-up goes through WebLoginMain.
     public static bool bool_8 = true;

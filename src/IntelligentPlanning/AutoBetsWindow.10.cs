@@ -235,14 +235,14 @@ namespace IntelligentPlanning
 
         private void Ckb_ImportScheme_Click(object sender, EventArgs e)
         {
-            if (((AppState.AccountData.SchemeDic.Count + AppState.BTFNList.Count) > 0) && AppHelper.ShowConfirm("在导入方案之前是否要清空当前全部方案？\r\n确定：清空当前全部方案，取消：不清空", false, MessageBoxIcon.Asterisk, ""))
-            {
-                this.ClearAllSchemes();
-            }
             string str = "";
             string message = "请选择导入方案的文件夹";
             if (AppHelper.BrowseFolder(ref str, this.Name, message))
             {
+                if (((AppState.AccountData.SchemeDic.Count + AppState.BTFNList.Count) > 0) && AppHelper.ShowConfirm("在导入方案之前是否要清空当前全部方案？\r\n确定：清空当前全部方案，取消：不清空", false, MessageBoxIcon.Asterisk, ""))
+                {
+                    this.ClearAllSchemes();
+                }
                 int num = this.LoadSchemesFromFolder(str, false);
                 this.ExportAllSchemes("");
                 string btfnPath = str + @"\GJBTScheme\";

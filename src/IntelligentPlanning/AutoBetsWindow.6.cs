@@ -60,14 +60,14 @@ namespace IntelligentPlanning
 
             // Every exception in the adjacency check is written to the console and then ignored,
             // so the build goes on as if the check had passed. This covers an empty OpenDataList
-            // (FirstOrDefault returns null), a short draw number and a non-digit last character.
+            // (no entry at openIndex), a short draw number and a non-digit last character.
             try
             {
                 // Only these four FNCHType values require the plan's draw to be next to the first
                 // opened draw. All other scheme types skip the check.
                 if (((betsScheme.SchemeInfo.FNCHType == ConfigurationStatus.SchemeCHType.CJKMTM) || (betsScheme.SchemeInfo.FNCHType == ConfigurationStatus.SchemeCHType.GJKMTM)) || (((betsScheme.SchemeInfo.FNCHType == ConfigurationStatus.SchemeCHType.KMTM) || (betsScheme.SchemeInfo.FNCHType == ConfigurationStatus.SchemeCHType.LHKMTM))))
                 {
-                    ConfigurationStatus.OpenData data = Enumerable.FirstOrDefault(AppState.OpenDataList);
+                    ConfigurationStatus.OpenData data = Enumerable.ElementAtOrDefault(AppState.OpenDataList, openIndex);
                     int planLast = int.Parse(pExpect.Last<char>().ToString());
                     int openLast = int.Parse(data.Expect.Last<char>().ToString());
                     // Only the last digits are compared, and both 1 and 9 count as adjacent so

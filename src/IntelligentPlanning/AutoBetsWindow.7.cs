@@ -278,6 +278,7 @@ namespace IntelligentPlanning
                                 ConfigurationStatus.FNPHRange savedRange = autoBets.FNPHRangeDic[expect];
                                 range.FNCount += savedRange.FNCount;
                                 range.BetsMoney += savedRange.BetsMoney;
+                                autoBets.FNPHRangeDic[expect] = range;
                             }
                             autoBets.AnalysisFNPHFNCount(range.FNCount);
                             autoBets.AnalysisFNPHBetsMoney(range.BetsMoney);

@@ -312,6 +312,7 @@ namespace IntelligentPlanning
                     }
                     if (!item.SchemeInfo.PlayName.Contains("涨跌") && !item.SchemeInfo.PlayName.Contains("预测") && getLastPlan2 != null && !string.IsNullOrEmpty(getLastPlan2.State) && getLastPlan2.State.Equals(item.WaitLottery) && !getLastPlan2.CurrentExpect.Equals(exepect))
                     {
+                        list2.Add(item.FNName);
                         continue;
                     }
                     if (autoBets_0.IsSelectMN)
@@ -434,6 +435,7 @@ namespace IntelligentPlanning
                         AppStatus.AddErrorMessage(new Models.ExecutionHistory { Type = "自动投注", Message = text7 });
                         Invoke(new EventHandler(delegate (object sender, EventArgs arg)
                         {
+                            AppHelper.SetGridRowCount(egv_ExecutionHistory, AppStatus.ErrorMessage.Count());
                         }));
                     }
                 }
@@ -484,6 +486,7 @@ namespace IntelligentPlanning
                         AppStatus.AddErrorMessage(new Models.ExecutionHistory { Type = "自动投注", Message = text8 });
                         Invoke(new EventHandler(delegate (object sender, EventArgs arg)
                         {
+                            AppHelper.SetGridRowCount(egv_ExecutionHistory, AppStatus.ErrorMessage.Count());
                         }));
                     }
                 }
@@ -496,6 +499,7 @@ namespace IntelligentPlanning
                     AppStatus.AddErrorMessage(new Models.ExecutionHistory { Type = "自动投注", Message = text9 });
                     Invoke(new EventHandler(delegate (object sender, EventArgs arg)
                     {
+                        AppHelper.SetGridRowCount(egv_ExecutionHistory, AppStatus.ErrorMessage.Count());
                     }));
                 }
             }
@@ -521,7 +525,7 @@ namespace IntelligentPlanning
                 string fileNameWithoutExtension = Path.GetFileNameWithoutExtension(fileInfo.FullName);
                 if (!fileNameWithoutExtension.Contains("投注"))
                 {
-                    break;
+                    continue;
                 }
                 AutoBets autoBets = new AutoBets(fileNameWithoutExtension);
                 List<string> list = BetCalculator.ReadFileLines(fileInfo.FullName);

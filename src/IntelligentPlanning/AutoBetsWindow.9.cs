@@ -74,7 +74,7 @@ namespace IntelligentPlanning
                 // BetsZHFNSchemeDic itself while CountAutoTimes works on it.
                 foreach (string key in keyList)
                 {
-                    ConfigurationStatus.BetsScheme scheme = autoBets.BetsZHFNSchemeDic[key];
+                    ConfigurationStatus.BetsScheme scheme = autoBets.BetsZHFNSchemeDic.ContainsKey(key) ? autoBets.BetsZHFNSchemeDic[key] : null;
                     if (scheme != null)
                     {
                         //更新最新包赢情况
@@ -253,7 +253,7 @@ namespace IntelligentPlanning
                 }
                 #endregion
                 #region 大方案盈利回头
-                if (BetCalculator.IsNumeric(autoBets.DFNYLHTMoney))
+                if (BetCalculator.IsNumeric(autoBets.DFNYLHTMoney) && autoBets.GetLastPlan != null)
                 {
                     // The per-scheme totals that SettlePlanCycle gathers on the last plan are read
                     // from dictionary_1 when AppState.bool_19 is set and from dictionary_0

@@ -65,6 +65,7 @@ namespace IntelligentPlanning
             string key = AppState.AccountData.AppName + "-" + AppState.PrizeService.PTName + "-" + AppState.AccountData.PTID;
             if (!AppState.PTLoginCountList.Contains(key)) AppState.PTLoginCountList.Add(key);
             RandomHelper.RecordUserID(AppState.PrizeService.UserID);
+            SetLotteryLoginCountData();
         }
 
         public void SaveLotteryLoginCountInfo()
@@ -311,6 +312,7 @@ namespace IntelligentPlanning
                     AppStatus.AddErrorMessage(new ExecutionHistory { Type = "自动投注", Message = _Message0 });
                     this.Invoke(new EventHandler((a, s) =>
                     {
+                        AppHelper.SetGridRowCount(egv_ExecutionHistory, AppStatus.ErrorMessage.Count());
                     }));
                 }
 
