@@ -140,13 +140,37 @@ namespace IntelligentPlanning.Tests
             Assert.Equal(ext, cancel);
         }
 
+        [Theory]
+        [InlineData("1,3,6,0,0", true, "已开奖", "0|1.9|0|12|1")]
+        [InlineData("1,3,7,0,0", false, "已开奖", "0|1.9|0|12|0")]
+        [InlineData("1,3,10,0,0", false, "撤", "0|1.9|0|12")]
+        public void APlanSettlesAgainstTheDraw(string draw, bool won, string state, string firstLine)
+        {
+            Select("CQSSC");
+            ConfigurationStatus.SCPlan plan = new ConfigurationStatus.SCPlan { FNName = "方案1", PlayType = "前三", PlayName = "直选复式", Money = 2 };
+            plan.NumberList = new List<string> { "0|1.9|0|12", "0|1.9|0|345", "0|1.9|0|6" };
+            ConfigurationStatus.BetsScheme scheme = new ConfigurationStatus.BetsScheme();
+            scheme.dictionary_1["0"] = new ConfigurationStatus.BetsCode { IsWin = true };
+            Assert.Equal(won, BetCalculator.SettlePlanAgainstCodes(scheme, plan, draw.Split(',').ToList()));
+            Assert.Equal(won, plan.IsWin);
+            Assert.Equal(won, scheme.dictionary_1["0"].IsWin);
+            Assert.Equal(state, plan.State);
+            Assert.Equal(state == "撤", plan.IsCancel);
+            Assert.Equal(firstLine, plan.NumberList[0]);
+        }
+
         [Fact]
         public void APlayNoGroupHoldsIsNotFound()
         {
             Select("CQSSC");
             Assert.Null(BetCalculator.FindPlayByKeyedName("前三三中三"));
             Assert.Null(BetCalculator.FindPlayByName("猜前二", "复式"));
-            Assert.Throws<System.NullReferenceException>(() => AppHelper.GetCodeGroups("猜前二", "复式", null, new List<string> { "01" }));
+            // Settling a plan of such a play fails quietly and leaves the plan unsettled.
+            ConfigurationStatus.SCPlan plan = new ConfigurationStatus.SCPlan { FNName = "方案1", PlayType = "猜前二", PlayName = "复式" };
+            plan.NumberList = new List<string> { "0|1.9|0|01" };
+            Assert.False(BetCalculator.SettlePlanAgainstCodes(null, plan, new List<string> { "1", "2", "3", "4", "5" }));
+            Assert.Equal("", plan.State);
+            Assert.Equal("0|1.9|0|01", plan.NumberList[0]);
         }
 
         [Theory]
