@@ -369,14 +369,22 @@ internal partial class BetCalculator
     }
 
     /// <summary>
-    /// Asks the vendor's account service for the newest version of this application; a version
-    /// other than the running one is an update. No answer means none.
+    /// Asks the update service (the UpdateUrl setting) for the newest version of this application,
+    /// answered as {"version": ...}; a version other than the running one is an update. No answer
+    /// means none.
     /// </summary>
     public static bool IsUpdateAvailable()
     {
-        Newtonsoft.Json.Linq.JObject result = RandomHelper.Post("version", new Newtonsoft.Json.Linq.JObject());
-        string version = RandomHelper.IsOk(result) ? (string)result["data"] : "";
-        return !string.IsNullOrEmpty(version) && version != AppState.AppVer;
+        try
+        {
+            string text = HttpHelper.GetWebData(AppInfo.Setting("UpdateUrl", "http://127.0.0.1:8080/update") + "?app=" + AppState.scaccountData_0.AppPerName, "");
+            string version = (string)Newtonsoft.Json.Linq.JObject.Parse(text)["version"];
+            return !string.IsNullOrEmpty(version) && version != AppState.AppVer;
+        }
+        catch
+        {
+            return false;
+        }
     }
 
     /// <summary>
