@@ -191,6 +191,7 @@ namespace IntelligentPlanning.Tests
         [Fact]
         public void APlatformLineListParses()
         {
+            AppState.AccountData = new ConfigurationStatus.SCAccountData();
             Dictionary<string, ConfigurationStatus.PTLine> lines = new Dictionary<string, ConfigurationStatus.PTLine>();
             List<string> names = AppHelper.ParsePtLines(ref lines, "GDYL 高德娱乐\r\nhttp://a1\r\nhttp://a2\r\n\r\nDZYL 大众娱乐\r\nhttp://b1");
             Assert.Equal(new[] { "高德娱乐", "大众娱乐" }, names);
