@@ -476,13 +476,18 @@ namespace IntelligentPlanning
                     return;
                 }
                 BetsScheme scheme = this.BetsSchemeDic[name];
+                // Only the profit and loss jumps of a 高级倍投 plan read the run gain.
+                bool needGain = scheme.Times.TimesSchemeList.Exists(t => t.IsYLTZ || t.IsKSTZ);
                 foreach (string key in plan.Dictionary_0.Values.SelectMany(keyDic => keyDic.Keys))
                 {
                     bool isWin = !plan.FNAutoIsError(key);
-                    double money = plan.AutoTotalMoney(key, true);
-                    List<string> lines = plan.Dictionary_0[plan.FNName][key];
-                    double prize = isWin ? Convert.ToDouble(lines[0].Split('|')[1]) * plan.AutoTimes(key, true) * Convert.ToInt32(lines[0].Split('|')[4]) : 0.0;
-                    scheme.StepKey(key, isWin, prize - money);
+                    double gain = 0.0;
+                    if (needGain)
+                    {
+                        string[] fields = plan.Dictionary_0[plan.FNName][key][0].Split('|');
+                        gain = (isWin ? Convert.ToDouble(fields[1]) * plan.AutoTimes(key, true) * Convert.ToInt32(fields[4]) : 0.0) - plan.AutoTotalMoney(key, true);
+                    }
+                    scheme.StepKey(key, isWin, gain);
                     if (isWin && key.Contains("-"))
                     {
                         scheme.FNBetsCodeDic.Remove(key);

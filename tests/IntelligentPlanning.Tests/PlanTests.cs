@@ -1,0 +1,152 @@
+using System.Collections.Generic;
+using Xunit;
+using static IntelligentPlanning.ConfigurationStatus;
+
+namespace IntelligentPlanning.Tests
+{
+    public class PlanTests
+    {
+        private static TimesScheme Step(int id, int times, int yesAfter, int noAfter)
+        {
+            return new TimesScheme(id) { Times = times, YesAfter = yesAfter, NoAfter = noAfter };
+        }
+
+        // Bets the scheme's current codes, settles them with the given hit count and returns the
+        // multiple that was bet.
+        private static double BetAndSettle(AutoBets autoBets, BetsScheme scheme, int hits)
+        {
+            SCPlan plan = new SCPlan { FNName = "A", Mode = 9.8, TimesDic = scheme.Times.GetBetsTimesList, State = "等待开奖" };
+            scheme.PTBetsCodeDic = scheme.ConvertFNBetsCode(autoBets, plan, scheme, scheme.FNBetsCodeDic);
+            plan.NumberList = scheme.GetPTNumberList;
+            double times = plan.AutoTimes("0", true);
+            plan.NumberList = plan.NumberList.ConvertAll(line => line + "|" + hits);
+            plan.IsWin = hits > 0;
+            plan.State = plan.AlreadLottery;
+            autoBets.CountAutoTimes(plan);
+            return times;
+        }
+
+        [Fact]
+        public void AdvancedProgressionRoundTripsAndStepsOnHitsAndMisses()
+        {
+            GJBTScheme saved = new GJBTScheme(null, true, false, "S1", "");
+            saved.TimesSchemeList.AddRange(new[] { Step(1, 1, 1, 2), Step(2, 3, 1, 3), Step(3, 9, 1, 1) });
+            GJBTScheme plan = GJBTScheme.GetBTFNByFileValue(saved.GetFileValue());
+            Assert.True(plan.IsViewFNEncrypt);
+            Assert.Equal(new[] { "1", "1", "1" }, plan.TimesSchemeList.ConvertAll(t => t.AppYesAfter));
+            Assert.Null(GJBTScheme.GetBTFNByFileValue("1|2|3"));
+
+            SCTimesCount times = new SCTimesCount { BTType = SCTimesType.FN, TimesSchemeList = plan.TimesSchemeList };
+            times.TimesList["0"] = times.GetFNTimesList;
+            BetsScheme scheme = new BetsScheme { Times = times };
+            scheme.FNBetsCodeDic["0"] = new BetsCode { CodeList = new List<string> { "123", "456" } };
+            AutoBets autoBets = new AutoBets("自动投注");
+            autoBets.BetsSchemeDic["A"] = scheme;
+
+            // Miss, miss, miss at the last step (不倒) back to step 1, then hit: bets 1, 3, 9, 1.
+            List<double> bet = new List<double>();
+            foreach (int hits in new[] { 0, 0, 0, 1 })
+            {
+                bet.Add(BetAndSettle(autoBets, scheme, hits));
+            }
+            Assert.Equal(new List<double> { 1, 3, 9, 1 }, bet);
+            Assert.True(scheme.IsBD);
+            Assert.Equal(3, autoBets.LGMax);
+            autoBets.method_1();
+            Assert.False(scheme.IsBD);
+            Assert.Empty(scheme.FNBTIndexDic);
+        }
+
+        [Fact]
+        public void NormalProgressionDoublesOnMissesAndRestartsOnHit()
+        {
+            SCTimesCount times = new SCTimesCount { BTType = SCTimesType.Normal };
+            times.TimesList["0"] = new List<double> { 1, 2, 4 };
+            times.FBList["0"] = FBType.BZFB;
+            BetsScheme scheme = new BetsScheme { Times = times };
+            scheme.FNBetsCodeDic["0"] = new BetsCode { CodeList = new List<string> { "1" } };
+            AutoBets autoBets = new AutoBets("自动投注");
+            autoBets.BetsSchemeDic["A"] = scheme;
+            List<double> bet = new List<double>();
+            foreach (int hits in new[] { 0, 0, 1, 0 })
+            {
+                bet.Add(BetAndSettle(autoBets, scheme, hits));
+            }
+            Assert.Equal(new List<double> { 1, 2, 4, 1 }, bet);
+        }
+
+        [Fact]
+        public void PlanGroupsItsLinesKeepsTotalsAndRoundTripsThroughItsSavedForm()
+        {
+            SCPlan plan = new SCPlan { FNName = "A", PlayType = "前三", PlayName = "直选复式", LotteryName = "腾讯分分彩", BeginExpect = "20240101-0001", State = "等待开奖" };
+            plan.TimesDic["0"] = new List<double> { 1, 2, 4 };
+            plan.NumberList = new List<string> { "0|9.8|2|123", "0|9.8|2|456", "1|9.8|0|7" };
+            plan.dictionary_0["A"] = 12.5;
+            Assert.Equal(4, plan.AutoTimes("0", true));
+            Assert.Equal(1, plan.AutoTimes("1", true));
+            Assert.Equal(new[] { "123", "456" }, plan.GetPTNumberList(plan.BetNumbers["A"]["0"]));
+            Assert.Same(plan.NumberDictionary["A"]["1"][0], plan.Dictionary["A"]["1"][0]);
+            Assert.True(plan.CheckPlanIsWait());
+            Assert.Equal(12.5m, plan.GetSingleFNGain);
+
+            SCPlan next = new SCPlan { FNName = "A" };
+            next.FNGainString = plan.FNGainString;
+            next.dictionary_0["A"] += 1.0;
+            Assert.Equal(12.5, plan.GetTotalFNGain(false));
+            Assert.Equal(13.5, next.GetTotalFNGain(false));
+
+            SCPlan loaded = new SCPlan();
+            loaded.LoadPlanListData = plan.LoadPlanListData;
+            Assert.Equal(plan.NumberList, loaded.NumberList);
+            Assert.Equal("前三直选复式", loaded.Play);
+            Assert.Equal(4, loaded.AutoTimes("0", true));
+            Assert.Equal(12.5m, loaded.GetSingleFNGain);
+            Assert.NotNull(loaded.SchemeInfo);
+
+            plan.IsMNBets = true;
+            Assert.True(plan.method_0("0", true));
+        }
+
+        [Fact]
+        public void RuleValuesSetUnderTheSettingNamesAreReadUnderTheRuleNames()
+        {
+            AutoBets autoBets = new AutoBets("自动投注");
+            autoBets.ZTYLHTMoney = "200";
+            autoBets.ZTCJHTMoney = "50";
+            autoBets.FNZJHTMoney = "2;3";
+            autoBets.YLStopBets = "1000";
+            autoBets.KSStopBets = "500";
+            autoBets.MTTZExpect = 30;
+            Assert.Equal("200", autoBets.string_2);
+            Assert.Equal(200, autoBets.NextZTYLHTGain);
+            Assert.Equal("50", autoBets.string_3);
+            Assert.Equal(new List<int> { 2, 3 }, autoBets.List_0);
+            Assert.Equal("1000", autoBets.StopGainMoney);
+            Assert.Equal("500", autoBets.StopLossMoney);
+            Assert.Equal(30, autoBets.DailyExpectLimit);
+
+            autoBets.int_0++;
+            autoBets.int_1++;
+            autoBets.int_2++;
+            autoBets.int_4++;
+            autoBets.int_6++;
+            autoBets.int_7++;
+            autoBets.int_3 += 2;
+            Assert.Equal(new[] { 1, 1, 1, 1, 1, 1 }, new[] { autoBets.ZTYLHTCount, autoBets.ZTCJHTCount, autoBets.FNZJHTCount, autoBets.GBQKCKCount, autoBets.DQYLHTCount, autoBets.BDHTCount });
+            Assert.Equal(2, autoBets.BetsTimes);
+
+            // A restart by 关闭清空重开 keeps the settings and gain; a new start turns the rules off.
+            autoBets.GBQKCKGainSave = 80;
+            autoBets.bool_3 = true;
+            autoBets.DefaultOption(true);
+            Assert.Equal("200", autoBets.string_2);
+            Assert.Equal(80, autoBets.Gain(false));
+            autoBets.bool_3 = false;
+            autoBets.DefaultOption(true);
+            Assert.Null(autoBets.List_0);
+            Assert.Equal("", autoBets.StopGainMoney);
+            Assert.Equal(-1, autoBets.DailyExpectLimit);
+            Assert.Equal(0, autoBets.ZTYLHTCount);
+        }
+    }
+}
