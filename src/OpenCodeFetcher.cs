@@ -99,13 +99,13 @@ partial class OpenCodeFetcher
 	/// <summary>
 	/// Only its IsFinished result is read, in the overlap rule shared by every fetcher.
 	/// </summary>
-	private LotteryTaskRunner taskRunner;
+	private AutoBetRunner taskRunner;
 
 	/// <summary>
 	/// Fields are assigned before LoadInitialCodes because it reads LotteryType to build the file
 	/// path and the lottery name.
 	/// </summary>
-	public OpenCodeFetcher(LotteryTaskRunner taskRunner, LotteryType lotteryType, PTBase platform, int minNewCount, int maxListSize)
+	public OpenCodeFetcher(AutoBetRunner taskRunner, LotteryType lotteryType, PTBase platform, int minNewCount, int maxListSize)
 	{
 		this.taskRunner = taskRunner;
 		LotteryType = lotteryType;
@@ -486,7 +486,7 @@ partial class OpenCodeFetcher
 						canUpdatePeriods = false;
 						break;
 					}
-					if (!addedCodes.ContainsKey(current.issue))
+					if (!addedCodes.ContainsKey(line))
 					{
 						addedCodes[line] = String.Empty;
 						Context.AddedCount++;
@@ -1153,7 +1153,7 @@ partial class OpenCodeFetcher
 						canUpdate = false;
 						break;
 					}
-					if (!addedCodes.ContainsKey(current.cycle_value))
+					if (!addedCodes.ContainsKey(line))
 					{
 						addedCodes[line] = string.Empty;
 						this.Context.AddedCount++;
@@ -1266,7 +1266,7 @@ partial class OpenCodeFetcher
 					canUpdate = false;
 					break;
 				}
-				if (!addedCodes.ContainsKey(current.cycle_issue))
+				if (!addedCodes.ContainsKey(line))
 				{
 					addedCodes[line] = string.Empty;
 					this.Context.AddedCount++;
@@ -1448,7 +1448,7 @@ partial class OpenCodeFetcher
                         issueFlag = false;
                         break;
                     }
-                    if (!addedCodes.ContainsKey(item.bet_no))
+                    if (!addedCodes.ContainsKey(line))
                     {
                         addedCodes[line] = string.Empty;
                         this.Context.AddedCount++;
@@ -1541,7 +1541,7 @@ partial class OpenCodeFetcher
 						canUpdate = false;
 						break;
 					}
-					if (!addedCodes.ContainsKey(current.SerialNumber))
+					if (!addedCodes.ContainsKey(line))
 					{
 						addedCodes[line] = string.Empty;
 						this.Context.AddedCount++;
@@ -1817,7 +1817,7 @@ partial class OpenCodeFetcher
 						canUpdate = false;
 						break;
 					}
-					if (!addedCodes.ContainsKey(history.numero))
+					if (!addedCodes.ContainsKey(line))
 					{
 						addedCodes[line] = string.Empty;
 						this.Context.AddedCount++;
@@ -1911,7 +1911,7 @@ partial class OpenCodeFetcher
 					canUpdate = false;
 					break;
 				}
-				if (!addedCodes.ContainsKey(data.bet_no))
+				if (!addedCodes.ContainsKey(line))
 				{
 					addedCodes[line] = string.Empty;
 					Context.AddedCount++;
@@ -2014,7 +2014,7 @@ partial class OpenCodeFetcher
 				return false;
 			}
 			this.Platform.ErrorCount = 0;
-			var cyResult = JsonConvert.DeserializeObject<Models.CYYL.CyResult<Models.CYYL.CyIssue>>(response);
+			var cyResult = JsonConvert.DeserializeObject<IntelligentPlanning.Models.CYYL.CyResult<IntelligentPlanning.Models.CYYL.CyIssue>>(response);
 			if (!cyResult.success)
 			{
 				this.Platform.AgainLoginMain(this.LotteryType, response, 10, false);
@@ -2047,7 +2047,7 @@ partial class OpenCodeFetcher
 					canUpdate = false;
 					break;
 				}
-				if (!addedCodes.ContainsKey(issue.issueNO))
+				if (!addedCodes.ContainsKey(line))
 				{
 					addedCodes[line] = string.Empty;
 					this.Context.AddedCount++;
@@ -2118,7 +2118,7 @@ partial class OpenCodeFetcher
 				return false;
 			}
 			this.Platform.ErrorCount = 0;
-			var v6IssueResult = JsonConvert.DeserializeObject<Models.VELTERIX.V6IssueResult>(response);
+			var v6IssueResult = JsonConvert.DeserializeObject<IntelligentPlanning.Models.VELTERIX.V6IssueResult>(response);
 			Dictionary<string, string> existingCodes = BetCalculator.ToCodeDictionary(this.Codes);
 			bool canUpdate = true;
 			foreach (var issue in v6IssueResult.data.OrderByDescending(t => t.id))
@@ -2133,7 +2133,7 @@ partial class OpenCodeFetcher
 					canUpdate = false;
 					break;
 				}
-				if (!addedCodes.ContainsKey(issue.periods))
+				if (!addedCodes.ContainsKey(line))
 				{
 					addedCodes[line] = string.Empty;
 					this.Context.AddedCount++;
