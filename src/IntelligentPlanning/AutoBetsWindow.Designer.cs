@@ -1581,6 +1581,7 @@ namespace IntelligentPlanning
             this.Ckb_RrfreshPT.Name = "Ckb_RrfreshPT";
             this.Ckb_RrfreshPT.Size = new Size(80, 24);
             this.Ckb_RrfreshPT.Text = "平台线路";
+            this.Ckb_RrfreshPT.Checked = true;
             this.Ckb_RrfreshPT.CheckedChanged += new EventHandler(this.Ckb_RrfreshPT_CheckedChanged);
             // 
             // Ckb_LeftInfo
@@ -1589,6 +1590,7 @@ namespace IntelligentPlanning
             this.Ckb_LeftInfo.Name = "Ckb_LeftInfo";
             this.Ckb_LeftInfo.Size = new Size(80, 24);
             this.Ckb_LeftInfo.Text = "左侧信息";
+            this.Ckb_LeftInfo.Checked = true;
             this.Ckb_LeftInfo.CheckedChanged += new EventHandler(this.Ckb_LeftInfo_CheckedChanged);
             // 
             // Pnl_AppName
@@ -1619,6 +1621,7 @@ namespace IntelligentPlanning
             this.Ckb_Data.Name = "Ckb_Data";
             this.Ckb_Data.Size = new Size(80, 24);
             this.Ckb_Data.Text = "开奖数据";
+            this.Ckb_Data.Checked = true;
             this.Ckb_Data.CheckedChanged += new EventHandler(this.Ckb_Data_CheckedChanged);
             // 
             // Ckb_OpenHint
@@ -2802,7 +2805,6 @@ namespace IntelligentPlanning
             this.Cbb_LoginPT.Name = "Cbb_LoginPT";
             this.Cbb_LoginPT.Size = new Size(130, 25);
             this.Cbb_LoginPT.SelectedIndexChanged += new EventHandler(this.Cbb_LoginPT_SelectedIndexChanged);
-            this.Cbb_LoginPT.SelectedIndexChanged += new EventHandler(this.Cbb_LoginPT_SelectedIndexChanged);
             // 
             // Cbb_BalanceType
             // 
@@ -3000,7 +3002,6 @@ namespace IntelligentPlanning
             this.Cbb_MNYZExpect1.Location = new Point(116, 5);
             this.Cbb_MNYZExpect1.Name = "Cbb_MNYZExpect1";
             this.Cbb_MNYZExpect1.Size = new Size(130, 25);
-            this.Cbb_MNYZExpect1.TextChanged += new EventHandler(this.Cbb_MNYZExpect1_TextChanged);
             this.Cbb_MNYZExpect1.TextChanged += new EventHandler(this.Cbb_MNYZExpect1_TextChanged);
             // 
             // Ckb_MNYZ

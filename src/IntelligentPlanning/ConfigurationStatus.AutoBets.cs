@@ -488,6 +488,7 @@ namespace IntelligentPlanning
                         gain = (isWin ? Convert.ToDouble(fields[1]) * plan.AutoTimes(key, true) * Convert.ToInt32(fields[4]) : 0.0) - plan.AutoTotalMoney(key, true);
                     }
                     scheme.StepKey(key, isWin, gain);
+                    scheme.SchemeInfo.FNBaseInfo.CountZuKeyList(key, scheme, isWin);
                     if (isWin && key.Contains("-"))
                     {
                         scheme.FNBetsCodeDic.Remove(key);

@@ -38,7 +38,7 @@ namespace IntelligentPlanning.Tests
 
             SCTimesCount times = new SCTimesCount { BTType = SCTimesType.FN, TimesSchemeList = plan.TimesSchemeList };
             times.TimesList["0"] = times.GetFNTimesList;
-            BetsScheme scheme = new BetsScheme { Times = times };
+            BetsScheme scheme = new BetsScheme { Times = times, SchemeInfo = new Scheme(true, "A", "随机出号", "", false, false, false, "", "", "") };
             scheme.FNBetsCodeDic["0"] = new BetsCode { CodeList = new List<string> { "123", "456" } };
             AutoBets autoBets = new AutoBets("自动投注");
             autoBets.BetsSchemeDic["A"] = scheme;
@@ -63,7 +63,7 @@ namespace IntelligentPlanning.Tests
             SCTimesCount times = new SCTimesCount { BTType = SCTimesType.Normal };
             times.TimesList["0"] = new List<double> { 1, 2, 4 };
             times.FBList["0"] = FBType.BZFB;
-            BetsScheme scheme = new BetsScheme { Times = times };
+            BetsScheme scheme = new BetsScheme { Times = times, SchemeInfo = new Scheme(true, "A", "随机出号", "", false, false, false, "", "", "") };
             scheme.FNBetsCodeDic["0"] = new BetsCode { CodeList = new List<string> { "1" } };
             AutoBets autoBets = new AutoBets("自动投注");
             autoBets.BetsSchemeDic["A"] = scheme;
