@@ -6,7 +6,8 @@
  * DailyExpectLimit. The rule counters shown in the status panel are the ones the rules count up:
  * ZTYLHTCount is int_0, ZTCJHTCount int_1, FNZJHTCount int_2, GBQKCKCount int_4, DQYLHTCount int_6,
  * BDHTCount int_7, and the bets counted by int_3 are BetsTimes. The totals are those the latest plan
- * carries (SCPlan.dictionary_0...), plus the gain kept over a 关闭清空重开 restart (GBQKCKGainSave).
+ * carries (SCPlan.dictionary_0...); a 关闭清空重开 restart clears the plans and keeps the gain it
+ * fired at in GBQKCKGainSave.
  */
 using System;
 using System.Collections.Generic;
@@ -271,7 +272,7 @@ namespace IntelligentPlanning
             public double Gain(bool isMN)
             {
                 SCPlan plan = this.GetLastPlan;
-                return this.GBQKCKGainSave + ((plan == null) ? 0.0 : plan.GetTotalFNGain(isMN));
+                return (plan == null) ? 0.0 : plan.GetTotalFNGain(isMN);
             }
 
             public double Money(bool isMN)
@@ -499,8 +500,8 @@ namespace IntelligentPlanning
             /// <summary>
             /// With full, the run starts afresh: stopped, every rule setting cleared (an unticked rule
             /// is then off), schemes rebuilt, counters and saved gains zeroed. While bool_3 is set (关闭
-            /// 清空重开 and 不倒取消 restarting a running account) only the schemes start again and the
-            /// gain is kept. Each pass (full false) clears the pass's error and bet count.
+            /// 清空重开 and 不倒取消 restarting a running account) only the schemes start again; the
+            /// settings and the saved gains stay. Each pass (full false) clears the pass's error and bet count.
             /// </summary>
             public void DefaultOption(bool full)
             {

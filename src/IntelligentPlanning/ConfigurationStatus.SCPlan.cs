@@ -118,7 +118,7 @@ namespace IntelligentPlanning
 
             public string BetsKey
             {
-                get { return this.FNName + "_" + this.Play; }
+                get { return this.FNName + "_" + this.BeginExpect; }
             }
 
             public bool IsZHFNChildren

@@ -135,12 +135,12 @@ namespace IntelligentPlanning.Tests
             Assert.Equal(new[] { 1, 1, 1, 1, 1, 1 }, new[] { autoBets.ZTYLHTCount, autoBets.ZTCJHTCount, autoBets.FNZJHTCount, autoBets.GBQKCKCount, autoBets.DQYLHTCount, autoBets.BDHTCount });
             Assert.Equal(2, autoBets.BetsTimes);
 
-            // A restart by 关闭清空重开 keeps the settings and gain; a new start turns the rules off.
+            // A restart by 关闭清空重开 keeps the settings and saved gain; a new start turns the rules off.
             autoBets.GBQKCKGainSave = 80;
             autoBets.bool_3 = true;
             autoBets.DefaultOption(true);
             Assert.Equal("200", autoBets.string_2);
-            Assert.Equal(80, autoBets.Gain(false));
+            Assert.Equal(80, autoBets.GBQKCKGainSave);
             autoBets.bool_3 = false;
             autoBets.DefaultOption(true);
             Assert.Null(autoBets.List_0);
