@@ -4,8 +4,8 @@
  * text, which the children of a combination scheme take from their parent). FNBetsCodeDic is the
  * codes of the draw being bet (also named FNCodeDic, and dictionary_1 where settlement marks each
  * key won), PTBetsCodeDic (PTCodeDic) the same codes as sent to the platform, and GetPTNumberList
- * the plan lines made from them. The play, multiplier list, doubling type and 高级倍投 name come
- * from the scheme's FNBase.
+ * the plan lines made from them. The play, 任选 positions, multiplier list, doubling type and
+ * 高级倍投 name come from the scheme's FNBase.
  */
 using System;
 using System.Collections.Generic;
@@ -19,7 +19,6 @@ namespace IntelligentPlanning
         {
             public Scheme SchemeInfo;
             public string ParentFNName = "";
-            public List<int> RXWZ;
             public SCTimesCount Times = new SCTimesCount();
             public Dictionary<string, BetsCode> FNBetsCodeDic = new Dictionary<string, BetsCode>();
             public Dictionary<string, BetsCode> PTBetsCodeDic = new Dictionary<string, BetsCode>();
@@ -69,6 +68,11 @@ namespace IntelligentPlanning
             public string Play
             {
                 get { return this.PlayType + this.PlayName; }
+            }
+
+            public List<int> RXWZ
+            {
+                get { return this.SchemeInfo.FNBaseInfo.RXWZ; }
             }
 
             public List<int> RXZJ

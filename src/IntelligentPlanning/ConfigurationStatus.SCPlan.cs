@@ -91,9 +91,12 @@ namespace IntelligentPlanning
                 get { return this.PlayType + this.PlayName; }
             }
 
+            /// <summary>
+            /// The play as the grids show it, with the 任选 positions when there are any.
+            /// </summary>
             public string ViewPlay
             {
-                get { return this.Play; }
+                get { return this.PlayType + "-" + this.PlayName + ((this.RXWZ == null || this.RXWZ.Count == 0) ? "" : ("(" + string.Join(",", this.RXWZ) + ")")); }
             }
 
             public string PlayInfo
