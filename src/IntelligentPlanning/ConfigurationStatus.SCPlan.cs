@@ -73,7 +73,6 @@ namespace IntelligentPlanning
             [JsonProperty] public Dictionary<string, double> dictionary_1 = new Dictionary<string, double>();
             [JsonProperty] public Dictionary<string, double> dictionary_2 = new Dictionary<string, double>();
             [JsonProperty] public Dictionary<string, double> FNMNMoneyDic = new Dictionary<string, double>();
-            public Dictionary<string, object> ZuKeyDic = new Dictionary<string, object>();
             public Dictionary<string, int> TJBZCountDic = new Dictionary<string, int>();
 
             public string WaitLottery
@@ -213,6 +212,14 @@ namespace IntelligentPlanning
             private List<string> GetKeys()
             {
                 return this.NumberList.Select(line => GetField(line, 0)).Distinct().ToList();
+            }
+
+            /// <summary>
+            /// The keys the plan bets, each with its lines, as the backtest walks them.
+            /// </summary>
+            public Dictionary<string, object> ZuKeyDic
+            {
+                get { return this.GetKeys().ToDictionary(key => key, key => (object)this.GetKeyLines(key)); }
             }
 
             /// <summary>

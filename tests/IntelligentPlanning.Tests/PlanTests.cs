@@ -86,6 +86,7 @@ namespace IntelligentPlanning.Tests
             Assert.Equal(1, plan.AutoTimes("1", true));
             Assert.Equal(new[] { "123", "456" }, plan.GetPTNumberList(plan.BetNumbers["A"]["0"]));
             Assert.Same(plan.NumberDictionary["A"]["1"][0], plan.Dictionary["A"]["1"][0]);
+            Assert.Equal(new[] { "0", "1" }, plan.ZuKeyDic.Keys);
             Assert.True(plan.CheckPlanIsWait());
             Assert.Equal(12.5m, plan.GetSingleFNGain);
 
