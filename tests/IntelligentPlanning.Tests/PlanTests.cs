@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.Reflection;
+using System.Runtime.Serialization;
 using Xunit;
 using static IntelligentPlanning.ConfigurationStatus;
 
@@ -78,13 +80,18 @@ namespace IntelligentPlanning.Tests
         [Fact]
         public void PlanGroupsItsLinesKeepsTotalsAndRoundTripsThroughItsSavedForm()
         {
-            SCPlan plan = new SCPlan { FNName = "A", PlayType = "前三", PlayName = "直选复式", LotteryName = "腾讯分分彩", BeginExpect = "20240101-0001", State = "等待开奖" };
+            AppState.ConfigurationState = new ConfigurationStatus(new List<string> { "CQSSC" });
+            typeof(AutoBetsWindow).GetMethod("LoadPlayConfig", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(FormatterServices.GetUninitializedObject(typeof(AutoBetsWindow)), null);
+            SCPlan plan = new SCPlan { FNName = "A", PlayType = "前三", PlayName = "直选复式", LotteryName = "重庆时时彩", BeginExpect = "20240101-001", State = "等待开奖", Money = 2 };
             plan.TimesDic["0"] = new List<double> { 1, 2, 4 };
-            plan.NumberList = new List<string> { "0|9.8|2|123", "0|9.8|2|456", "1|9.8|0|7" };
+            plan.NumberList = new List<string> { "0|9.8|2|12", "0|9.8|2|345", "0|9.8|2|6", "1|9.8|0|1", "1|9.8|0|2", "1|9.8|0|3" };
             plan.dictionary_0["A"] = 12.5;
             Assert.Equal(4, plan.AutoTimes("0", true));
             Assert.Equal(1, plan.AutoTimes("1", true));
-            Assert.Equal(new[] { "123", "456" }, plan.GetPTNumberList(plan.BetNumbers["A"]["0"]));
+            Assert.Equal(new[] { "12", "345", "6" }, plan.GetPTNumberList(plan.BetNumbers["A"]["0"]));
+            Assert.Equal(48, plan.AutoTotalMoney("0", true));
+            Assert.Equal(50, plan.FNAutoTotalMoney);
             Assert.Same(plan.NumberDictionary["A"]["1"][0], plan.Dictionary["A"]["1"][0]);
             Assert.Equal(new[] { "0", "1" }, plan.ZuKeyDic.Keys);
             Assert.True(plan.CheckPlanIsWait());
