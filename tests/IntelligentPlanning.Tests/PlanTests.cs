@@ -54,6 +54,21 @@ namespace IntelligentPlanning.Tests
             Assert.Equal(new List<double> { 1, 3, 9, 1 }, bet);
             Assert.True(scheme.IsBD);
             Assert.Equal(3, autoBets.LGMax);
+
+            // The scheme's own 盈利回头: 10 gained since the last turn-back sends it to step 2.
+            FNBase rule = scheme.SchemeInfo.FNBaseInfo;
+            rule.YLHTSelect = true;
+            rule.YLHTMoney = "10";
+            rule.YLHTID = 2;
+            SCPlan last = new SCPlan();
+            last.dictionary_0["A"] = 12;
+            autoBets.PlanList.Add(last);
+            autoBets.YLHTMain(scheme, "A");
+            Assert.Equal(1, scheme.FNBTIndexDic["0"]);
+            scheme.FNBTIndexDic["0"] = 0;
+            last.dictionary_0["A"] = 20;
+            autoBets.YLHTMain(scheme, "A");
+            Assert.Equal(0, scheme.FNBTIndexDic["0"]);
             autoBets.method_1();
             Assert.False(scheme.IsBD);
             Assert.Empty(scheme.FNBTIndexDic);
