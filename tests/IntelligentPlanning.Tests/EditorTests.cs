@@ -10,8 +10,10 @@ namespace IntelligentPlanning.Tests
     [Collection("AppState")]
     public class EditorTests
     {
-        // Shared settings away from their defaults: play, 杀号, multiplier, jump, stop, 循环 and bet time
-        private const string Common = "FN.PlayType=定位胆\nFN.PlayName=定位胆\nFN.IsBetsZJ=False\nFN.FBInfo=ZFB\nFN.PlanList=1,2,4\nFN.BTFNName=高级一\nFN.YLHTSelect=True\nFN.YLHTMoney=300\nFN.KSHTID=3\nFN.KSStopSelect=True\nFN.KSStopMoney=900\nFN.MNBetsSelect2=True\nFN.MNBetsMoney2=70\nFN.VisibleMore=True\nFN.BetsTimeSelect=True\nFN.BetsTimeType=DJS\nFN.FWBeginTime=08:30\nFN.FWEndTime=22:00\nFN.DJSEndTime=01:30\n";
+        // Shared settings away from their defaults: multiplier, jump, stop, 循环 and bet time; a single
+        // scheme's editor also sets the play and 杀号
+        private const string Play = "FN.PlayType=定位胆\nFN.PlayName=定位胆\nFN.IsBetsZJ=False\n";
+        private const string Common = "FN.FBInfo=ZFB\nFN.PlanList=1,2,4\nFN.BTFNName=高级一\nFN.YLHTSelect=True\nFN.YLHTMoney=300\nFN.KSHTID=3\nFN.KSStopSelect=True\nFN.KSStopMoney=900\nFN.MNBetsSelect2=True\nFN.MNBetsMoney2=70\nFN.VisibleMore=True\nFN.BetsTimeSelect=True\nFN.BetsTimeType=DJS\nFN.FWBeginTime=08:30\nFN.FWEndTime=22:00\nFN.DJSEndTime=01:30\n";
 
         public EditorTests()
         {
@@ -53,7 +55,7 @@ namespace IntelligentPlanning.Tests
         [InlineData(typeof(FNGDQMLine), "固定取码", "FN.QMWZList=3,5\nFN.QMQS=2\n")]
         public void EditorGivesBackTheSchemeItWasShown(Type editorType, string chType, string fnValue)
         {
-            Scheme scheme = NewScheme(chType, Common + fnValue);
+            Scheme scheme = NewScheme(chType, Play + Common + fnValue);
             string error = "";
             FNBase result = RoundTrip(editorType, scheme, ref error);
             Assert.Equal("", error);
@@ -83,6 +85,32 @@ namespace IntelligentPlanning.Tests
             string error = "";
             Assert.Null(RoundTrip(editorType, scheme, ref error));
             Assert.Equal(message, error);
+        }
+
+        [Fact]
+        public void CombinationEditorsGiveBackTheirMembers()
+        {
+            AppState.AccountData = AppState.scaccountData_0 = new SCAccountData { SchemeDic = new Dictionary<string, Scheme>(), Configuration = new AccountConfiguration() };
+            Scheme zhfnch = NewScheme("组合方案出号", Common + "FN.ZHFNCHZJ=1-2\nFN.ZHFNCHValueList=方案A|方案B\n");
+            Scheme zhfnlt = NewScheme("组合方案轮投", Common);
+            ((FNZHFNLT)zhfnlt.FNBaseInfo).ZHFNLTValueList = new List<ZHFNLT>
+            {
+                new ZHFNLT(1) { YesAfter = 2, FNList = new List<string> { "方案A", "方案B" }, ZJ = "2" },
+                new ZHFNLT(2) { NoAfter = 1, FNList = new List<string> { "方案C" } }
+            };
+            FNZHFNCHLine chEditor = new FNZHFNCHLine();
+            FNZHFNLTLine ltEditor = new FNZHFNLTLine();
+            ltEditor.CreateControl();
+            chEditor.SetControlValue(zhfnch.FNBaseInfo);
+            ltEditor.SetControlValue(zhfnlt.FNBaseInfo);
+            string error = "";
+            Scheme back = NewScheme("组合方案出号", "");
+            back.FNBaseInfo = chEditor.GetControlValue(ref error);
+            Assert.Equal(zhfnch.GetFileValue(false, false), back.GetFileValue(false, false));
+            back = NewScheme("组合方案轮投", "");
+            back.FNBaseInfo = ltEditor.GetControlValue(ref error);
+            Assert.Equal(zhfnlt.GetFileValue(false, false), back.GetFileValue(false, false));
+            Assert.Equal("", error);
         }
     }
 }
