@@ -1,11 +1,12 @@
 /*
  * The part every single-scheme editor (FNDMLHLine ... FNCJKMTMLine) shares, laid out as in
- * FNZHFNCHLine: the title, the play (玩法) with its 任选 positions and the 出号/杀号 switch at the top
- * right, the multiplier panel (直线倍投 or 高级倍投), and behind 更多设置 the 翻倍 type, the profit and
- * loss jumps, the stops, the 循环切换 switches and the bet-time row. A subclass puts the controls
- * for its type's settings in the area at the top left and supplies NewValue, SetTypeValue and
- * GetTypeValue; SetControlValue, GetControlValue and SetBTPlanValue then work alike for every type.
- * GetControlValue returns a new scheme object, or null with the message in pError.
+ * FNZHFNCHLine: the title, at the top right the play (玩法), the 出号/杀号 switch and, for a 任选
+ * play, its positions and 中几=中, then the multiplier panel (直线倍投 or 高级倍投), and behind
+ * 更多设置 the 翻倍 type, the profit and loss jumps, the stops, the 循环切换 switches and the bet-time
+ * row. A subclass puts the controls for its type's settings in the area at the top left and
+ * supplies NewValue, SetTypeValue and GetTypeValue; SetControlValue, GetControlValue and
+ * SetBTPlanValue then work alike for every type. GetControlValue returns a new scheme object, or
+ * null with the message in pError.
  */
 using System;
 using System.Collections.Generic;
@@ -22,6 +23,8 @@ namespace IntelligentPlanning.CustomControls
         private ComboBox Cbb_PlayName;
         private Label Lbl_RXWZ;
         private NumTextBox Txt_RXWZ;
+        private Label Lbl_RXZJ;
+        private NumTextBox Txt_RXZJ;
         private Label Lbl_BetsZJ;
         private ComboBox Cbb_BetsZJ;
         private Panel Pnl_Times;
@@ -121,6 +124,7 @@ namespace IntelligentPlanning.CustomControls
             AppHelper.SelectComboBoxItem(Cbb_PlayType, pInfo.PlayType);
             AppHelper.SelectComboBoxItem(Cbb_PlayName, pInfo.PlayName);
             Txt_RXWZ.Text = AppHelper.JoinInts(pInfo.RXWZ, ",");
+            if (pInfo.RXZJList.Count > 0) Txt_RXZJ.Text = AppHelper.JoinInts(pInfo.RXZJList, ",");
             Cbb_BetsZJ.SelectedIndex = pInfo.IsBetsZJ ? 0 : 1;
             AppHelper.BindComboBox(Cbb_BTFN, AppState.BTFNNameList);
             Cbb_FBType.SelectedIndex = (int)pInfo.FBInfo;
@@ -163,12 +167,25 @@ namespace IntelligentPlanning.CustomControls
             }
             result.PlayType = Cbb_PlayType.Text;
             result.PlayName = Cbb_PlayName.Text;
-            result.RXWZ = IsRXPlay() ? AppHelper.SplitToIntList(Txt_RXWZ.Text, ",") : new List<int>();
-            if (IsRXPlay() && result.RXWZ.Count == 0)
+            // A 任选 play needs its positions and the hit counts that win ("1-3" or "1,2,3").
+            result.RXWZ = new List<int>();
+            result.RXZJList = new List<int>();
+            if (IsRXPlay())
             {
-                pError = "至少要选择一个任选位置！";
-                Txt_RXWZ.Focus();
-                return null;
+                try
+                {
+                    result.RXWZ = AppHelper.SplitToIntList(Txt_RXWZ.Text, ",");
+                    result.RXZJList = AppHelper.SplitToIntList(AppHelper.ExpandNumberRanges(Txt_RXZJ.Text, ','), ",");
+                }
+                catch (FormatException)
+                {
+                }
+                if (result.RXWZ.Count == 0 || result.RXZJList.Count == 0)
+                {
+                    pError = "请设置任选的位置和中几=中！";
+                    Txt_RXWZ.Focus();
+                    return null;
+                }
             }
             result.IsBetsZJ = (Cbb_BetsZJ.SelectedIndex != 1);
             if (!GetTypeValue(result, ref pError)) return null;
@@ -254,7 +271,7 @@ namespace IntelligentPlanning.CustomControls
         private void Cbb_PlayType_SelectedIndexChanged(object sender, EventArgs e)
         {
             AppHelper.BindComboBox(Cbb_PlayName, BetCalculator.GetPlayNames(Cbb_PlayType.Text));
-            Lbl_RXWZ.Visible = Txt_RXWZ.Visible = IsRXPlay();
+            Lbl_RXWZ.Visible = Txt_RXWZ.Visible = Lbl_RXZJ.Visible = Txt_RXZJ.Visible = IsRXPlay();
         }
 
         private void Ckb_Enable_CheckedChanged(object sender, EventArgs e)
@@ -376,6 +393,8 @@ namespace IntelligentPlanning.CustomControls
             this.Cbb_PlayName = new System.Windows.Forms.ComboBox();
             this.Lbl_RXWZ = new System.Windows.Forms.Label();
             this.Txt_RXWZ = new IntelligentPlanning.CustomControls.NumTextBox();
+            this.Lbl_RXZJ = new System.Windows.Forms.Label();
+            this.Txt_RXZJ = new IntelligentPlanning.CustomControls.NumTextBox();
             this.Lbl_BetsZJ = new System.Windows.Forms.Label();
             this.Cbb_BetsZJ = new System.Windows.Forms.ComboBox();
             this.Pnl_Times = new System.Windows.Forms.Panel();
@@ -429,7 +448,11 @@ namespace IntelligentPlanning.CustomControls
             SetBox(this.Txt_RXWZ, "Txt_RXWZ", "", 375, 117, 140);
             this.Txt_RXWZ.IsIntNum = true;
             this.Txt_RXWZ.SkipChar = ",";
-            this.Lbl_RXWZ.Visible = this.Txt_RXWZ.Visible = false;
+            SetLabel(this.Lbl_RXZJ, "Lbl_RXZJ", "中几=中：", 332, 150);
+            SetBox(this.Txt_RXZJ, "Txt_RXZJ", "1-10", 400, 147, 115);
+            this.Txt_RXZJ.IsIntNum = true;
+            this.Txt_RXZJ.SkipChar = ",-";
+            this.Lbl_RXWZ.Visible = this.Txt_RXWZ.Visible = this.Lbl_RXZJ.Visible = this.Txt_RXZJ.Visible = false;
             SetLabel(this.Lbl_BetsZJ, "Lbl_BetsZJ", "出号：", 332, 90);
             SetBox(this.Cbb_BetsZJ, "Cbb_BetsZJ", "", 375, 87, 140);
             this.Cbb_BetsZJ.Items.AddRange(new object[] { "投注出号", "投注杀号" });
@@ -513,7 +536,7 @@ namespace IntelligentPlanning.CustomControls
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 17F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.AutoScroll = true;
-            this.Controls.AddRange(new Control[] { this.Lbl_Name, this.Lbl_PlayType, this.Cbb_PlayType, this.Cbb_PlayName, this.Lbl_RXWZ, this.Txt_RXWZ, this.Lbl_BetsZJ, this.Cbb_BetsZJ, this.Pnl_Times, this.Ckb_More, this.Lbl_MoreHint, this.Pnl_More });
+            this.Controls.AddRange(new Control[] { this.Lbl_Name, this.Lbl_PlayType, this.Cbb_PlayType, this.Cbb_PlayName, this.Lbl_RXWZ, this.Txt_RXWZ, this.Lbl_RXZJ, this.Txt_RXZJ, this.Lbl_BetsZJ, this.Cbb_BetsZJ, this.Pnl_Times, this.Ckb_More, this.Lbl_MoreHint, this.Pnl_More });
             this.Font = new System.Drawing.Font("微软雅黑", 9F);
             this.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
             this.Size = new System.Drawing.Size(525, 615);
