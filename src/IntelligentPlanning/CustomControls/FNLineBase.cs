@@ -63,7 +63,6 @@ namespace IntelligentPlanning.CustomControls
         private CheckBox Ckb_MN4;
         private NumTextBox Txt_MN4;
         private BetsTimeLine BT_Time;
-        public List<Label> LabelList;
         /// <summary>
         /// Whether the extra-settings panel is open; saved in the scheme as VisibleMore.
         /// </summary>
@@ -107,8 +106,7 @@ namespace IntelligentPlanning.CustomControls
         {
             if (!isLoaded)
             {
-                LabelList = new List<Label>() { Lbl_Name };
-                AppHelper.ApplyLabelColors(LabelList);
+                AppHelper.ApplyLabelColors(new List<Label>() { Lbl_Name });
                 Ckb_More.ForeColor = AppState.GetCheckBoxFontColor();
                 Lbl_MoreHint.ForeColor = AppState.GetWinColor();
                 AppHelper.StyleToggleButtons(new List<CheckBox>() { Ckb_BTCount, Ckb_BTFN, Ckb_More });
