@@ -35,7 +35,9 @@ namespace IntelligentPlanning.Tests
 
         private static FNBase RoundTrip(Type editorType, Scheme scheme, ref string error)
         {
+            // Shown a blank scheme of the type first, as the window reuses one editor for every scheme
             FNLineBase editor = (FNLineBase)Activator.CreateInstance(editorType);
+            editor.SetControlValue(NewScheme(scheme.CHType, "").FNBaseInfo);
             editor.SetControlValue(scheme.FNBaseInfo);
             return editor.GetControlValue(ref error);
         }
