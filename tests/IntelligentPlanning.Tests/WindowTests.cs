@@ -1,0 +1,182 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace IntelligentPlanning.Tests
+{
+    /// <summary>
+    /// Starts the window as Program.Main does (new AutoBetsWindow(args), then Application.Run) on
+    /// an STA thread, and reports its state once Load has ended. It runs in a domain of its own
+    /// based in the test's bin folder: the runner's shadow copy lies under the temp path, which the
+    /// install check refuses, and each start gets fresh AppState statics.
+    /// </summary>
+    public class WindowRunner : MarshalByRefObject
+    {
+        private static T Field<T>(object window, string name)
+        {
+            return (T)typeof(AutoBetsWindow).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(window);
+        }
+
+        public Dictionary<string, string> Start(bool noWebLogin)
+        {
+            Dictionary<string, string> state = new Dictionary<string, string>();
+            string error = null;
+            Thread thread = new Thread(() =>
+            {
+                try
+                {
+                    Application.ThreadException += (s, e) => { error = error ?? e.Exception.ToString(); Application.ExitThread(); };
+                    AutoBetsWindow window = new AutoBetsWindow(new string[0]);
+                    // Load loads the account Configuration afresh and then writes its app tag into
+                    // Txt_AppName, before the licence login: there the test sets NoWebLogin.
+                    TextBox appName = Field<TextBox>(window, "Txt_AppName");
+                    appName.Text = "-";
+                    appName.TextChanged += (s, e) => AppState.AccountData.Configuration.NoWebLogin = noWebLogin;
+                    Program.MainForm = window;
+                    window.Load += (s, e) =>
+                    {
+                        state["disposed"] = window.IsDisposed.ToString();
+                        state["ready"] = Field<bool>(window, "IsReady").ToString();
+                        state["login"] = AppState.AccountData.LoginStatus.ToString();
+                        if (window.IsDisposed)
+                            return;
+                        window.BeginInvoke(new Action(() =>
+                        {
+                            try
+                            {
+                                TabControl tabs = Field<TabControl>(window, "Tab_Main");
+                                state["platforms"] = Field<ComboBox>(window, "Cbb_LoginPT").Items.Count.ToString();
+                                state["lotteries"] = Field<ComboBox>(window, "Cbb_Lottery").Items.Count.ToString();
+                                state["schemes"] = AppState.TJFNList.Count.ToString();
+                                state["pages"] = string.Join(",", tabs.TabPages.Cast<TabPage>().Select(p => p.Name));
+                                state["allPages"] = string.Join(",", Field<List<TabPage>>(window, "AllTabPages").Select(p => p.Name));
+                                // Selecting a page runs the tab handler, which records its title.
+                                tabs.SelectedTab = Field<TabPage>(window, "Tap_Scheme");
+                                state["tabRefresh"] = (Field<string>(window, "LastTitle") == tabs.SelectedTab.Text).ToString();
+                            }
+                            catch (Exception ex)
+                            {
+                                error = ex.ToString();
+                            }
+                            AppState.BackgroundThreads?.StopAll();
+                            window.Dispose();
+                            Application.ExitThread();
+                        }));
+                    };
+                    Application.Run(window);
+                }
+                catch (Exception ex)
+                {
+                    error = error ?? ex.ToString();
+                }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            if (!thread.Join(120000))
+                throw new Exception("the window did not finish starting");
+            if (error != null)
+                throw new Exception(error);
+            return state;
+        }
+    }
+
+    /// <summary>
+    /// The stand-in services (stubs/standin.py) on a free port of this machine, and a copy of the
+    /// program's config file pointing the program at them.
+    /// </summary>
+    public class StandInServer : IDisposable
+    {
+        public readonly string ConfigFile = Path.GetTempFileName();
+        private readonly Process process;
+
+        public StandInServer()
+        {
+            string bin = Path.GetDirectoryName(new Uri(typeof(StandInServer).Assembly.CodeBase).LocalPath);
+            string root = bin;
+            while (!File.Exists(Path.Combine(root, "stubs", "standin.py")))
+                root = Path.GetDirectoryName(root);
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            File.WriteAllText(ConfigFile, File.ReadAllText(Path.Combine(bin, "IntelligentPlanning.exe.config")).Replace("127.0.0.1:8080", "127.0.0.1:" + port));
+            process = Process.Start(new ProcessStartInfo("python3", "stubs/standin.py --port " + port) { WorkingDirectory = root, UseShellExecute = false });
+            for (int i = 0; i < 100; i++)
+            {
+                try
+                {
+                    new TcpClient("127.0.0.1", port).Close();
+                    return;
+                }
+                catch (SocketException)
+                {
+                    Thread.Sleep(100);
+                }
+            }
+        }
+
+        public void Dispose()
+        {
+            process.Kill();
+            File.Delete(ConfigFile);
+        }
+    }
+
+    public class WindowTests : IClassFixture<StandInServer>
+    {
+        private readonly StandInServer server;
+
+        public WindowTests(StandInServer server)
+        {
+            this.server = server;
+        }
+
+        private Dictionary<string, string> StartWindow(bool noWebLogin)
+        {
+            string bin = Path.GetDirectoryName(new Uri(typeof(WindowTests).Assembly.CodeBase).LocalPath);
+            AppDomain domain = AppDomain.CreateDomain("window", null, new AppDomainSetup { ApplicationBase = bin, ConfigurationFile = server.ConfigFile });
+            try
+            {
+                WindowRunner runner = (WindowRunner)domain.CreateInstanceAndUnwrap(typeof(WindowRunner).Assembly.FullName, typeof(WindowRunner).FullName);
+                return runner.Start(noWebLogin);
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
+        [Fact]
+        public void StartPassesTheGatesAndFillsTheWindow()
+        {
+            Dictionary<string, string> state = StartWindow(true);
+            Assert.Equal("False", state["disposed"]);
+            Assert.Equal("True", state["ready"]);
+            Assert.Equal("True", state["login"]);
+            Assert.NotEqual("0", state["platforms"]);
+            Assert.NotEqual("0", state["lotteries"]);
+            Assert.NotEqual("0", state["schemes"]);
+            foreach (string page in new[] { "Tap_ZDBets", "Tap_Scheme", "Tap_LSData", "tjBetsTab", "Tap_TrendView", "Tap_Setting", "Tap_ExecutionHistory" })
+                Assert.Contains(page, state["pages"].Split(','));
+            Assert.Equal("Tap_TrendView,Tap_BTCount,Tap_BTFN,Tap_TBCount,Tap_HJFG,Tap_ShrinkEX,Tap_ShrinkSX,Tap_Setting", state["allPages"]);
+            Assert.Equal("True", state["tabRefresh"]);
+        }
+
+        [Fact]
+        public void StartStopsAtTheLicenceLoginWithoutNoWebLogin()
+        {
+            Dictionary<string, string> state = StartWindow(false);
+            Assert.Equal("True", state["disposed"]);
+            Assert.Equal("False", state["ready"]);
+            Assert.Equal("False", state["login"]);
+        }
+    }
+}
