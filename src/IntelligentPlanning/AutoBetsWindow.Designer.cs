@@ -473,7 +473,7 @@ namespace IntelligentPlanning
             this.Pnl_UserLogin1.Controls.Add(this.Cbb_BalanceType);
             this.Pnl_UserLogin1.Dock = DockStyle.Bottom;
             this.Pnl_UserLogin1.Name = "Pnl_UserLogin1";
-            this.Pnl_UserLogin1.Size = new Size(200, 60);
+            this.Pnl_UserLogin1.Size = new Size(200, 62);
             this.Pnl_UserLogin1.Visible = false;
             // 
             // Lbl_BetsExpectValue
@@ -504,7 +504,7 @@ namespace IntelligentPlanning
             this.Pnl_DataTop.Controls.Add(this.Ckb_HMBG);
             this.Pnl_DataTop.Dock = DockStyle.Top;
             this.Pnl_DataTop.Name = "Pnl_DataTop";
-            this.Pnl_DataTop.Size = new Size(200, 150);
+            this.Pnl_DataTop.Size = new Size(200, 268);
             // 
             // Lbl_BankBalanceValue
             // 
@@ -567,7 +567,7 @@ namespace IntelligentPlanning
             this.Pnl_DataBottom1.Controls.Add(this.Ckb_ViewTop);
             this.Pnl_DataBottom1.Dock = DockStyle.Bottom;
             this.Pnl_DataBottom1.Name = "Pnl_DataBottom1";
-            this.Pnl_DataBottom1.Size = new Size(200, 30);
+            this.Pnl_DataBottom1.Size = new Size(200, 33);
             // 
             // Pnl_UserLogin2
             // 
@@ -583,18 +583,18 @@ namespace IntelligentPlanning
             this.Pnl_UserLogin2.Controls.Add(this.Ckb_PWClear);
             this.Pnl_UserLogin2.Dock = DockStyle.Bottom;
             this.Pnl_UserLogin2.Name = "Pnl_UserLogin2";
-            this.Pnl_UserLogin2.Size = new Size(200, 60);
+            this.Pnl_UserLogin2.Size = new Size(200, 90);
             // 
             // PasswordLabel
             // 
-            this.PasswordLabel.Location = new Point(250, 33);
+            this.PasswordLabel.Location = new Point(250, 34);
             this.PasswordLabel.AutoSize = true;
             this.PasswordLabel.Name = "PasswordLabel";
             this.PasswordLabel.Text = "密码：";
             // 
             // Lbl_ID
             // 
-            this.Lbl_ID.Location = new Point(5, 33);
+            this.Lbl_ID.Location = new Point(5, 34);
             this.Lbl_ID.AutoSize = true;
             this.Lbl_ID.Name = "Lbl_ID";
             this.Lbl_ID.Text = "账号：";
@@ -658,7 +658,7 @@ namespace IntelligentPlanning
             this.Pnl_PlanListTop.Controls.Add(this.Lbl_ZQLValue);
             this.Pnl_PlanListTop.Dock = DockStyle.Top;
             this.Pnl_PlanListTop.Name = "Pnl_PlanListTop";
-            this.Pnl_PlanListTop.Size = new Size(200, 60);
+            this.Pnl_PlanListTop.Size = new Size(200, 61);
             // 
             // Lbl_BetsGainPlanValue
             // 
@@ -694,7 +694,7 @@ namespace IntelligentPlanning
             // 
             // Lbl_LoginHint
             // 
-            this.Lbl_LoginHint.Location = new Point(90, 33);
+            this.Lbl_LoginHint.Location = new Point(90, 34);
             this.Lbl_LoginHint.AutoSize = true;
             this.Lbl_LoginHint.Name = "Lbl_LoginHint";
             // 
@@ -769,7 +769,7 @@ namespace IntelligentPlanning
             // 
             // Dtp_BetsBeginTime
             // 
-            this.Dtp_BetsBeginTime.Location = new Point(5, 33);
+            this.Dtp_BetsBeginTime.Location = new Point(90, 33);
             this.Dtp_BetsBeginTime.Name = "Dtp_BetsBeginTime";
             this.Dtp_BetsBeginTime.Size = new Size(90, 23);
             this.Dtp_BetsBeginTime.Format = DateTimePickerFormat.Time;
@@ -777,14 +777,14 @@ namespace IntelligentPlanning
             // 
             // Ckb_BetsBeginTime
             // 
-            this.Ckb_BetsBeginTime.Location = new Point(174, 5);
+            this.Ckb_BetsBeginTime.Location = new Point(5, 33);
             this.Ckb_BetsBeginTime.Name = "Ckb_BetsBeginTime";
             this.Ckb_BetsBeginTime.Size = new Size(80, 24);
             this.Ckb_BetsBeginTime.Text = "开始时间";
             // 
             // Dtp_BetsEndTime
             // 
-            this.Dtp_BetsEndTime.Location = new Point(185, 33);
+            this.Dtp_BetsEndTime.Location = new Point(90, 61);
             this.Dtp_BetsEndTime.Name = "Dtp_BetsEndTime";
             this.Dtp_BetsEndTime.Size = new Size(90, 23);
             this.Dtp_BetsEndTime.Format = DateTimePickerFormat.Time;
@@ -792,7 +792,7 @@ namespace IntelligentPlanning
             // 
             // Ckb_BetsEndTime
             // 
-            this.Ckb_BetsEndTime.Location = new Point(100, 33);
+            this.Ckb_BetsEndTime.Location = new Point(5, 61);
             this.Ckb_BetsEndTime.Name = "Ckb_BetsEndTime";
             this.Ckb_BetsEndTime.Size = new Size(80, 24);
             this.Ckb_BetsEndTime.Text = "结束时间";
@@ -808,7 +808,7 @@ namespace IntelligentPlanning
             this.Pnl_BetsInfoTop1.Controls.Add(this.Ckb_SBStopBets);
             this.Pnl_BetsInfoTop1.Dock = DockStyle.Top;
             this.Pnl_BetsInfoTop1.Name = "Pnl_BetsInfoTop1";
-            this.Pnl_BetsInfoTop1.Size = new Size(200, 60);
+            this.Pnl_BetsInfoTop1.Size = new Size(200, 61);
             // 
             // Txt_MN1
             // 
@@ -858,11 +858,11 @@ namespace IntelligentPlanning
             this.Pnl_PTRefresh.Controls.Add(this.Ckb_DeleteLine);
             this.Pnl_PTRefresh.Dock = DockStyle.Top;
             this.Pnl_PTRefresh.Name = "Pnl_PTRefresh";
-            this.Pnl_PTRefresh.Size = new Size(200, 30);
+            this.Pnl_PTRefresh.Size = new Size(200, 33);
             // 
             // Ckb_PlaySound
             // 
-            this.Ckb_PlaySound.Location = new Point(260, 5);
+            this.Ckb_PlaySound.Location = new Point(260, 35);
             this.Ckb_PlaySound.Name = "Ckb_PlaySound";
             this.Ckb_PlaySound.Size = new Size(80, 24);
             this.Ckb_PlaySound.Text = "提示音";
@@ -870,14 +870,14 @@ namespace IntelligentPlanning
             // 
             // Lbl_BetsKey
             // 
-            this.Lbl_BetsKey.Location = new Point(5, 5);
+            this.Lbl_BetsKey.Location = new Point(165, 5);
             this.Lbl_BetsKey.AutoSize = true;
             this.Lbl_BetsKey.Name = "Lbl_BetsKey";
             this.Lbl_BetsKey.Text = "投注状态：";
             // 
             // Lbl_BetsValue
             // 
-            this.Lbl_BetsValue.Location = new Point(83, 5);
+            this.Lbl_BetsValue.Location = new Point(243, 5);
             this.Lbl_BetsValue.AutoSize = true;
             this.Lbl_BetsValue.Name = "Lbl_BetsValue";
             this.Lbl_BetsValue.Text = "无";
@@ -928,7 +928,7 @@ namespace IntelligentPlanning
             this.Pnl_SchemeTop2.Controls.Add(this.Ckb_CancelScheme);
             this.Pnl_SchemeTop2.Dock = DockStyle.Top;
             this.Pnl_SchemeTop2.Name = "Pnl_SchemeTop2";
-            this.Pnl_SchemeTop2.Size = new Size(200, 30);
+            this.Pnl_SchemeTop2.Size = new Size(200, 62);
             // 
             // Pnl_SchemeTop1
             // 
@@ -938,7 +938,7 @@ namespace IntelligentPlanning
             this.Pnl_SchemeTop1.Controls.Add(this.Ckb_DeleteScheme);
             this.Pnl_SchemeTop1.Dock = DockStyle.Top;
             this.Pnl_SchemeTop1.Name = "Pnl_SchemeTop1";
-            this.Pnl_SchemeTop1.Size = new Size(200, 30);
+            this.Pnl_SchemeTop1.Size = new Size(200, 61);
             // 
             // Pnl_SchemeInfo
             // 
@@ -1076,7 +1076,7 @@ namespace IntelligentPlanning
             // 
             // Lbl_MNBetsMoneyPlanValue
             // 
-            this.Lbl_MNBetsMoneyPlanValue.Location = new Point(551, 5);
+            this.Lbl_MNBetsMoneyPlanValue.Location = new Point(5, 33);
             this.Lbl_MNBetsMoneyPlanValue.AutoSize = true;
             this.Lbl_MNBetsMoneyPlanValue.Name = "Lbl_MNBetsMoneyPlanValue";
             this.Lbl_MNBetsMoneyPlanValue.Text = "0.000";
@@ -1162,7 +1162,7 @@ namespace IntelligentPlanning
             // 
             // Btn_LSRefresh
             // 
-            this.Btn_LSRefresh.Location = new Point(551, 5);
+            this.Btn_LSRefresh.Location = new Point(5, 90);
             this.Btn_LSRefresh.Name = "Btn_LSRefresh";
             this.Btn_LSRefresh.Size = new Size(90, 50);
             this.Btn_LSRefresh.Text = "开始统计";
@@ -1186,7 +1186,7 @@ namespace IntelligentPlanning
             this.Pnl_BetsInfoMN.Controls.Add(this.Ckb_MNBets);
             this.Pnl_BetsInfoMN.Dock = DockStyle.Top;
             this.Pnl_BetsInfoMN.Name = "Pnl_BetsInfoMN";
-            this.Pnl_BetsInfoMN.Size = new Size(200, 90);
+            this.Pnl_BetsInfoMN.Size = new Size(200, 151);
             // 
             // Ckb_LSBJ
             // 
@@ -1206,20 +1206,20 @@ namespace IntelligentPlanning
             "最大连挂",
             "最大连中"});
             this.Cbb_LSBJType.DropDownStyle = ComboBoxStyle.DropDownList;
-            this.Cbb_LSBJType.Location = new Point(175, 5);
+            this.Cbb_LSBJType.Location = new Point(5, 33);
             this.Cbb_LSBJType.Name = "Cbb_LSBJType";
             this.Cbb_LSBJType.Size = new Size(110, 25);
             // 
             // Nm_LSBJExpect
             // 
-            this.Nm_LSBJExpect.Location = new Point(375, 5);
+            this.Nm_LSBJExpect.Location = new Point(5, 62);
             this.Nm_LSBJExpect.Name = "Nm_LSBJExpect";
             this.Nm_LSBJExpect.Size = new Size(60, 23);
             this.Nm_LSBJExpect.Maximum = new decimal(new int[] {99999, 0, 0, 0});
             // 
             // Lbl_LSBJExpect2
             // 
-            this.Lbl_LSBJExpect2.Location = new Point(440, 5);
+            this.Lbl_LSBJExpect2.Location = new Point(70, 62);
             this.Lbl_LSBJExpect2.AutoSize = true;
             this.Lbl_LSBJExpect2.Name = "Lbl_LSBJExpect2";
             this.Lbl_LSBJExpect2.Text = "期";
@@ -1230,13 +1230,13 @@ namespace IntelligentPlanning
             "停止投注",
             "停止追号"});
             this.Cbb_BetsEndType.DropDownStyle = ComboBoxStyle.DropDownList;
-            this.Cbb_BetsEndType.Location = new Point(5, 61);
+            this.Cbb_BetsEndType.Location = new Point(5, 89);
             this.Cbb_BetsEndType.Name = "Cbb_BetsEndType";
             this.Cbb_BetsEndType.Size = new Size(110, 25);
             // 
             // Rdb_LSBJExpect
             // 
-            this.Rdb_LSBJExpect.Location = new Point(290, 5);
+            this.Rdb_LSBJExpect.Location = new Point(120, 33);
             this.Rdb_LSBJExpect.Name = "Rdb_LSBJExpect";
             this.Rdb_LSBJExpect.Size = new Size(80, 24);
             this.Rdb_LSBJExpect.Text = "遗漏≥";
@@ -1256,11 +1256,11 @@ namespace IntelligentPlanning
             this.Pnl_BetsInfoTopRight1.Controls.Add(this.Ckb_CombinaBets);
             this.Pnl_BetsInfoTopRight1.Dock = DockStyle.Bottom;
             this.Pnl_BetsInfoTopRight1.Name = "Pnl_BetsInfoTopRight1";
-            this.Pnl_BetsInfoTopRight1.Size = new Size(200, 30);
+            this.Pnl_BetsInfoTopRight1.Size = new Size(200, 33);
             // 
             // Ckb_LSAutoRefresh
             // 
-            this.Ckb_LSAutoRefresh.Location = new Point(466, 5);
+            this.Ckb_LSAutoRefresh.Location = new Point(96, 62);
             this.Ckb_LSAutoRefresh.Name = "Ckb_LSAutoRefresh";
             this.Ckb_LSAutoRefresh.Size = new Size(80, 24);
             this.Ckb_LSAutoRefresh.Text = "自动刷新";
@@ -1325,25 +1325,25 @@ namespace IntelligentPlanning
             this.Pnl_TJDataTop.Controls.Add(this.Ckb_DownMore);
             this.Pnl_TJDataTop.Dock = DockStyle.Top;
             this.Pnl_TJDataTop.Name = "Pnl_TJDataTop";
-            this.Pnl_TJDataTop.Size = new Size(200, 64);
+            this.Pnl_TJDataTop.Size = new Size(200, 91);
             // 
             // Dtp_TJDataRange1
             // 
-            this.Dtp_TJDataRange1.Location = new Point(632, 5);
+            this.Dtp_TJDataRange1.Location = new Point(257, 34);
             this.Dtp_TJDataRange1.Name = "Dtp_TJDataRange1";
             this.Dtp_TJDataRange1.Size = new Size(90, 23);
             this.Dtp_TJDataRange1.Format = DateTimePickerFormat.Short;
             // 
             // Lbl_TJDataRange
             // 
-            this.Lbl_TJDataRange.Location = new Point(580, 5);
+            this.Lbl_TJDataRange.Location = new Point(205, 34);
             this.Lbl_TJDataRange.AutoSize = true;
             this.Lbl_TJDataRange.Name = "Lbl_TJDataRange";
             this.Lbl_TJDataRange.Text = "日期：";
             // 
             // Lbl_TJData
             // 
-            this.Lbl_TJData.Location = new Point(727, 5);
+            this.Lbl_TJData.Location = new Point(352, 34);
             this.Lbl_TJData.AutoSize = true;
             this.Lbl_TJData.Name = "Lbl_TJData";
             this.Lbl_TJData.Text = "至";
@@ -1379,13 +1379,13 @@ namespace IntelligentPlanning
             // 
             // Txt_TJPrize
             // 
-            this.Txt_TJPrize.Location = new Point(495, 5);
+            this.Txt_TJPrize.Location = new Point(120, 34);
             this.Txt_TJPrize.Name = "Txt_TJPrize";
             this.Txt_TJPrize.Size = new Size(80, 23);
             // 
             // Dtp_TJTimeRange2
             // 
-            this.Dtp_TJTimeRange2.Location = new Point(306, 33);
+            this.Dtp_TJTimeRange2.Location = new Point(211, 63);
             this.Dtp_TJTimeRange2.Name = "Dtp_TJTimeRange2";
             this.Dtp_TJTimeRange2.Size = new Size(90, 23);
             this.Dtp_TJTimeRange2.Format = DateTimePickerFormat.Time;
@@ -1393,14 +1393,14 @@ namespace IntelligentPlanning
             // 
             // Lbl_TJTime
             // 
-            this.Lbl_TJTime.Location = new Point(280, 33);
+            this.Lbl_TJTime.Location = new Point(185, 63);
             this.Lbl_TJTime.AutoSize = true;
             this.Lbl_TJTime.Name = "Lbl_TJTime";
             this.Lbl_TJTime.Text = "至";
             // 
             // Dtp_TJTimeRange1
             // 
-            this.Dtp_TJTimeRange1.Location = new Point(185, 33);
+            this.Dtp_TJTimeRange1.Location = new Point(90, 63);
             this.Dtp_TJTimeRange1.Name = "Dtp_TJTimeRange1";
             this.Dtp_TJTimeRange1.Size = new Size(90, 23);
             this.Dtp_TJTimeRange1.Format = DateTimePickerFormat.Time;
@@ -1408,21 +1408,21 @@ namespace IntelligentPlanning
             // 
             // Ckb_TJTimeRange
             // 
-            this.Ckb_TJTimeRange.Location = new Point(100, 33);
+            this.Ckb_TJTimeRange.Location = new Point(5, 63);
             this.Ckb_TJTimeRange.Name = "Ckb_TJTimeRange";
             this.Ckb_TJTimeRange.Size = new Size(80, 24);
             this.Ckb_TJTimeRange.Text = "时间段";
             // 
             // Ckb_TJReset
             // 
-            this.Ckb_TJReset.Location = new Point(401, 33);
+            this.Ckb_TJReset.Location = new Point(306, 63);
             this.Ckb_TJReset.Name = "Ckb_TJReset";
             this.Ckb_TJReset.Size = new Size(80, 24);
             this.Ckb_TJReset.Text = "每天重置";
             // 
             // Dtp_TJDataRange2
             // 
-            this.Dtp_TJDataRange2.Location = new Point(5, 33);
+            this.Dtp_TJDataRange2.Location = new Point(378, 34);
             this.Dtp_TJDataRange2.Name = "Dtp_TJDataRange2";
             this.Dtp_TJDataRange2.Size = new Size(90, 23);
             this.Dtp_TJDataRange2.Format = DateTimePickerFormat.Short;
@@ -1450,7 +1450,7 @@ namespace IntelligentPlanning
             this.Pnl_TJDataTop1.Controls.Add(this.Ckb_TJTop);
             this.Pnl_TJDataTop1.Dock = DockStyle.Top;
             this.Pnl_TJDataTop1.Name = "Pnl_TJDataTop1";
-            this.Pnl_TJDataTop1.Size = new Size(200, 30);
+            this.Pnl_TJDataTop1.Size = new Size(200, 33);
             // 
             // Pnl_TJDataHint
             // 
@@ -1519,26 +1519,26 @@ namespace IntelligentPlanning
             // 
             // Lbl_BetsCountValue
             // 
-            this.Lbl_BetsCountValue.Location = new Point(707, 5);
+            this.Lbl_BetsCountValue.Location = new Point(161, 33);
             this.Lbl_BetsCountValue.AutoSize = true;
             this.Lbl_BetsCountValue.Name = "Lbl_BetsCountValue";
             // 
             // Lbl_BetsCountKey
             // 
-            this.Lbl_BetsCountKey.Location = new Point(629, 5);
+            this.Lbl_BetsCountKey.Location = new Point(83, 33);
             this.Lbl_BetsCountKey.AutoSize = true;
             this.Lbl_BetsCountKey.Name = "Lbl_BetsCountKey";
             this.Lbl_BetsCountKey.Text = "投注期数：";
             // 
             // Txt_ID
             // 
-            this.Txt_ID.Location = new Point(57, 33);
+            this.Txt_ID.Location = new Point(57, 34);
             this.Txt_ID.Name = "Txt_ID";
             this.Txt_ID.Size = new Size(110, 23);
             // 
             // Txt_PW
             // 
-            this.Txt_PW.Location = new Point(5, 61);
+            this.Txt_PW.Location = new Point(5, 62);
             this.Txt_PW.Name = "Txt_PW";
             this.Txt_PW.Size = new Size(110, 23);
             this.Txt_PW.PasswordChar = '*';
@@ -1573,11 +1573,11 @@ namespace IntelligentPlanning
             this.Pnl_LTUserInfo.Controls.Add(this.Nm_fixSec);
             this.Pnl_LTUserInfo.Dock = DockStyle.Bottom;
             this.Pnl_LTUserInfo.Name = "Pnl_LTUserInfo";
-            this.Pnl_LTUserInfo.Size = new Size(200, 60);
+            this.Pnl_LTUserInfo.Size = new Size(200, 63);
             // 
             // Ckb_RrfreshPT
             // 
-            this.Ckb_RrfreshPT.Location = new Point(90, 5);
+            this.Ckb_RrfreshPT.Location = new Point(90, 35);
             this.Ckb_RrfreshPT.Name = "Ckb_RrfreshPT";
             this.Ckb_RrfreshPT.Size = new Size(80, 24);
             this.Ckb_RrfreshPT.Text = "平台线路";
@@ -1586,7 +1586,7 @@ namespace IntelligentPlanning
             // 
             // Ckb_LeftInfo
             // 
-            this.Ckb_LeftInfo.Location = new Point(5, 5);
+            this.Ckb_LeftInfo.Location = new Point(5, 35);
             this.Ckb_LeftInfo.Name = "Ckb_LeftInfo";
             this.Ckb_LeftInfo.Size = new Size(80, 24);
             this.Ckb_LeftInfo.Text = "左侧信息";
@@ -1617,7 +1617,7 @@ namespace IntelligentPlanning
             // 
             // Ckb_Data
             // 
-            this.Ckb_Data.Location = new Point(175, 5);
+            this.Ckb_Data.Location = new Point(175, 35);
             this.Ckb_Data.Name = "Ckb_Data";
             this.Ckb_Data.Size = new Size(80, 24);
             this.Ckb_Data.Text = "开奖数据";
@@ -1626,7 +1626,7 @@ namespace IntelligentPlanning
             // 
             // Ckb_OpenHint
             // 
-            this.Ckb_OpenHint.Location = new Point(345, 5);
+            this.Ckb_OpenHint.Location = new Point(345, 35);
             this.Ckb_OpenHint.Name = "Ckb_OpenHint";
             this.Ckb_OpenHint.Size = new Size(80, 24);
             this.Ckb_OpenHint.Text = "开奖提示";
@@ -1699,7 +1699,7 @@ namespace IntelligentPlanning
             this.Pnl_TimesBottom.Controls.Add(this.Ckb_BTFNEdit);
             this.Pnl_TimesBottom.Dock = DockStyle.Bottom;
             this.Pnl_TimesBottom.Name = "Pnl_TimesBottom";
-            this.Pnl_TimesBottom.Size = new Size(200, 60);
+            this.Pnl_TimesBottom.Size = new Size(200, 62);
             // 
             // Pnl_BTFNList
             // 
@@ -1721,46 +1721,46 @@ namespace IntelligentPlanning
             this.Pnl_FNBottom.Controls.Add(this.Ckb_DeleteBTFN);
             this.Pnl_FNBottom.Dock = DockStyle.Bottom;
             this.Pnl_FNBottom.Name = "Pnl_FNBottom";
-            this.Pnl_FNBottom.Size = new Size(200, 30);
+            this.Pnl_FNBottom.Size = new Size(200, 33);
             // 
             // Lbl_ZQLValue
             // 
-            this.Lbl_ZQLValue.Location = new Point(278, 33);
+            this.Lbl_ZQLValue.Location = new Point(460, 33);
             this.Lbl_ZQLValue.AutoSize = true;
             this.Lbl_ZQLValue.Name = "Lbl_ZQLValue";
             this.Lbl_ZQLValue.Text = "0";
             // 
             // Lbl_ZQLKey
             // 
-            this.Lbl_ZQLKey.Location = new Point(213, 33);
+            this.Lbl_ZQLKey.Location = new Point(395, 33);
             this.Lbl_ZQLKey.AutoSize = true;
             this.Lbl_ZQLKey.Name = "Lbl_ZQLKey";
             this.Lbl_ZQLKey.Text = "准确率：";
             // 
             // Lbl_LGMaxValue
             // 
-            this.Lbl_LGMaxValue.Location = new Point(187, 33);
+            this.Lbl_LGMaxValue.Location = new Point(369, 33);
             this.Lbl_LGMaxValue.AutoSize = true;
             this.Lbl_LGMaxValue.Name = "Lbl_LGMaxValue";
             this.Lbl_LGMaxValue.Text = "0";
             // 
             // Lbl_LGMaxKey
             // 
-            this.Lbl_LGMaxKey.Location = new Point(109, 33);
+            this.Lbl_LGMaxKey.Location = new Point(291, 33);
             this.Lbl_LGMaxKey.AutoSize = true;
             this.Lbl_LGMaxKey.Name = "Lbl_LGMaxKey";
             this.Lbl_LGMaxKey.Text = "最大连挂：";
             // 
             // Lbl_LZMaxValue
             // 
-            this.Lbl_LZMaxValue.Location = new Point(83, 33);
+            this.Lbl_LZMaxValue.Location = new Point(265, 33);
             this.Lbl_LZMaxValue.AutoSize = true;
             this.Lbl_LZMaxValue.Name = "Lbl_LZMaxValue";
             this.Lbl_LZMaxValue.Text = "0";
             // 
             // Lbl_LZMaxKey
             // 
-            this.Lbl_LZMaxKey.Location = new Point(5, 33);
+            this.Lbl_LZMaxKey.Location = new Point(187, 33);
             this.Lbl_LZMaxKey.AutoSize = true;
             this.Lbl_LZMaxKey.Name = "Lbl_LZMaxKey";
             this.Lbl_LZMaxKey.Text = "最大连中：";
@@ -1771,7 +1771,7 @@ namespace IntelligentPlanning
             "自动",
             "手动"});
             this.Cbb_TJPrize.DropDownStyle = ComboBoxStyle.DropDownList;
-            this.Cbb_TJPrize.Location = new Point(380, 5);
+            this.Cbb_TJPrize.Location = new Point(5, 34);
             this.Cbb_TJPrize.Name = "Cbb_TJPrize";
             this.Cbb_TJPrize.Size = new Size(110, 25);
             this.Cbb_TJPrize.SelectedIndexChanged += new EventHandler(this.Cbb_TJPrize_SelectedIndexChanged);
@@ -1834,7 +1834,7 @@ namespace IntelligentPlanning
             // 
             // Ckb_CloseMin
             // 
-            this.Ckb_CloseMin.Location = new Point(430, 5);
+            this.Ckb_CloseMin.Location = new Point(430, 35);
             this.Ckb_CloseMin.Name = "Ckb_CloseMin";
             this.Ckb_CloseMin.Size = new Size(80, 24);
             this.Ckb_CloseMin.Text = "关闭最小化";
@@ -1877,14 +1877,14 @@ namespace IntelligentPlanning
             // 
             // Lbl_LSPlayKey
             // 
-            this.Lbl_LSPlayKey.Location = new Point(5, 33);
+            this.Lbl_LSPlayKey.Location = new Point(5, 34);
             this.Lbl_LSPlayKey.AutoSize = true;
             this.Lbl_LSPlayKey.Name = "Lbl_LSPlayKey";
             this.Lbl_LSPlayKey.Text = "玩法：";
             // 
             // Lbl_LSPlayValue
             // 
-            this.Lbl_LSPlayValue.Location = new Point(57, 33);
+            this.Lbl_LSPlayValue.Location = new Point(57, 34);
             this.Lbl_LSPlayValue.AutoSize = true;
             this.Lbl_LSPlayValue.Name = "Lbl_LSPlayValue";
             this.Lbl_LSPlayValue.Visible = false;
@@ -1921,7 +1921,7 @@ namespace IntelligentPlanning
             // 
             // Ckb_BTFNEditSkip
             // 
-            this.Ckb_BTFNEditSkip.Location = new Point(662, 5);
+            this.Ckb_BTFNEditSkip.Location = new Point(5, 34);
             this.Ckb_BTFNEditSkip.Name = "Ckb_BTFNEditSkip";
             this.Ckb_BTFNEditSkip.Size = new Size(80, 24);
             this.Ckb_BTFNEditSkip.Text = "跳过0倍";
@@ -1956,7 +1956,7 @@ namespace IntelligentPlanning
             // 
             // Lbl_IDHint
             // 
-            this.Lbl_IDHint.Location = new Point(172, 33);
+            this.Lbl_IDHint.Location = new Point(172, 34);
             this.Lbl_IDHint.AutoSize = true;
             this.Lbl_IDHint.Name = "Lbl_IDHint";
             this.Lbl_IDHint.Text = "账号已锁定";
@@ -2043,7 +2043,7 @@ namespace IntelligentPlanning
             this.Pnl_BetsInfoExpect.Controls.Add(this.Lbl_BetsExpectValue);
             this.Pnl_BetsInfoExpect.Dock = DockStyle.Top;
             this.Pnl_BetsInfoExpect.Name = "Pnl_BetsInfoExpect";
-            this.Pnl_BetsInfoExpect.Size = new Size(200, 30);
+            this.Pnl_BetsInfoExpect.Size = new Size(200, 33);
             // 
             // Ckb_MNBets
             // 
@@ -2086,8 +2086,9 @@ namespace IntelligentPlanning
             this.Pnl_BetsInfoMNRight.Controls.Add(this.Txt_MN4);
             this.Pnl_BetsInfoMNRight.Controls.Add(this.Lbl_MNBets);
             this.Pnl_BetsInfoMNRight.Controls.Add(this.Cbb_MNBets);
-            this.Pnl_BetsInfoMNRight.Dock = DockStyle.Fill;
+            this.Pnl_BetsInfoMNRight.Dock = DockStyle.Bottom;
             this.Pnl_BetsInfoMNRight.Name = "Pnl_BetsInfoMNRight";
+            this.Pnl_BetsInfoMNRight.Size = new Size(200, 118);
             // 
             // Pnl_PlanListBottom
             // 
@@ -2098,7 +2099,7 @@ namespace IntelligentPlanning
             this.Pnl_PlanListBottom.Controls.Add(this.Lbl_BetsHint);
             this.Pnl_PlanListBottom.Dock = DockStyle.Bottom;
             this.Pnl_PlanListBottom.Name = "Pnl_PlanListBottom";
-            this.Pnl_PlanListBottom.Size = new Size(200, 30);
+            this.Pnl_PlanListBottom.Size = new Size(200, 33);
             // 
             // Ckb_DeleteExpect
             // 
@@ -2196,7 +2197,7 @@ namespace IntelligentPlanning
             this.Pnl_CurrentExpect.Controls.Add(this.Lbl_NextTime);
             this.Pnl_CurrentExpect.Dock = DockStyle.Top;
             this.Pnl_CurrentExpect.Name = "Pnl_CurrentExpect";
-            this.Pnl_CurrentExpect.Size = new Size(200, 28);
+            this.Pnl_CurrentExpect.Size = new Size(200, 33);
             // 
             // currentCodePanel
             // 
@@ -2311,7 +2312,7 @@ namespace IntelligentPlanning
             // 
             // Ckb_Login
             // 
-            this.Ckb_Login.Location = new Point(5, 33);
+            this.Ckb_Login.Location = new Point(5, 34);
             this.Ckb_Login.Name = "Ckb_Login";
             this.Ckb_Login.Size = new Size(80, 24);
             this.Ckb_Login.Text = "平台登录";
@@ -2375,7 +2376,7 @@ namespace IntelligentPlanning
             // 
             // Ckb_CancelScheme
             // 
-            this.Ckb_CancelScheme.Location = new Point(476, 5);
+            this.Ckb_CancelScheme.Location = new Point(5, 34);
             this.Ckb_CancelScheme.Name = "Ckb_CancelScheme";
             this.Ckb_CancelScheme.Size = new Size(80, 24);
             this.Ckb_CancelScheme.Text = "取消";
@@ -2431,7 +2432,7 @@ namespace IntelligentPlanning
             // 
             // Ckb_BTFNEdit
             // 
-            this.Ckb_BTFNEdit.Location = new Point(5, 33);
+            this.Ckb_BTFNEdit.Location = new Point(90, 34);
             this.Ckb_BTFNEdit.Name = "Ckb_BTFNEdit";
             this.Ckb_BTFNEdit.Size = new Size(80, 24);
             this.Ckb_BTFNEdit.Text = "执行";
@@ -2479,7 +2480,7 @@ namespace IntelligentPlanning
             // 
             // Ckb_TBCount
             // 
-            this.Ckb_TBCount.Location = new Point(5, 33);
+            this.Ckb_TBCount.Location = new Point(5, 59);
             this.Ckb_TBCount.Name = "Ckb_TBCount";
             this.Ckb_TBCount.Size = new Size(80, 24);
             this.Ckb_TBCount.Text = "利润计算";
@@ -2495,7 +2496,7 @@ namespace IntelligentPlanning
             // 
             // Ckb_PWPaste
             // 
-            this.Ckb_PWPaste.Location = new Point(120, 61);
+            this.Ckb_PWPaste.Location = new Point(120, 62);
             this.Ckb_PWPaste.Name = "Ckb_PWPaste";
             this.Ckb_PWPaste.Size = new Size(80, 24);
             this.Ckb_PWPaste.Text = "粘贴";
@@ -2504,7 +2505,7 @@ namespace IntelligentPlanning
             // 
             // Ckb_PWClear
             // 
-            this.Ckb_PWClear.Location = new Point(205, 61);
+            this.Ckb_PWClear.Location = new Point(205, 62);
             this.Ckb_PWClear.Name = "Ckb_PWClear";
             this.Ckb_PWClear.Size = new Size(80, 24);
             this.Ckb_PWClear.Text = "清空";
@@ -2540,7 +2541,7 @@ namespace IntelligentPlanning
             this.Pnl_SchemeBottom.Controls.Add(this.Ckb_BatchEdit);
             this.Pnl_SchemeBottom.Dock = DockStyle.Bottom;
             this.Pnl_SchemeBottom.Name = "Pnl_SchemeBottom";
-            this.Pnl_SchemeBottom.Size = new Size(200, 60);
+            this.Pnl_SchemeBottom.Size = new Size(200, 94);
             // 
             // Ckb_ShareSchemeManage
             // 
@@ -2690,7 +2691,7 @@ namespace IntelligentPlanning
             this.Pnl_SchemeShare.Controls.Add(this.pendingCheckBox);
             this.Pnl_SchemeShare.Dock = DockStyle.Bottom;
             this.Pnl_SchemeShare.Name = "Pnl_SchemeShare";
-            this.Pnl_SchemeShare.Size = new Size(200, 30);
+            this.Pnl_SchemeShare.Size = new Size(200, 33);
             this.Pnl_SchemeShare.Visible = false;
             // 
             // FN_LHKMTM
@@ -2784,7 +2785,7 @@ namespace IntelligentPlanning
             // 
             // Ckb_DownMore
             // 
-            this.Ckb_DownMore.Location = new Point(486, 33);
+            this.Ckb_DownMore.Location = new Point(391, 63);
             this.Ckb_DownMore.Name = "Ckb_DownMore";
             this.Ckb_DownMore.Size = new Size(80, 24);
             this.Ckb_DownMore.Text = "下载更多";
@@ -2815,21 +2816,21 @@ namespace IntelligentPlanning
             // 
             // Lbl_FNZJHTValue
             // 
-            this.Lbl_FNZJHTValue.Location = new Point(57, 33);
+            this.Lbl_FNZJHTValue.Location = new Point(305, 33);
             this.Lbl_FNZJHTValue.AutoSize = true;
             this.Lbl_FNZJHTValue.Name = "Lbl_FNZJHTValue";
             this.Lbl_FNZJHTValue.Text = "0";
             // 
             // Lbl_FNZJHTKey
             // 
-            this.Lbl_FNZJHTKey.Location = new Point(5, 33);
+            this.Lbl_FNZJHTKey.Location = new Point(253, 33);
             this.Lbl_FNZJHTKey.AutoSize = true;
             this.Lbl_FNZJHTKey.Name = "Lbl_FNZJHTKey";
             this.Lbl_FNZJHTKey.Text = "次数：";
             // 
             // Ckb_FNZJHT
             // 
-            this.Ckb_FNZJHT.Location = new Point(605, 5);
+            this.Ckb_FNZJHT.Location = new Point(83, 33);
             this.Ckb_FNZJHT.Name = "Ckb_FNZJHT";
             this.Ckb_FNZJHT.Size = new Size(80, 24);
             this.Ckb_FNZJHT.Text = "方案中奖回头";
@@ -2837,7 +2838,7 @@ namespace IntelligentPlanning
             // 
             // Txt_SLTT
             // 
-            this.Txt_SLTT.Location = new Point(485, 5);
+            this.Txt_SLTT.Location = new Point(5, 33);
             this.Txt_SLTT.Name = "Txt_SLTT";
             this.Txt_SLTT.Size = new Size(80, 23);
             // 
@@ -2850,13 +2851,13 @@ namespace IntelligentPlanning
             // 
             // balanceTextBox
             // 
-            this.balanceTextBox.Location = new Point(690, 5);
+            this.balanceTextBox.Location = new Point(168, 33);
             this.balanceTextBox.Name = "balanceTextBox";
             this.balanceTextBox.Size = new Size(80, 23);
             // 
             // Ckb_XYPT
             // 
-            this.Ckb_XYPT.Location = new Point(5, 61);
+            this.Ckb_XYPT.Location = new Point(5, 88);
             this.Ckb_XYPT.Name = "Ckb_XYPT";
             this.Ckb_XYPT.Size = new Size(80, 24);
             this.Ckb_XYPT.Text = "信用平台";
@@ -2875,7 +2876,7 @@ namespace IntelligentPlanning
             // 
             // Ckb_HMBG
             // 
-            this.Ckb_HMBG.Location = new Point(90, 61);
+            this.Ckb_HMBG.Location = new Point(90, 88);
             this.Ckb_HMBG.Name = "Ckb_HMBG";
             this.Ckb_HMBG.Size = new Size(80, 24);
             this.Ckb_HMBG.Text = "号码表格";
@@ -2970,14 +2971,14 @@ namespace IntelligentPlanning
             // 
             // Lbl_ZTCJHTValue
             // 
-            this.Lbl_ZTCJHTValue.Location = new Point(579, 5);
+            this.Lbl_ZTCJHTValue.Location = new Point(57, 33);
             this.Lbl_ZTCJHTValue.AutoSize = true;
             this.Lbl_ZTCJHTValue.Name = "Lbl_ZTCJHTValue";
             this.Lbl_ZTCJHTValue.Text = "0";
             // 
             // Lbl_ZTCJHTKey
             // 
-            this.Lbl_ZTCJHTKey.Location = new Point(527, 5);
+            this.Lbl_ZTCJHTKey.Location = new Point(5, 33);
             this.Lbl_ZTCJHTKey.AutoSize = true;
             this.Lbl_ZTCJHTKey.Name = "Lbl_ZTCJHTKey";
             this.Lbl_ZTCJHTKey.Text = "次数：";
@@ -3013,21 +3014,21 @@ namespace IntelligentPlanning
             // 
             // Lbl_MNYZCountValue
             // 
-            this.Lbl_MNYZCountValue.Location = new Point(192, 33);
+            this.Lbl_MNYZCountValue.Location = new Point(192, 34);
             this.Lbl_MNYZCountValue.AutoSize = true;
             this.Lbl_MNYZCountValue.Name = "Lbl_MNYZCountValue";
             this.Lbl_MNYZCountValue.Text = "0期";
             // 
             // Lbl_MNYZCountKey
             // 
-            this.Lbl_MNYZCountKey.Location = new Point(140, 33);
+            this.Lbl_MNYZCountKey.Location = new Point(140, 34);
             this.Lbl_MNYZCountKey.AutoSize = true;
             this.Lbl_MNYZCountKey.Name = "Lbl_MNYZCountKey";
             this.Lbl_MNYZCountKey.Text = "期数：";
             // 
             // Cbb_MNYZExpect2
             // 
-            this.Cbb_MNYZExpect2.Location = new Point(5, 33);
+            this.Cbb_MNYZExpect2.Location = new Point(5, 34);
             this.Cbb_MNYZExpect2.Name = "Cbb_MNYZExpect2";
             this.Cbb_MNYZExpect2.Size = new Size(130, 25);
             this.Cbb_MNYZExpect2.TextChanged += new EventHandler(this.Cbb_MNYZExpect2_TextChanged);
@@ -3043,7 +3044,7 @@ namespace IntelligentPlanning
             this.Pnl_MNYZ.Controls.Add(this.Ckb_DownMore1);
             this.Pnl_MNYZ.Dock = DockStyle.Top;
             this.Pnl_MNYZ.Name = "Pnl_MNYZ";
-            this.Pnl_MNYZ.Size = new Size(200, 60);
+            this.Pnl_MNYZ.Size = new Size(200, 63);
             // 
             // Pnl_DeleteExpect
             // 
@@ -3051,7 +3052,7 @@ namespace IntelligentPlanning
             this.Pnl_DeleteExpect.Controls.Add(this.Nm_DeleteExpect);
             this.Pnl_DeleteExpect.Dock = DockStyle.Top;
             this.Pnl_DeleteExpect.Name = "Pnl_DeleteExpect";
-            this.Pnl_DeleteExpect.Size = new Size(200, 30);
+            this.Pnl_DeleteExpect.Size = new Size(200, 33);
             // 
             // FN_ZHFNLT
             // 
@@ -3114,7 +3115,7 @@ namespace IntelligentPlanning
             // 
             // Ckb_SaveLog
             // 
-            this.Ckb_SaveLog.Location = new Point(515, 5);
+            this.Ckb_SaveLog.Location = new Point(515, 35);
             this.Ckb_SaveLog.Name = "Ckb_SaveLog";
             this.Ckb_SaveLog.Size = new Size(80, 24);
             this.Ckb_SaveLog.Text = "保存日志";
@@ -3200,21 +3201,21 @@ namespace IntelligentPlanning
             // 
             // Lbl_DQYLHTValue
             // 
-            this.Lbl_DQYLHTValue.Location = new Point(305, 33);
+            this.Lbl_DQYLHTValue.Location = new Point(57, 61);
             this.Lbl_DQYLHTValue.AutoSize = true;
             this.Lbl_DQYLHTValue.Name = "Lbl_DQYLHTValue";
             this.Lbl_DQYLHTValue.Text = "0";
             // 
             // Lbl_DQYLHTKey
             // 
-            this.Lbl_DQYLHTKey.Location = new Point(253, 33);
+            this.Lbl_DQYLHTKey.Location = new Point(5, 61);
             this.Lbl_DQYLHTKey.AutoSize = true;
             this.Lbl_DQYLHTKey.Name = "Lbl_DQYLHTKey";
             this.Lbl_DQYLHTKey.Text = "次数：";
             // 
             // Ckb_DQYLHT
             // 
-            this.Ckb_DQYLHT.Location = new Point(83, 33);
+            this.Ckb_DQYLHT.Location = new Point(331, 33);
             this.Ckb_DQYLHT.Name = "Ckb_DQYLHT";
             this.Ckb_DQYLHT.Size = new Size(80, 24);
             this.Ckb_DQYLHT.Text = "当期盈利回头";
@@ -3222,27 +3223,27 @@ namespace IntelligentPlanning
             // 
             // Txt_DQYLHT
             // 
-            this.Txt_DQYLHT.Location = new Point(168, 33);
+            this.Txt_DQYLHT.Location = new Point(416, 33);
             this.Txt_DQYLHT.Name = "Txt_DQYLHT";
             this.Txt_DQYLHT.Size = new Size(80, 23);
             // 
             // Lbl_BDHTValue
             // 
-            this.Lbl_BDHTValue.Location = new Point(716, 33);
+            this.Lbl_BDHTValue.Location = new Point(468, 61);
             this.Lbl_BDHTValue.AutoSize = true;
             this.Lbl_BDHTValue.Name = "Lbl_BDHTValue";
             this.Lbl_BDHTValue.Text = "0";
             // 
             // Lbl_BDHTKey
             // 
-            this.Lbl_BDHTKey.Location = new Point(664, 33);
+            this.Lbl_BDHTKey.Location = new Point(416, 61);
             this.Lbl_BDHTKey.AutoSize = true;
             this.Lbl_BDHTKey.Name = "Lbl_BDHTKey";
             this.Lbl_BDHTKey.Text = "次数：";
             // 
             // Ckb_BDHT
             // 
-            this.Ckb_BDHT.Location = new Point(579, 33);
+            this.Ckb_BDHT.Location = new Point(331, 61);
             this.Ckb_BDHT.Name = "Ckb_BDHT";
             this.Ckb_BDHT.Size = new Size(80, 24);
             this.Ckb_BDHT.Text = "不倒回头";
@@ -3250,21 +3251,21 @@ namespace IntelligentPlanning
             // 
             // Lbl_DFNYLHTValue
             // 
-            this.Lbl_DFNYLHTValue.Location = new Point(553, 33);
+            this.Lbl_DFNYLHTValue.Location = new Point(305, 61);
             this.Lbl_DFNYLHTValue.AutoSize = true;
             this.Lbl_DFNYLHTValue.Name = "Lbl_DFNYLHTValue";
             this.Lbl_DFNYLHTValue.Text = "0";
             // 
             // Lbl_DFNYLHTKey
             // 
-            this.Lbl_DFNYLHTKey.Location = new Point(501, 33);
+            this.Lbl_DFNYLHTKey.Location = new Point(253, 61);
             this.Lbl_DFNYLHTKey.AutoSize = true;
             this.Lbl_DFNYLHTKey.Name = "Lbl_DFNYLHTKey";
             this.Lbl_DFNYLHTKey.Text = "次数：";
             // 
             // Ckb_DFNYLHT
             // 
-            this.Ckb_DFNYLHT.Location = new Point(331, 33);
+            this.Ckb_DFNYLHT.Location = new Point(83, 61);
             this.Ckb_DFNYLHT.Name = "Ckb_DFNYLHT";
             this.Ckb_DFNYLHT.Size = new Size(80, 24);
             this.Ckb_DFNYLHT.Text = "单方案盈利回头";
@@ -3272,13 +3273,13 @@ namespace IntelligentPlanning
             // 
             // Txt_DFNYLHT
             // 
-            this.Txt_DFNYLHT.Location = new Point(416, 33);
+            this.Txt_DFNYLHT.Location = new Point(168, 61);
             this.Txt_DFNYLHT.Name = "Txt_DFNYLHT";
             this.Txt_DFNYLHT.Size = new Size(80, 23);
             // 
             // Ckb_BQKJ
             // 
-            this.Ckb_BQKJ.Location = new Point(600, 5);
+            this.Ckb_BQKJ.Location = new Point(600, 35);
             this.Ckb_BQKJ.Name = "Ckb_BQKJ";
             this.Ckb_BQKJ.Size = new Size(80, 24);
             this.Ckb_BQKJ.Text = "智能编辑";
@@ -3286,7 +3287,7 @@ namespace IntelligentPlanning
             // 
             // Ckb_DownMore1
             // 
-            this.Ckb_DownMore1.Location = new Point(231, 33);
+            this.Ckb_DownMore1.Location = new Point(231, 34);
             this.Ckb_DownMore1.Name = "Ckb_DownMore1";
             this.Ckb_DownMore1.Size = new Size(80, 24);
             this.Ckb_DownMore1.Text = "下载";
@@ -3302,7 +3303,7 @@ namespace IntelligentPlanning
             // 
             // Ckb_MultiDevice
             // 
-            this.Ckb_MultiDevice.Location = new Point(685, 5);
+            this.Ckb_MultiDevice.Location = new Point(685, 35);
             this.Ckb_MultiDevice.Name = "Ckb_MultiDevice";
             this.Ckb_MultiDevice.Size = new Size(80, 24);
             this.Ckb_MultiDevice.Text = "多窗口投注";
@@ -3358,14 +3359,14 @@ namespace IntelligentPlanning
             // 
             this.gb_currency.Controls.Add(this.rb_currency_rmb);
             this.gb_currency.Controls.Add(this.rb_currency_usd);
-            this.gb_currency.Location = new Point(116, 33);
+            this.gb_currency.Location = new Point(116, 34);
             this.gb_currency.Name = "gb_currency";
-            this.gb_currency.Size = new Size(140, 44);
+            this.gb_currency.Size = new Size(180, 50);
             this.gb_currency.Text = "结算币种";
             // 
             // rb_currency_usd
             // 
-            this.rb_currency_usd.Location = new Point(5, 33);
+            this.rb_currency_usd.Location = new Point(90, 18);
             this.rb_currency_usd.Name = "rb_currency_usd";
             this.rb_currency_usd.Size = new Size(80, 24);
             this.rb_currency_usd.Text = "美元";
@@ -3373,7 +3374,7 @@ namespace IntelligentPlanning
             // 
             // rb_currency_rmb
             // 
-            this.rb_currency_rmb.Location = new Point(5, 5);
+            this.rb_currency_rmb.Location = new Point(5, 18);
             this.rb_currency_rmb.Name = "rb_currency_rmb";
             this.rb_currency_rmb.Size = new Size(80, 24);
             this.rb_currency_rmb.Text = "人民币";
@@ -3381,7 +3382,7 @@ namespace IntelligentPlanning
             // 
             // Nm_fixSec
             // 
-            this.Nm_fixSec.Location = new Point(770, 5);
+            this.Nm_fixSec.Location = new Point(770, 35);
             this.Nm_fixSec.Name = "Nm_fixSec";
             this.Nm_fixSec.Size = new Size(60, 23);
             this.Nm_fixSec.Minimum = new decimal(new int[] {60, 0, 0, -2147483648});
