@@ -504,7 +504,7 @@ namespace IntelligentPlanning
             this.Pnl_DataTop.Controls.Add(this.Ckb_HMBG);
             this.Pnl_DataTop.Dock = DockStyle.Top;
             this.Pnl_DataTop.Name = "Pnl_DataTop";
-            this.Pnl_DataTop.Size = new Size(200, 268);
+            this.Pnl_DataTop.Size = new Size(200, 296);
             // 
             // Lbl_BankBalanceValue
             // 
@@ -681,7 +681,7 @@ namespace IntelligentPlanning
             this.Pnl_BetsInfoTop2.Controls.Add(this.Lbl_BetsValue);
             this.Pnl_BetsInfoTop2.Dock = DockStyle.Top;
             this.Pnl_BetsInfoTop2.Name = "Pnl_BetsInfoTop2";
-            this.Pnl_BetsInfoTop2.Size = new Size(200, 60);
+            this.Pnl_BetsInfoTop2.Size = new Size(200, 61);
             // 
             // Btn_Bets
             // 
@@ -877,7 +877,7 @@ namespace IntelligentPlanning
             // 
             // Lbl_BetsValue
             // 
-            this.Lbl_BetsValue.Location = new Point(243, 5);
+            this.Lbl_BetsValue.Location = new Point(165, 33);
             this.Lbl_BetsValue.AutoSize = true;
             this.Lbl_BetsValue.Name = "Lbl_BetsValue";
             this.Lbl_BetsValue.Text = "无";
@@ -1148,14 +1148,14 @@ namespace IntelligentPlanning
             // Cbb_LSFN
             // 
             this.Cbb_LSFN.DropDownStyle = ComboBoxStyle.DropDownList;
-            this.Cbb_LSFN.Location = new Point(308, 5);
+            this.Cbb_LSFN.Location = new Point(5, 33);
             this.Cbb_LSFN.Name = "Cbb_LSFN";
             this.Cbb_LSFN.Size = new Size(110, 25);
             this.Cbb_LSFN.SelectedIndexChanged += new EventHandler(this.Cbb_LSFN_SelectedIndexChanged);
             // 
             // Lbl_LSFN
             // 
-            this.Lbl_LSFN.Location = new Point(256, 5);
+            this.Lbl_LSFN.Location = new Point(295, 5);
             this.Lbl_LSFN.AutoSize = true;
             this.Lbl_LSFN.Name = "Lbl_LSFN";
             this.Lbl_LSFN.Text = "方案：";
@@ -1350,7 +1350,7 @@ namespace IntelligentPlanning
             // 
             // Lbl_TJFN
             // 
-            this.Lbl_TJFN.Location = new Point(83, 5);
+            this.Lbl_TJFN.Location = new Point(122, 5);
             this.Lbl_TJFN.AutoSize = true;
             this.Lbl_TJFN.Name = "Lbl_TJFN";
             this.Lbl_TJFN.Text = "方案：";
@@ -1358,7 +1358,7 @@ namespace IntelligentPlanning
             // Cbb_TJFN
             // 
             this.Cbb_TJFN.DropDownStyle = ComboBoxStyle.DropDownList;
-            this.Cbb_TJFN.Location = new Point(135, 5);
+            this.Cbb_TJFN.Location = new Point(174, 5);
             this.Cbb_TJFN.Name = "Cbb_TJFN";
             this.Cbb_TJFN.Size = new Size(110, 25);
             this.Cbb_TJFN.SelectedIndexChanged += new EventHandler(this.Cbb_TJFN_SelectedIndexChanged);
@@ -1372,7 +1372,7 @@ namespace IntelligentPlanning
             // 
             // tjDataLabel
             // 
-            this.tjDataLabel.Location = new Point(328, 5);
+            this.tjDataLabel.Location = new Point(406, 5);
             this.tjDataLabel.AutoSize = true;
             this.tjDataLabel.Name = "tjDataLabel";
             this.tjDataLabel.Text = "奖金：";
@@ -1725,42 +1725,42 @@ namespace IntelligentPlanning
             // 
             // Lbl_ZQLValue
             // 
-            this.Lbl_ZQLValue.Location = new Point(460, 33);
+            this.Lbl_ZQLValue.Location = new Point(499, 33);
             this.Lbl_ZQLValue.AutoSize = true;
             this.Lbl_ZQLValue.Name = "Lbl_ZQLValue";
             this.Lbl_ZQLValue.Text = "0";
             // 
             // Lbl_ZQLKey
             // 
-            this.Lbl_ZQLKey.Location = new Point(395, 33);
+            this.Lbl_ZQLKey.Location = new Point(434, 33);
             this.Lbl_ZQLKey.AutoSize = true;
             this.Lbl_ZQLKey.Name = "Lbl_ZQLKey";
             this.Lbl_ZQLKey.Text = "准确率：";
             // 
             // Lbl_LGMaxValue
             // 
-            this.Lbl_LGMaxValue.Location = new Point(369, 33);
+            this.Lbl_LGMaxValue.Location = new Point(408, 33);
             this.Lbl_LGMaxValue.AutoSize = true;
             this.Lbl_LGMaxValue.Name = "Lbl_LGMaxValue";
             this.Lbl_LGMaxValue.Text = "0";
             // 
             // Lbl_LGMaxKey
             // 
-            this.Lbl_LGMaxKey.Location = new Point(291, 33);
+            this.Lbl_LGMaxKey.Location = new Point(330, 33);
             this.Lbl_LGMaxKey.AutoSize = true;
             this.Lbl_LGMaxKey.Name = "Lbl_LGMaxKey";
             this.Lbl_LGMaxKey.Text = "最大连挂：";
             // 
             // Lbl_LZMaxValue
             // 
-            this.Lbl_LZMaxValue.Location = new Point(265, 33);
+            this.Lbl_LZMaxValue.Location = new Point(304, 33);
             this.Lbl_LZMaxValue.AutoSize = true;
             this.Lbl_LZMaxValue.Name = "Lbl_LZMaxValue";
             this.Lbl_LZMaxValue.Text = "0";
             // 
             // Lbl_LZMaxKey
             // 
-            this.Lbl_LZMaxKey.Location = new Point(187, 33);
+            this.Lbl_LZMaxKey.Location = new Point(226, 33);
             this.Lbl_LZMaxKey.AutoSize = true;
             this.Lbl_LZMaxKey.Name = "Lbl_LZMaxKey";
             this.Lbl_LZMaxKey.Text = "最大连中：";
@@ -1778,7 +1778,7 @@ namespace IntelligentPlanning
             // 
             // Lbl_TJPlayValue
             // 
-            this.Lbl_TJPlayValue.Location = new Point(302, 5);
+            this.Lbl_TJPlayValue.Location = new Point(341, 5);
             this.Lbl_TJPlayValue.AutoSize = true;
             this.Lbl_TJPlayValue.Name = "Lbl_TJPlayValue";
             this.Lbl_TJPlayValue.Visible = false;
@@ -1805,7 +1805,7 @@ namespace IntelligentPlanning
             // 
             // Lbl_TJPlayKey
             // 
-            this.Lbl_TJPlayKey.Location = new Point(250, 5);
+            this.Lbl_TJPlayKey.Location = new Point(289, 5);
             this.Lbl_TJPlayKey.AutoSize = true;
             this.Lbl_TJPlayKey.Name = "Lbl_TJPlayKey";
             this.Lbl_TJPlayKey.Text = "玩法：";
@@ -1877,14 +1877,14 @@ namespace IntelligentPlanning
             // 
             // Lbl_LSPlayKey
             // 
-            this.Lbl_LSPlayKey.Location = new Point(5, 34);
+            this.Lbl_LSPlayKey.Location = new Point(120, 33);
             this.Lbl_LSPlayKey.AutoSize = true;
             this.Lbl_LSPlayKey.Name = "Lbl_LSPlayKey";
             this.Lbl_LSPlayKey.Text = "玩法：";
             // 
             // Lbl_LSPlayValue
             // 
-            this.Lbl_LSPlayValue.Location = new Point(57, 34);
+            this.Lbl_LSPlayValue.Location = new Point(172, 33);
             this.Lbl_LSPlayValue.AutoSize = true;
             this.Lbl_LSPlayValue.Name = "Lbl_LSPlayValue";
             this.Lbl_LSPlayValue.Visible = false;
@@ -2099,7 +2099,7 @@ namespace IntelligentPlanning
             this.Pnl_PlanListBottom.Controls.Add(this.Lbl_BetsHint);
             this.Pnl_PlanListBottom.Dock = DockStyle.Bottom;
             this.Pnl_PlanListBottom.Name = "Pnl_PlanListBottom";
-            this.Pnl_PlanListBottom.Size = new Size(200, 33);
+            this.Pnl_PlanListBottom.Size = new Size(200, 61);
             // 
             // Ckb_DeleteExpect
             // 
@@ -2186,7 +2186,7 @@ namespace IntelligentPlanning
             // 
             // Lbl_BetsHint
             // 
-            this.Lbl_BetsHint.Location = new Point(345, 5);
+            this.Lbl_BetsHint.Location = new Point(5, 33);
             this.Lbl_BetsHint.AutoSize = true;
             this.Lbl_BetsHint.Name = "Lbl_BetsHint";
             // 
@@ -2197,7 +2197,7 @@ namespace IntelligentPlanning
             this.Pnl_CurrentExpect.Controls.Add(this.Lbl_NextTime);
             this.Pnl_CurrentExpect.Dock = DockStyle.Top;
             this.Pnl_CurrentExpect.Name = "Pnl_CurrentExpect";
-            this.Pnl_CurrentExpect.Size = new Size(200, 33);
+            this.Pnl_CurrentExpect.Size = new Size(200, 61);
             // 
             // currentCodePanel
             // 
@@ -2211,7 +2211,7 @@ namespace IntelligentPlanning
             // 
             // Lbl_CurrentCode2
             // 
-            this.Lbl_CurrentCode2.Location = new Point(31, 5);
+            this.Lbl_CurrentCode2.Location = new Point(70, 5);
             this.Lbl_CurrentCode2.AutoSize = true;
             this.Lbl_CurrentCode2.Name = "Lbl_CurrentCode2";
             // 
@@ -2223,19 +2223,19 @@ namespace IntelligentPlanning
             // 
             // Lbl_CurrentCode5
             // 
-            this.Lbl_CurrentCode5.Location = new Point(109, 5);
+            this.Lbl_CurrentCode5.Location = new Point(265, 5);
             this.Lbl_CurrentCode5.AutoSize = true;
             this.Lbl_CurrentCode5.Name = "Lbl_CurrentCode5";
             // 
             // Lbl_CurrentCode4
             // 
-            this.Lbl_CurrentCode4.Location = new Point(83, 5);
+            this.Lbl_CurrentCode4.Location = new Point(200, 5);
             this.Lbl_CurrentCode4.AutoSize = true;
             this.Lbl_CurrentCode4.Name = "Lbl_CurrentCode4";
             // 
             // Lbl_CurrentCode3
             // 
-            this.Lbl_CurrentCode3.Location = new Point(57, 5);
+            this.Lbl_CurrentCode3.Location = new Point(135, 5);
             this.Lbl_CurrentCode3.AutoSize = true;
             this.Lbl_CurrentCode3.Name = "Lbl_CurrentCode3";
             // 
@@ -2258,14 +2258,13 @@ namespace IntelligentPlanning
             // 
             // Lbl_NextExpect
             // 
-            this.Lbl_NextExpect.Location = new Point(135, 5);
+            this.Lbl_NextExpect.Location = new Point(290, 5);
             this.Lbl_NextExpect.AutoSize = true;
             this.Lbl_NextExpect.Name = "Lbl_NextExpect";
-            this.Lbl_NextExpect.Text = "-";
             // 
             // Lbl_NextTime
             // 
-            this.Lbl_NextTime.Location = new Point(161, 5);
+            this.Lbl_NextTime.Location = new Point(5, 33);
             this.Lbl_NextTime.AutoSize = true;
             this.Lbl_NextTime.Name = "Lbl_NextTime";
             this.Lbl_NextTime.Text = "00:00:00";
@@ -2275,7 +2274,6 @@ namespace IntelligentPlanning
             this.Lbl_CurrentExpect.Location = new Point(5, 5);
             this.Lbl_CurrentExpect.AutoSize = true;
             this.Lbl_CurrentExpect.Name = "Lbl_CurrentExpect";
-            this.Lbl_CurrentExpect.Text = "第 - 期开奖号码";
             // 
             // Ckb_DeleteLine
             // 
@@ -2591,7 +2589,7 @@ namespace IntelligentPlanning
             this.Pnl_BetsType.Controls.Add(this.Lbl_ShareBetsHint);
             this.Pnl_BetsType.Dock = DockStyle.Top;
             this.Pnl_BetsType.Name = "Pnl_BetsType";
-            this.Pnl_BetsType.Size = new Size(200, 60);
+            this.Pnl_BetsType.Size = new Size(200, 61);
             this.Pnl_BetsType.Visible = false;
             // 
             // Rdb_ShareBets
@@ -2619,7 +2617,7 @@ namespace IntelligentPlanning
             // 
             // Lbl_ShareBetsHint
             // 
-            this.Lbl_ShareBetsHint.Location = new Point(260, 5);
+            this.Lbl_ShareBetsHint.Location = new Point(5, 33);
             this.Lbl_ShareBetsHint.AutoSize = true;
             this.Lbl_ShareBetsHint.Name = "Lbl_ShareBetsHint";
             // 
@@ -2857,7 +2855,7 @@ namespace IntelligentPlanning
             // 
             // Ckb_XYPT
             // 
-            this.Ckb_XYPT.Location = new Point(5, 88);
+            this.Ckb_XYPT.Location = new Point(190, 62);
             this.Ckb_XYPT.Name = "Ckb_XYPT";
             this.Ckb_XYPT.Size = new Size(80, 24);
             this.Ckb_XYPT.Text = "信用平台";
@@ -2872,11 +2870,11 @@ namespace IntelligentPlanning
             this.Pnl_Expect.Controls.Add(this.Pnl_CurrentExpect);
             this.Pnl_Expect.Dock = DockStyle.Left;
             this.Pnl_Expect.Name = "Pnl_Expect";
-            this.Pnl_Expect.Size = new Size(460, 200);
+            this.Pnl_Expect.Size = new Size(560, 200);
             // 
             // Ckb_HMBG
             // 
-            this.Ckb_HMBG.Location = new Point(90, 88);
+            this.Ckb_HMBG.Location = new Point(5, 116);
             this.Ckb_HMBG.Name = "Ckb_HMBG";
             this.Ckb_HMBG.Size = new Size(80, 24);
             this.Ckb_HMBG.Text = "号码表格";
@@ -3359,7 +3357,7 @@ namespace IntelligentPlanning
             // 
             this.gb_currency.Controls.Add(this.rb_currency_rmb);
             this.gb_currency.Controls.Add(this.rb_currency_usd);
-            this.gb_currency.Location = new Point(116, 34);
+            this.gb_currency.Location = new Point(5, 62);
             this.gb_currency.Name = "gb_currency";
             this.gb_currency.Size = new Size(180, 50);
             this.gb_currency.Text = "结算币种";
