@@ -61,6 +61,10 @@ namespace IntelligentPlanning.Tests
                                 // Selecting a page runs the tab handler, which records its title.
                                 tabs.SelectedTab = Field<TabPage>(window, "Tap_Scheme");
                                 state["tabRefresh"] = (Field<string>(window, "LastTitle") == tabs.SelectedTab.Text).ToString();
+                                // With 关闭最小化 ticked, closing only hides the window to the tray.
+                                Field<CheckBox>(window, "Ckb_CloseMin").Checked = true;
+                                window.Close();
+                                state["closeToTray"] = (!window.IsDisposed && !window.Visible).ToString();
                             }
                             catch (Exception ex)
                             {
@@ -168,6 +172,7 @@ namespace IntelligentPlanning.Tests
                 Assert.Contains(page, state["pages"].Split(','));
             Assert.Equal("Tap_TrendView,Tap_BTCount,Tap_BTFN,Tap_TBCount,Tap_HJFG,Tap_ShrinkEX,Tap_ShrinkSX,Tap_Setting", state["allPages"]);
             Assert.Equal("True", state["tabRefresh"]);
+            Assert.Equal("True", state["closeToTray"]);
         }
 
         [Fact]
