@@ -115,11 +115,14 @@ namespace IntelligentPlanning
         }
 
         /// <summary>
-        /// The plan grid shows one view row per plan, in PlanList order.
+        /// The plan grid shows one view row per plan: in the order they were placed, or newest
+        /// first when 倒序 (Ckb_BetsSort) is ticked.
         /// </summary>
         public void RefreshPlanView(ConfigurationStatus.AutoBets autoBets)
         {
             autoBets.PlanViewList = new List<ConfigurationStatus.SCPlan>(autoBets.PlanList);
+            if (Ckb_BetsSort.Checked)
+                autoBets.PlanViewList.Reverse();
         }
 
         /// <summary>
