@@ -241,12 +241,13 @@ namespace IntelligentPlanning
                         // default.
                         if (lz != 0) viewData.LZExpect = lz.ToString(); else if (lg != 0) viewData.LGExpect = lg.ToString();
                         // Finds the newest hit and reports the miss run just before it, plus one.
-                        // The counts 0, 2, 0, 1 give PerExpect 3.
+                        // The counts 0, 2, 0, 1 give PerExpect 3; a hit with nothing before it
+                        // gives none.
                         for (int i1 = ecList.Count - 1; i1 >= 0; i1--)
                         {
                             ConfigurationStatus.ExpectCount ec = ecList[i1];
                             if (ec.Count != 0) continue;
-                            viewData.PerExpect = (ecList[i1 - 1].Count + 1).ToString(); break;
+                            if (i1 > 0) viewData.PerExpect = (ecList[i1 - 1].Count + 1).ToString(); break;
                         }
                         // LX is the length of the hit run just before the newest miss entry. The
                         // counts 0, 2, 0, 1 give 1, and the counts 0, 0, 3 give 2.

@@ -111,7 +111,7 @@ namespace IntelligentPlanning
 					date = DateTime.ParseExact(s, "yyyyMMdd", null);
 					date = date.AddMinutes(value);
 				}
-				if (date >= startDate && date <= endDate)
+				if (date.Date >= startDate && date.Date <= endDate)
 				{
 					if (tjData.TimeSelect)
 					{
