@@ -210,5 +210,51 @@ namespace IntelligentPlanning.Tests
             Assert.Contains("0", today[1]);
             Assert.Contains("属于组合方案类型，无法计算", result[2]);
         }
+
+        public static string Backtest(AutoBetsWindow w)
+        {
+            StatsRunner.WaitFor(() => AppState.OpenDataList.Count == 10);
+            DataGridView days = StatsRunner.Get<DataGridView>(w, "Egv_TJDataList1"), draws = StatsRunner.Get<DataGridView>(w, "Egv_TJDataList2");
+            DateTimePicker from = StatsRunner.Get<DateTimePicker>(w, "Dtp_TJDataRange1"), to = StatsRunner.Get<DateTimePicker>(w, "Dtp_TJDataRange2");
+            // With no scheme to choose the run is refused.
+            StatsRunner.Get<ComboBox>(w, "Cbb_TJFN").Items.Clear();
+            Run(w, "Btn_TJRefresh");
+            StatsRunner.Call(w, "LoadTJFNList");
+            Pick(w, "Cbb_TJFN", "LSDM");
+            StatsRunner.Get<TextBox>(w, "Txt_TJPrize").Text = "19.5";
+            StatsRunner.Get<CheckBox>(w, "Ckb_TJReset").Checked = true;
+            from.Value = Day1;
+            to.Value = Day2;
+            Run(w, "Btn_TJRefresh");
+            List<string> result = Enumerable.Range(0, days.RowCount).Select(i => Row(days, i)).ToList();
+            result.Add(draws.RowCount + ":" + Row(draws, 0));
+            // The 2nd 炸 of yesterday is the 3rd draw from the bottom.
+            days.Rows[0].Selected = true;
+            StatsRunner.Get<NumericUpDown>(w, "Nm_TJFindXS").Value = 2;
+            result.Add(string.Join(",", draws.SelectedCells.Cast<DataGridViewCell>().Select(c => c.RowIndex).Distinct()));
+            // A range that ends before it starts holds no draw.
+            from.Value = Day2;
+            to.Value = Day1;
+            Run(w, "Btn_TJRefresh");
+            result.Add(days.RowCount + ":" + Row(days, 0));
+            result.Add(string.Join(";", StatsRunner.Messages));
+            return string.Join("#", result);
+        }
+
+        [Fact]
+        public void BacktestDailyTotals()
+        {
+            string[] result = StartWithDraws("Backtest").Split('#');
+            // 4 draws yesterday (1 hit, 3 misses), 5 today (4 hits): 5 notes of 2 元 a draw, a hit pays
+            // 19.5. Each miss is a 炸, as the progression has one step.
+            Assert.StartsWith(Day1.ToString("yyyy-MM-dd") + ",4,1,3,9.500,-20.500,40.000,-20.500,3,3,0|", result[0]);
+            Assert.StartsWith(Day2.ToString("yyyy-MM-dd") + ",5,4,1,28.000,0,50.000,28.000,1,1,", result[1]);
+            Assert.StartsWith("合计,5,4,3,28.000,-20.500,90.000,7.500,3,3,", result[2]);
+            Assert.StartsWith("9:" + Day2.ToString("yyyy-MM-dd") + ",00:00,", result[3]);
+            Assert.EndsWith(",中,0,9.500,28.000,28.000", result[3]);
+            Assert.Equal("6", result[4]);
+            Assert.Equal("1:合计,0,0,0,0,0,0,0,0,0,", result[5]);
+            Assert.Equal("请选择一个方案进行统计！", result[6]);
+        }
     }
 }
