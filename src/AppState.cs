@@ -66,7 +66,6 @@ public static partial class AppState
     public static Dictionary<string, string> PlatformLotteryCodes = new Dictionary<string, string>();
     public static List<string> SelectedPlatformNames = new List<string>();
     public static List<string> OfficialLotteryNames = new List<string>();
-    public static List<string> ImportedCXGData = new List<string>();
     public static MNYZ MnyzState;
     public static MNYZ SimulationInfo { get => MnyzState; set => MnyzState = value; }
     public static MNYZ Simulation { get => MnyzState; set => MnyzState = value; }
@@ -101,10 +100,15 @@ public static partial class AppState
     public static int IoTimeout { get => int_5; set => int_5 = value; }
     public static int DownloadTimeout = 60000;
     public static int ZTTimes = -1, ZTTimesType;
-    public static bool ConfigLoaded, StartupCheck, ExtendedMode, DownloadingHistory, ImportingData, LoadingSilently, LoginRunning, LoginCancelled, ServerDataLoaded, IsShareEnabled, IsRecommendPT, NoDefaultSchemes, IgnoreExpectTimeout, CheckTXFFCRepeat,
+    public static bool ConfigLoaded, StartupCheck, ExtendedMode, LoadingSilently, LoginRunning, LoginCancelled, ServerDataLoaded, IsShareEnabled, IsRecommendPT, NoDefaultSchemes, IgnoreExpectTimeout, CheckTXFFCRepeat,
     FullDownloadDone, FullDownloadRequested, OpenCodesImported, OpenDataRejected, bool_0, bool_1, bool_2, bool_3, bool_9, bool_12, bool_19, bool_20;
     // The window asks for the history download, the draw fetcher does it and clears the request.
     public static bool DownloadMore { get => FullDownloadRequested; set => FullDownloadRequested = value; }
+    // Imported draws go to the fetcher's queue; the window reports the import and the download
+    // once the fetcher has marked them done.
+    public static List<string> ImportedCXGData { get => PendingOpenCodes; set => PendingOpenCodes = value; }
+    public static bool ImportingData { get => OpenCodesImported; set => OpenCodesImported = value; }
+    public static bool DownloadingHistory { get => FullDownloadDone; set => FullDownloadDone = value; }
     public static bool ShareBetsEnabled { get => IsShareEnabled; set => IsShareEnabled = value; }
     // The 虚拟模式 switch (Ckb_MNBets): bool_19, read as SelectMN and IsMNDai.
     public static bool SelectMN { get => bool_19; set => bool_19 = value; }
