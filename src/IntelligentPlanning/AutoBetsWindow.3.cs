@@ -681,6 +681,7 @@ namespace IntelligentPlanning
             InitBTFNTimesGrid();
             RefreshBTFNMainGrid(false, false);
             executionHistory_init();
+            InitToolPages();
         }
 
         /// <summary>
