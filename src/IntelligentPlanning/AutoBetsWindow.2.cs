@@ -206,10 +206,10 @@ namespace IntelligentPlanning
         /// </summary>
         public void SetControlInfoByReg()
         {
-            // The path ends with the window title up to its first capital V. For example, a title
-            // "Tool V2.1" gives the segment "Tool ", and a title without a V uses the whole title.
-            // Changing Text before this call therefore moves where every setting is stored.
-            this.ConfigPath = "software\\GARVERIA\\CXGGJ\\DlgConfig\\" + AppState.AppCnName + "\\" + this.Text.Split('V')[0];
+            // The path ends with the default window title up to its first capital V. For example, a
+            // title "Tool V2.1" gives the segment "Tool ". The app tag, which replaces the title,
+            // does not move where the settings are stored.
+            this.ConfigPath = "software\\GARVERIA\\CXGGJ\\DlgConfig\\" + AppState.AppCnName + "\\" + this.LastSite.Split('V')[0];
             // These controls have their own value or check state saved and restored as a group
             // under ConfigPath. The form itself is included, and adding a control to this list is
             // enough to persist it.

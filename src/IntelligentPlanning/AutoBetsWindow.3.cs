@@ -742,6 +742,10 @@ namespace IntelligentPlanning
                 {
                     RefreshBTFNMainGrid(true, false);
                 }
+                else if (text == Tap_ExecutionHistory.Text)
+                {
+                    AppHelper.SetGridRowCount(egv_ExecutionHistory, AppStatus.ErrorMessage.Count);
+                }
             }
             catch
             { }

@@ -44,7 +44,7 @@ namespace IntelligentPlanning.Tests
             }
         }
 
-        public string Run(string job)
+        public string Run(string job, string appTag)
         {
             string result = null, error = null;
             Thread thread = new Thread(() =>
@@ -64,7 +64,12 @@ namespace IntelligentPlanning.Tests
                     AutoBetsWindow window = new AutoBetsWindow(new string[0]);
                     TextBox appName = Get<TextBox>(window, "Txt_AppName");
                     appName.Text = "-";
-                    appName.TextChanged += (s, e) => AppState.AccountData.Configuration.NoWebLogin = true;
+                    appName.TextChanged += (s, e) =>
+                    {
+                        AppState.AccountData.Configuration.NoWebLogin = true;
+                        if (appTag != null)
+                            appName.Text = appTag;
+                    };
                     Program.MainForm = window;
                     window.Load += (s, e) => window.BeginInvoke(new Action(() =>
                     {
@@ -107,14 +112,14 @@ namespace IntelligentPlanning.Tests
             this.server = server;
         }
 
-        private string Start(string job)
+        private string Start(string job, string appTag = null)
         {
             string bin = Path.GetDirectoryName(new Uri(typeof(StatsJobTests).Assembly.CodeBase).LocalPath);
             AppDomain domain = AppDomain.CreateDomain("stats", null, new AppDomainSetup { ApplicationBase = bin, ConfigurationFile = server.ConfigFile });
             try
             {
                 StatsRunner runner = (StatsRunner)domain.CreateInstanceAndUnwrap(typeof(StatsRunner).Assembly.FullName, typeof(StatsRunner).FullName);
-                return runner.Run(job);
+                return runner.Run(job, appTag);
             }
             finally
             {
@@ -255,6 +260,70 @@ namespace IntelligentPlanning.Tests
             Assert.Equal("6", result[4]);
             Assert.Equal("1:合计,0,0,0,0,0,0,0,0,0,", result[5]);
             Assert.Equal("请选择一个方案进行统计！", result[6]);
+        }
+
+        private static string Pages(AutoBetsWindow w)
+        {
+            return string.Join(",", StatsRunner.Get<TabControl>(w, "Tab_Main").TabPages.Cast<TabPage>().Select(p => p.Name));
+        }
+
+        public static string SaveAndExit(AutoBetsWindow w)
+        {
+            List<string> result = new List<string>();
+            // Two history entries: the page shows the newer one first.
+            AppStatus.AddErrorMessage(new Models.ExecutionHistory { Type = "投注失败", Message = "旧", DateTime = DateTime.Now.AddMinutes(-1) });
+            AppStatus.AddErrorMessage(new Models.ExecutionHistory { Type = "投注失败", Message = "投注失败-余额不足", DateTime = DateTime.Now });
+            TabControl tabs = StatsRunner.Get<TabControl>(w, "Tab_Main");
+            tabs.SelectedTab = StatsRunner.Get<TabPage>(w, "Tap_ExecutionHistory");
+            DataGridView history = StatsRunner.Get<DataGridView>(w, "egv_ExecutionHistory");
+            result.Add(history.RowCount + ":" + Row(history, 0));
+            // 辅助功能: unticking the trend view detaches its page at once.
+            tabs.SelectedTab = StatsRunner.Get<TabPage>(w, "Tap_Setting");
+            StatsRunner.Get<DataGridView>(w, "Egv_ShowTapList").Rows[0].Cells[0].Value = false;
+            result.Add(Pages(w));
+            StatsRunner.Get<TextBox>(w, "Txt_TJPrize").Text = "19.5";
+            StatsRunner.Get<TextBox>(w, "Txt_ID").Text = "test";
+            StatsRunner.Get<TextBox>(w, "Txt_PW").Text = "123456";
+            result.Add(w.ConfigPath + "|" + w.LastError);
+            // Exit from the tray menu, confirmed.
+            StatsRunner.Get<ToolStripMenuItem>(w, "Tsm_Colse").PerformClick();
+            result.Add(w.IsDisposed + ":" + string.Join(";", StatsRunner.Messages));
+            return string.Join("#", result);
+        }
+
+        public static string Restored(AutoBetsWindow w)
+        {
+            return string.Join("#", w.Text, Pages(w), StatsRunner.Get<TextBox>(w, "Txt_TJPrize").Text, StatsRunner.Get<TextBox>(w, "Txt_ID").Text, StatsRunner.Get<TextBox>(w, "Txt_PW").Text);
+        }
+
+        [Fact]
+        public void SettingsHistoryAndCredentialsKeptAcrossExitAndRestart()
+        {
+            string key = @"software\GARVERIA\CXGGJ\DlgConfig\" + AppState.AppCnName;
+            Registry.CurrentUser.DeleteSubKeyTree(key, false);
+            try
+            {
+                string[] saved = Start("SaveAndExit").Split('#');
+                Assert.StartsWith("2:投注失败,投注失败-余额不足,", saved[0]);
+                Assert.DoesNotContain("Tap_TrendView", saved[1]);
+                Assert.Contains("Tap_Setting", saved[1]);
+                Assert.Contains("是否要退出软件？", saved[3]);
+                Assert.StartsWith("True:", saved[3]);
+                string[] path = saved[2].Split('|');
+                // The password is kept encrypted.
+                string stored = (string)Registry.CurrentUser.OpenSubKey(path[0]).GetValue(path[1] + "Txt_PW");
+                Assert.False(string.IsNullOrEmpty(stored));
+                Assert.NotEqual("123456", stored);
+                // The next start, under another app tag, finds them all again.
+                string[] restored = Start("Restored", "新标签").Split('#');
+                Assert.Equal("新标签", restored[0]);
+                Assert.DoesNotContain("Tap_TrendView", restored[1]);
+                Assert.Equal(new[] { "19.5", "test", "123456" }, restored.Skip(2));
+            }
+            finally
+            {
+                Registry.CurrentUser.DeleteSubKeyTree(key, false);
+            }
         }
     }
 }
