@@ -261,7 +261,7 @@ namespace IntelligentPlanning.Tests
 
         private static string Pages(AutoBetsWindow w)
         {
-            return string.Join(",", StatsRunner.Get<TabControl>(w, "Tab_Main").TabPages.Cast<TabPage>().Select(p => p.Name));
+            return string.Join(",", StatsRunner.Get<TabControl>(w, "Tab_Main").TabPages.Cast<TabPage>().Select(p => p.Name + ":" + p.Text));
         }
 
         public static string SaveAndExit(AutoBetsWindow w)
@@ -303,7 +303,8 @@ namespace IntelligentPlanning.Tests
                 string[] saved = Start("SaveAndExit").Split('#');
                 Assert.StartsWith("2:投注失败,投注失败-余额不足,", saved[0]);
                 Assert.DoesNotContain("Tap_TrendView", saved[1]);
-                Assert.Contains("Tap_Setting", saved[1]);
+                // The pages after it are renumbered.
+                Assert.Contains("Tap_Setting:5-软件设置", saved[1]);
                 Assert.Contains("是否要退出软件？", saved[3]);
                 Assert.StartsWith("True:", saved[3]);
                 string[] path = saved[2].Split('|');
