@@ -21,7 +21,8 @@ internal partial class BetCalculator
     /// </summary>
     public static List<string> SplitWithPadding(string text, string separator, int count = -1)
     {
-        List<string> list = text.Split(new string[] { separator }, StringSplitOptions.None).ToList();
+        // An empty text holds no item, so callers' "at least one" checks see an empty list.
+        List<string> list = text == "" ? new List<string>() : text.Split(new string[] { separator }, StringSplitOptions.None).ToList();
         while (list.Count < count)
         {
             list.Add("");
