@@ -369,15 +369,15 @@ internal partial class BetCalculator
     }
 
     /// <summary>
-    /// Asks the update service (the UpdateUrl setting) for the newest version of this application,
-    /// answered as {"version": ...}; a version other than the running one is an update. No answer
-    /// means none.
+    /// Asks the vendor's update service, beside its account service, for the newest version of
+    /// this application, answered as {"version": ...}; a version other than the running one is an
+    /// update. No answer means none.
     /// </summary>
     public static bool IsUpdateAvailable()
     {
         try
         {
-            string text = HttpHelper.GetWebData(AppInfo.Setting("UpdateUrl", "http://127.0.0.1:8080/update") + "?app=" + AppState.scaccountData_0.AppPerName, "");
+            string text = HttpHelper.GetWebData(RandomHelper.GetServiceUrl() + "/update?app=" + AppState.scaccountData_0.AppPerName, "");
             string version = (string)Newtonsoft.Json.Linq.JObject.Parse(text)["version"];
             return !string.IsNullOrEmpty(version) && version != AppState.AppVer;
         }
