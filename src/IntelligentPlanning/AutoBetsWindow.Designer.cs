@@ -1228,7 +1228,7 @@ namespace IntelligentPlanning
             // 
             this.Cbb_BetsEndType.Items.AddRange(new object[] {
             "停止投注",
-            "停止追号"});
+            "停止新增方案"});
             this.Cbb_BetsEndType.DropDownStyle = ComboBoxStyle.DropDownList;
             this.Cbb_BetsEndType.Location = new Point(5, 89);
             this.Cbb_BetsEndType.Name = "Cbb_BetsEndType";
