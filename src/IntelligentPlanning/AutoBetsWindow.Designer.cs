@@ -2773,8 +2773,8 @@ namespace IntelligentPlanning
             // Cbb_ZTTimes
             // 
             this.Cbb_ZTTimes.Items.AddRange(new object[] {
-            "停止投注",
-            "回头"});
+            "回头",
+            "保持最后一轮"});
             this.Cbb_ZTTimes.DropDownStyle = ComboBoxStyle.DropDownList;
             this.Cbb_ZTTimes.Location = new Point(44, 33);
             this.Cbb_ZTTimes.Name = "Cbb_ZTTimes";
