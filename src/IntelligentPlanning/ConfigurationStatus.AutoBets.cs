@@ -6,7 +6,8 @@
  * DailyExpectLimit. The rule counters shown in the status panel are the ones the rules count up:
  * ZTYLHTCount is int_0, ZTCJHTCount int_1, FNZJHTCount int_2, GBQKCKCount int_4, DQYLHTCount int_6,
  * BDHTCount int_7, and the bets counted by int_3 are BetsTimes. The totals are those the latest plan
- * carries (SCPlan.dictionary_0...), plus the gain kept over a 关闭清空重开 restart (GBQKCKGainSave).
+ * carries (SCPlan.dictionary_0...); a 关闭清空重开 restart clears the plans and keeps the gain it
+ * fired at in GBQKCKGainSave.
  */
 using System;
 using System.Collections.Generic;
@@ -271,7 +272,7 @@ namespace IntelligentPlanning
             public double Gain(bool isMN)
             {
                 SCPlan plan = this.GetLastPlan;
-                return this.GBQKCKGainSave + ((plan == null) ? 0.0 : plan.GetTotalFNGain(isMN));
+                return (plan == null) ? 0.0 : plan.GetTotalFNGain(isMN);
             }
 
             public double Money(bool isMN)
@@ -476,13 +477,18 @@ namespace IntelligentPlanning
                     return;
                 }
                 BetsScheme scheme = this.BetsSchemeDic[name];
+                // Only the profit and loss jumps of a 高级倍投 plan read the run gain.
+                bool needGain = scheme.Times.TimesSchemeList.Exists(t => t.IsYLTZ || t.IsKSTZ);
                 foreach (string key in plan.Dictionary_0.Values.SelectMany(keyDic => keyDic.Keys))
                 {
                     bool isWin = !plan.FNAutoIsError(key);
-                    double money = plan.AutoTotalMoney(key, true);
-                    List<string> lines = plan.Dictionary_0[plan.FNName][key];
-                    double prize = isWin ? Convert.ToDouble(lines[0].Split('|')[1]) * plan.AutoTimes(key, true) * Convert.ToInt32(lines[0].Split('|')[4]) : 0.0;
-                    scheme.StepKey(key, isWin, prize - money);
+                    double gain = 0.0;
+                    if (needGain)
+                    {
+                        string[] fields = plan.Dictionary_0[plan.FNName][key][0].Split('|');
+                        gain = (isWin ? Convert.ToDouble(fields[1]) * plan.AutoTimes(key, true) * Convert.ToInt32(fields[4]) : 0.0) - plan.AutoTotalMoney(key, true);
+                    }
+                    scheme.StepKey(key, isWin, gain);
                     scheme.SchemeInfo.FNBaseInfo.CountZuKeyList(key, scheme, isWin);
                     if (isWin && key.Contains("-"))
                     {
@@ -494,8 +500,8 @@ namespace IntelligentPlanning
             /// <summary>
             /// With full, the run starts afresh: stopped, every rule setting cleared (an unticked rule
             /// is then off), schemes rebuilt, counters and saved gains zeroed. While bool_3 is set (关闭
-            /// 清空重开 and 不倒取消 restarting a running account) only the schemes start again and the
-            /// gain is kept. Each pass (full false) clears the pass's error and bet count.
+            /// 清空重开 and 不倒取消 restarting a running account) only the schemes start again; the
+            /// settings and the saved gains stay. Each pass (full false) clears the pass's error and bet count.
             /// </summary>
             public void DefaultOption(bool full)
             {
