@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -92,61 +89,27 @@ namespace IntelligentPlanning.Tests
         }
     }
 
-    /// <summary>
-    /// The stand-in services (stubs/standin.py) on a free port of this machine, and a copy of the
-    /// program's config file pointing the program at them.
-    /// </summary>
-    public class StandInServer : IDisposable
+    public class WindowTests : IClassFixture<StandIn>
     {
-        public readonly string ConfigFile = Path.GetTempFileName();
-        private readonly Process process;
+        private readonly StandIn standIn;
 
-        public StandInServer()
+        public WindowTests(StandIn standIn)
         {
-            string bin = Path.GetDirectoryName(new Uri(typeof(StandInServer).Assembly.CodeBase).LocalPath);
-            string root = bin;
-            while (!File.Exists(Path.Combine(root, "stubs", "standin.py")))
-                root = Path.GetDirectoryName(root);
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            File.WriteAllText(ConfigFile, File.ReadAllText(Path.Combine(bin, "IntelligentPlanning.exe.config")).Replace("127.0.0.1:8080", "127.0.0.1:" + port));
-            process = Process.Start(new ProcessStartInfo("python3", "stubs/standin.py --port " + port) { WorkingDirectory = root, UseShellExecute = false });
-            for (int i = 0; i < 100; i++)
-            {
-                try
-                {
-                    new TcpClient("127.0.0.1", port).Close();
-                    return;
-                }
-                catch (SocketException)
-                {
-                    Thread.Sleep(100);
-                }
-            }
+            this.standIn = standIn;
         }
 
-        public void Dispose()
-        {
-            process.Kill();
-            File.Delete(ConfigFile);
-        }
-    }
-
-    public class WindowTests : IClassFixture<StandInServer>
-    {
-        private readonly StandInServer server;
-
-        public WindowTests(StandInServer server)
-        {
-            this.server = server;
-        }
-
+        /// <summary>
+        /// Starts the window in a domain of its own, with the program's config file pointed at the
+        /// stand-in.
+        /// </summary>
         private Dictionary<string, string> StartWindow(bool noWebLogin)
         {
             string bin = Path.GetDirectoryName(new Uri(typeof(WindowTests).Assembly.CodeBase).LocalPath);
-            AppDomain domain = AppDomain.CreateDomain("window", null, new AppDomainSetup { ApplicationBase = bin, ConfigurationFile = server.ConfigFile });
+            string config = Path.GetTempFileName();
+            File.WriteAllText(config, File.ReadAllText(Path.Combine(bin, "IntelligentPlanning.exe.config"))
+                .Replace("127.0.0.1:8080", "127.0.0.1:" + standIn.Port).Replace("127.0.0.1:8081", "127.0.0.1:" + (standIn.Port + 1))
+                .Replace("127.0.0.1:8082", "127.0.0.1:" + (standIn.Port + 2)));
+            AppDomain domain = AppDomain.CreateDomain("window", null, new AppDomainSetup { ApplicationBase = bin, ConfigurationFile = config });
             try
             {
                 WindowRunner runner = (WindowRunner)domain.CreateInstanceAndUnwrap(typeof(WindowRunner).Assembly.FullName, typeof(WindowRunner).FullName);
@@ -155,6 +118,7 @@ namespace IntelligentPlanning.Tests
             finally
             {
                 AppDomain.Unload(domain);
+                File.Delete(config);
             }
         }
 
