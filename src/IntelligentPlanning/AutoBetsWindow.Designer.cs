@@ -1499,6 +1499,7 @@ namespace IntelligentPlanning
             this.Ckb_ViewTop.Location = new Point(5, 5);
             this.Ckb_ViewTop.Name = "Ckb_ViewTop";
             this.Ckb_ViewTop.Size = new Size(80, 24);
+            this.Ckb_ViewTop.Text = "顶部";
             this.Ckb_ViewTop.Click += new EventHandler(this.Ckb_ViewTop_Click);
             // 
             // Pnl_TJRight3
@@ -3384,6 +3385,7 @@ namespace IntelligentPlanning
             this.Nm_fixSec.Name = "Nm_fixSec";
             this.Nm_fixSec.Size = new Size(60, 23);
             this.Nm_fixSec.Minimum = new decimal(new int[] {60, 0, 0, -2147483648});
+            this.mainToolTip.SetToolTip(this.Nm_fixSec, "开奖时间修正（秒）");
             // 
             // refreshTimer
             // 
