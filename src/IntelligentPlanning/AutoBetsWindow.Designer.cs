@@ -441,7 +441,6 @@ namespace IntelligentPlanning
             this.Pnl_Main.Controls.Add(this.Tab_Main);
             this.Pnl_Main.Controls.Add(this.Pnl_OpenData);
             this.Pnl_Main.Controls.Add(this.Pnl_Info);
-            this.Pnl_Main.Controls.Add(this.Pnl_LTUserInfo);
             this.Pnl_Main.Dock = DockStyle.Fill;
             this.Pnl_Main.Name = "Pnl_Main";
             // 
@@ -862,7 +861,7 @@ namespace IntelligentPlanning
             // 
             // Ckb_PlaySound
             // 
-            this.Ckb_PlaySound.Location = new Point(260, 35);
+            this.Ckb_PlaySound.Location = new Point(260, 38);
             this.Ckb_PlaySound.Name = "Ckb_PlaySound";
             this.Ckb_PlaySound.Size = new Size(80, 24);
             this.Ckb_PlaySound.Text = "提示音";
@@ -1562,23 +1561,12 @@ namespace IntelligentPlanning
             // Pnl_LTUserInfo
             // 
             this.Pnl_LTUserInfo.Controls.Add(this.Pnl_LTUserInfoTop);
-            this.Pnl_LTUserInfo.Controls.Add(this.Ckb_LeftInfo);
-            this.Pnl_LTUserInfo.Controls.Add(this.Ckb_RrfreshPT);
-            this.Pnl_LTUserInfo.Controls.Add(this.Ckb_Data);
-            this.Pnl_LTUserInfo.Controls.Add(this.Ckb_PlaySound);
-            this.Pnl_LTUserInfo.Controls.Add(this.Ckb_OpenHint);
-            this.Pnl_LTUserInfo.Controls.Add(this.Ckb_CloseMin);
-            this.Pnl_LTUserInfo.Controls.Add(this.Ckb_SaveLog);
-            this.Pnl_LTUserInfo.Controls.Add(this.Ckb_BQKJ);
-            this.Pnl_LTUserInfo.Controls.Add(this.Ckb_MultiDevice);
-            this.Pnl_LTUserInfo.Controls.Add(this.Nm_fixSec);
-            this.Pnl_LTUserInfo.Dock = DockStyle.Bottom;
+            this.Pnl_LTUserInfo.Dock = DockStyle.Fill;
             this.Pnl_LTUserInfo.Name = "Pnl_LTUserInfo";
-            this.Pnl_LTUserInfo.Size = new Size(200, 63);
             // 
             // Ckb_RrfreshPT
             // 
-            this.Ckb_RrfreshPT.Location = new Point(90, 35);
+            this.Ckb_RrfreshPT.Location = new Point(90, 38);
             this.Ckb_RrfreshPT.Name = "Ckb_RrfreshPT";
             this.Ckb_RrfreshPT.Size = new Size(80, 24);
             this.Ckb_RrfreshPT.Text = "平台线路";
@@ -1587,7 +1575,7 @@ namespace IntelligentPlanning
             // 
             // Ckb_LeftInfo
             // 
-            this.Ckb_LeftInfo.Location = new Point(5, 35);
+            this.Ckb_LeftInfo.Location = new Point(5, 38);
             this.Ckb_LeftInfo.Name = "Ckb_LeftInfo";
             this.Ckb_LeftInfo.Size = new Size(80, 24);
             this.Ckb_LeftInfo.Text = "左侧信息";
@@ -1600,8 +1588,9 @@ namespace IntelligentPlanning
             this.Pnl_AppName.Controls.Add(this.Txt_AppName);
             this.Pnl_AppName.Controls.Add(this.Ckb_AppName);
             this.Pnl_AppName.Controls.Add(this.Lbl_AppHint);
-            this.Pnl_AppName.Dock = DockStyle.Fill;
+            this.Pnl_AppName.Dock = DockStyle.Top;
             this.Pnl_AppName.Name = "Pnl_AppName";
+            this.Pnl_AppName.Size = new Size(200, 33);
             // 
             // Txt_AppName
             // 
@@ -1618,7 +1607,7 @@ namespace IntelligentPlanning
             // 
             // Ckb_Data
             // 
-            this.Ckb_Data.Location = new Point(175, 35);
+            this.Ckb_Data.Location = new Point(175, 38);
             this.Ckb_Data.Name = "Ckb_Data";
             this.Ckb_Data.Size = new Size(80, 24);
             this.Ckb_Data.Text = "开奖数据";
@@ -1627,7 +1616,7 @@ namespace IntelligentPlanning
             // 
             // Ckb_OpenHint
             // 
-            this.Ckb_OpenHint.Location = new Point(345, 35);
+            this.Ckb_OpenHint.Location = new Point(345, 38);
             this.Ckb_OpenHint.Name = "Ckb_OpenHint";
             this.Ckb_OpenHint.Size = new Size(80, 24);
             this.Ckb_OpenHint.Text = "开奖提示";
@@ -1835,7 +1824,7 @@ namespace IntelligentPlanning
             // 
             // Ckb_CloseMin
             // 
-            this.Ckb_CloseMin.Location = new Point(430, 35);
+            this.Ckb_CloseMin.Location = new Point(430, 38);
             this.Ckb_CloseMin.Name = "Ckb_CloseMin";
             this.Ckb_CloseMin.Size = new Size(80, 24);
             this.Ckb_CloseMin.Text = "关闭最小化";
@@ -2071,9 +2060,19 @@ namespace IntelligentPlanning
             // Pnl_LTUserInfoTop
             // 
             this.Pnl_LTUserInfoTop.Controls.Add(this.Pnl_AppName);
+            this.Pnl_LTUserInfoTop.Controls.Add(this.Ckb_LeftInfo);
+            this.Pnl_LTUserInfoTop.Controls.Add(this.Ckb_RrfreshPT);
+            this.Pnl_LTUserInfoTop.Controls.Add(this.Ckb_Data);
+            this.Pnl_LTUserInfoTop.Controls.Add(this.Ckb_PlaySound);
+            this.Pnl_LTUserInfoTop.Controls.Add(this.Ckb_OpenHint);
+            this.Pnl_LTUserInfoTop.Controls.Add(this.Ckb_CloseMin);
+            this.Pnl_LTUserInfoTop.Controls.Add(this.Ckb_SaveLog);
+            this.Pnl_LTUserInfoTop.Controls.Add(this.Ckb_BQKJ);
+            this.Pnl_LTUserInfoTop.Controls.Add(this.Ckb_MultiDevice);
+            this.Pnl_LTUserInfoTop.Controls.Add(this.Nm_fixSec);
             this.Pnl_LTUserInfoTop.Dock = DockStyle.Top;
             this.Pnl_LTUserInfoTop.Name = "Pnl_LTUserInfoTop";
-            this.Pnl_LTUserInfoTop.Size = new Size(200, 30);
+            this.Pnl_LTUserInfoTop.Size = new Size(200, 66);
             // 
             // Pnl_BetsInfoMNRight
             // 
@@ -2631,6 +2630,7 @@ namespace IntelligentPlanning
             // Pnl_Setting
             // 
             this.Pnl_Setting.Controls.Add(this.Egv_ShowTapList);
+            this.Pnl_Setting.Controls.Add(this.Pnl_LTUserInfo);
             this.Pnl_Setting.Dock = DockStyle.Fill;
             this.Pnl_Setting.Name = "Pnl_Setting";
             // 
@@ -3114,7 +3114,7 @@ namespace IntelligentPlanning
             // 
             // Ckb_SaveLog
             // 
-            this.Ckb_SaveLog.Location = new Point(515, 35);
+            this.Ckb_SaveLog.Location = new Point(515, 38);
             this.Ckb_SaveLog.Name = "Ckb_SaveLog";
             this.Ckb_SaveLog.Size = new Size(80, 24);
             this.Ckb_SaveLog.Text = "保存日志";
@@ -3278,7 +3278,7 @@ namespace IntelligentPlanning
             // 
             // Ckb_BQKJ
             // 
-            this.Ckb_BQKJ.Location = new Point(600, 35);
+            this.Ckb_BQKJ.Location = new Point(600, 38);
             this.Ckb_BQKJ.Name = "Ckb_BQKJ";
             this.Ckb_BQKJ.Size = new Size(80, 24);
             this.Ckb_BQKJ.Text = "智能编辑";
@@ -3302,7 +3302,7 @@ namespace IntelligentPlanning
             // 
             // Ckb_MultiDevice
             // 
-            this.Ckb_MultiDevice.Location = new Point(685, 35);
+            this.Ckb_MultiDevice.Location = new Point(685, 38);
             this.Ckb_MultiDevice.Name = "Ckb_MultiDevice";
             this.Ckb_MultiDevice.Size = new Size(80, 24);
             this.Ckb_MultiDevice.Text = "多窗口投注";
@@ -3381,7 +3381,7 @@ namespace IntelligentPlanning
             // 
             // Nm_fixSec
             // 
-            this.Nm_fixSec.Location = new Point(770, 35);
+            this.Nm_fixSec.Location = new Point(770, 38);
             this.Nm_fixSec.Name = "Nm_fixSec";
             this.Nm_fixSec.Size = new Size(60, 23);
             this.Nm_fixSec.Minimum = new decimal(new int[] {60, 0, 0, -2147483648});
