@@ -1,0 +1,337 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+using static IntelligentPlanning.ConfigurationStatus;
+
+namespace IntelligentPlanning.Tests
+{
+    /// <summary>
+    /// The window as Program builds it (new AutoBetsWindow(args), Application.Run) on an STA thread
+    /// of a domain of its own, behind the licence login (NoWebLogin set by the test). Dialogs are
+    /// answered as a user would: the input box with the next queued answer (or its default), a
+    /// confirmation with yes; their texts are kept in Messages.
+    /// </summary>
+    public class BettingWindow : MarshalByRefObject
+    {
+        public AutoBetsWindow Window;
+        public List<string> Messages = new List<string>();
+        public Queue<string> Answers = new Queue<string>();
+        public bool Confirm = true;
+
+        public override object InitializeLifetimeService() => null;
+
+        public static T Get<T>(object target, string name)
+        {
+            for (Type type = target.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public);
+                if (field != null)
+                    return (T)field.GetValue(target);
+                PropertyInfo property = type.GetProperty(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public);
+                if (property != null)
+                    return (T)property.GetValue(target);
+            }
+            throw new MissingMemberException(target.GetType().Name, name);
+        }
+
+        public static object Call(object target, string name, params object[] args)
+        {
+            return target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(target, args);
+        }
+
+        public void Start()
+        {
+            Exception error = null;
+            ManualResetEvent ready = new ManualResetEvent(false);
+            Thread thread = new Thread(() =>
+            {
+                try
+                {
+                    Application.ThreadException += (s, e) => { Messages.Add(e.Exception.ToString()); };
+                    // The error log on, for the timeout messages; the platform-line key as DES
+                    // takes it (eight bytes, the stand-in pads "PTLINE" with zeros).
+                    AppState.bool_1 = true;
+                    AppInfo.PtKey = "PTLINE\0\0";
+                    Window = new AutoBetsWindow(new string[0]);
+                    TextBox appName = Get<TextBox>(Window, "Txt_AppName");
+                    appName.Text = "-";
+                    appName.TextChanged += (s, e) => AppState.AccountData.Configuration.NoWebLogin = true;
+                    Program.MainForm = Window;
+                    System.Windows.Forms.Timer dialogs = new System.Windows.Forms.Timer { Interval = 50 };
+                    dialogs.Tick += (s, e) => AnswerDialogs();
+                    dialogs.Start();
+                    Window.Shown += (s, e) => ready.Set();
+                    Application.Run(Window);
+                }
+                catch (Exception ex)
+                {
+                    error = ex;
+                    ready.Set();
+                }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
+            thread.Start();
+            if (!ready.WaitOne(120000) || error != null)
+                throw new Exception("the window did not start", error);
+        }
+
+        private void AnswerDialogs()
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+            {
+                if (form is FrmInputBox)
+                {
+                    Messages.Add(string.Join("|", Texts(form)));
+                    if (Answers.Count > 0)
+                        FrmInputBox.OutValue = Answers.Dequeue();
+                    form.DialogResult = DialogResult.Yes;
+                }
+                else if (form is FrmTimesInput)
+                {
+                    // "times,after a hit,after a miss"
+                    string[] step = Answers.Dequeue().Split(',');
+                    Get<NumericUpDown>(form, "Nm_Times").Value = int.Parse(step[0]);
+                    Get<NumericUpDown>(form, "Nm_YesAfter").Value = int.Parse(step[1]);
+                    Get<NumericUpDown>(form, "Nm_NoAfter").Value = int.Parse(step[2]);
+                    Call(form, "Ckb_Ok_Click", null, EventArgs.Empty);
+                }
+                else if (form is FrmMessageBox)
+                {
+                    Messages.Add(string.Join("|", Texts(form)));
+                    Call(form, "Ckb_Ok_Click", null, EventArgs.Empty);
+                    if (!Confirm)
+                        form.DialogResult = DialogResult.No;
+                }
+            }
+        }
+
+        private static IEnumerable<string> Texts(Control control)
+        {
+            foreach (Control child in control.Controls)
+            {
+                if (child is Label && child.Text != "")
+                    yield return child.Text;
+                foreach (string text in Texts(child))
+                    yield return text;
+            }
+        }
+
+        /// <summary>
+        /// Runs a step on the window's thread; the step is a lambda without captures, so it crosses
+        /// into this domain.
+        /// </summary>
+        public string Ui(Func<BettingWindow, string, string> step, string arg = "")
+        {
+            return (string)Window.Invoke(new Func<string>(() => step(this, arg)));
+        }
+
+        /// <summary>
+        /// Waits until the step, run on the window's thread, gives a non-empty answer.
+        /// </summary>
+        public string WaitFor(Func<BettingWindow, string, string> step, string arg = "", int seconds = 60)
+        {
+            for (int i = 0; i < seconds * 10; i++)
+            {
+                string answer = Ui(step, arg);
+                if (!string.IsNullOrEmpty(answer))
+                    return answer;
+                Thread.Sleep(100);
+            }
+            throw new TimeoutException(Ui((w, a) => string.Join("\n", w.Messages.Concat(AppStatus.ErrorMessage.Select(m => m.Message))) + (Directory.Exists(ErrorLogger.LogFolder) ? string.Join("\n", Directory.GetFiles(ErrorLogger.LogFolder).Select(File.ReadAllText)) : "")));
+        }
+    }
+
+    /// <summary>
+    /// The jobs of the 方案, 自动投注 and 高级倍投 pages through the window, betting on the stand-in's
+    /// platform (gdyl, 时时彩 as its lottery 1). Draws reach the window through the draw engine's
+    /// callback (AppState.RefreshListCallback), taken from the stand-in as the platform lists them.
+    /// </summary>
+    public class BettingJobTests : IClassFixture<StandIn>, IDisposable
+    {
+        private readonly StandIn standIn;
+        private readonly AppDomain domain;
+        private readonly BettingWindow w;
+
+        public BettingJobTests(StandIn standIn)
+        {
+            this.standIn = standIn;
+            string bin = Path.GetDirectoryName(new Uri(typeof(BettingJobTests).Assembly.CodeBase).LocalPath);
+            foreach (string folder in new[] { "Scheme", "GJBTScheme", "BetsPlanList", "PTLine" })
+                if (Directory.Exists(Path.Combine(bin, folder)))
+                    Directory.Delete(Path.Combine(bin, folder), true);
+            string config = Path.Combine(bin, "betting.config");
+            string text = File.ReadAllText(Path.Combine(bin, "IntelligentPlanning.exe.config"));
+            for (int i = 0; i < 3; i++)
+                text = text.Replace("127.0.0.1:808" + i, "127.0.0.1:" + (standIn.Port + i));
+            File.WriteAllText(config, text);
+            domain = AppDomain.CreateDomain("betting", null, new AppDomainSetup { ApplicationBase = bin, ConfigurationFile = config });
+            w = (BettingWindow)domain.CreateInstanceAndUnwrap(typeof(BettingWindow).Assembly.FullName, typeof(BettingWindow).FullName);
+            w.Start();
+        }
+
+        public void Dispose()
+        {
+            try
+            {
+                w.Ui((b, a) => { AppState.BackgroundThreads?.StopAll(); b.Window.Dispose(); return ""; });
+            }
+            catch
+            {
+            }
+            AppDomain.Unload(domain);
+        }
+
+        private static string Do(BettingWindow b, string method)
+        {
+            BettingWindow.Call(b.Window, method, null, EventArgs.Empty);
+            return "";
+        }
+
+        /// <summary>
+        /// Chooses 重庆时时彩 and the gdyl platform in the window and logs in there as test/123456,
+        /// then hands the window the stand-in's draws.
+        /// </summary>
+        private void Login()
+        {
+            w.Ui((b, a) =>
+            {
+                ComboBox lottery = BettingWindow.Get<ComboBox>(b.Window, "Cbb_Lottery");
+                lottery.SelectedItem = lottery.Items.Cast<object>().First(x => AppState.ConfigurationState.LotteryDic.Values.Any(l => l.Name == x.ToString() && l.Type == LotteryType.CQSSC));
+                AppState.AccountData.Configuration.LotteryPlatformMapping[LotteryType.CQSSC.ToString()] = "1";
+                ComboBox pt = BettingWindow.Get<ComboBox>(b.Window, "Cbb_LoginPT");
+                pt.SelectedItem = pt.Items.Cast<object>().First(x => x.ToString().ToLower().Contains("gdyl"));
+                PTBase platform = AppState.PrizeService;
+                platform.LineList = new List<string> { a };
+                platform.LoginUrl = a;
+                AppState.AccountData.ID = AppState.AccountData.PTID = platform.UserID = "test";
+                string hint = "";
+                platform.PTLoginStatus = platform.WebLoginMain("test", "123456", ref hint);
+                return hint;
+            }, standIn.Url);
+            Draws();
+        }
+
+        /// <summary>
+        /// The stand-in's latest draws, newest first, given to the window as the draw engine does.
+        /// </summary>
+        private void Draws()
+        {
+            string json = new System.Net.WebClient().UploadString(standIn.Url + "/Bet/GameInfo", "lotteryGameId=1");
+            Newtonsoft.Json.Linq.JObject info = Newtonsoft.Json.Linq.JObject.Parse(json);
+            string lines = string.Join("\n", info["OldIssues"].Select(d => d["GameSerialNumber"] + "\t" + d["GameWinningNumber"].ToString().Replace(",", "")));
+            w.Ui((b, a) =>
+            {
+                List<string> codes = a.Split('\n').ToList();
+                b.Window.Invoke(AppState.RefreshListCallback, codes, LotteryType.CQSSC, codes.Count);
+                return "";
+            }, lines);
+        }
+
+        /// <summary>
+        /// A 固定取码 scheme made on the 方案 page: added, edited (play 定位胆, the multipliers given
+        /// as a 直线倍投 list or a 高级倍投 name), saved and ticked for betting.
+        /// </summary>
+        private void MakeScheme(string name, string plan, string btfn = "")
+        {
+            w.Ui((b, a) =>
+            {
+                string[] args = a.Split('|');
+                BettingWindow.Get<ComboBox>(b.Window, "Cbb_FNCHType").Text = "固定取码";
+                b.Answers.Enqueue(args[0]);
+                Do(b, "Ckb_AddScheme_Click");
+                Do(b, "Ckb_EditScheme_Click");
+                Control editor = BettingWindow.Get<Control>(b.Window, "FN_GDQM");
+                ComboBox playType = BettingWindow.Get<ComboBox>(editor, "Cbb_PlayType");
+                playType.SelectedItem = playType.Items.Cast<object>().First(x => x.ToString() == "定位胆");
+                BettingWindow.Get<ComboBox>(editor, "Cbb_PlayName").SelectedIndex = 0;
+                BettingWindow.Get<TextBox>(editor, "Txt_BTPlan").Text = args[1];
+                BettingWindow.Get<RadioButton>(editor, args[2] == "" ? "Rdb_BTPlan" : "Rdb_BTFN").Checked = true;
+                BettingWindow.Get<ComboBox>(editor, "Cbb_BTFN").Text = args[2];
+                Do(b, "Ckb_SaveScheme_Click");
+                int row = AppState.TJFNList.IndexOf(args[0]);
+                BettingWindow.Call(b.Window, "Egv_SchemeList_CellValuePushed", null, new DataGridViewCellValueEventArgs(0, row) { Value = true });
+                return "";
+            }, name + "|" + plan + "|" + btfn);
+        }
+
+        /// <summary>
+        /// Switches to virtual (虚拟) betting and starts the automatic betting.
+        /// </summary>
+        private void Start(bool virtualBets)
+        {
+            w.Ui((b, a) =>
+            {
+                BettingWindow.Get<CheckBox>(b.Window, "Ckb_MNBets").Checked = a == "True";
+                return Do(b, "Btn_Bets_Click");
+            }, virtualBets.ToString());
+        }
+
+        private static ConfigurationStatus.AutoBets Bets(BettingWindow b)
+        {
+            return BettingWindow.Get<Dictionary<string, ConfigurationStatus.AutoBets>>(b.Window, "AutoBetsByName")["自动投注"];
+        }
+
+        /// <summary>
+        /// Waits for the automatic betting to have count plans, the last one placed.
+        /// </summary>
+        private void WaitForPlans(int count)
+        {
+            w.WaitFor((b, a) => Bets(b).PlanList.Count >= int.Parse(a) ? "ok" : "", count.ToString());
+        }
+
+        /// <summary>
+        /// Hands the window new draws until the plans are settled.
+        /// </summary>
+        private void Settle()
+        {
+            for (int i = 0; i < 30 && w.Ui((b, a) => Bets(b).PlanList.Any(p => p.CheckPlanIsWait()) ? "wait" : "") != ""; i++)
+            {
+                Thread.Sleep(1000);
+                Draws();
+            }
+        }
+
+        [Fact]
+        public void SchemeMadeSavedAndReloaded()
+        {
+            MakeScheme("测试", "1,2,4");
+            string reloaded = w.Ui((b, a) =>
+            {
+                BettingWindow.Call(b.Window, "LoadSchemesFromFolder", BettingWindow.Get<string>(b.Window, "SchemePath"), true);
+                Scheme scheme = AppState.AccountData.SchemeDic["测试"];
+                return scheme.CHType + "|" + scheme.Selected + "|" + scheme.FNBaseInfo.Play + "|" + string.Join(",", scheme.FNBaseInfo.PlanList) + "|" + AppState.TJFNList.Contains("测试");
+            });
+            Assert.Equal("固定取码|True|定位胆定位胆|1,2,4|True", reloaded);
+        }
+
+        [Fact]
+        public void AutoBettingPlacesBetsOnThePlatformAndSettlesThem()
+        {
+            Login();
+            MakeScheme("测试", "1");
+            Start(false);
+            WaitForPlans(1);
+            string balance = w.Ui((b, a) => { AppState.PrizeService.GetAccountsMem(LotteryType.CQSSC, AppState.AccountData); return AppState.AccountData.BankBalance.ToString(); });
+            Assert.True(double.Parse(balance) < 10000, balance);
+            Settle();
+            // 固定取码 bets the first number of the draw before on all five places; each place it
+            // comes up on pays the prize once.
+            string result = w.Ui((b, a) =>
+            {
+                ConfigurationStatus.SCPlan plan = Bets(b).PlanList[0];
+                int index = AppState.OpenDataList.FindIndex(d => d.Expect == plan.CurrentExpect);
+                string number = AppState.OpenDataList[index + 1].CodeList[0];
+                int hits = AppState.OpenDataList[index].CodeList.Count(c => c == number);
+                double gain = Math.Round(hits * plan.Mode - 5 * plan.Money, 4);
+                return plan.State + "|" + (plan.IsWin == (hits > 0)) + "|" + (Math.Abs(plan.Gain - gain) < 0.001) + " " + plan.Gain + " " + gain;
+            });
+            Assert.StartsWith("已开奖|True|True", result);
+        }
+    }
+}
