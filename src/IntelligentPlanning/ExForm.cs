@@ -1,8 +1,8 @@
 /*
  * The base of the program's dialogs (FrmCJEncrypt and the Frm* boxes beside it): a fixed, centred
  * window in 微软雅黑 9pt whose button-style check boxes, gathered in CheckBoxList, are styled on
- * Load. The Add* helpers lay out the controls the small dialogs repeat: labels, text boxes, the
- * styled buttons and the bottom bar with 确定 and 取消.
+ * Load. The Add* helpers lay out the controls the small dialogs repeat: labels, radio buttons, text
+ * boxes, the styled buttons and the bottom bar with 确定 and 取消.
  */
 using System;
 using System.Collections.Generic;
@@ -46,6 +46,20 @@ namespace IntelligentPlanning
             lbl.Text = text;
             parent.Controls.Add(lbl);
             return lbl;
+        }
+
+        /// <summary>
+        /// A radio button on the form itself, at the left margin.
+        /// </summary>
+        protected RadioButton AddRadio(string name, string text, int y)
+        {
+            RadioButton rdb = new RadioButton();
+            rdb.AutoSize = true;
+            rdb.Location = new Point(12, y);
+            rdb.Name = name;
+            rdb.Text = text;
+            this.Controls.Add(rdb);
+            return rdb;
         }
 
         protected TextBox AddTextBox(Control parent, string name, string text, int x, int y, int width)

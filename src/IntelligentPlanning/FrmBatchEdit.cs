@@ -63,17 +63,6 @@ namespace IntelligentPlanning
             this.PerformLayout();
         }
 
-        private RadioButton AddRadio(string name, string text, int y)
-        {
-            RadioButton rdb = new RadioButton();
-            rdb.AutoSize = true;
-            rdb.Location = new Point(12, y);
-            rdb.Name = name;
-            rdb.Text = text;
-            this.Controls.Add(rdb);
-            return rdb;
-        }
-
         private void Ckb_Ok_Click(object sender, EventArgs e)
         {
             string error = "";

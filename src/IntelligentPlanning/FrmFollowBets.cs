@@ -71,17 +71,6 @@ namespace IntelligentPlanning
             return AppHelper.ReadRegistryString(this.configPath, name, defaultValue);
         }
 
-        private RadioButton AddRadio(string name, string text, int y)
-        {
-            RadioButton rdb = new RadioButton();
-            rdb.AutoSize = true;
-            rdb.Location = new Point(12, y);
-            rdb.Name = name;
-            rdb.Text = text;
-            this.Controls.Add(rdb);
-            return rdb;
-        }
-
         private CheckBox AddCheck(string name, string text, int y, bool value)
         {
             CheckBox ckb = new CheckBox();
