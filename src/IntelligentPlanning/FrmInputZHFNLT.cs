@@ -13,7 +13,7 @@ using IntelligentPlanning.CustomControls;
 
 namespace IntelligentPlanning
 {
-    public class FrmInputZHFNLT : Form
+    public class FrmInputZHFNLT : ExForm
     {
         /// <summary>
         /// The group built by the last dialog closed with 确定.
@@ -25,101 +25,58 @@ namespace IntelligentPlanning
         private List<int> idList;
         private ConfigurationStatus.ZHFNLT inValue;
         #region VS代码
-        private Panel Pnl_Bottom;
-        private CheckBox Ckb_Cancel;
-        private CheckBox Ckb_Ok;
-        private Label Lbl_ID;
         private NumericUpDown Nm_ID;
-        private Label Lbl_FN;
         private CheckedListBox Clb_FN;
-        private Label Lbl_ZJ;
         private NumTextBox Txt_ZJ;
-        private Label Lbl_YesAfter;
         private NumericUpDown Nm_YesAfter;
-        private Label Lbl_NoAfter;
         private NumericUpDown Nm_NoAfter;
         private void InitializeComponent()
         {
-            this.Lbl_ID = new System.Windows.Forms.Label();
             this.Nm_ID = new System.Windows.Forms.NumericUpDown();
-            this.Lbl_FN = new System.Windows.Forms.Label();
             this.Clb_FN = new System.Windows.Forms.CheckedListBox();
-            this.Lbl_ZJ = new System.Windows.Forms.Label();
             this.Txt_ZJ = new IntelligentPlanning.CustomControls.NumTextBox();
-            this.Lbl_YesAfter = new System.Windows.Forms.Label();
             this.Nm_YesAfter = new System.Windows.Forms.NumericUpDown();
-            this.Lbl_NoAfter = new System.Windows.Forms.Label();
             this.Nm_NoAfter = new System.Windows.Forms.NumericUpDown();
-            this.Pnl_Bottom = new System.Windows.Forms.Panel();
-            this.Ckb_Ok = new System.Windows.Forms.CheckBox();
-            this.Ckb_Cancel = new System.Windows.Forms.CheckBox();
             ((System.ComponentModel.ISupportInitialize)(this.Nm_ID)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.Nm_YesAfter)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.Nm_NoAfter)).BeginInit();
-            this.Pnl_Bottom.SuspendLayout();
             base.SuspendLayout();
-            this.Lbl_ID.AutoSize = true;
-            this.Lbl_ID.Location = new System.Drawing.Point(10, 15);
-            this.Lbl_ID.Name = "Lbl_ID";
-            this.Lbl_ID.Text = "局数：";
+            this.AutoScaleDimensions = new System.Drawing.SizeF(96f, 96f);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
+            base.ClientSize = new System.Drawing.Size(300, 310);
+            this.AddLabel(this, "局数：", 10, 15);
             this.Nm_ID.Location = new System.Drawing.Point(80, 12);
             this.Nm_ID.Minimum = 1;
             this.Nm_ID.Name = "Nm_ID";
             this.Nm_ID.Size = new System.Drawing.Size(60, 23);
-            this.Lbl_FN.AutoSize = true;
-            this.Lbl_FN.Location = new System.Drawing.Point(10, 45);
-            this.Lbl_FN.Name = "Lbl_FN";
-            this.Lbl_FN.Text = "方案：";
+            this.AddLabel(this, "方案：", 10, 45);
             this.Clb_FN.CheckOnClick = true;
             this.Clb_FN.Location = new System.Drawing.Point(80, 45);
             this.Clb_FN.Name = "Clb_FN";
             this.Clb_FN.Size = new System.Drawing.Size(200, 150);
-            this.Lbl_ZJ.AutoSize = true;
-            this.Lbl_ZJ.Location = new System.Drawing.Point(10, 208);
-            this.Lbl_ZJ.Name = "Lbl_ZJ";
-            this.Lbl_ZJ.Text = "中几=中：";
+            this.AddLabel(this, "中几=中：", 10, 208);
             this.Txt_ZJ.IsIntNum = true;
             this.Txt_ZJ.Location = new System.Drawing.Point(80, 205);
             this.Txt_ZJ.Name = "Txt_ZJ";
             this.Txt_ZJ.Size = new System.Drawing.Size(200, 23);
             this.Txt_ZJ.SkipChar = ",-";
-            this.Lbl_YesAfter.AutoSize = true;
-            this.Lbl_YesAfter.Location = new System.Drawing.Point(10, 240);
-            this.Lbl_YesAfter.Name = "Lbl_YesAfter";
-            this.Lbl_YesAfter.Text = "中后→局：";
+            this.AddLabel(this, "中后→局：", 10, 240);
             this.Nm_YesAfter.Location = new System.Drawing.Point(80, 237);
             this.Nm_YesAfter.Minimum = 1;
             this.Nm_YesAfter.Name = "Nm_YesAfter";
             this.Nm_YesAfter.Size = new System.Drawing.Size(60, 23);
-            this.Lbl_NoAfter.AutoSize = true;
-            this.Lbl_NoAfter.Location = new System.Drawing.Point(150, 240);
-            this.Lbl_NoAfter.Name = "Lbl_NoAfter";
-            this.Lbl_NoAfter.Text = "挂后→局：";
+            this.AddLabel(this, "挂后→局：", 150, 240);
             this.Nm_NoAfter.Location = new System.Drawing.Point(220, 237);
             this.Nm_NoAfter.Minimum = 1;
             this.Nm_NoAfter.Name = "Nm_NoAfter";
             this.Nm_NoAfter.Size = new System.Drawing.Size(60, 23);
-            this.Pnl_Bottom.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.Pnl_Bottom.Controls.Add(this.Ckb_Cancel);
-            this.Pnl_Bottom.Controls.Add(this.Ckb_Ok);
-            this.Pnl_Bottom.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.Pnl_Bottom.Name = "Pnl_Bottom";
-            this.Pnl_Bottom.Size = new System.Drawing.Size(300, 35);
-            FrmInputFN.InitOkCancel(this.Ckb_Ok, this.Ckb_Cancel, 300);
-            this.Ckb_Ok.Click += new System.EventHandler(this.Ckb_Ok_Click);
-            this.AutoScaleDimensions = new System.Drawing.SizeF(96f, 96f);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
-            base.ClientSize = new System.Drawing.Size(300, 310);
-            base.Controls.AddRange(new Control[] { this.Lbl_ID, this.Nm_ID, this.Lbl_FN, this.Clb_FN, this.Lbl_ZJ, this.Txt_ZJ, this.Lbl_YesAfter, this.Nm_YesAfter, this.Lbl_NoAfter, this.Nm_NoAfter, this.Pnl_Bottom });
-            this.Font = new System.Drawing.Font("微软雅黑", 9F);
-            base.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
-            base.MaximizeBox = base.MinimizeBox = false;
+            base.Controls.AddRange(new Control[] { this.Nm_ID, this.Clb_FN, this.Txt_ZJ, this.Nm_YesAfter, this.Nm_NoAfter });
+            this.AddBottom(new EventHandler(this.Ckb_Ok_Click), DialogResult.Cancel);
             base.Name = "FrmInputZHFNLT";
             base.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             ((System.ComponentModel.ISupportInitialize)(this.Nm_ID)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.Nm_YesAfter)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.Nm_NoAfter)).EndInit();
-            this.Pnl_Bottom.ResumeLayout(false);
             base.ResumeLayout(false);
             base.PerformLayout();
         }
