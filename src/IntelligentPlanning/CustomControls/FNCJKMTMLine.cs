@@ -31,14 +31,8 @@ namespace IntelligentPlanning.CustomControls
         protected override bool GetTypeValue(ConfigurationStatus.FNBase pInfo, ref string pError)
         {
             ConfigurationStatus.FNCJKMTM info = (ConfigurationStatus.FNCJKMTM)pInfo;
-            info.KMTMList = GetLines(Txt_KMTMList);
-            if (!info.KMTMList.Exists(t => t.IndexOf('=') > 0))
-            {
-                pError = "至少要输入一组开某投某！";
-                Txt_KMTMList.Focus();
-                return false;
-            }
-            return true;
+            info.KMTMList = GetPairLines(Txt_KMTMList, "至少要输入一组开某投某！", ref pError);
+            return info.KMTMList != null;
         }
 
         private void InitializeComponent()

@@ -45,14 +45,8 @@ namespace IntelligentPlanning.CustomControls
                 return false;
             }
             info.KMQS = System.Convert.ToInt32(Nm_KMQS.Value);
-            info.KMTMList = GetLines(Txt_KMTMList);
-            if (!info.KMTMList.Exists(t => t.IndexOf('=') > 0))
-            {
-                pError = "至少要输入一组开某投某！";
-                Txt_KMTMList.Focus();
-                return false;
-            }
-            return true;
+            info.KMTMList = GetPairLines(Txt_KMTMList, "至少要输入一组开某投某！", ref pError);
+            return info.KMTMList != null;
         }
 
         private void InitializeComponent()

@@ -45,14 +45,8 @@ namespace IntelligentPlanning.CustomControls
                 Nm_LHWZ2.Focus();
                 return false;
             }
-            info.KMTMList = GetLines(Txt_KMTMList);
-            if (!info.KMTMList.Exists(t => t.IndexOf('=') > 0))
-            {
-                pError = "至少要输入一组龙虎开某投某！";
-                Txt_KMTMList.Focus();
-                return false;
-            }
-            return true;
+            info.KMTMList = GetPairLines(Txt_KMTMList, "至少要输入一组龙虎开某投某！", ref pError);
+            return info.KMTMList != null;
         }
 
         private void InitializeComponent()

@@ -253,6 +253,19 @@ namespace IntelligentPlanning.CustomControls
             return result;
         }
 
+        /// <summary>
+        /// The lines of a "开=投" list box, or null with pMessage in pError and the box focused
+        /// when no line holds a pair.
+        /// </summary>
+        protected static List<string> GetPairLines(TextBox pBox, string pMessage, ref string pError)
+        {
+            List<string> result = GetLines(pBox);
+            if (result.Exists(t => t.IndexOf('=') > 0)) return result;
+            pError = pMessage;
+            pBox.Focus();
+            return null;
+        }
+
         protected static void SetLines(TextBox pBox, List<string> pList)
         {
             pBox.Lines = pList.ToArray();
