@@ -179,10 +179,18 @@ namespace IntelligentPlanning
                     error = "【" + name + "】的玩法【" + Play + "】不存在，请重新设置！";
                     return false;
                 }
+                return CheckOwnValue(betsScheme, ref error);
+            }
+
+            /// <summary>
+            /// The type's settings: false with CheckValue's message, after the scheme's name, in error.
+            /// </summary>
+            protected bool CheckOwnValue(BetsScheme betsScheme, ref string error)
+            {
                 string message = CheckValue();
                 if (message != "")
                 {
-                    error = "【" + name + "】" + message;
+                    error = "【" + betsScheme.SchemeInfo.Name + "】" + message;
                     return false;
                 }
                 return true;

@@ -36,13 +36,7 @@ namespace IntelligentPlanning
 
             public override bool CheckCount(BetsScheme betsScheme, ref string error)
             {
-                string message = CheckValue();
-                if (message != "")
-                {
-                    error = "【" + betsScheme.SchemeInfo.Name + "】" + message;
-                    return false;
-                }
-                return CheckMember(GetZHFNNameList(betsScheme), betsScheme, ref error);
+                return CheckOwnValue(betsScheme, ref error) && CheckMember(GetZHFNNameList(betsScheme), betsScheme, ref error);
             }
 
             protected override string CheckValue()

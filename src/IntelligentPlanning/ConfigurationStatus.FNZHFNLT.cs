@@ -54,10 +54,8 @@ namespace IntelligentPlanning
 
             public override bool CheckCount(BetsScheme betsScheme, ref string error)
             {
-                string message = CheckValue();
-                if (message != "")
+                if (!CheckOwnValue(betsScheme, ref error))
                 {
-                    error = "【" + betsScheme.SchemeInfo.Name + "】" + message;
                     return false;
                 }
                 foreach (ZHFNLT group in ZHFNLTValueList)
