@@ -76,23 +76,36 @@ namespace IntelligentPlanning
         protected CheckBox AddButton(Control parent, string name, string text, Image image, int x, int y, EventHandler click)
         {
             CheckBox ckb = new CheckBox();
+            InitButton(ckb, name, text, image, new Point(x, y), new Size(80, 25));
+            if (image == null)
+            {
+                ckb.TextAlign = ContentAlignment.MiddleCenter;
+            }
+            ckb.Click += click;
+            parent.Controls.Add(ckb);
+            this.CheckBoxList.Add(ckb);
+            return ckb;
+        }
+
+        /// <summary>
+        /// Makes a check box a flat push button (AutoCheck off) with its image before the text, as
+        /// the dialogs' buttons and the panels' (CountBase, ShrinkEX, FNLineBase) are drawn.
+        /// </summary>
+        internal static void InitButton(CheckBox ckb, string name, string text, Image image, Point location, Size size)
+        {
             ckb.Appearance = Appearance.Button;
             ckb.AutoCheck = false;
             ckb.FlatAppearance.BorderSize = 0;
             ckb.FlatStyle = FlatStyle.Flat;
             ckb.Image = image;
             ckb.ImageAlign = ContentAlignment.MiddleLeft;
-            ckb.Location = new Point(x, y);
+            ckb.Location = location;
             ckb.Name = name;
-            ckb.Size = new Size(80, 25);
+            ckb.Size = size;
             ckb.Text = text;
-            ckb.TextAlign = (image == null) ? ContentAlignment.MiddleCenter : ContentAlignment.MiddleRight;
+            ckb.TextAlign = ContentAlignment.MiddleRight;
             ckb.TextImageRelation = TextImageRelation.ImageBeforeText;
             ckb.UseVisualStyleBackColor = true;
-            ckb.Click += click;
-            parent.Controls.Add(ckb);
-            this.CheckBoxList.Add(ckb);
-            return ckb;
         }
 
         /// <summary>

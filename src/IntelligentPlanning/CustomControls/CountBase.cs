@@ -143,19 +143,7 @@ namespace IntelligentPlanning.CustomControls
         protected CheckBox AddButton(string name, string text, Image image, EventHandler click)
         {
             CheckBox ckb = new CheckBox();
-            ckb.Appearance = Appearance.Button;
-            ckb.AutoCheck = false;
-            ckb.FlatAppearance.BorderSize = 0;
-            ckb.FlatStyle = FlatStyle.Flat;
-            ckb.Image = image;
-            ckb.ImageAlign = ContentAlignment.MiddleLeft;
-            ckb.Location = new Point(12 + this.ButtonList.Count % 2 * 120, 20 + this.inputRow * 32 + this.ButtonList.Count / 2 * 32);
-            ckb.Name = name;
-            ckb.Size = new Size(110, 25);
-            ckb.Text = text;
-            ckb.TextAlign = ContentAlignment.MiddleRight;
-            ckb.TextImageRelation = TextImageRelation.ImageBeforeText;
-            ckb.UseVisualStyleBackColor = true;
+            ExForm.InitButton(ckb, name, text, image, new Point(12 + this.ButtonList.Count % 2 * 120, 20 + this.inputRow * 32 + this.ButtonList.Count / 2 * 32), new Size(110, 25));
             ckb.Click += click;
             this.Pnl_Input.Controls.Add(ckb);
             this.ButtonList.Add(ckb);

@@ -380,19 +380,8 @@ namespace IntelligentPlanning.CustomControls
         /// </summary>
         protected static void SetToggleButton(CheckBox pBox, string pName, string pText, System.Drawing.Image pImage, int pX, int pY)
         {
-            pBox.Appearance = System.Windows.Forms.Appearance.Button;
-            pBox.AutoCheck = false;
-            pBox.FlatAppearance.BorderSize = 0;
-            pBox.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            pBox.Image = pImage;
-            pBox.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            pBox.Location = new System.Drawing.Point(pX, pY);
-            pBox.Name = pName;
-            pBox.Size = new System.Drawing.Size(80, 25);
-            pBox.Text = pText;
-            pBox.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            ExForm.InitButton(pBox, pName, pText, pImage, new System.Drawing.Point(pX, pY), new System.Drawing.Size(80, 25));
             pBox.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-            pBox.UseVisualStyleBackColor = true;
         }
 
         private void InitializeComponent()

@@ -135,19 +135,7 @@ namespace IntelligentPlanning.CustomControls
         private void InitializeButton(CheckBox ckb, string name, string text, Image image, int left)
         {
             ckb.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            ckb.Appearance = Appearance.Button;
-            ckb.AutoCheck = false;
-            ckb.FlatAppearance.BorderSize = 0;
-            ckb.FlatStyle = FlatStyle.Flat;
-            ckb.Image = image;
-            ckb.ImageAlign = ContentAlignment.MiddleLeft;
-            ckb.Location = new Point(left, 5);
-            ckb.Name = name;
-            ckb.Size = new Size(80, 25);
-            ckb.Text = text;
-            ckb.TextAlign = ContentAlignment.MiddleRight;
-            ckb.TextImageRelation = TextImageRelation.ImageBeforeText;
-            ckb.UseVisualStyleBackColor = true;
+            ExForm.InitButton(ckb, name, text, image, new Point(left, 5), new Size(80, 25));
         }
 
         public ShrinkEX()
