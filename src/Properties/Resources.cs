@@ -2,7 +2,8 @@
  * The program's resources. The lottery list and the lottery data (the groups and their plays) are
  * XML files embedded in the assembly (LotteryList.xml, LotteryData.xml beside this file). The images
  * are blank placeholders, one per name, made once and kept; ResourceManager_0 hands out the same
- * placeholders by name for the image strips ControlImageStyler loads.
+ * placeholders by name for the image strips ControlImageStyler loads. Err_Hint, the error icon the
+ * FN editors hand to their ErrorProvider, is a blank 16x16 icon made once the same way.
  */
 using System.Collections.Generic;
 using System.Drawing;
@@ -17,10 +18,12 @@ namespace IntelligentPlanning.Properties
     {
         private static readonly Dictionary<string, Bitmap> images = new Dictionary<string, Bitmap>();
         private static string lotteryData, lotteryList;
+        private static Icon errHint;
 
         public static string LotteryData => lotteryData ?? (lotteryData = ReadText("LotteryData.xml"));
         public static string LotteryList => lotteryList ?? (lotteryList = ReadText("LotteryList.xml"));
         public static ResourceManager ResourceManager_0 { get; } = new PlaceholderResourceManager();
+        internal static Icon Err_Hint => errHint ?? (errHint = Icon.FromHandle(new Bitmap(16, 16).GetHicon()));
 
         public static Image WindowUp => GetImage(nameof(WindowUp));
         public static Image WindowDown => GetImage(nameof(WindowDown));
