@@ -28,8 +28,6 @@ namespace IntelligentPlanning.CustomControls
 
         private List<Control> controlList;
 
-        private List<Control> selectionList;
-
         /// <summary>
         /// Box i goes to column i % columns and row i / columns, starting at (left, 22) with a
         /// pitch of cellWidth by up to 27 pixels, less where the rows must fit above the buttons.
@@ -102,15 +100,12 @@ namespace IntelligentPlanning.CustomControls
             this.registryPath = "software\\GARVERIA\\CXGGJ\\DlgConfig\\" + AppState.AppCnName + "\\" + base.Name;
             this.controlList = new List<Control> { this };
             this.controlList.AddRange(this.RangeList);
-            this.selectionList = new List<Control>();
             AppHelper.LoadRegistryValues(this.controlList, this.registryPath);
-            AppHelper.LoadExtraRegistryValues(this.selectionList, this.registryPath);
         }
 
         public void SaveControlInfoByReg()
         {
             AppHelper.SaveRegistryValues(this.controlList, this.registryPath);
-            AppHelper.SaveExtraRegistryValues(this.selectionList, this.registryPath);
         }
 
         /// <summary>

@@ -43,12 +43,6 @@ namespace IntelligentPlanning.CustomControls
         /// </summary>
         private List<string> numberList = new List<string>();
 
-        private string registryPath = "";
-
-        private List<Control> registryControls;
-
-        private List<Control> extraRegistryControls;
-
         protected override void Dispose(bool disposing)
         {
             if (disposing && this.components != null)
@@ -146,22 +140,10 @@ namespace IntelligentPlanning.CustomControls
         private void ShrinkEX_Load(object sender, EventArgs e)
         {
             AppHelper.StyleToggleButtons(new List<CheckBox> { this.Ckb_Shrink, this.Ckb_Copy, this.Ckb_Reset });
-            this.SetControlInfoByReg();
-        }
-
-        public void SetControlInfoByReg()
-        {
-            this.registryPath = "software\\GARVERIA\\CXGGJ\\DlgConfig\\" + AppState.AppCnName + "\\" + base.Name;
-            this.registryControls = new List<Control>();
-            this.extraRegistryControls = new List<Control>();
-            AppHelper.LoadRegistryValues(this.registryControls, this.registryPath);
-            AppHelper.LoadExtraRegistryValues(this.extraRegistryControls, this.registryPath);
         }
 
         public void SaveControlInfoByReg()
         {
-            AppHelper.SaveRegistryValues(this.registryControls, this.registryPath);
-            AppHelper.SaveExtraRegistryValues(this.extraRegistryControls, this.registryPath);
             this.Sk_EXDM.SaveControlInfoByReg();
             this.Sk_EXL012Exclude.SaveControlInfoByReg();
             this.Sk_EXTypeExclude.SaveControlInfoByReg();

@@ -27,8 +27,6 @@ namespace IntelligentPlanning.CustomControls
 
         private List<Control> controlList;
 
-        private List<Control> selectionList;
-
         private void InitializeComponent()
         {
             this.Pnl_Top = new Panel();
@@ -89,15 +87,12 @@ namespace IntelligentPlanning.CustomControls
         {
             this.registryPath = "software\\GARVERIA\\CXGGJ\\DlgConfig\\" + AppState.AppCnName + "\\" + base.Name;
             this.controlList = new List<Control> { this.Nm_TrendCount };
-            this.selectionList = new List<Control>();
             AppHelper.LoadRegistryValues(this.controlList, this.registryPath);
-            AppHelper.LoadExtraRegistryValues(this.selectionList, this.registryPath);
         }
 
         public void SaveControlInfoByReg()
         {
             AppHelper.SaveRegistryValues(this.controlList, this.registryPath);
-            AppHelper.SaveExtraRegistryValues(this.selectionList, this.registryPath);
         }
 
         /// <summary>
