@@ -16,8 +16,6 @@ namespace IntelligentPlanning.CustomControls
     {
         public List<CheckBox> RangeList = new List<CheckBox>();
 
-        public List<CheckBox> StandardList;
-
         protected GroupBox Grp_Main;
 
         protected CheckBox Ckb_Select;
@@ -90,8 +88,7 @@ namespace IntelligentPlanning.CustomControls
 
         private void ShrinkBase_Load(object sender, EventArgs e)
         {
-            this.StandardList = new List<CheckBox> { this.Ckb_Select, this.Ckb_UnSelect };
-            AppHelper.StyleToggleButtons(this.StandardList);
+            AppHelper.StyleToggleButtons(new List<CheckBox> { this.Ckb_Select, this.Ckb_UnSelect });
             this.SetControlInfoByReg();
         }
 
