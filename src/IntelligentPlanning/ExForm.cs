@@ -1,8 +1,8 @@
 /*
  * The base of the program's dialogs (FrmCJEncrypt and the Frm* boxes beside it): a fixed, centred
  * window in 微软雅黑 9pt whose button-style check boxes, gathered in CheckBoxList, are styled on
- * Load. The Add* helpers lay out the controls the small dialogs repeat: labels, radio buttons, text
- * boxes, the styled buttons and the bottom bar with 确定 and 取消.
+ * Load. The Add* helpers lay out the controls the small dialogs repeat: labels, radio buttons, check
+ * boxes, text boxes, the styled buttons and the bottom bar with 确定 and 取消.
  */
 using System;
 using System.Collections.Generic;
@@ -60,6 +60,18 @@ namespace IntelligentPlanning
             rdb.Text = text;
             this.Controls.Add(rdb);
             return rdb;
+        }
+
+        protected CheckBox AddCheck(string name, string text, int x, int y, bool value)
+        {
+            CheckBox ckb = new CheckBox();
+            ckb.AutoSize = true;
+            ckb.Checked = value;
+            ckb.Location = new Point(x, y);
+            ckb.Name = name;
+            ckb.Text = text;
+            this.Controls.Add(ckb);
+            return ckb;
         }
 
         protected TextBox AddTextBox(Control parent, string name, string text, int x, int y, int width)

@@ -45,11 +45,11 @@ namespace IntelligentPlanning
             this.Txt_ShareCode = this.AddTextBox(this, "Txt_ShareCode", this.Read("ShareCode", ""), 130, 10, 258);
             this.Rdb_FNPH = this.AddRadio("Rdb_FNPH", "方案排行跟单", 44);
             this.Txt_FNPHKey = this.AddTextBox(this, "Txt_FNPHKey", (pFNPHKey != "") ? pFNPHKey : this.Read("FollowFNPHKey", ""), 130, 42, 258);
-            this.Ckb_MaxBetsMoney = this.AddCheck("Ckb_MaxBetsMoney", "投注金额上限", 74, AppHelper.ReadRegistryBool(pConfigPath, "MaxBetsMoneySelect", "False"));
+            this.Ckb_MaxBetsMoney = this.AddCheck("Ckb_MaxBetsMoney", "投注金额上限", 30, 74, AppHelper.ReadRegistryBool(pConfigPath, "MaxBetsMoneySelect", "False"));
             this.Txt_MaxBetsMoney = this.AddTextBox(this, "Txt_MaxBetsMoney", this.Read("MaxBetsMoneyValue", ""), 130, 72, 120);
             this.Rdb_FNDS = this.AddRadio("Rdb_FNDS", "方案大师跟单", 108);
             this.Txt_FNDSKey = this.AddTextBox(this, "Txt_FNDSKey", this.Read("FollowFNDSKey", ""), 130, 106, 258);
-            this.Ckb_FNDSMaxBetsMoney = this.AddCheck("Ckb_FNDSMaxBetsMoney", "投注金额上限", 138, AppHelper.ReadRegistryBool(pConfigPath, "FNDSMaxBetsMoneySelect", "False"));
+            this.Ckb_FNDSMaxBetsMoney = this.AddCheck("Ckb_FNDSMaxBetsMoney", "投注金额上限", 30, 138, AppHelper.ReadRegistryBool(pConfigPath, "FNDSMaxBetsMoneySelect", "False"));
             this.Txt_FNDSMaxBetsMoney = this.AddTextBox(this, "Txt_FNDSMaxBetsMoney", this.Read("FNDSMaxBetsMoneyValue", ""), 130, 136, 120);
             if (pFNPHKey != "" || AppHelper.ReadRegistryBool(pConfigPath, "FNPHSelect", "False"))
             {
@@ -69,18 +69,6 @@ namespace IntelligentPlanning
         private string Read(string name, string defaultValue)
         {
             return AppHelper.ReadRegistryString(this.configPath, name, defaultValue);
-        }
-
-        private CheckBox AddCheck(string name, string text, int y, bool value)
-        {
-            CheckBox ckb = new CheckBox();
-            ckb.AutoSize = true;
-            ckb.Checked = value;
-            ckb.Location = new Point(30, y);
-            ckb.Name = name;
-            ckb.Text = text;
-            this.Controls.Add(ckb);
-            return ckb;
         }
 
         private void Ckb_Ok_Click(object sender, EventArgs e)

@@ -41,13 +41,7 @@ namespace IntelligentPlanning
             this.Txt_FollowUser.Height = 130;
             if (betsMode && AppState.AccountData.Configuration.CanJoinFNPH)
             {
-                this.Ckb_JoinFNPH = new CheckBox();
-                this.Ckb_JoinFNPH.AutoSize = true;
-                this.Ckb_JoinFNPH.Checked = AppHelper.ReadRegistryBool(pConfigPath, "JoinFNPH", "False");
-                this.Ckb_JoinFNPH.Location = new Point(12, 210);
-                this.Ckb_JoinFNPH.Name = "Ckb_JoinFNPH";
-                this.Ckb_JoinFNPH.Text = "加入方案排行";
-                this.Controls.Add(this.Ckb_JoinFNPH);
+                this.Ckb_JoinFNPH = this.AddCheck("Ckb_JoinFNPH", "加入方案排行", 12, 210, AppHelper.ReadRegistryBool(pConfigPath, "JoinFNPH", "False"));
             }
             if (mode == ClientManageMode.CJEncrypt)
             {
