@@ -1,8 +1,8 @@
 /*
  * The base of the program's dialogs (FrmCJEncrypt and the Frm* boxes beside it): a fixed, centred
  * window in 微软雅黑 9pt whose button-style check boxes, gathered in CheckBoxList, are styled on
- * Load. The Add* helpers lay out the controls the small dialogs repeat: labels, text boxes, the
- * styled buttons and the bottom bar with 确定 and 取消.
+ * Load. The Add* helpers lay out the controls the small dialogs repeat: labels, radio buttons, check
+ * boxes, text boxes, the styled buttons and the bottom bar with 确定 and 取消.
  */
 using System;
 using System.Collections.Generic;
@@ -48,6 +48,32 @@ namespace IntelligentPlanning
             return lbl;
         }
 
+        /// <summary>
+        /// A radio button on the form itself, at the left margin.
+        /// </summary>
+        protected RadioButton AddRadio(string name, string text, int y)
+        {
+            RadioButton rdb = new RadioButton();
+            rdb.AutoSize = true;
+            rdb.Location = new Point(12, y);
+            rdb.Name = name;
+            rdb.Text = text;
+            this.Controls.Add(rdb);
+            return rdb;
+        }
+
+        protected CheckBox AddCheck(string name, string text, int x, int y, bool value)
+        {
+            CheckBox ckb = new CheckBox();
+            ckb.AutoSize = true;
+            ckb.Checked = value;
+            ckb.Location = new Point(x, y);
+            ckb.Name = name;
+            ckb.Text = text;
+            this.Controls.Add(ckb);
+            return ckb;
+        }
+
         protected TextBox AddTextBox(Control parent, string name, string text, int x, int y, int width)
         {
             TextBox txt = new TextBox();
@@ -62,23 +88,36 @@ namespace IntelligentPlanning
         protected CheckBox AddButton(Control parent, string name, string text, Image image, int x, int y, EventHandler click)
         {
             CheckBox ckb = new CheckBox();
+            InitButton(ckb, name, text, image, new Point(x, y), new Size(80, 25));
+            if (image == null)
+            {
+                ckb.TextAlign = ContentAlignment.MiddleCenter;
+            }
+            ckb.Click += click;
+            parent.Controls.Add(ckb);
+            this.CheckBoxList.Add(ckb);
+            return ckb;
+        }
+
+        /// <summary>
+        /// Makes a check box a flat push button (AutoCheck off) with its image before the text, as
+        /// the dialogs' buttons and the panels' (CountBase, ShrinkEX, FNLineBase) are drawn.
+        /// </summary>
+        internal static void InitButton(CheckBox ckb, string name, string text, Image image, Point location, Size size)
+        {
             ckb.Appearance = Appearance.Button;
             ckb.AutoCheck = false;
             ckb.FlatAppearance.BorderSize = 0;
             ckb.FlatStyle = FlatStyle.Flat;
             ckb.Image = image;
             ckb.ImageAlign = ContentAlignment.MiddleLeft;
-            ckb.Location = new Point(x, y);
+            ckb.Location = location;
             ckb.Name = name;
-            ckb.Size = new Size(80, 25);
+            ckb.Size = size;
             ckb.Text = text;
-            ckb.TextAlign = (image == null) ? ContentAlignment.MiddleCenter : ContentAlignment.MiddleRight;
+            ckb.TextAlign = ContentAlignment.MiddleRight;
             ckb.TextImageRelation = TextImageRelation.ImageBeforeText;
             ckb.UseVisualStyleBackColor = true;
-            ckb.Click += click;
-            parent.Controls.Add(ckb);
-            this.CheckBoxList.Add(ckb);
-            return ckb;
         }
 
         /// <summary>

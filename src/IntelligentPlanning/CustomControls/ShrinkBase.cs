@@ -16,8 +16,6 @@ namespace IntelligentPlanning.CustomControls
     {
         public List<CheckBox> RangeList = new List<CheckBox>();
 
-        public List<CheckBox> StandardList;
-
         protected GroupBox Grp_Main;
 
         protected CheckBox Ckb_Select;
@@ -27,8 +25,6 @@ namespace IntelligentPlanning.CustomControls
         private string registryPath = "";
 
         private List<Control> controlList;
-
-        private List<Control> selectionList;
 
         /// <summary>
         /// Box i goes to column i % columns and row i / columns, starting at (left, 22) with a
@@ -92,8 +88,7 @@ namespace IntelligentPlanning.CustomControls
 
         private void ShrinkBase_Load(object sender, EventArgs e)
         {
-            this.StandardList = new List<CheckBox> { this.Ckb_Select, this.Ckb_UnSelect };
-            AppHelper.StyleToggleButtons(this.StandardList);
+            AppHelper.StyleToggleButtons(new List<CheckBox> { this.Ckb_Select, this.Ckb_UnSelect });
             this.SetControlInfoByReg();
         }
 
@@ -102,15 +97,12 @@ namespace IntelligentPlanning.CustomControls
             this.registryPath = "software\\GARVERIA\\CXGGJ\\DlgConfig\\" + AppState.AppCnName + "\\" + base.Name;
             this.controlList = new List<Control> { this };
             this.controlList.AddRange(this.RangeList);
-            this.selectionList = new List<Control>();
             AppHelper.LoadRegistryValues(this.controlList, this.registryPath);
-            AppHelper.LoadExtraRegistryValues(this.selectionList, this.registryPath);
         }
 
         public void SaveControlInfoByReg()
         {
             AppHelper.SaveRegistryValues(this.controlList, this.registryPath);
-            AppHelper.SaveExtraRegistryValues(this.selectionList, this.registryPath);
         }
 
         /// <summary>

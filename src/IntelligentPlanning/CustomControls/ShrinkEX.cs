@@ -43,12 +43,6 @@ namespace IntelligentPlanning.CustomControls
         /// </summary>
         private List<string> numberList = new List<string>();
 
-        private string registryPath = "";
-
-        private List<Control> registryControls;
-
-        private List<Control> extraRegistryControls;
-
         protected override void Dispose(bool disposing)
         {
             if (disposing && this.components != null)
@@ -135,19 +129,7 @@ namespace IntelligentPlanning.CustomControls
         private void InitializeButton(CheckBox ckb, string name, string text, Image image, int left)
         {
             ckb.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            ckb.Appearance = Appearance.Button;
-            ckb.AutoCheck = false;
-            ckb.FlatAppearance.BorderSize = 0;
-            ckb.FlatStyle = FlatStyle.Flat;
-            ckb.Image = image;
-            ckb.ImageAlign = ContentAlignment.MiddleLeft;
-            ckb.Location = new Point(left, 5);
-            ckb.Name = name;
-            ckb.Size = new Size(80, 25);
-            ckb.Text = text;
-            ckb.TextAlign = ContentAlignment.MiddleRight;
-            ckb.TextImageRelation = TextImageRelation.ImageBeforeText;
-            ckb.UseVisualStyleBackColor = true;
+            ExForm.InitButton(ckb, name, text, image, new Point(left, 5), new Size(80, 25));
         }
 
         public ShrinkEX()
@@ -158,22 +140,10 @@ namespace IntelligentPlanning.CustomControls
         private void ShrinkEX_Load(object sender, EventArgs e)
         {
             AppHelper.StyleToggleButtons(new List<CheckBox> { this.Ckb_Shrink, this.Ckb_Copy, this.Ckb_Reset });
-            this.SetControlInfoByReg();
-        }
-
-        public void SetControlInfoByReg()
-        {
-            this.registryPath = "software\\GARVERIA\\CXGGJ\\DlgConfig\\" + AppState.AppCnName + "\\" + base.Name;
-            this.registryControls = new List<Control>();
-            this.extraRegistryControls = new List<Control>();
-            AppHelper.LoadRegistryValues(this.registryControls, this.registryPath);
-            AppHelper.LoadExtraRegistryValues(this.extraRegistryControls, this.registryPath);
         }
 
         public void SaveControlInfoByReg()
         {
-            AppHelper.SaveRegistryValues(this.registryControls, this.registryPath);
-            AppHelper.SaveExtraRegistryValues(this.extraRegistryControls, this.registryPath);
             this.Sk_EXDM.SaveControlInfoByReg();
             this.Sk_EXL012Exclude.SaveControlInfoByReg();
             this.Sk_EXTypeExclude.SaveControlInfoByReg();
