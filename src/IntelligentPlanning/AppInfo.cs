@@ -16,8 +16,8 @@ namespace IntelligentPlanning
         public static string Biaoshi = Setting("Biaoshi", "");
         public static string AppVer = "1.0";
         public static bool IsSelectBalanceType;
-        // DES key of the cached platform-line list.
-        public static string PtKey = "PTLINE";
+        // DES key (8 ASCII characters) of the cached platform-line list.
+        public static string PtKey = "PTLINE88";
         // Milliseconds between two bets.
         public static int BetInterval = 1000;
         public static int OpenCodeInterval = 10000;

@@ -140,6 +140,8 @@ namespace IntelligentPlanning
                 InitControlLists();
                 SetControlInfoByReg();
                 ErrorLogger.smethod_1();
+                // The runner's verify-code thread makes the platform logins LoginPlatform asks for.
+                AppState.analysisVerifyCodeDelegate_0 = new AnalysisVerifyCodeDelegate(AnalysisVerifyCode);
                 InitLotteryAndSchemes();
                 StartConfigLoadThread();
                 // IsReady is still false here, and the tab handler restores that false value. The
@@ -160,12 +162,13 @@ namespace IntelligentPlanning
         }
 
         /// <summary>
-        /// Inverts the balance-type dictionary from GetBalanceTypeDic into cbbDic, keyed by the
-        /// original values, and stores it. The combo box lists the original keys. For example,
-        /// {"A":"x","B":"y"} gives cbbDic {"x":"A","y":"B"}, BalanceType "x" and items "A","B".
-        /// Duplicate values make Dictionary.Add throw. An empty result leaves BalanceType as the
-        /// default key, null. "First" means Dictionary enumeration order. Control changes go
-        /// through Invoke, which runs on the UI thread and waits for it to finish.
+        /// Inverts the balance-type dictionary from GetBalanceTypeDic (id to name) into cbbDic,
+        /// keyed by name, and stores it. The combo box lists the names, which the change handler
+        /// looks up in cbbDic. For example, {"0":"USDT","3":"CNY"} gives cbbDic
+        /// {"USDT":"0","CNY":"3"}, BalanceType "0" and items "USDT","CNY". Duplicate values make
+        /// Dictionary.Add throw. An empty result leaves BalanceType null. "First" means Dictionary
+        /// enumeration order. Control changes go through Invoke, which runs on the UI thread and
+        /// waits for it to finish. EndLogin runs it once a platform login succeeds.
         /// </summary>
         private void InitCbbBalanceType()
         {
@@ -180,13 +183,13 @@ namespace IntelligentPlanning
                     cbbDic.Add(item.Value, item.Key);
                 }
                 AppStatus.BalanceTypeDic = cbbDic;
-                AppStatus.BalanceType = cbbDic.FirstOrDefault().Key;
+                AppStatus.BalanceType = cbbDic.FirstOrDefault().Value;
                 this.Invoke(new System.Threading.ThreadStart(() =>
                 {
                     Cbb_BalanceType.Items.Clear();
                     foreach (var item in result)
                     {
-                        Cbb_BalanceType.Items.Add(item.Key);
+                        Cbb_BalanceType.Items.Add(item.Value);
                     }
                 }));
 

@@ -481,14 +481,14 @@ namespace IntelligentPlanning
             return flag;
         }
         /// <summary>
-        /// ResetTime runs when the seconds field of NextOpenTime is above GetInterval×60. The label
+        /// ResetTime runs when the time left in NextOpenTime is above GetInterval×60 seconds. The label
         /// drops the hour when it is 0, so 00:04:35 shows as "04:35" and 01:04:35 as "01:04:35".
         /// </summary>
         private void UpdateCountdown()
         {
             DateTime dateTime = AppState.NextOpenTime;
             int num = AppState.ConfigurationState.Lottery.GetInterval * 60;
-            if (dateTime.Second > num)
+            if (dateTime.TimeOfDay.TotalSeconds > num)
             {
                 ResetTime();
             }
@@ -622,7 +622,6 @@ namespace IntelligentPlanning
                 }
                 SetLoginBusy(true, "");
 
-                AppState.AccountData.ID = Txt_ID.Text;
                 AppState.AccountData.PTID = Txt_ID.Text;
                 AppState.AccountData.PTPW = Txt_PW.Text;
                 AppState.AccountData.PTName = Cbb_LoginPT.Text;
@@ -635,7 +634,7 @@ namespace IntelligentPlanning
                     AppState.PrizeService.IsLoadBets = false;
                 }
                 AppState.PrizeService.UserID = AppState.AccountData.PTID;
-                if (AppState.PrizeService.LineIndex == -1) AppState.PrizeService.LineIndex = Egv_PTLineList.SelectedRows[0].Index;
+                if (AppState.PrizeService.LineIndex == -1) AppState.PrizeService.LineIndex = getLineSelectIndex() ?? 0;
                 AppState.PrizeService.LoginUrl = AppState.PrizeService.GetLine();
                 UpdateLineRowCount();
                 // A share code stored in the registry is decoded and encrypted, and the result is
@@ -983,7 +982,7 @@ namespace IntelligentPlanning
         private void SetLoginBusy(bool isBusy, string hint = "")
         {
 
-            AppState.PrizeService.IsLoginRun = isBusy;
+            AppState.PrizeService.IsLoginRun = AppState.LoginRunning = isBusy;
             Ckb_Login.Enabled = !isBusy;
             Lbl_LoginHint.Text = isBusy ? "正在登录中..." : hint;
             if (isBusy)
@@ -1002,6 +1001,59 @@ namespace IntelligentPlanning
                     Pnl_RrfreshPT.Enabled = true;
                     Ckb_RefreshUser.Visible = false;
                 }
+            }
+        }
+
+        /// <summary>
+        /// Run by the runner's verify-code thread, which calls it again a second later while it
+        /// returns false. A login asked for by LoginPlatform (IsLoginRun without PTLoginStatus) is
+        /// made here with the stored account, off the UI thread, unless 取消 was pressed first;
+        /// the result is shown through EndLogin. With no login asked for, there is nothing to do.
+        /// </summary>
+        private bool AnalysisVerifyCode(string name, ref int num)
+        {
+            PTBase platform = AppState.PrizeService;
+            if (!platform.IsLoginRun || platform.PTLoginStatus)
+            {
+                return true;
+            }
+            bool loggedIn = false;
+            string hint = "登录已取消";
+            if (!AppState.LoginCancelled)
+            {
+                hint = "";
+                try
+                {
+                    loggedIn = platform.WebLoginMain(AppState.AccountData.PTID, AppState.AccountData.PTPW, ref hint);
+                }
+                catch (Exception ex)
+                {
+                    hint = ex.Message;
+                }
+            }
+            Invoke(new Action(() => EndLogin(loggedIn, hint == "" ? "登录失败" : hint)));
+            return true;
+        }
+
+        /// <summary>
+        /// Ends a login on the UI thread: frees the login button, shows the platform's hint when
+        /// it failed, and otherwise the logged-in view with the account, its balance types and
+        /// balance, and a first draw round on the logged-in platform.
+        /// </summary>
+        private void EndLogin(bool loggedIn, string hint)
+        {
+            AppState.LoginCancelled = false;
+            AppState.PrizeService.PTLoginStatus = loggedIn;
+            SetLoginBusy(false, loggedIn ? "" : hint);
+            RefreshLoginView();
+            if (loggedIn)
+            {
+                Tab_Main.Enabled = true;
+                Lbl_NextTime.Visible = true;
+                ShowBankBalanceLoading();
+                InitCbbBalanceType();
+                RefreshAccounts(true);
+                AppState.BackgroundThreads.Engine.Begin();
             }
         }
     }

@@ -312,23 +312,23 @@ namespace IntelligentPlanning
             // shows as grid row 0.
             pTLine.LineList.Insert(0, text);
             AppStatus.NewLines.Add(text);
-            // Invoke runs the write synchronously on the UI thread. The list is saved as JSON to a
-            // path relative to the working directory.
-            Invoke(new ThreadStart(() => AppHelper.WriteFileText("PTLine/newlines.txt", JsonConvert.SerializeObject(AppStatus.NewLines))));
+            // Invoke runs the write synchronously on the UI thread. The list is saved as JSON in
+            // the line folder, where ParsePtLines reads it and RefreshPtLines deletes it.
+            Invoke(new ThreadStart(() => AppHelper.WriteFileText(AppState.GetPtLineFolder() + "\\newlines.txt", JsonConvert.SerializeObject(AppStatus.NewLines))));
             AppState.PrizeService.LineList.Insert(0, text);
             this.UpdateLineRowCount();
             this.SavePtLines();
         }
         private void Ckb_DeleteLine_Click(object sender, EventArgs e)
         {
-            // The selected row index picks the URL from the platform's stored list, and that same
-            // string is then removed from the live list by value.
+            // The grid shows the live list, so the selected row index picks the URL from it, and
+            // that same string is then removed from the platform's stored list by value.
             int? lineSelectIndex = this.getLineSelectIndex();
             if (lineSelectIndex.HasValue && AppHelper.ShowConfirm("是否要删除当前选中服务器？", true, MessageBoxIcon.Asterisk, ""))
             {
                 string key = this.Cbb_LoginPT.Text;
                 ConfigurationStatus.PTLine pTLine = this.ptLines[key];
-                string text = pTLine.LineList.ElementAt(lineSelectIndex.GetValueOrDefault());
+                string text = AppState.PrizeService.LineList[lineSelectIndex.GetValueOrDefault()];
                 pTLine.LineList.Remove(text);
                 AppState.PrizeService.LineList.Remove(text);
                 this.UpdateLineRowCount();
@@ -338,7 +338,7 @@ namespace IntelligentPlanning
                 if (AppStatus.NewLines.Contains(text))
                 {
                     AppStatus.NewLines.Remove(text);
-                    Invoke(new ThreadStart(() => AppHelper.WriteFileText("PTLine/newlines.txt", JsonConvert.SerializeObject(AppStatus.NewLines))));
+                    Invoke(new ThreadStart(() => AppHelper.WriteFileText(AppState.GetPtLineFolder() + "\\newlines.txt", JsonConvert.SerializeObject(AppStatus.NewLines))));
                 }
             }
         }
@@ -507,6 +507,9 @@ namespace IntelligentPlanning
                 {
                     num = AppState.MaxLineDelay;
                 }
+                // One timing thread at a time records its delay, so no entry is lost and only one
+                // of them sees the set complete.
+                lock (AppState.PrizeService.SpeedLineDic)
                 if (text != "" && text != null)
                 {
                     AppState.PrizeService.SpeedLineDic[text] = num;
@@ -517,13 +520,15 @@ namespace IntelligentPlanning
                     {
                         AppState.PrizeService.LineList.Sort((string left, string right) =>
                         {
-                            // A left line containing FirstPriorityLineKeyword returns a large
-                            // negative value so it moves ahead. Otherwise lines sort by ascending
-                            // delay: 120 ms against 300 ms gives -180, so the 120 ms line comes
-                            // first.
-                            if (!string.IsNullOrEmpty(left) && !string.IsNullOrEmpty(AppInfo.FirstPriorityLineKeyword) && left.Contains(AppInfo.FirstPriorityLineKeyword))
+                            // A line containing FirstPriorityLineKeyword moves ahead of one
+                            // without it. Otherwise lines sort by ascending delay: 120 ms against
+                            // 300 ms gives -180, so the 120 ms line comes first.
+                            string keyword = AppInfo.FirstPriorityLineKeyword;
+                            bool leftFirst = !string.IsNullOrEmpty(left) && !string.IsNullOrEmpty(keyword) && left.Contains(keyword);
+                            bool rightFirst = !string.IsNullOrEmpty(right) && !string.IsNullOrEmpty(keyword) && right.Contains(keyword);
+                            if (leftFirst != rightFirst)
                             {
-                                return -1000000;
+                                return leftFirst ? -1 : 1;
                             }
                             if (string.IsNullOrEmpty(left) || string.IsNullOrEmpty(right))
                             {
