@@ -28,6 +28,12 @@ namespace IntelligentPlanning.Tests
 
         public string WsUrl => $"ws://127.0.0.1:{Port + 2}";
 
+        /// <summary>
+        /// The program's config file with its hosts at this stand-in, for a program started in
+        /// an AppDomain of its own.
+        /// </summary>
+        public readonly string ConfigFile = Path.GetTempFileName();
+
         public StandIn()
         {
             Port = FreePort();
@@ -43,6 +49,7 @@ namespace IntelligentPlanning.Tests
                 RedirectStandardOutput = true
             });
             process.StandardOutput.ReadLine();
+            File.WriteAllText(ConfigFile, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "IntelligentPlanning.exe.config")).Replace("127.0.0.1:8080", "127.0.0.1:" + Port));
             Setting("AccountServiceUrl", Url);
             Setting("GdylVrUrl", VrUrl);
             Setting("VelterixWsUrl", WsUrl);
@@ -92,6 +99,7 @@ namespace IntelligentPlanning.Tests
                 process.Kill();
             }
             process.WaitForExit(5000);
+            File.Delete(ConfigFile);
         }
     }
 }

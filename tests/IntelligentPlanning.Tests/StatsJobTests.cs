@@ -100,11 +100,11 @@ namespace IntelligentPlanning.Tests
         }
     }
 
-    public class StatsJobTests : IClassFixture<StandInServer>
+    public class StatsJobTests : IClassFixture<StandIn>
     {
-        private readonly StandInServer server;
+        private readonly StandIn server;
 
-        public StatsJobTests(StandInServer server)
+        public StatsJobTests(StandIn server)
         {
             this.server = server;
         }
