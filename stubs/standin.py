@@ -22,7 +22,7 @@ USERS = {"test": {"pw": "123456", "balance": 10000.0}}
 TOKENS = {}
 BETS = []
 LOCK = threading.Lock()
-PT_KEY = "PTLINE88"
+PT_KEY = "PTLINE\0\0"
 SLOTS = ["gdyl", "yxyl", "lgzx", "sund", "fdyl", "hryl", "hryl2", "xoyl", "fbao", "shyl", "wtyl", "sjyl", "mtyl",
          "ysyl", "jdyl", "jyyl", "ndyl", "qiyi", "ddyl", "xhui", "lszx", "olyl", "tmyl", "llyl", "dzyl", "ztyl",
          "xbyl", "xlyl", "cyyl", "velterix"]

@@ -16,8 +16,9 @@ namespace IntelligentPlanning
         public static string Biaoshi = Setting("Biaoshi", "");
         public static string AppVer = "1.0";
         public static bool IsSelectBalanceType;
-        // DES key (eight ASCII characters) of the cached platform-line list.
-        public static string PtKey = "PTLINE88";
+        // DES key of the cached platform-line list: "PTLINE" padded with zero bytes to the eight
+        // bytes DES takes.
+        public static string PtKey = "PTLINE\0\0";
         // Milliseconds between two bets.
         public static int BetInterval = 1000;
         public static int OpenCodeInterval = 10000;
