@@ -78,7 +78,7 @@ namespace IntelligentPlanning
         {
             JObject result = RandomHelper.Post("fnphlist", new JObject { ["query"] = query });
             flag = (string)result["msg"] ?? "";
-            message = RandomHelper.IsOk(result) ? (string)result["data"] ?? "" : "";
+            message = RandomHelper.GetText(result);
             return RandomHelper.IsOk(result);
         }
     }

@@ -46,6 +46,14 @@ namespace IntelligentPlanning
             return (bool?)result["ok"] ?? false;
         }
 
+        /// <summary>
+        /// The text the call answered with, or "" when it failed.
+        /// </summary>
+        internal static string GetText(JObject result)
+        {
+            return IsOk(result) ? (string)result["data"] ?? "" : "";
+        }
+
         public static Dictionary<string, int> GetPtLoginCounts()
         {
             JObject result = Post("ptlogincounts", new JObject());
@@ -72,7 +80,7 @@ namespace IntelligentPlanning
         public static string getCJEncrypt(string userID)
         {
             JObject result = Post("getcjencrypt", new JObject { ["of"] = userID });
-            return IsOk(result) ? (string)result["data"] ?? "" : "";
+            return GetText(result);
         }
 
         public static bool updateCJEncrypt(string value)
@@ -86,7 +94,7 @@ namespace IntelligentPlanning
         public static string smethod_24()
         {
             JObject result = Post("randomnum", new JObject());
-            return IsOk(result) ? (string)result["data"] ?? "" : "";
+            return GetText(result);
         }
 
         public static bool DeleteUploadedSchemes()
@@ -110,7 +118,7 @@ namespace IntelligentPlanning
         public static string GetFollowUserList(string shareUser)
         {
             JObject result = Post("followusers", new JObject { ["of"] = shareUser });
-            return IsOk(result) ? (string)result["data"] ?? "" : "";
+            return GetText(result);
         }
 
         public static bool GetSharedSchemeCount(string shareUser, string shareCode, ref string msg, ref int schemeCount, ref int btfnCount)
@@ -133,7 +141,7 @@ namespace IntelligentPlanning
         {
             JObject result = Post("downloadscheme", new JObject { ["group"] = group, ["of"] = shareUser, ["index"] = index });
             msg = (string)result["msg"] ?? "";
-            xml = IsOk(result) ? (string)result["data"] ?? "" : "";
+            xml = GetText(result);
             return IsOk(result);
         }
 
