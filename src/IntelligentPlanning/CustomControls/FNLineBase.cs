@@ -16,7 +16,6 @@ namespace IntelligentPlanning.CustomControls
 {
     public abstract class FNLineBase : UserControl
     {
-        private System.ComponentModel.IContainer components;
         private Label Lbl_Name;
         private Label Lbl_PlayType;
         private ComboBox Cbb_PlayType;
@@ -95,12 +94,6 @@ namespace IntelligentPlanning.CustomControls
         /// Writes the type's own settings into pInfo, or returns false with the message in pError.
         /// </summary>
         protected abstract bool GetTypeValue(ConfigurationStatus.FNBase pInfo, ref string pError);
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null) components.Dispose();
-            base.Dispose(disposing);
-        }
 
         private void FNLineBase_Load(object sender, EventArgs e)
         {
@@ -386,7 +379,6 @@ namespace IntelligentPlanning.CustomControls
 
         private void InitializeComponent()
         {
-            this.components = new System.ComponentModel.Container();
             this.Lbl_Name = new System.Windows.Forms.Label();
             this.Lbl_PlayType = new System.Windows.Forms.Label();
             this.Cbb_PlayType = new System.Windows.Forms.ComboBox();

@@ -8,7 +8,6 @@
  */
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -16,8 +15,6 @@ namespace IntelligentPlanning.CustomControls
 {
     public class ShrinkEX : UserControl
     {
-        private IContainer components;
-
         private Panel Pnl_Shrink;
 
         private GroupBox Grp_NumList;
@@ -42,15 +39,6 @@ namespace IntelligentPlanning.CustomControls
         /// Codes that passed the latest generation, joined into Txt_Number.
         /// </summary>
         private List<string> numberList = new List<string>();
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && this.components != null)
-            {
-                this.components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
 
         private void InitializeComponent()
         {
