@@ -453,11 +453,7 @@ namespace IntelligentPlanning.CustomControls
             SetBox(this.Rdb_BTPlan, "Rdb_BTPlan", "直线倍投：", 3, 6, 86);
             this.Rdb_BTPlan.Checked = true;
             this.Rdb_BTPlan.CheckedChanged += new System.EventHandler(this.Rdb_BTType_CheckedChanged);
-            this.Txt_BTPlan.Location = new System.Drawing.Point(93, 5);
-            this.Txt_BTPlan.Multiline = true;
-            this.Txt_BTPlan.Name = "Txt_BTPlan";
-            this.Txt_BTPlan.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
-            this.Txt_BTPlan.Size = new System.Drawing.Size(233, 75);
+            SetListBox(this.Txt_BTPlan, "Txt_BTPlan", 93, 5, 233, 75);
             this.Txt_BTPlan.Text = "1,2,3";
             SetToggleButton(this.Ckb_BTCount, "Ckb_BTCount", "计算倍投", global::IntelligentPlanning.Properties.Resources.MathCount, 3, 33);
             this.Ckb_BTCount.Click += new System.EventHandler(this.Ckb_BTCount_Click);
