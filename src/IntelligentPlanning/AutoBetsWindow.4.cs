@@ -1036,13 +1036,18 @@ namespace IntelligentPlanning
         }
 
         /// <summary>
-        /// Ends a login on the UI thread: frees the login button, shows the platform's hint when
-        /// it failed, and otherwise the logged-in view with the account, its balance types and
-        /// balance, and a first draw round on the logged-in platform.
+        /// Ends a login on the UI thread: frees the login button, and when it failed shows the
+        /// platform's hint and puts the platform back as before the login (so the next one takes
+        /// the line then selected); otherwise the logged-in view with the account, its balance
+        /// types and balance, and a first draw round on the logged-in platform.
         /// </summary>
         private void EndLogin(bool loggedIn, string hint)
         {
             AppState.LoginCancelled = false;
+            if (!loggedIn)
+            {
+                AppState.PrizeService.DefaultOption();
+            }
             AppState.PrizeService.PTLoginStatus = loggedIn;
             SetLoginBusy(false, loggedIn ? "" : hint);
             RefreshLoginView();

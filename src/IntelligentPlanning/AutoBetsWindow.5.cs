@@ -556,15 +556,16 @@ namespace IntelligentPlanning
             this.UpdateLineRowCount();
         }
         /// <summary>
-        /// Blocks the calling thread, aborting and joining each tracked thread until it reports
-        /// Stopped, then empties the registry of threads.
+        /// Blocks the calling thread, aborting and joining each tracked thread until its state
+        /// includes Stopped (a background thread reports Background as well), then empties the
+        /// registry of threads.
         /// </summary>
         private void StopSpeedThreads()
         {
             foreach (string current in AppState.SpeedThreads.Keys)
             {
                 Thread thread = AppState.SpeedThreads[current];
-                while (thread.ThreadState != ThreadState.Stopped)
+                while ((thread.ThreadState & ThreadState.Stopped) == 0)
                 {
                     thread.Abort();
                     thread.Join();
