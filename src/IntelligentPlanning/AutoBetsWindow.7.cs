@@ -195,18 +195,20 @@ namespace IntelligentPlanning
                             }
                         }
                         // In simulation each pass steps to the next simulated round. At EndExpect
-                        // it invokes AutoBetsMainDelegate with false on the UI thread instead of
-                        // stepping. The 20 ms pause replaces BetInterval.
+                        // it hands AutoBetsMainDelegate with false to the UI thread instead of
+                        // stepping and ends the loop, so the stop that aborts this thread does not
+                        // wait for it. The 20 ms pause replaces BetInterval.
                         if (AppState.IsSimulationMode)
                         {
                             ProcessAutoBets();
                             this.LoadBetsTime();
                             if (AppState.Simulation.CurrentExpect == AppState.Simulation.EndExpect)
                             {
-                                this.Invoke(AppState.AutoBetsMainDelegate, new object[]
+                                this.BeginInvoke(AppState.AutoBetsMainDelegate, new object[]
                                 {
                                     false
                                 });
+                                return;
                             }
                             else
                             {

@@ -275,11 +275,11 @@ namespace IntelligentPlanning
                 }
             }
             _Message0 = plan.CurrentExpect;
-            if (!AppState.IgnoreExpectTimeout)
+            if (!AppState.IgnoreExpectTimeout && !AppState.IsSimulationMode)
             {
                 // Expects are compared as strings, which matches draw order only for equal-length
                 // values such as "0981" before "0982". The check is skipped when the service's
-                // expect is empty or IgnoreExpectTimeout is set.
+                // expect is empty, IgnoreExpectTimeout is set or a simulation replays old draws.
                 if (AppState.PrizeService.Expect != "" && string.Compare(_Message0, AppState.PrizeService.Expect) < 0)
                 {
                     pBets.ErrorState = _Message0 + "期投注时间已过";

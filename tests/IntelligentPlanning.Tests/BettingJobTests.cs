@@ -162,7 +162,7 @@ namespace IntelligentPlanning.Tests
         {
             this.standIn = standIn;
             string bin = Path.GetDirectoryName(new Uri(typeof(BettingJobTests).Assembly.CodeBase).LocalPath);
-            foreach (string folder in new[] { "Scheme", "GJBTScheme", "BetsPlanList", "PTLine" })
+            foreach (string folder in new[] { "Scheme", "GJBTScheme", "BetsPlanList", "PTLine", "Log" })
                 if (Directory.Exists(Path.Combine(bin, folder)))
                     Directory.Delete(Path.Combine(bin, folder), true);
             string config = Path.Combine(bin, "betting.config");
@@ -290,9 +290,9 @@ namespace IntelligentPlanning.Tests
         /// </summary>
         private void Settle()
         {
-            for (int i = 0; i < 30 && w.Ui((b, a) => Bets(b).PlanList.Any(p => p.CheckPlanIsWait()) ? "wait" : "") != ""; i++)
+            for (int i = 0; i < 100 && w.Ui((b, a) => Bets(b).PlanList.Any(p => p.CheckPlanIsWait()) ? "wait" : "") != ""; i++)
             {
-                Thread.Sleep(1000);
+                Thread.Sleep(300);
                 Draws();
             }
         }
@@ -332,6 +332,118 @@ namespace IntelligentPlanning.Tests
                 return plan.State + "|" + (plan.IsWin == (hits > 0)) + "|" + (Math.Abs(plan.Gain - gain) < 0.001) + " " + plan.Gain + " " + gain;
             });
             Assert.StartsWith("已开奖|True|True", result);
+        }
+
+        /// <summary>
+        /// Sets a text box and ticks its check box on the 自动投注 page.
+        /// </summary>
+        private void Setting(string check, string box, string value)
+        {
+            w.Ui((b, a) =>
+            {
+                string[] args = a.Split('|');
+                if (args[0] != "")
+                    BettingWindow.Get<CheckBox>(b.Window, args[0]).Checked = true;
+                BettingWindow.Get<TextBox>(b.Window, args[1]).Text = args[2];
+                return "";
+            }, check + "|" + box + "|" + value);
+        }
+
+        [Fact]
+        public void TurnBackRuleFiresOnTheDrawsGain()
+        {
+            Login();
+            MakeScheme("测试", "1,2,4");
+            Setting("Ckb_DQYLHT", "Txt_DQYLHT", "0.01;-0.01");
+            Start(true);
+            WaitForPlans(1);
+            Settle();
+            // 当期盈利回头 fires on any gain of the settled draw: the counter shows it and the
+            // scheme's multipliers are back at the first step.
+            Assert.Equal("1|True", w.Ui((b, a) => BettingWindow.Get<Label>(b.Window, "Lbl_DQYLHTValue").Text + "|" + Bets(b).BetsSchemeDic["测试"].FNBTIndexDic.Values.All(step => step == 0)));
+        }
+
+        [Fact]
+        public void StopLossAndStopGainStopTheBets()
+        {
+            Login();
+            MakeScheme("测试", "1");
+            Setting("", "Txt_KSStopBets", "0.01");
+            Setting("", "Txt_YLStopBets", "0.01");
+            Start(true);
+            WaitForPlans(1);
+            Settle();
+            Draws();
+            // After the first settled bet the account is at a loss or a gain, and either stops it.
+            string stopped = w.WaitFor((b, a) => Bets(b).ErrorState.Contains("不在设定的投注范围内") ? Bets(b).ErrorState + "|" + (Bets(b).Gain(true) < 0) : "");
+            Assert.True(stopped == "目前总亏损不在设定的投注范围内|True" || stopped == "目前总盈利不在设定的投注范围内|False", stopped);
+            Thread.Sleep(2500);
+            Draws();
+            Thread.Sleep(1000);
+            Assert.Equal("1", w.Ui((b, a) => Bets(b).PlanList.Count.ToString()));
+        }
+
+        [Fact]
+        public void SimulationReplaysTheStoredDrawsAndStops()
+        {
+            Login();
+            MakeScheme("测试", "1");
+            // From the oldest draw the start list offers to the newest (最新一期).
+            string count = w.Ui((b, a) =>
+            {
+                BettingWindow.Get<CheckBox>(b.Window, "Ckb_MNYZ").Checked = true;
+                BettingWindow.Get<ComboBox>(b.Window, "Cbb_MNYZExpect1").SelectedIndex = 0;
+                BettingWindow.Get<ComboBox>(b.Window, "Cbb_MNYZExpect2").SelectedIndex = 0;
+                return ((ConfigurationStatus.MNYZ)BettingWindow.Call(b.Window, "CountMNYZExpect")).Count.ToString();
+            });
+            Start(false);
+            w.WaitFor((b, a) => !Bets(b).PlanRun && Bets(b).PlanList.Count > 0 ? "done" : "");
+            // Each draw of the range bet virtually and settled against its stored draw, the last one
+            // the end of the range.
+            Assert.Equal(count + "|" + count + "|True", w.Ui((b, a) => Bets(b).PlanList.Count + "|" + Bets(b).PlanList.Count(p => p.IsMNBets && p.State == p.AlreadLottery) + "|" + (Bets(b).PlanList.Last().CurrentExpect == AppState.OpenDataList[0].Expect)));
+        }
+
+        [Fact]
+        public void ProgressionSchemeSavedAndUsedByAScheme()
+        {
+            Login();
+            w.Ui((b, a) =>
+            {
+                b.Answers.Enqueue("倍投A");
+                b.Answers.Enqueue("3,1,2");
+                b.Answers.Enqueue("5,1,1");
+                Do(b, "Ckb_AddBTFN_Click");
+                Do(b, "Ckb_AddTimes_Click");
+                Do(b, "Ckb_AddTimes_Click");
+                return Do(b, "Ckb_SaveTimes_Click");
+            });
+            MakeScheme("测试", "1", "倍投A");
+            Start(true);
+            WaitForPlans(1);
+            Assert.Equal("True|FN|3", w.Ui((b, a) =>
+            {
+                ConfigurationStatus.SCPlan plan = Bets(b).PlanList[0];
+                return File.Exists(AutoBetsWindow.BTFNPath + "倍投A.txt") + "|" + plan.TimesType + "|" + plan.AutoTimes("0", true);
+            }));
+        }
+
+        [Fact]
+        public void NoSchemeTickedIsRefused()
+        {
+            Login();
+            Start(false);
+            Assert.Equal("投注失败-当前没有可投注的方案！", w.WaitFor((b, a) => BettingWindow.Get<Label>(b.Window, "Lbl_BetsValue").Text.Contains("失败") ? BettingWindow.Get<Label>(b.Window, "Lbl_BetsValue").Text : ""));
+        }
+
+        [Fact]
+        public void BetThePlatformRefusesIsReported()
+        {
+            Login();
+            MakeScheme("测试", "100000");
+            Start(false);
+            string failed = w.WaitFor((b, a) => string.Join("", AppStatus.ErrorMessage.Select(m => m.Message).Where(m => m.Contains("投注失败"))));
+            Assert.Contains("方案【测试】第", failed);
+            Assert.Equal("0", w.Ui((b, a) => Bets(b).PlanList.Count.ToString()));
         }
     }
 }
