@@ -100,19 +100,21 @@ namespace IntelligentPlanning.Tests
         }
     }
 
-    public class StatsJobTests : IClassFixture<StandInServer>
+    public class StatsJobTests : IClassFixture<StandIn>
     {
-        private readonly StandInServer server;
+        private readonly StandIn standIn;
 
-        public StatsJobTests(StandInServer server)
+        public StatsJobTests(StandIn standIn)
         {
-            this.server = server;
+            this.standIn = standIn;
         }
 
         private string Start(string job, string appTag = null)
         {
             string bin = Path.GetDirectoryName(new Uri(typeof(StatsJobTests).Assembly.CodeBase).LocalPath);
-            AppDomain domain = AppDomain.CreateDomain("stats", null, new AppDomainSetup { ApplicationBase = bin, ConfigurationFile = server.ConfigFile });
+            string config = Path.GetTempFileName();
+            File.WriteAllText(config, File.ReadAllText(Path.Combine(bin, "IntelligentPlanning.exe.config")).Replace("127.0.0.1:8080", "127.0.0.1:" + standIn.Port));
+            AppDomain domain = AppDomain.CreateDomain("stats", null, new AppDomainSetup { ApplicationBase = bin, ConfigurationFile = config });
             try
             {
                 StatsRunner runner = (StatsRunner)domain.CreateInstanceAndUnwrap(typeof(StatsRunner).Assembly.FullName, typeof(StatsRunner).FullName);
@@ -121,6 +123,7 @@ namespace IntelligentPlanning.Tests
             finally
             {
                 AppDomain.Unload(domain);
+                File.Delete(config);
             }
         }
 
@@ -129,7 +132,8 @@ namespace IntelligentPlanning.Tests
         /// <summary>
         /// Ten draws of 腾讯奇趣分分彩, five yesterday and five today, whose last digits (oldest
         /// first) are 4 | 1 7 8 9 | 2 3 9 0 1: the first one only gives the others a draw before
-        /// them. The scheme LSDM bets 01234 on 个位, so a draw hits when its last digit is below 5.
+        /// them. The scheme LSDM bets 01234 on 个位, so a draw hits when its last digit is below 5; LSZH is
+        /// a combination scheme.
         /// </summary>
         private string StartWithDraws(string job)
         {
@@ -141,8 +145,10 @@ namespace IntelligentPlanning.Tests
             Directory.CreateDirectory(Path.Combine(bin, "OpenCode"));
             Directory.CreateDirectory(Path.Combine(bin, "Scheme", "时时彩"));
             string codes = Path.Combine(bin, "OpenCode", "LSWJSOTXFFC.txt"), scheme = Path.Combine(bin, "Scheme", "时时彩", "LSDM-定码轮换.txt");
+            string combination = Path.Combine(bin, "Scheme", "时时彩", "LSZH-组合方案出号.txt");
             File.WriteAllLines(codes, lines);
             File.WriteAllText(scheme, "CHType=定码轮换\r\nFN.PlayType=定位胆\r\nFN.PlayName=个位\r\nFN.DMList=01234\r\nFN.PlanList=1\r\n", System.Text.Encoding.GetEncoding("GB2312"));
+            File.WriteAllText(combination, "CHType=组合方案出号\r\n", System.Text.Encoding.GetEncoding("GB2312"));
             try
             {
                 return Start(job);
@@ -151,6 +157,7 @@ namespace IntelligentPlanning.Tests
             {
                 File.Delete(codes);
                 File.Delete(scheme);
+                File.Delete(combination);
             }
         }
 
@@ -193,7 +200,7 @@ namespace IntelligentPlanning.Tests
             Run(w, "Btn_LSRefresh");
             string today = grid.RowCount + ":" + Row(grid, 0);
             // A combination scheme is refused with a message and no thread.
-            Pick(w, "Cbb_LSFN", "方案1");
+            Pick(w, "Cbb_LSFN", "LSZH");
             Run(w, "Btn_LSRefresh");
             return yesterday + "|" + today + "|" + string.Join(";", StatsRunner.Messages);
         }
