@@ -366,6 +366,7 @@ namespace IntelligentPlanning
             this.TV_Main.SaveControlInfoByReg();
             this.SK_EX.SaveControlInfoByReg();
             this.SK_SX.SaveControlInfoByReg();
+            this.FNPH_Main.SaveControlInfoByReg();
             this.SavePtLines();
             this.ExportAllSchemes("");
             this.SaveShowTapList();

@@ -511,7 +511,7 @@ namespace IntelligentPlanning
                 OpenedTabs.Add(tap_0);
             }
             AllTabPages.AddRange(new List<TabPage>() { 
-                Tap_TrendView,Tap_BTCount,Tap_BTFN,Tap_TBCount,Tap_HJFG,Tap_ShrinkEX,Tap_ShrinkSX,Tap_Setting});
+                Tap_TrendView,Tap_BTCount,Tap_BTFN,Tap_TBCount,Tap_HJFG,Tap_ShrinkEX,Tap_ShrinkSX,Tap_FNPH,Tap_Setting});
             #endregion
         }
 

@@ -542,6 +542,7 @@ namespace IntelligentPlanning
                 UpdateBetsShareOptions();
                 UpdateShareButtons();
                 NotifyLoginHint();
+                FNPH_Main.RefreshMainFNPH();
             }
             catch
             {

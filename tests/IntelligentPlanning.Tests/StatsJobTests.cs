@@ -281,9 +281,12 @@ namespace IntelligentPlanning.Tests
             tabs.SelectedTab = StatsRunner.Get<TabPage>(w, "Tap_ExecutionHistory");
             DataGridView history = StatsRunner.Get<DataGridView>(w, "egv_ExecutionHistory");
             result.Add(history.RowCount + ":" + Row(history, 0));
-            // 辅助功能: unticking the trend view detaches its page at once.
+            // 辅助功能: unticking the trend view and ticking the plan ranking detach and attach their
+            // pages at once.
             tabs.SelectedTab = StatsRunner.Get<TabPage>(w, "Tap_Setting");
-            StatsRunner.Get<DataGridView>(w, "Egv_ShowTapList").Rows[0].Cells[0].Value = false;
+            DataGridView shown = StatsRunner.Get<DataGridView>(w, "Egv_ShowTapList");
+            shown.Rows[0].Cells[0].Value = false;
+            shown.Rows[7].Cells[0].Value = true;
             result.Add(Pages(w));
             StatsRunner.Get<TextBox>(w, "Txt_TJPrize").Text = "19.5";
             StatsRunner.Get<TextBox>(w, "Txt_ID").Text = "test";
@@ -311,7 +314,7 @@ namespace IntelligentPlanning.Tests
                 Assert.StartsWith("2:投注失败,投注失败-余额不足,", saved[0]);
                 Assert.DoesNotContain("Tap_TrendView", saved[1]);
                 // The pages after it are renumbered.
-                Assert.Contains("Tap_Setting:5-软件设置", saved[1]);
+                Assert.Contains("Tap_FNPH:5-方案排行,Tap_Setting:6-软件设置", saved[1]);
                 Assert.Contains("是否要退出软件？", saved[3]);
                 Assert.StartsWith("True:", saved[3]);
                 string[] path = saved[2].Split('|');
@@ -323,6 +326,7 @@ namespace IntelligentPlanning.Tests
                 string[] restored = Start("Restored", "新标签").Split('#');
                 Assert.Equal("新标签", restored[0]);
                 Assert.DoesNotContain("Tap_TrendView", restored[1]);
+                Assert.Contains("Tap_FNPH", restored[1]);
                 Assert.Equal(new[] { "19.5", "test", "123456" }, restored.Skip(2));
             }
             finally

@@ -134,7 +134,7 @@ namespace IntelligentPlanning.Tests
             Assert.NotEqual("0", state["schemes"]);
             foreach (string page in new[] { "Tap_ZDBets", "Tap_Scheme", "Tap_LSData", "tjBetsTab", "Tap_TrendView", "Tap_Setting", "Tap_ExecutionHistory" })
                 Assert.Contains(page, state["pages"].Split(','));
-            Assert.Equal("Tap_TrendView,Tap_BTCount,Tap_BTFN,Tap_TBCount,Tap_HJFG,Tap_ShrinkEX,Tap_ShrinkSX,Tap_Setting", state["allPages"]);
+            Assert.Equal("Tap_TrendView,Tap_BTCount,Tap_BTFN,Tap_TBCount,Tap_HJFG,Tap_ShrinkEX,Tap_ShrinkSX,Tap_FNPH,Tap_Setting", state["allPages"]);
             Assert.Equal("True", state["tabRefresh"]);
             Assert.Equal("True", state["closeToTray"]);
         }
