@@ -246,6 +246,12 @@ namespace IntelligentPlanning.Tests
             to.Value = Day1;
             Run(w, "Btn_TJRefresh");
             result.Add(days.RowCount + ":" + Row(days, 0));
+            // Draws imported as Ckb_ImportCXG reads them replace the history in the draw fetcher,
+            // and the window reports them and frees the button.
+            CheckBox import = StatsRunner.Get<CheckBox>(w, "Ckb_ImportCXG");
+            import.Enabled = false;
+            AppState.ImportedCXGData = AppState.OpenDataList.Take(5).Select(o => o.Expect + "\t" + o.Code).ToList();
+            StatsRunner.WaitFor(() => import.Enabled);
             result.Add(string.Join(";", StatsRunner.Messages));
             return string.Join("#", result);
         }
@@ -263,7 +269,7 @@ namespace IntelligentPlanning.Tests
             Assert.EndsWith(",中,0,9.500,28.000,28.000", result[3]);
             Assert.Equal("6", result[4]);
             Assert.Equal("1:合计,0,0,0,0,0,0,0,0,0,", result[5]);
-            Assert.Equal("请选择一个方案进行统计！", result[6]);
+            Assert.StartsWith("请选择一个方案进行统计！;成功导入开奖数据【5】条！", result[6]);
         }
 
         private static string Pages(AutoBetsWindow w)
