@@ -188,7 +188,6 @@ namespace IntelligentPlanning.Tests
 
         public static string Streaks(AutoBetsWindow w)
         {
-            AppState.bool_1 = true;
             StatsRunner.WaitFor(() => AppState.OpenDataList.Count == 10);
             DataGridView grid = StatsRunner.Get<DataGridView>(w, "Egv_LSDataList");
             Pick(w, "Cbb_LSFN", "LSDM");
@@ -277,6 +276,17 @@ namespace IntelligentPlanning.Tests
             return string.Join(",", StatsRunner.Get<TabControl>(w, "Tab_Main").TabPages.Cast<TabPage>().Select(p => p.Name + ":" + p.Text));
         }
 
+        /// <summary>
+        /// Clicks the check box of a row.
+        /// </summary>
+        private static void Tick(DataGridView grid, int row)
+        {
+            System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(0, row, false);
+            MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+            foreach (string name in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+                typeof(DataGridView).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { click });
+        }
+
         public static string SaveAndExit(AutoBetsWindow w)
         {
             List<string> result = new List<string>();
@@ -291,9 +301,10 @@ namespace IntelligentPlanning.Tests
             // pages at once.
             tabs.SelectedTab = StatsRunner.Get<TabPage>(w, "Tap_Setting");
             DataGridView shown = StatsRunner.Get<DataGridView>(w, "Egv_ShowTapList");
-            shown.Rows[0].Cells[0].Value = false;
-            shown.Rows[7].Cells[0].Value = true;
-            result.Add(Pages(w));
+            Tick(shown, 0);
+            string hidden = Pages(w);
+            Tick(shown, 7);
+            result.Add(hidden + "|" + Pages(w));
             StatsRunner.Get<TextBox>(w, "Txt_TJPrize").Text = "19.5";
             StatsRunner.Get<TextBox>(w, "Txt_ID").Text = "test";
             StatsRunner.Get<TextBox>(w, "Txt_PW").Text = "123456";
@@ -318,8 +329,8 @@ namespace IntelligentPlanning.Tests
             {
                 string[] saved = Start("SaveAndExit").Split('#');
                 Assert.StartsWith("2:投注失败,投注失败-余额不足,", saved[0]);
-                Assert.DoesNotContain("Tap_TrendView", saved[1]);
-                // The pages after it are renumbered.
+                Assert.DoesNotContain("Tap_TrendView", saved[1].Split('|')[0]);
+                // Both at once, and the pages after them renumbered.
                 Assert.Contains("Tap_FNPH:5-方案排行,Tap_Setting:6-软件设置", saved[1]);
                 Assert.Contains("是否要退出软件？", saved[3]);
                 Assert.StartsWith("True:", saved[3]);
