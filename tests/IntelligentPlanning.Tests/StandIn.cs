@@ -5,7 +5,6 @@
  * (WsUrl). Setting points a config key of the program at it for the tests.
  */
 using System;
-using System.Collections.Specialized;
 using System.Configuration;
 using System.Diagnostics;
 using System.IO;
@@ -28,6 +27,12 @@ namespace IntelligentPlanning.Tests
 
         public string WsUrl => $"ws://127.0.0.1:{Port + 2}";
 
+        /// <summary>
+        /// The program's config file with its hosts at this stand-in, for a program started in
+        /// an AppDomain of its own.
+        /// </summary>
+        public readonly string ConfigFile = Path.GetTempFileName();
+
         public StandIn()
         {
             Port = FreePort();
@@ -43,6 +48,7 @@ namespace IntelligentPlanning.Tests
                 RedirectStandardOutput = true
             });
             process.StandardOutput.ReadLine();
+            File.WriteAllText(ConfigFile, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "IntelligentPlanning.exe.config")).Replace("127.0.0.1:8080", "127.0.0.1:" + Port));
             Setting("AccountServiceUrl", Url);
             Setting("GdylVrUrl", VrUrl);
             Setting("VelterixWsUrl", WsUrl);
@@ -76,13 +82,16 @@ namespace IntelligentPlanning.Tests
         }
 
         /// <summary>
-        /// Sets an appSettings value of the running program, as its config file would.
+        /// Sets an appSettings value of the running program, as its config file would: in the
+        /// configuration Mono's ConfigurationManager holds, from which it builds AppSettings.
         /// </summary>
         public static void Setting(string key, string value)
         {
-            NameValueCollection settings = ConfigurationManager.AppSettings;
-            typeof(NameObjectCollectionBase).GetProperty("IsReadOnly", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(settings, false);
-            settings[key] = value;
+            string loaded = ConfigurationManager.AppSettings[key];
+            object system = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            Configuration config = (Configuration)system.GetType().GetField("cfg", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(system);
+            config.AppSettings.Settings.Remove(key);
+            config.AppSettings.Settings.Add(key, value);
         }
 
         public void Dispose()
@@ -92,6 +101,7 @@ namespace IntelligentPlanning.Tests
                 process.Kill();
             }
             process.WaitForExit(5000);
+            File.Delete(ConfigFile);
         }
     }
 }

@@ -102,19 +102,17 @@ namespace IntelligentPlanning.Tests
 
     public class StatsJobTests : IClassFixture<StandIn>
     {
-        private readonly StandIn standIn;
+        private readonly StandIn server;
 
-        public StatsJobTests(StandIn standIn)
+        public StatsJobTests(StandIn server)
         {
-            this.standIn = standIn;
+            this.server = server;
         }
 
         private string Start(string job, string appTag = null)
         {
             string bin = Path.GetDirectoryName(new Uri(typeof(StatsJobTests).Assembly.CodeBase).LocalPath);
-            string config = Path.GetTempFileName();
-            File.WriteAllText(config, File.ReadAllText(Path.Combine(bin, "IntelligentPlanning.exe.config")).Replace("127.0.0.1:8080", "127.0.0.1:" + standIn.Port));
-            AppDomain domain = AppDomain.CreateDomain("stats", null, new AppDomainSetup { ApplicationBase = bin, ConfigurationFile = config });
+            AppDomain domain = AppDomain.CreateDomain("stats", null, new AppDomainSetup { ApplicationBase = bin, ConfigurationFile = server.ConfigFile });
             try
             {
                 StatsRunner runner = (StatsRunner)domain.CreateInstanceAndUnwrap(typeof(StatsRunner).Assembly.FullName, typeof(StatsRunner).FullName);
@@ -123,7 +121,6 @@ namespace IntelligentPlanning.Tests
             finally
             {
                 AppDomain.Unload(domain);
-                File.Delete(config);
             }
         }
 

@@ -8,7 +8,6 @@
  */
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -16,8 +15,6 @@ namespace IntelligentPlanning.CustomControls
 {
     public class ShrinkEX : UserControl
     {
-        private IContainer components;
-
         private Panel Pnl_Shrink;
 
         private GroupBox Grp_NumList;
@@ -42,21 +39,6 @@ namespace IntelligentPlanning.CustomControls
         /// Codes that passed the latest generation, joined into Txt_Number.
         /// </summary>
         private List<string> numberList = new List<string>();
-
-        private string registryPath = "";
-
-        private List<Control> registryControls;
-
-        private List<Control> extraRegistryControls;
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && this.components != null)
-            {
-                this.components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
 
         private void InitializeComponent()
         {
@@ -135,19 +117,7 @@ namespace IntelligentPlanning.CustomControls
         private void InitializeButton(CheckBox ckb, string name, string text, Image image, int left)
         {
             ckb.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            ckb.Appearance = Appearance.Button;
-            ckb.AutoCheck = false;
-            ckb.FlatAppearance.BorderSize = 0;
-            ckb.FlatStyle = FlatStyle.Flat;
-            ckb.Image = image;
-            ckb.ImageAlign = ContentAlignment.MiddleLeft;
-            ckb.Location = new Point(left, 5);
-            ckb.Name = name;
-            ckb.Size = new Size(80, 25);
-            ckb.Text = text;
-            ckb.TextAlign = ContentAlignment.MiddleRight;
-            ckb.TextImageRelation = TextImageRelation.ImageBeforeText;
-            ckb.UseVisualStyleBackColor = true;
+            ExForm.InitButton(ckb, name, text, image, new Point(left, 5), new Size(80, 25));
         }
 
         public ShrinkEX()
@@ -158,22 +128,10 @@ namespace IntelligentPlanning.CustomControls
         private void ShrinkEX_Load(object sender, EventArgs e)
         {
             AppHelper.StyleToggleButtons(new List<CheckBox> { this.Ckb_Shrink, this.Ckb_Copy, this.Ckb_Reset });
-            this.SetControlInfoByReg();
-        }
-
-        public void SetControlInfoByReg()
-        {
-            this.registryPath = "software\\GARVERIA\\CXGGJ\\DlgConfig\\" + AppState.AppCnName + "\\" + base.Name;
-            this.registryControls = new List<Control>();
-            this.extraRegistryControls = new List<Control>();
-            AppHelper.LoadRegistryValues(this.registryControls, this.registryPath);
-            AppHelper.LoadExtraRegistryValues(this.extraRegistryControls, this.registryPath);
         }
 
         public void SaveControlInfoByReg()
         {
-            AppHelper.SaveRegistryValues(this.registryControls, this.registryPath);
-            AppHelper.SaveExtraRegistryValues(this.extraRegistryControls, this.registryPath);
             this.Sk_EXDM.SaveControlInfoByReg();
             this.Sk_EXL012Exclude.SaveControlInfoByReg();
             this.Sk_EXTypeExclude.SaveControlInfoByReg();
