@@ -111,10 +111,10 @@ namespace IntelligentPlanning
                     this.PendingUrl = "";
                 }
                 // A saved name that is not in the list, for instance one filtered out above, falls
-                // back to the first item.
+                // back to the first item, or to none when the list is empty.
                 if (ptName == "" || !list.Contains(ptName))
                 {
-                    ptName = this.Cbb_LoginPT?.Items[0]?.ToString();
+                    ptName = list.FirstOrDefault() ?? "";
                 }
                 AppHelper.SelectComboItem(this.Cbb_LoginPT, ptName);
                 this.LastError = ptName;
@@ -185,6 +185,9 @@ namespace IntelligentPlanning
             }
             AppState.ConfigurationState = new ConfigurationStatus(lotteryHolder.list2);
             this.lotteryNames = AppHelper.GetLotteryNames(lotteryHolder.list2);
+            // The official lotteries (官方彩) are those drawn on a set daily schedule, from a first
+            // draw time; the others draw round the clock.
+            AppState.OfficialLotteryNames = this.lotteryNames.Where(name => AppState.ConfigurationState.LotteryDic[AppState.LotteryIdByName[name]].TimeList[0].beginOpenTime != "00:00:00").ToList();
             if (AppState.AccountData.Configuration.LotteryLoginCountSort)
             {
                 if (AppState.LotteryLoginCounts.Count == 0)

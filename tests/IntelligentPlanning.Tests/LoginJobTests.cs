@@ -268,7 +268,13 @@ namespace IntelligentPlanning.Tests
             Assert.Equal("是否要删除当前选中服务器？", window.Answer(null));
             Until(() => window.Get("Egv_PTLineList.RowCount") == "1", "deleted");
             Assert.NotEqual("延迟", window.Cell("Egv_PTLineList", 0, 1));
-            Assert.Equal("[]", File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PTLine", "newlines.txt")));
+            string newLines = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PTLine", "newlines.txt");
+            Assert.Equal("[]", File.ReadAllText(newLines));
+            window.Call("Ckb_RrfreshPTLine_Click");
+            Assert.Equal("是否要更新所有平台的线路？", window.Answer(null));
+            Assert.Equal("平台线路更新成功！", window.Answer(null));
+            Assert.False(File.Exists(newLines));
+            Assert.Equal("1", window.Get("Egv_PTLineList.RowCount"));
         }
 
         [Fact]
@@ -304,6 +310,20 @@ namespace IntelligentPlanning.Tests
             Assert.Equal("帐号密码输入错误", window.Get("Lbl_LoginHint.Text"));
             Assert.Equal("平台登录", window.Get("Ckb_Login.Text"));
             Assert.Equal("False", window.Get("AppState.PrizeService.IsLoginRun"));
+        }
+
+        [Fact]
+        public void TheOfficialFilterKeepsTheScheduledLotteriesAndAChoiceResetsTheLottery()
+        {
+            window.Set("Cbb_Lottery.SelectedItem", "腾讯分分彩");
+            Assert.Equal("TXFFC", window.Get("AppState.ConfigurationState.Lottery.ID"));
+            string all = window.Get("Cbb_Lottery.Items.Count");
+            window.Set("Ckb_GFCP.Checked", true);
+            Assert.Equal("重庆时时彩", window.Get("Cbb_Lottery.Text"));
+            Assert.Equal("CQSSC", window.Get("AppState.ConfigurationState.Lottery.ID"));
+            Assert.Equal(window.Get("AppState.OfficialLotteryNames.Count"), window.Get("Cbb_Lottery.Items.Count"));
+            window.Set("Ckb_GFCP.Checked", false);
+            Assert.Equal(all, window.Get("Cbb_Lottery.Items.Count"));
         }
 
         [Fact]
