@@ -155,8 +155,8 @@ namespace IntelligentPlanning.Tests
     public class BettingJobTests : IClassFixture<StandIn>, IDisposable
     {
         private readonly StandIn standIn;
-        private readonly AppDomain domain;
-        private readonly BettingWindow w;
+        private AppDomain domain;
+        private BettingWindow w;
 
         public BettingJobTests(StandIn standIn)
         {
@@ -170,9 +170,21 @@ namespace IntelligentPlanning.Tests
             for (int i = 0; i < 3; i++)
                 text = text.Replace("127.0.0.1:808" + i, "127.0.0.1:" + (standIn.Port + i));
             File.WriteAllText(config, text);
-            domain = AppDomain.CreateDomain("betting", null, new AppDomainSetup { ApplicationBase = bin, ConfigurationFile = config });
-            w = (BettingWindow)domain.CreateInstanceAndUnwrap(typeof(BettingWindow).Assembly.FullName, typeof(BettingWindow).FullName);
-            w.Start();
+            // A display opened while another test class opens one can fail; the start is tried again.
+            for (int i = 0; ; i++)
+            {
+                domain = AppDomain.CreateDomain("betting", null, new AppDomainSetup { ApplicationBase = bin, ConfigurationFile = config });
+                w = (BettingWindow)domain.CreateInstanceAndUnwrap(typeof(BettingWindow).Assembly.FullName, typeof(BettingWindow).FullName);
+                try
+                {
+                    w.Start();
+                    break;
+                }
+                catch (Exception) when (i < 2)
+                {
+                    AppDomain.Unload(domain);
+                }
+            }
         }
 
         public void Dispose()
