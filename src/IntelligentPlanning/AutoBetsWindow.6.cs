@@ -569,6 +569,11 @@ namespace IntelligentPlanning
                         WebLog.WebLogAgent.Info($"開始投注 -> {k} {v}");
                     }
                 }
+                else
+                {
+                    // A start that is cancelled or not logged in leaves the switches usable.
+                    this.gb_currency.Enabled = this.Ckb_MNBets.Enabled = true;
+                }
             }
             else
             {
