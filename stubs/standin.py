@@ -28,7 +28,7 @@ USERS = {"test": {"pw": "123456", "balance": 10000.0}}
 TOKENS = {}
 BETS = []
 LOCK = threading.Lock()
-PT_KEY = "PTLINE01"  # AppInfo.PtKey, eight bytes as DES wants
+PT_KEY = "PTLINE\0\0"  # AppInfo.PtKey, zero-padded to the eight bytes DES takes
 SLOTS = ["gdyl", "yxyl", "lgzx", "sund", "fdyl", "hryl", "hryl2", "xoyl", "fbao", "shyl", "wtyl", "sjyl", "mtyl",
          "ysyl", "jdyl", "jyyl", "ndyl", "qiyi", "ddyl", "xhui", "lszx", "olyl", "tmyl", "llyl", "dzyl", "ztyl",
          "xbyl", "xlyl", "cyyl", "velterix"]

@@ -44,7 +44,7 @@ namespace IntelligentPlanning
         public Dictionary<string, ConfigurationStatus.PTLine> ptLines = new Dictionary<string, ConfigurationStatus.PTLine>();
         private Dictionary<string, ConfigurationStatus.AutoBets> AutoBetsByName = new Dictionary<string, ConfigurationStatus.AutoBets>();
         /// <summary>
-        /// Keys of the bet attempts that failed in the current pass.
+        /// Keys of failed bet attempts, so a failure sounds once until that bet goes through.
         /// </summary>
         private List<string> Names = new List<string>();
         /// <summary>
@@ -115,11 +115,14 @@ namespace IntelligentPlanning
         }
 
         /// <summary>
-        /// The plan grid shows one view row per plan, in PlanList order.
+        /// The plan grid shows one view row per plan: in the order they were placed, or newest
+        /// first when 倒序 (Ckb_BetsSort) is ticked.
         /// </summary>
         public void RefreshPlanView(ConfigurationStatus.AutoBets autoBets)
         {
             autoBets.PlanViewList = new List<ConfigurationStatus.SCPlan>(autoBets.PlanList);
+            if (Ckb_BetsSort.Checked)
+                autoBets.PlanViewList.Reverse();
         }
 
         /// <summary>

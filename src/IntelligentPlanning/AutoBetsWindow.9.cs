@@ -74,7 +74,7 @@ namespace IntelligentPlanning
                 // BetsZHFNSchemeDic itself while CountAutoTimes works on it.
                 foreach (string key in keyList)
                 {
-                    ConfigurationStatus.BetsScheme scheme = autoBets.BetsZHFNSchemeDic[key];
+                    ConfigurationStatus.BetsScheme scheme = autoBets.BetsZHFNSchemeDic.ContainsKey(key) ? autoBets.BetsZHFNSchemeDic[key] : null;
                     if (scheme != null)
                     {
                         //更新最新包赢情况
@@ -253,7 +253,7 @@ namespace IntelligentPlanning
                 }
                 #endregion
                 #region 大方案盈利回头
-                if (BetCalculator.IsNumeric(autoBets.DFNYLHTMoney))
+                if (BetCalculator.IsNumeric(autoBets.DFNYLHTMoney) && autoBets.GetLastPlan != null)
                 {
                     // The per-scheme totals that SettlePlanCycle gathers on the last plan are read
                     // from dictionary_1 when AppState.bool_19 is set and from dictionary_0
@@ -504,6 +504,12 @@ namespace IntelligentPlanning
                         // fills plans, and the Gain and FNAutoTotalMoney of those entries are
                         // summed into num2 and num3.
                         BetCalculator.SettlePlanAgainstCodes(betsScheme, scPlan, openData.CodeList);
+                        // Each key pays its written prize per multiple for each winning bet; the
+                        // gain is that less the stake.
+                        if (!scPlan.IsCancel)
+                        {
+                            scPlan.Gain = BetCalculator.FormatNumberAsDouble(scPlan.NumberList.Select(line => line.Split('|')).GroupBy(f => f[0]).Sum(g => Convert.ToDouble(g.First()[1]) * scPlan.AutoTimes(g.Key, true) * Convert.ToInt32(g.First()[4])) - scPlan.FNAutoTotalMoney);
+                        }
                         List<ConfigurationStatus.SCPlan> plans = new List<ConfigurationStatus.SCPlan>();
                         scPlan.Code = code;
                         this.CollectSubPlans(scPlan, plans, null);

@@ -111,7 +111,7 @@ namespace IntelligentPlanning
 					date = DateTime.ParseExact(s, "yyyyMMdd", null);
 					date = date.AddMinutes(value);
 				}
-				if (date >= startDate && date <= endDate)
+				if (date.Date >= startDate && date.Date <= endDate)
 				{
 					if (tjData.TimeSelect)
 					{
@@ -995,6 +995,8 @@ namespace IntelligentPlanning
 			this.Egv_ShowTapList.Columns[1].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
 			this.Egv_ShowTapList.CellValueNeeded += new DataGridViewCellValueEventHandler(this.Egv_ShowTapList_CellValueNeeded);
 			this.Egv_ShowTapList.CellValuePushed += new DataGridViewCellValueEventHandler(this.Egv_ShowTapList_CellValuePushed);
+			// A tick is committed as it is made, so its page is attached or detached at once.
+			this.Egv_ShowTapList.CellContentClick += delegate { this.Egv_ShowTapList.CommitEdit(DataGridViewDataErrorContexts.Commit); };
 			for (int i = 0; i < this.Egv_ShowTapList.ColumnCount; i++)
 			{
 				this.Egv_ShowTapList.Columns[i].SortMode = DataGridViewColumnSortMode.NotSortable;
@@ -1080,7 +1082,7 @@ namespace IntelligentPlanning
 		{
 			// Shows ShowTaps.Count - 1 rows, so the last ShowTap has no row in the grid.
 			AppHelper.SetGridRowCount(this.Egv_ShowTapList, ShowTaps.Count - 1);
-			this.Egv_ShowTapList.RefreshRows();
+			this.Egv_ShowTapList.UpdateHeaderCheckBox();
 		}
 		/// <summary>
 		/// Writes each ShowTap's GetValue joined by commas to the same registry value

@@ -1,11 +1,12 @@
 /*
  * The part every single-scheme editor (FNDMLHLine ... FNCJKMTMLine) shares, laid out as in
- * FNZHFNCHLine: the title, the play (玩法) with its 任选 positions and the 出号/杀号 switch at the top
- * right, the multiplier panel (直线倍投 or 高级倍投), and behind 更多设置 the 翻倍 type, the profit and
- * loss jumps, the stops, the 循环切换 switches and the bet-time row. A subclass puts the controls
- * for its type's settings in the area at the top left and supplies NewValue, SetTypeValue and
- * GetTypeValue; SetControlValue, GetControlValue and SetBTPlanValue then work alike for every type.
- * GetControlValue returns a new scheme object, or null with the message in pError.
+ * FNZHFNCHLine: the title, at the top right the play (玩法), the 出号/杀号 switch and, for a 任选
+ * play, its positions and 中几=中, then the multiplier panel (直线倍投 or 高级倍投), and behind
+ * 更多设置 the 翻倍 type, the profit and loss jumps, the stops, the 循环切换 switches and the bet-time
+ * row. A subclass puts the controls for its type's settings in the area at the top left and
+ * supplies NewValue, SetTypeValue and GetTypeValue; SetControlValue, GetControlValue and
+ * SetBTPlanValue then work alike for every type. GetControlValue returns a new scheme object, or
+ * null with the message in pError.
  */
 using System;
 using System.Collections.Generic;
@@ -15,13 +16,14 @@ namespace IntelligentPlanning.CustomControls
 {
     public abstract class FNLineBase : UserControl
     {
-        private System.ComponentModel.IContainer components;
         private Label Lbl_Name;
         private Label Lbl_PlayType;
         private ComboBox Cbb_PlayType;
         private ComboBox Cbb_PlayName;
         private Label Lbl_RXWZ;
         private NumTextBox Txt_RXWZ;
+        private Label Lbl_RXZJ;
+        private NumTextBox Txt_RXZJ;
         private Label Lbl_BetsZJ;
         private ComboBox Cbb_BetsZJ;
         private Panel Pnl_Times;
@@ -60,7 +62,6 @@ namespace IntelligentPlanning.CustomControls
         private CheckBox Ckb_MN4;
         private NumTextBox Txt_MN4;
         private BetsTimeLine BT_Time;
-        public List<Label> LabelList;
         /// <summary>
         /// Whether the extra-settings panel is open; saved in the scheme as VisibleMore.
         /// </summary>
@@ -94,18 +95,11 @@ namespace IntelligentPlanning.CustomControls
         /// </summary>
         protected abstract bool GetTypeValue(ConfigurationStatus.FNBase pInfo, ref string pError);
 
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null) components.Dispose();
-            base.Dispose(disposing);
-        }
-
         private void FNLineBase_Load(object sender, EventArgs e)
         {
             if (!isLoaded)
             {
-                LabelList = new List<Label>() { Lbl_Name };
-                AppHelper.ApplyLabelColors(LabelList);
+                AppHelper.ApplyLabelColors(new List<Label>() { Lbl_Name });
                 Ckb_More.ForeColor = AppState.GetCheckBoxFontColor();
                 Lbl_MoreHint.ForeColor = AppState.GetWinColor();
                 AppHelper.StyleToggleButtons(new List<CheckBox>() { Ckb_BTCount, Ckb_BTFN, Ckb_More });
@@ -121,6 +115,7 @@ namespace IntelligentPlanning.CustomControls
             AppHelper.SelectComboBoxItem(Cbb_PlayType, pInfo.PlayType);
             AppHelper.SelectComboBoxItem(Cbb_PlayName, pInfo.PlayName);
             Txt_RXWZ.Text = AppHelper.JoinInts(pInfo.RXWZ, ",");
+            if (pInfo.RXZJList.Count > 0) Txt_RXZJ.Text = AppHelper.JoinInts(pInfo.RXZJList, ",");
             Cbb_BetsZJ.SelectedIndex = pInfo.IsBetsZJ ? 0 : 1;
             AppHelper.BindComboBox(Cbb_BTFN, AppState.BTFNNameList);
             Cbb_FBType.SelectedIndex = (int)pInfo.FBInfo;
@@ -163,18 +158,33 @@ namespace IntelligentPlanning.CustomControls
             }
             result.PlayType = Cbb_PlayType.Text;
             result.PlayName = Cbb_PlayName.Text;
-            result.RXWZ = IsRXPlay() ? AppHelper.SplitToIntList(Txt_RXWZ.Text, ",") : new List<int>();
-            if (IsRXPlay() && result.RXWZ.Count == 0)
+            // A 任选 play needs its positions and the hit counts that win ("1-3" or "1,2,3").
+            result.RXWZ = new List<int>();
+            result.RXZJList = new List<int>();
+            if (IsRXPlay())
             {
-                pError = "至少要选择一个任选位置！";
-                Txt_RXWZ.Focus();
-                return null;
+                try
+                {
+                    result.RXWZ = AppHelper.SplitToIntList(Txt_RXWZ.Text, ",");
+                    result.RXZJList = AppHelper.SplitToIntList(AppHelper.ExpandNumberRanges(Txt_RXZJ.Text, ','), ",");
+                }
+                catch (FormatException)
+                {
+                }
+                if (result.RXWZ.Count == 0 || result.RXZJList.Count == 0)
+                {
+                    pError = "请设置任选的位置和中几=中！";
+                    Txt_RXWZ.Focus();
+                    return null;
+                }
             }
             result.IsBetsZJ = (Cbb_BetsZJ.SelectedIndex != 1);
             if (!GetTypeValue(result, ref pError)) return null;
             result.FBInfo = (ConfigurationStatus.FBType)Cbb_FBType.SelectedIndex;
             result.BTType = Rdb_BTPlan.Checked ? ConfigurationStatus.SCTimesType.Plan : ConfigurationStatus.SCTimesType.FN;
+            // Empty entries ("1,2," or an empty box) are dropped, so an empty box is an empty plan.
             result.PlanList = AppHelper.SplitWithPadding(Txt_BTPlan.Text.Replace("，", ","), ",", -1);
+            result.PlanList.RemoveAll(item => item.Trim() == "");
             if (Rdb_BTPlan.Checked && result.PlanList.Count == 0)
             {
                 pError = "至少要输入一个直线倍投！";
@@ -236,6 +246,19 @@ namespace IntelligentPlanning.CustomControls
             return result;
         }
 
+        /// <summary>
+        /// The lines of a "开=投" list box, or null with pMessage in pError and the box focused
+        /// when no line holds a pair.
+        /// </summary>
+        protected static List<string> GetPairLines(TextBox pBox, string pMessage, ref string pError)
+        {
+            List<string> result = GetLines(pBox);
+            if (result.Exists(t => t.IndexOf('=') > 0)) return result;
+            pError = pMessage;
+            pBox.Focus();
+            return null;
+        }
+
         protected static void SetLines(TextBox pBox, List<string> pList)
         {
             pBox.Lines = pList.ToArray();
@@ -252,7 +275,7 @@ namespace IntelligentPlanning.CustomControls
         private void Cbb_PlayType_SelectedIndexChanged(object sender, EventArgs e)
         {
             AppHelper.BindComboBox(Cbb_PlayName, BetCalculator.GetPlayNames(Cbb_PlayType.Text));
-            Lbl_RXWZ.Visible = Txt_RXWZ.Visible = IsRXPlay();
+            Lbl_RXWZ.Visible = Txt_RXWZ.Visible = Lbl_RXZJ.Visible = Txt_RXZJ.Visible = IsRXPlay();
         }
 
         private void Ckb_Enable_CheckedChanged(object sender, EventArgs e)
@@ -350,30 +373,20 @@ namespace IntelligentPlanning.CustomControls
         /// </summary>
         protected static void SetToggleButton(CheckBox pBox, string pName, string pText, System.Drawing.Image pImage, int pX, int pY)
         {
-            pBox.Appearance = System.Windows.Forms.Appearance.Button;
-            pBox.AutoCheck = false;
-            pBox.FlatAppearance.BorderSize = 0;
-            pBox.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            pBox.Image = pImage;
-            pBox.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            pBox.Location = new System.Drawing.Point(pX, pY);
-            pBox.Name = pName;
-            pBox.Size = new System.Drawing.Size(80, 25);
-            pBox.Text = pText;
-            pBox.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            ExForm.InitButton(pBox, pName, pText, pImage, new System.Drawing.Point(pX, pY), new System.Drawing.Size(80, 25));
             pBox.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-            pBox.UseVisualStyleBackColor = true;
         }
 
         private void InitializeComponent()
         {
-            this.components = new System.ComponentModel.Container();
             this.Lbl_Name = new System.Windows.Forms.Label();
             this.Lbl_PlayType = new System.Windows.Forms.Label();
             this.Cbb_PlayType = new System.Windows.Forms.ComboBox();
             this.Cbb_PlayName = new System.Windows.Forms.ComboBox();
             this.Lbl_RXWZ = new System.Windows.Forms.Label();
             this.Txt_RXWZ = new IntelligentPlanning.CustomControls.NumTextBox();
+            this.Lbl_RXZJ = new System.Windows.Forms.Label();
+            this.Txt_RXZJ = new IntelligentPlanning.CustomControls.NumTextBox();
             this.Lbl_BetsZJ = new System.Windows.Forms.Label();
             this.Cbb_BetsZJ = new System.Windows.Forms.ComboBox();
             this.Pnl_Times = new System.Windows.Forms.Panel();
@@ -427,7 +440,11 @@ namespace IntelligentPlanning.CustomControls
             SetBox(this.Txt_RXWZ, "Txt_RXWZ", "", 375, 117, 140);
             this.Txt_RXWZ.IsIntNum = true;
             this.Txt_RXWZ.SkipChar = ",";
-            this.Lbl_RXWZ.Visible = this.Txt_RXWZ.Visible = false;
+            SetLabel(this.Lbl_RXZJ, "Lbl_RXZJ", "中几=中：", 332, 150);
+            SetBox(this.Txt_RXZJ, "Txt_RXZJ", "1-10", 400, 147, 115);
+            this.Txt_RXZJ.IsIntNum = true;
+            this.Txt_RXZJ.SkipChar = ",-";
+            this.Lbl_RXWZ.Visible = this.Txt_RXWZ.Visible = this.Lbl_RXZJ.Visible = this.Txt_RXZJ.Visible = false;
             SetLabel(this.Lbl_BetsZJ, "Lbl_BetsZJ", "出号：", 332, 90);
             SetBox(this.Cbb_BetsZJ, "Cbb_BetsZJ", "", 375, 87, 140);
             this.Cbb_BetsZJ.Items.AddRange(new object[] { "投注出号", "投注杀号" });
@@ -436,11 +453,7 @@ namespace IntelligentPlanning.CustomControls
             SetBox(this.Rdb_BTPlan, "Rdb_BTPlan", "直线倍投：", 3, 6, 86);
             this.Rdb_BTPlan.Checked = true;
             this.Rdb_BTPlan.CheckedChanged += new System.EventHandler(this.Rdb_BTType_CheckedChanged);
-            this.Txt_BTPlan.Location = new System.Drawing.Point(93, 5);
-            this.Txt_BTPlan.Multiline = true;
-            this.Txt_BTPlan.Name = "Txt_BTPlan";
-            this.Txt_BTPlan.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
-            this.Txt_BTPlan.Size = new System.Drawing.Size(233, 75);
+            SetListBox(this.Txt_BTPlan, "Txt_BTPlan", 93, 5, 233, 75);
             this.Txt_BTPlan.Text = "1,2,3";
             SetToggleButton(this.Ckb_BTCount, "Ckb_BTCount", "计算倍投", global::IntelligentPlanning.Properties.Resources.MathCount, 3, 33);
             this.Ckb_BTCount.Click += new System.EventHandler(this.Ckb_BTCount_Click);
@@ -511,7 +524,7 @@ namespace IntelligentPlanning.CustomControls
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 17F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.AutoScroll = true;
-            this.Controls.AddRange(new Control[] { this.Lbl_Name, this.Lbl_PlayType, this.Cbb_PlayType, this.Cbb_PlayName, this.Lbl_RXWZ, this.Txt_RXWZ, this.Lbl_BetsZJ, this.Cbb_BetsZJ, this.Pnl_Times, this.Ckb_More, this.Lbl_MoreHint, this.Pnl_More });
+            this.Controls.AddRange(new Control[] { this.Lbl_Name, this.Lbl_PlayType, this.Cbb_PlayType, this.Cbb_PlayName, this.Lbl_RXWZ, this.Txt_RXWZ, this.Lbl_RXZJ, this.Txt_RXZJ, this.Lbl_BetsZJ, this.Cbb_BetsZJ, this.Pnl_Times, this.Ckb_More, this.Lbl_MoreHint, this.Pnl_More });
             this.Font = new System.Drawing.Font("微软雅黑", 9F);
             this.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
             this.Size = new System.Drawing.Size(525, 615);
