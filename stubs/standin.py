@@ -14,7 +14,7 @@ its group's range (ids 1-99 时时彩 five digits, 100-199 11选5, 200-299 PK10,
 Accounts: user "test", password "123456", balance 10000; a bet is refused past the balance,
 else the stake is deducted and the bet recorded (GET /standin/bets lists them).
 
-    python3 stubs/standin.py [--port 8080] [--period 60]     (ports 8080, 8081 VR, 8082 socket)
+    python3 stubs/standin.py [--port 8080] [--period 60] [--version 1.0]     (8081 VR, 8082 socket)
 """
 import base64, hashlib, json, random, re, socket, sys, threading, time
 from datetime import datetime
@@ -23,6 +23,7 @@ from urllib.parse import parse_qs, urlparse
 from xml.sax.saxutils import escape
 
 PORT = int(sys.argv[sys.argv.index("--port") + 1]) if "--port" in sys.argv else 8080
+VERSION = sys.argv[sys.argv.index("--version") + 1] if "--version" in sys.argv else "1.0"
 PERIOD = int(sys.argv[sys.argv.index("--period") + 1]) if "--period" in sys.argv else 60
 USERS = {"test": {"pw": "123456", "balance": 10000.0}}
 TOKENS = {}
@@ -181,10 +182,15 @@ def pt_lines(h, m, q, js, form, body):
 
 
 def open_code(h, m, q, js, form, body):
-    """The shared draw history, a page of 100 a call, newest first."""
+    """The shared draw history, a page of 100 a call, newest first, DES-encrypted as the fetcher reads it."""
     lid, page = m.group(1), max(1, int(m.group(3)))
+    if not lid.isdigit():
+        return h.send(des_encrypt("-1", OPEN_KEY), ctype="text/plain")
     data = [{"issue": i, "code": ",".join(c)} for i, c, _ in history(lid, page * 100)[-100:]]
-    h.send({"current": page, "total": 5, "Data": data})
+    h.send(des_encrypt(dumps({"current": page, "total": 5, "Data": data}), OPEN_KEY), ctype="text/plain")
+
+
+OPEN_KEY = "YOUR_DEC"  # the fetcher's key for this service, cut to DES's eight bytes as it cuts it
 
 
 ACCOUNT = {}  # per app and user: the shared schemes, plans, counts and keys
@@ -261,7 +267,8 @@ def image(h, m, q, js, form, body):
 
 
 def update(h, m, q, js, form, body):
-    h.send({"version": "1.0", "url": ""})
+    """The version on offer; the program updates when it differs from its own."""
+    h.send({"version": VERSION, "app": (q.get("app") or [""])[0]})
 
 
 def bets(h, m, q, js, form, body):
