@@ -2,7 +2,8 @@
 """Stand-in for the servers the program talks to and that can't be had here: the betting
 platforms (one family a protocol, as the client classes in src/IntelligentPlanning speak them)
 and the vendor's services (the encrypted platform-line list, the account service, the shared
-draw history, the images, the update check and the remote log sink). One port for all of it; the
+draw history, the images, the update check and the remote log sink), and the CG game host the
+sites hand their 涨跌 players to (POST /graphql). One port for all of it; the
 GDYL/DDYL VR game host answers on the next port and the VELTERIX WebSocket push on the one after.
 Each platform-list entry's line is http://127.0.0.1:<port>/<slot>: the first path segment names
 the slot, so clients of families sharing a path (XBYL's and DZYL's /user/money) get their own
@@ -657,6 +658,56 @@ def tm_bet(h, u, m, q, js, form, body):
     h.send({"success": ok, "value": "投注成功" if ok else "投注额超过余额"})
 
 
+# ---- CG games (涨跌), entered from a site's CreateOrLogin, on this host's root ---------------
+
+def cg_entry(h, m, q, js, form, body):
+    """The site hands its session to the CG host: DDYL reads LoginUrl, GDYL url."""
+    u = h.user()
+    if not u:
+        return h.send({"Success": False, "state": False, "ErrorMessage": "请登录"})
+    url = "http://%s/tokenLogin/%s" % (h.headers.get("Host"), login(u, USERS[u]["pw"]))
+    h.send({"Success": True, "LoginUrl": url, "state": True, "url": url})
+
+
+def cg_updown(lid, n):
+    """The draw of an up/down lottery: 涨 when the stand-in's code of that draw sums high."""
+    return ["up", "down"] if sum(int(x) for x in draw(lid % 100, n)) >= 23 else ["down", "up"]
+
+
+def cg_graphql(h, m, q, js, form, body):
+    batch = isinstance(js, list)
+    out = [cg_one(h, o) for o in (js if batch else [js])]
+    h.send(out if batch else out[0])
+
+
+def cg_one(h, o):
+    op, v = o.get("operationName"), o.get("variables") or {}
+    if op == "login":
+        tok = (v.get("input") or {}).get("token")
+        return {"data": {"login": {"token": tok, "player": {"account": TOKENS[tok], "id": 1}}}} if tok in TOKENS else \
+            {"errors": [{"message": "请登录"}], "data": None}
+    u = h.user()
+    if not u:
+        return {"errors": [{"message": "请登录"}], "data": None}
+    lid = int((v.get("input") or v).get("lottery_id") or 1)
+    now = int(time.time()) // PERIOD
+    if op == "lotteryGamePlayOdds":
+        return {"data": {"lottery_detail": {"lottery_game_play_odds": [{"name": "上涨", "odds": 1.96}, {"name": "下跌", "odds": 1.96}]}}}
+    if op == "getLotteries":
+        return {"data": {"lotteries": [{"id": str(i), "tables": [{"table_id": i, "updated_at": "2024-01-01T00:00:00Z"}]}
+                                       for i in range(1, 100)]}}
+    if op == "lotteryDrawResultHistory":
+        return {"data": {"lottery_detail": {"draw_result_history": [
+            {"cycle_id": str(n), "cycle_issue": issue(n), "draw_result": cg_updown(lid, n)} for n in range(now, now - 30, -1)]}}}
+    if op == "lottery_cycle_query":
+        return {"data": {"lottery_detail": {"now_cycle": {"cycle_id": str(now + 1), "cycle_issue": issue(now + 1)}}}}
+    if op == "addLotteryOrders":
+        orders = (v.get("input") or {}).get("orders") or []
+        ok = bool(orders) and place(u, sum(float(x.get("single_bet_amount", 0)) for x in orders), orders)
+        return {"data": {"addLotteryOrders": {"success": True}}} if ok else {"errors": [{"message": "余额不足"}], "data": None}
+    return {"data": {op or "heartBeat": True}}
+
+
 # ---- VELTERIX draw push (RFC 6455, text frames from the server only) ------------------------
 
 def ws_frame(conn, op, data):
@@ -738,6 +789,7 @@ ROUTES = [
     (r"/api/user/login", sd_login), (r"/api/lottery/history", sd_history), (r"/api/lottery/bet", lambda h, *a: (tm_bet if h.slot in ("tmyl", "llyl") else sd_bet)(h, *a)),
     (r"/api/auth/login", tm_login), (r"/api/user/rebate", tm_rebate), (r"/api/user/balance", tm_balance),
     (r"/api/lottery/(\w+)/bonus", tm_bonus), (r"/api/lottery/(\w+)/history", tm_history), (r"/Home/VR", vr_entry),
+    (r"/(?:api/)?ExternalGame/CreateOrLogin", cg_entry), (r"/graphql", cg_graphql),
     (r"/api/([a-z]+)", account), (r"/Image/.*", image),
 ]
 VR_ROUTES = [
