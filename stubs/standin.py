@@ -670,8 +670,10 @@ def cg_entry(h, m, q, js, form, body):
 
 
 def cg_updown(lid, n):
-    """The draw of an up/down lottery: 涨 when the stand-in's code of that draw sums high."""
-    return ["up", "down"] if sum(int(x) for x in draw(lid % 100, n)) >= 23 else ["down", "up"]
+    """The draw of an up/down lottery, [change, price]: the price moves by the sum of the
+    stand-in's code of that draw less its mean, so a change above 0 is 涨, below 跌, 0 平."""
+    change = (sum(int(x) for x in draw(lid % 100, n)) - 22) / 10.0
+    return ["%.2f" % change, "%.2f" % (30000 + change * (n % 97))]
 
 
 def cg_graphql(h, m, q, js, form, body):

@@ -119,7 +119,7 @@ namespace IntelligentPlanning.Tests
             process.WaitForExit(5000);
             File.Delete(ConfigFile);
             HttpHelper.CookieContainers = new CookieContainer();
-            HttpHelper.BetsTokenKey = "";
+            HttpHelper.BetsTokenKey = HttpHelper.CgUrl = "";
             AppState.ConfigurationState = configuration;
             AppState.AccountData = account;
         }
