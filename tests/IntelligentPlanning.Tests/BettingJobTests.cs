@@ -413,6 +413,13 @@ namespace IntelligentPlanning.Tests
             // Each draw of the range bet virtually and settled against its stored draw, the last one
             // the end of the range.
             Assert.Equal(count + "|" + count + "|True", w.Ui((b, a) => Bets(b).PlanList.Count + "|" + Bets(b).PlanList.Count(p => p.IsMNBets && p.State == p.AlreadLottery) + "|" + (Bets(b).PlanList.Last().CurrentExpect == AppState.OpenDataList[0].Expect)));
+            // The stop saved the plans; they load again as they were.
+            Assert.Equal(count + "|True", w.Ui((b, a) =>
+            {
+                double gain = Bets(b).Gain(true);
+                BettingWindow.Call(b.Window, "LoadBetsPlans");
+                return Bets(b).PlanList.Count + "|" + (Math.Abs(Bets(b).Gain(true) - gain) < 0.001);
+            }));
         }
 
         [Fact]
