@@ -206,8 +206,8 @@ namespace IntelligentPlanning.Tests
         }
 
         /// <summary>
-        /// Chooses 重庆时时彩 and the gdyl platform in the window and logs in there as test/123456,
-        /// then hands the window the stand-in's draws.
+        /// Chooses 重庆时时彩 and the gdyl platform in the window (its lines at the stand-in) and logs
+        /// in there as test/123456, then hands the window the stand-in's draws.
         /// </summary>
         private void Login()
         {
@@ -218,14 +218,11 @@ namespace IntelligentPlanning.Tests
                 AppState.AccountData.Configuration.LotteryPlatformMapping[LotteryType.CQSSC.ToString()] = "1";
                 ComboBox pt = BettingWindow.Get<ComboBox>(b.Window, "Cbb_LoginPT");
                 pt.SelectedItem = pt.Items.Cast<object>().First(x => x.ToString().ToLower().Contains("gdyl"));
-                PTBase platform = AppState.PrizeService;
-                platform.LineList = new List<string> { a };
-                platform.LoginUrl = a;
-                AppState.AccountData.ID = AppState.AccountData.PTID = platform.UserID = "test";
-                string hint = "";
-                platform.PTLoginStatus = platform.WebLoginMain("test", "123456", ref hint);
-                return hint;
-            }, standIn.Url);
+                BettingWindow.Get<TextBox>(b.Window, "Txt_ID").Text = "test";
+                BettingWindow.Get<TextBox>(b.Window, "Txt_PW").Text = "123456";
+                return Do(b, "Ckb_Login_Click");
+            });
+            w.WaitFor((b, a) => AppState.PrizeService.PTLoginStatus ? "ok" : "");
             Draws();
         }
 
