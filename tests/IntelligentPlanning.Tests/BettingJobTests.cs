@@ -108,6 +108,12 @@ namespace IntelligentPlanning.Tests
                     if (!Confirm)
                         form.DialogResult = DialogResult.No;
                 }
+                else if (form != Window && form.Modal)
+                {
+                    // Any other dialog (the folder choice) is cancelled.
+                    Messages.Add(form.GetType().Name);
+                    form.DialogResult = DialogResult.Cancel;
+                }
             }
         }
 
@@ -317,6 +323,8 @@ namespace IntelligentPlanning.Tests
                 return scheme.CHType + "|" + scheme.Selected + "|" + scheme.FNBaseInfo.Play + "|" + string.Join(",", scheme.FNBaseInfo.PlanList) + "|" + AppState.TJFNList.Contains("测试");
             });
             Assert.Equal("固定取码|True|定位胆定位胆|1,2,4|True", reloaded);
+            // An import whose folder choice is cancelled keeps every scheme.
+            Assert.Equal("15|15", w.Ui((b, a) => AppState.TJFNList.Count + "|" + Do(b, "Ckb_ImportScheme_Click") + AppState.TJFNList.Count));
         }
 
         [Fact]
