@@ -53,10 +53,8 @@ namespace IntelligentPlanning.Tests
                 try
                 {
                     Application.ThreadException += (s, e) => { Messages.Add(e.Exception.ToString()); };
-                    // The error log on, for the timeout messages; the platform-line key as DES
-                    // takes it (eight bytes, the stand-in pads "PTLINE" with zeros).
+                    // The error log on, for the timeout messages.
                     AppState.bool_1 = true;
-                    AppInfo.PtKey = "PTLINE\0\0";
                     Window = new AutoBetsWindow(new string[0]);
                     TextBox appName = Get<TextBox>(Window, "Txt_AppName");
                     appName.Text = "-";
@@ -171,15 +169,10 @@ namespace IntelligentPlanning.Tests
             foreach (string folder in new[] { "Scheme", "GJBTScheme", "BetsPlanList", "PTLine", "Log" })
                 if (Directory.Exists(Path.Combine(bin, folder)))
                     Directory.Delete(Path.Combine(bin, folder), true);
-            string config = Path.Combine(bin, "betting.config");
-            string text = File.ReadAllText(Path.Combine(bin, "IntelligentPlanning.exe.config"));
-            for (int i = 0; i < 3; i++)
-                text = text.Replace("127.0.0.1:808" + i, "127.0.0.1:" + (standIn.Port + i));
-            File.WriteAllText(config, text);
             // A display opened while another test class opens one can fail; the start is tried again.
             for (int i = 0; ; i++)
             {
-                domain = AppDomain.CreateDomain("betting", null, new AppDomainSetup { ApplicationBase = bin, ConfigurationFile = config });
+                domain = AppDomain.CreateDomain("betting", null, new AppDomainSetup { ApplicationBase = bin, ConfigurationFile = standIn.ConfigFile });
                 w = (BettingWindow)domain.CreateInstanceAndUnwrap(typeof(BettingWindow).Assembly.FullName, typeof(BettingWindow).FullName);
                 try
                 {
