@@ -53,10 +53,8 @@ namespace IntelligentPlanning.Tests
                 try
                 {
                     Application.ThreadException += (s, e) => { Messages.Add(e.Exception.ToString()); };
-                    // The error log on, for the timeout messages; the platform-line key as DES
-                    // takes it (eight bytes, the stand-in pads "PTLINE" with zeros).
+                    // The error log on, for the timeout messages.
                     AppState.bool_1 = true;
-                    AppInfo.PtKey = "PTLINE\0\0";
                     Window = new AutoBetsWindow(new string[0]);
                     TextBox appName = Get<TextBox>(Window, "Txt_AppName");
                     appName.Text = "-";
@@ -107,6 +105,12 @@ namespace IntelligentPlanning.Tests
                     Call(form, "Ckb_Ok_Click", null, EventArgs.Empty);
                     if (!Confirm)
                         form.DialogResult = DialogResult.No;
+                }
+                else if (form != Window && form.Modal)
+                {
+                    // Any other dialog (the folder choice) is cancelled.
+                    Messages.Add(form.GetType().Name);
+                    form.DialogResult = DialogResult.Cancel;
                 }
             }
         }
@@ -165,15 +169,10 @@ namespace IntelligentPlanning.Tests
             foreach (string folder in new[] { "Scheme", "GJBTScheme", "BetsPlanList", "PTLine", "Log" })
                 if (Directory.Exists(Path.Combine(bin, folder)))
                     Directory.Delete(Path.Combine(bin, folder), true);
-            string config = Path.Combine(bin, "betting.config");
-            string text = File.ReadAllText(Path.Combine(bin, "IntelligentPlanning.exe.config"));
-            for (int i = 0; i < 3; i++)
-                text = text.Replace("127.0.0.1:808" + i, "127.0.0.1:" + (standIn.Port + i));
-            File.WriteAllText(config, text);
             // A display opened while another test class opens one can fail; the start is tried again.
             for (int i = 0; ; i++)
             {
-                domain = AppDomain.CreateDomain("betting", null, new AppDomainSetup { ApplicationBase = bin, ConfigurationFile = config });
+                domain = AppDomain.CreateDomain("betting", null, new AppDomainSetup { ApplicationBase = bin, ConfigurationFile = standIn.ConfigFile });
                 w = (BettingWindow)domain.CreateInstanceAndUnwrap(typeof(BettingWindow).Assembly.FullName, typeof(BettingWindow).FullName);
                 try
                 {
@@ -206,8 +205,8 @@ namespace IntelligentPlanning.Tests
         }
 
         /// <summary>
-        /// Chooses 重庆时时彩 and the gdyl platform in the window and logs in there as test/123456,
-        /// then hands the window the stand-in's draws.
+        /// Chooses 重庆时时彩 and the gdyl platform in the window (its lines at the stand-in) and logs
+        /// in there as test/123456, then hands the window the stand-in's draws.
         /// </summary>
         private void Login()
         {
@@ -218,14 +217,11 @@ namespace IntelligentPlanning.Tests
                 AppState.AccountData.Configuration.LotteryPlatformMapping[LotteryType.CQSSC.ToString()] = "1";
                 ComboBox pt = BettingWindow.Get<ComboBox>(b.Window, "Cbb_LoginPT");
                 pt.SelectedItem = pt.Items.Cast<object>().First(x => x.ToString().ToLower().Contains("gdyl"));
-                PTBase platform = AppState.PrizeService;
-                platform.LineList = new List<string> { a };
-                platform.LoginUrl = a;
-                AppState.AccountData.ID = AppState.AccountData.PTID = platform.UserID = "test";
-                string hint = "";
-                platform.PTLoginStatus = platform.WebLoginMain("test", "123456", ref hint);
-                return hint;
-            }, standIn.Url);
+                BettingWindow.Get<TextBox>(b.Window, "Txt_ID").Text = "test";
+                BettingWindow.Get<TextBox>(b.Window, "Txt_PW").Text = "123456";
+                return Do(b, "Ckb_Login_Click");
+            });
+            w.WaitFor((b, a) => AppState.PrizeService.PTLoginStatus ? "ok" : "");
             Draws();
         }
 
@@ -320,6 +316,8 @@ namespace IntelligentPlanning.Tests
                 return scheme.CHType + "|" + scheme.Selected + "|" + scheme.FNBaseInfo.Play + "|" + string.Join(",", scheme.FNBaseInfo.PlanList) + "|" + AppState.TJFNList.Contains("测试");
             });
             Assert.Equal("固定取码|True|定位胆定位胆|1,2,4|True", reloaded);
+            // An import whose folder choice is cancelled keeps every scheme.
+            Assert.Equal("15|15", w.Ui((b, a) => AppState.TJFNList.Count + "|" + Do(b, "Ckb_ImportScheme_Click") + AppState.TJFNList.Count));
         }
 
         [Fact]
@@ -413,6 +411,13 @@ namespace IntelligentPlanning.Tests
             // Each draw of the range bet virtually and settled against its stored draw, the last one
             // the end of the range.
             Assert.Equal(count + "|" + count + "|True", w.Ui((b, a) => Bets(b).PlanList.Count + "|" + Bets(b).PlanList.Count(p => p.IsMNBets && p.State == p.AlreadLottery) + "|" + (Bets(b).PlanList.Last().CurrentExpect == AppState.OpenDataList[0].Expect)));
+            // The stop saved the plans; they load again as they were.
+            Assert.Equal(count + "|True", w.Ui((b, a) =>
+            {
+                double gain = Bets(b).Gain(true);
+                BettingWindow.Call(b.Window, "LoadBetsPlans");
+                return Bets(b).PlanList.Count + "|" + (Math.Abs(Bets(b).Gain(true) - gain) < 0.001);
+            }));
         }
 
         [Fact]
