@@ -75,24 +75,29 @@ namespace IntelligentPlanning.Tests
         }
 
         /// <summary>
-        /// The value at a dotted path from a window field, or from AppState when the path starts
-        /// with it, as text.
+        /// The value at a dotted path from a window field, or from AppState or AppStatus when the
+        /// path starts with one, as text.
         /// </summary>
         public string Get(string path)
         {
             return (string)window.Invoke(new Func<string>(() => Convert.ToString(Walk(path, null))));
         }
 
+        /// <summary>
+        /// Sets the value without waiting, as a change handler may show a dialog; later calls run
+        /// after it.
+        /// </summary>
         public void Set(string path, object value)
         {
-            window.Invoke(new Action(() => Walk(path, value)));
+            window.BeginInvoke(new Action(() => Walk(path, value)));
         }
 
         private object Walk(string path, object value)
         {
             string[] parts = path.Split('.');
-            object target = parts[0] == "AppState" ? null : Field(parts[0]);
-            Type type = parts[0] == "AppState" ? typeof(AppState) : target.GetType();
+            Type type = parts[0] == "AppState" ? typeof(AppState) : parts[0] == "AppStatus" ? typeof(AppStatus) : null;
+            object target = type == null ? Field(parts[0]) : null;
+            type = type ?? target.GetType();
             for (int i = 1; i < parts.Length; i++)
             {
                 BindingFlags flags = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance;
@@ -293,6 +298,14 @@ namespace IntelligentPlanning.Tests
             string header = window.Get("Lbl_CurrentExpect.Text");
             Until(() => window.Get("Lbl_CurrentExpect.Text") != header, "a new draw");
             Assert.Equal("重庆时时彩 第 " + window.Cell("Egv_DataList", 0, 0) + " 期开奖号码", window.Get("Lbl_CurrentExpect.Text"));
+
+            // The balance is kept per currency; the ID can be hidden.
+            window.Set("Cbb_BalanceType.SelectedItem", "CNY");
+            Assert.Equal("是否清空【自动投注】的投注记录？", window.Answer(null));
+            Until(() => window.Get("AppStatus.BalanceType") == "15", "CNY");
+            window.Call("Ckb_ShowHideUser_Click");
+            Until(() => window.Get("Ckb_ShowHideUser.Text") == "显示", "hidden");
+            Assert.Equal("False", window.Get("Lbl_IDValue.Visible"));
 
             window.Call("Ckb_Login_Click");
             Until(() => window.Get("Ckb_Login.Text") == "平台登录", "logged out");
