@@ -53,10 +53,8 @@ namespace IntelligentPlanning.Tests
                 try
                 {
                     Application.ThreadException += (s, e) => { Messages.Add(e.Exception.ToString()); };
-                    // The error log on, for the timeout messages; the platform-line key as DES
-                    // takes it (eight bytes, the stand-in pads "PTLINE" with zeros).
+                    // The error log on, for the timeout messages.
                     AppState.bool_1 = true;
-                    AppInfo.PtKey = "PTLINE\0\0";
                     Window = new AutoBetsWindow(new string[0]);
                     TextBox appName = Get<TextBox>(Window, "Txt_AppName");
                     appName.Text = "-";
@@ -108,6 +106,12 @@ namespace IntelligentPlanning.Tests
                     if (!Confirm)
                         form.DialogResult = DialogResult.No;
                 }
+                else if (form != Window && form.Modal)
+                {
+                    // Any other dialog (the folder choice) is cancelled.
+                    Messages.Add(form.GetType().Name);
+                    form.DialogResult = DialogResult.Cancel;
+                }
             }
         }
 
@@ -155,24 +159,31 @@ namespace IntelligentPlanning.Tests
     public class BettingJobTests : IClassFixture<StandIn>, IDisposable
     {
         private readonly StandIn standIn;
-        private readonly AppDomain domain;
-        private readonly BettingWindow w;
+        private AppDomain domain;
+        private BettingWindow w;
 
         public BettingJobTests(StandIn standIn)
         {
             this.standIn = standIn;
             string bin = Path.GetDirectoryName(new Uri(typeof(BettingJobTests).Assembly.CodeBase).LocalPath);
-            foreach (string folder in new[] { "Scheme", "GJBTScheme", "BetsPlanList", "PTLine" })
+            foreach (string folder in new[] { "Scheme", "GJBTScheme", "BetsPlanList", "PTLine", "Log" })
                 if (Directory.Exists(Path.Combine(bin, folder)))
                     Directory.Delete(Path.Combine(bin, folder), true);
-            string config = Path.Combine(bin, "betting.config");
-            string text = File.ReadAllText(Path.Combine(bin, "IntelligentPlanning.exe.config"));
-            for (int i = 0; i < 3; i++)
-                text = text.Replace("127.0.0.1:808" + i, "127.0.0.1:" + (standIn.Port + i));
-            File.WriteAllText(config, text);
-            domain = AppDomain.CreateDomain("betting", null, new AppDomainSetup { ApplicationBase = bin, ConfigurationFile = config });
-            w = (BettingWindow)domain.CreateInstanceAndUnwrap(typeof(BettingWindow).Assembly.FullName, typeof(BettingWindow).FullName);
-            w.Start();
+            // A display opened while another test class opens one can fail; the start is tried again.
+            for (int i = 0; ; i++)
+            {
+                domain = AppDomain.CreateDomain("betting", null, new AppDomainSetup { ApplicationBase = bin, ConfigurationFile = standIn.ConfigFile });
+                w = (BettingWindow)domain.CreateInstanceAndUnwrap(typeof(BettingWindow).Assembly.FullName, typeof(BettingWindow).FullName);
+                try
+                {
+                    w.Start();
+                    break;
+                }
+                catch (Exception) when (i < 2)
+                {
+                    AppDomain.Unload(domain);
+                }
+            }
         }
 
         public void Dispose()
@@ -194,8 +205,8 @@ namespace IntelligentPlanning.Tests
         }
 
         /// <summary>
-        /// Chooses 重庆时时彩 and the gdyl platform in the window and logs in there as test/123456,
-        /// then hands the window the stand-in's draws.
+        /// Chooses 重庆时时彩 and the gdyl platform in the window (its lines at the stand-in) and logs
+        /// in there as test/123456, then hands the window the stand-in's draws.
         /// </summary>
         private void Login()
         {
@@ -206,14 +217,11 @@ namespace IntelligentPlanning.Tests
                 AppState.AccountData.Configuration.LotteryPlatformMapping[LotteryType.CQSSC.ToString()] = "1";
                 ComboBox pt = BettingWindow.Get<ComboBox>(b.Window, "Cbb_LoginPT");
                 pt.SelectedItem = pt.Items.Cast<object>().First(x => x.ToString().ToLower().Contains("gdyl"));
-                PTBase platform = AppState.PrizeService;
-                platform.LineList = new List<string> { a };
-                platform.LoginUrl = a;
-                AppState.AccountData.ID = AppState.AccountData.PTID = platform.UserID = "test";
-                string hint = "";
-                platform.PTLoginStatus = platform.WebLoginMain("test", "123456", ref hint);
-                return hint;
-            }, standIn.Url);
+                BettingWindow.Get<TextBox>(b.Window, "Txt_ID").Text = "test";
+                BettingWindow.Get<TextBox>(b.Window, "Txt_PW").Text = "123456";
+                return Do(b, "Ckb_Login_Click");
+            });
+            w.WaitFor((b, a) => AppState.PrizeService.PTLoginStatus ? "ok" : "");
             Draws();
         }
 
@@ -290,9 +298,9 @@ namespace IntelligentPlanning.Tests
         /// </summary>
         private void Settle()
         {
-            for (int i = 0; i < 30 && w.Ui((b, a) => Bets(b).PlanList.Any(p => p.CheckPlanIsWait()) ? "wait" : "") != ""; i++)
+            for (int i = 0; i < 100 && w.Ui((b, a) => Bets(b).PlanList.Any(p => p.CheckPlanIsWait()) ? "wait" : "") != ""; i++)
             {
-                Thread.Sleep(1000);
+                Thread.Sleep(300);
                 Draws();
             }
         }
@@ -308,6 +316,8 @@ namespace IntelligentPlanning.Tests
                 return scheme.CHType + "|" + scheme.Selected + "|" + scheme.FNBaseInfo.Play + "|" + string.Join(",", scheme.FNBaseInfo.PlanList) + "|" + AppState.TJFNList.Contains("测试");
             });
             Assert.Equal("固定取码|True|定位胆定位胆|1,2,4|True", reloaded);
+            // An import whose folder choice is cancelled keeps every scheme.
+            Assert.Equal("15|15", w.Ui((b, a) => AppState.TJFNList.Count + "|" + Do(b, "Ckb_ImportScheme_Click") + AppState.TJFNList.Count));
         }
 
         [Fact]
@@ -332,6 +342,125 @@ namespace IntelligentPlanning.Tests
                 return plan.State + "|" + (plan.IsWin == (hits > 0)) + "|" + (Math.Abs(plan.Gain - gain) < 0.001) + " " + plan.Gain + " " + gain;
             });
             Assert.StartsWith("已开奖|True|True", result);
+        }
+
+        /// <summary>
+        /// Sets a text box and ticks its check box on the 自动投注 page.
+        /// </summary>
+        private void Setting(string check, string box, string value)
+        {
+            w.Ui((b, a) =>
+            {
+                string[] args = a.Split('|');
+                if (args[0] != "")
+                    BettingWindow.Get<CheckBox>(b.Window, args[0]).Checked = true;
+                BettingWindow.Get<TextBox>(b.Window, args[1]).Text = args[2];
+                return "";
+            }, check + "|" + box + "|" + value);
+        }
+
+        [Fact]
+        public void TurnBackRuleFiresOnTheDrawsGain()
+        {
+            Login();
+            MakeScheme("测试", "1,2,4");
+            Setting("Ckb_DQYLHT", "Txt_DQYLHT", "0.01;-0.01");
+            Start(true);
+            WaitForPlans(1);
+            Settle();
+            // 当期盈利回头 fires on any gain of the settled draw: the counter shows it and the
+            // scheme's multipliers are back at the first step.
+            Assert.Equal("1|True", w.Ui((b, a) => BettingWindow.Get<Label>(b.Window, "Lbl_DQYLHTValue").Text + "|" + Bets(b).BetsSchemeDic["测试"].FNBTIndexDic.Values.All(step => step == 0)));
+        }
+
+        [Fact]
+        public void StopLossAndStopGainStopTheBets()
+        {
+            Login();
+            MakeScheme("测试", "1");
+            Setting("", "Txt_KSStopBets", "0.01");
+            Setting("", "Txt_YLStopBets", "0.01");
+            Start(true);
+            WaitForPlans(1);
+            Settle();
+            Draws();
+            // After the first settled bet the account is at a loss or a gain, and either stops it.
+            string stopped = w.WaitFor((b, a) => Bets(b).ErrorState.Contains("不在设定的投注范围内") ? Bets(b).ErrorState + "|" + (Bets(b).Gain(true) < 0) : "");
+            Assert.True(stopped == "目前总亏损不在设定的投注范围内|True" || stopped == "目前总盈利不在设定的投注范围内|False", stopped);
+            Thread.Sleep(2500);
+            Draws();
+            Thread.Sleep(1000);
+            Assert.Equal("1", w.Ui((b, a) => Bets(b).PlanList.Count.ToString()));
+        }
+
+        [Fact]
+        public void SimulationReplaysTheStoredDrawsAndStops()
+        {
+            Login();
+            MakeScheme("测试", "1");
+            // From the oldest draw the start list offers to the newest (最新一期).
+            string count = w.Ui((b, a) =>
+            {
+                BettingWindow.Get<CheckBox>(b.Window, "Ckb_MNYZ").Checked = true;
+                BettingWindow.Get<ComboBox>(b.Window, "Cbb_MNYZExpect1").SelectedIndex = 0;
+                BettingWindow.Get<ComboBox>(b.Window, "Cbb_MNYZExpect2").SelectedIndex = 0;
+                return ((ConfigurationStatus.MNYZ)BettingWindow.Call(b.Window, "CountMNYZExpect")).Count.ToString();
+            });
+            Start(false);
+            w.WaitFor((b, a) => !Bets(b).PlanRun && Bets(b).PlanList.Count > 0 ? "done" : "");
+            // Each draw of the range bet virtually and settled against its stored draw, the last one
+            // the end of the range.
+            Assert.Equal(count + "|" + count + "|True", w.Ui((b, a) => Bets(b).PlanList.Count + "|" + Bets(b).PlanList.Count(p => p.IsMNBets && p.State == p.AlreadLottery) + "|" + (Bets(b).PlanList.Last().CurrentExpect == AppState.OpenDataList[0].Expect)));
+            // The stop saved the plans; they load again as they were.
+            Assert.Equal(count + "|True", w.Ui((b, a) =>
+            {
+                double gain = Bets(b).Gain(true);
+                BettingWindow.Call(b.Window, "LoadBetsPlans");
+                return Bets(b).PlanList.Count + "|" + (Math.Abs(Bets(b).Gain(true) - gain) < 0.001);
+            }));
+        }
+
+        [Fact]
+        public void ProgressionSchemeSavedAndUsedByAScheme()
+        {
+            Login();
+            w.Ui((b, a) =>
+            {
+                b.Answers.Enqueue("倍投A");
+                b.Answers.Enqueue("3,1,2");
+                b.Answers.Enqueue("5,1,1");
+                Do(b, "Ckb_AddBTFN_Click");
+                Do(b, "Ckb_AddTimes_Click");
+                Do(b, "Ckb_AddTimes_Click");
+                return Do(b, "Ckb_SaveTimes_Click");
+            });
+            MakeScheme("测试", "1", "倍投A");
+            Start(true);
+            WaitForPlans(1);
+            Assert.Equal("True|FN|3", w.Ui((b, a) =>
+            {
+                ConfigurationStatus.SCPlan plan = Bets(b).PlanList[0];
+                return File.Exists(AutoBetsWindow.BTFNPath + "倍投A.txt") + "|" + plan.TimesType + "|" + plan.AutoTimes("0", true);
+            }));
+        }
+
+        [Fact]
+        public void NoSchemeTickedIsRefused()
+        {
+            Login();
+            Start(false);
+            Assert.Equal("投注失败-当前没有可投注的方案！", w.WaitFor((b, a) => BettingWindow.Get<Label>(b.Window, "Lbl_BetsValue").Text.Contains("失败") ? BettingWindow.Get<Label>(b.Window, "Lbl_BetsValue").Text : ""));
+        }
+
+        [Fact]
+        public void BetThePlatformRefusesIsReported()
+        {
+            Login();
+            MakeScheme("测试", "100000");
+            Start(false);
+            string failed = w.WaitFor((b, a) => string.Join("", AppStatus.ErrorMessage.Select(m => m.Message).Where(m => m.Contains("投注失败"))));
+            Assert.Contains("方案【测试】第", failed);
+            Assert.Equal("0", w.Ui((b, a) => Bets(b).PlanList.Count.ToString()));
         }
     }
 }

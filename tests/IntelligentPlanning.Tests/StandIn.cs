@@ -19,6 +19,10 @@ namespace IntelligentPlanning.Tests
     {
         private readonly Process process;
 
+        private readonly ConfigurationStatus configuration = AppState.ConfigurationState;
+
+        private readonly ConfigurationStatus.SCAccountData account = AppState.AccountData;
+
         public int Port { get; }
 
         public string Url => $"http://127.0.0.1:{Port}";
@@ -94,14 +98,30 @@ namespace IntelligentPlanning.Tests
             config.AppSettings.Settings.Add(key, value);
         }
 
+        /// <summary>
+        /// Leaves the VELTERIX socket first, without its reconnect handlers, which would
+        /// otherwise keep retrying the stopped stand-in for a minute; the stand-in's cookies
+        /// and token go with it, and the lottery and account are those from before the tests.
+        /// </summary>
         public void Dispose()
         {
+            WebSocketSharp.WebSocket socket = Utility.WebSocketHelper.ws;
+            if (socket != null)
+            {
+                typeof(WebSocketSharp.WebSocket).GetField("OnClose", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(socket, null);
+                typeof(WebSocketSharp.WebSocket).GetField("OnError", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(socket, null);
+                socket.Close();
+            }
             if (!process.HasExited)
             {
                 process.Kill();
             }
             process.WaitForExit(5000);
             File.Delete(ConfigFile);
+            HttpHelper.CookieContainers = new CookieContainer();
+            HttpHelper.BetsTokenKey = "";
+            AppState.ConfigurationState = configuration;
+            AppState.AccountData = account;
         }
     }
 }

@@ -129,7 +129,8 @@ namespace IntelligentPlanning.Tests
         /// <summary>
         /// Ten draws of 腾讯奇趣分分彩, five yesterday and five today, whose last digits (oldest
         /// first) are 4 | 1 7 8 9 | 2 3 9 0 1: the first one only gives the others a draw before
-        /// them. The scheme LSDM bets 01234 on 个位, so a draw hits when its last digit is below 5.
+        /// them. The scheme LSDM bets 01234 on 个位, so a draw hits when its last digit is below 5; LSZH is
+        /// a combination scheme.
         /// </summary>
         private string StartWithDraws(string job)
         {
@@ -141,8 +142,10 @@ namespace IntelligentPlanning.Tests
             Directory.CreateDirectory(Path.Combine(bin, "OpenCode"));
             Directory.CreateDirectory(Path.Combine(bin, "Scheme", "时时彩"));
             string codes = Path.Combine(bin, "OpenCode", "LSWJSOTXFFC.txt"), scheme = Path.Combine(bin, "Scheme", "时时彩", "LSDM-定码轮换.txt");
+            string combination = Path.Combine(bin, "Scheme", "时时彩", "LSZH-组合方案出号.txt");
             File.WriteAllLines(codes, lines);
             File.WriteAllText(scheme, "CHType=定码轮换\r\nFN.PlayType=定位胆\r\nFN.PlayName=个位\r\nFN.DMList=01234\r\nFN.PlanList=1\r\n", System.Text.Encoding.GetEncoding("GB2312"));
+            File.WriteAllText(combination, "CHType=组合方案出号\r\n", System.Text.Encoding.GetEncoding("GB2312"));
             try
             {
                 return Start(job);
@@ -151,6 +154,7 @@ namespace IntelligentPlanning.Tests
             {
                 File.Delete(codes);
                 File.Delete(scheme);
+                File.Delete(combination);
             }
         }
 
@@ -181,7 +185,6 @@ namespace IntelligentPlanning.Tests
 
         public static string Streaks(AutoBetsWindow w)
         {
-            AppState.bool_1 = true;
             StatsRunner.WaitFor(() => AppState.OpenDataList.Count == 10);
             DataGridView grid = StatsRunner.Get<DataGridView>(w, "Egv_LSDataList");
             Pick(w, "Cbb_LSFN", "LSDM");
@@ -193,7 +196,7 @@ namespace IntelligentPlanning.Tests
             Run(w, "Btn_LSRefresh");
             string today = grid.RowCount + ":" + Row(grid, 0);
             // A combination scheme is refused with a message and no thread.
-            Pick(w, "Cbb_LSFN", "方案1");
+            Pick(w, "Cbb_LSFN", "LSZH");
             Run(w, "Btn_LSRefresh");
             return yesterday + "|" + today + "|" + string.Join(";", StatsRunner.Messages);
         }
@@ -239,6 +242,12 @@ namespace IntelligentPlanning.Tests
             to.Value = Day1;
             Run(w, "Btn_TJRefresh");
             result.Add(days.RowCount + ":" + Row(days, 0));
+            // Draws imported as Ckb_ImportCXG reads them replace the history in the draw fetcher,
+            // and the window reports them and frees the button.
+            CheckBox import = StatsRunner.Get<CheckBox>(w, "Ckb_ImportCXG");
+            import.Enabled = false;
+            AppState.ImportedCXGData = AppState.OpenDataList.Take(5).Select(o => o.Expect + "\t" + o.Code).ToList();
+            StatsRunner.WaitFor(() => import.Enabled);
             result.Add(string.Join(";", StatsRunner.Messages));
             return string.Join("#", result);
         }
@@ -256,12 +265,23 @@ namespace IntelligentPlanning.Tests
             Assert.EndsWith(",中,0,9.500,28.000,28.000", result[3]);
             Assert.Equal("6", result[4]);
             Assert.Equal("1:合计,0,0,0,0,0,0,0,0,0,", result[5]);
-            Assert.Equal("请选择一个方案进行统计！", result[6]);
+            Assert.StartsWith("请选择一个方案进行统计！;成功导入开奖数据【5】条！", result[6]);
         }
 
         private static string Pages(AutoBetsWindow w)
         {
             return string.Join(",", StatsRunner.Get<TabControl>(w, "Tab_Main").TabPages.Cast<TabPage>().Select(p => p.Name + ":" + p.Text));
+        }
+
+        /// <summary>
+        /// Clicks the check box of a row.
+        /// </summary>
+        private static void Tick(DataGridView grid, int row)
+        {
+            System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(0, row, false);
+            MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+            foreach (string name in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+                typeof(DataGridView).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { click });
         }
 
         public static string SaveAndExit(AutoBetsWindow w)
@@ -274,10 +294,14 @@ namespace IntelligentPlanning.Tests
             tabs.SelectedTab = StatsRunner.Get<TabPage>(w, "Tap_ExecutionHistory");
             DataGridView history = StatsRunner.Get<DataGridView>(w, "egv_ExecutionHistory");
             result.Add(history.RowCount + ":" + Row(history, 0));
-            // 辅助功能: unticking the trend view detaches its page at once.
+            // 辅助功能: unticking the trend view and ticking the plan ranking detach and attach their
+            // pages at once.
             tabs.SelectedTab = StatsRunner.Get<TabPage>(w, "Tap_Setting");
-            StatsRunner.Get<DataGridView>(w, "Egv_ShowTapList").Rows[0].Cells[0].Value = false;
-            result.Add(Pages(w));
+            DataGridView shown = StatsRunner.Get<DataGridView>(w, "Egv_ShowTapList");
+            Tick(shown, 0);
+            string hidden = Pages(w);
+            Tick(shown, 7);
+            result.Add(hidden + "|" + Pages(w));
             StatsRunner.Get<TextBox>(w, "Txt_TJPrize").Text = "19.5";
             StatsRunner.Get<TextBox>(w, "Txt_ID").Text = "test";
             StatsRunner.Get<TextBox>(w, "Txt_PW").Text = "123456";
@@ -302,9 +326,9 @@ namespace IntelligentPlanning.Tests
             {
                 string[] saved = Start("SaveAndExit").Split('#');
                 Assert.StartsWith("2:投注失败,投注失败-余额不足,", saved[0]);
-                Assert.DoesNotContain("Tap_TrendView", saved[1]);
-                // The pages after it are renumbered.
-                Assert.Contains("Tap_Setting:5-软件设置", saved[1]);
+                Assert.DoesNotContain("Tap_TrendView", saved[1].Split('|')[0]);
+                // Both at once, and the pages after them renumbered.
+                Assert.Contains("Tap_FNPH:5-方案排行,Tap_Setting:6-软件设置", saved[1]);
                 Assert.Contains("是否要退出软件？", saved[3]);
                 Assert.StartsWith("True:", saved[3]);
                 string[] path = saved[2].Split('|');
@@ -316,6 +340,7 @@ namespace IntelligentPlanning.Tests
                 string[] restored = Start("Restored", "新标签").Split('#');
                 Assert.Equal("新标签", restored[0]);
                 Assert.DoesNotContain("Tap_TrendView", restored[1]);
+                Assert.Contains("Tap_FNPH", restored[1]);
                 Assert.Equal(new[] { "19.5", "test", "123456" }, restored.Skip(2));
             }
             finally
