@@ -32,11 +32,7 @@ namespace IntelligentPlanning.Tests
         {
             // A build whose balance is kept per currency, as the dzyl family's is.
             AppInfo.IsSelectBalanceType = true;
-            // A new user: no saved settings and no cached platform list.
-            Registry.CurrentUser.DeleteSubKeyTree("software\\GARVERIA\\CXGGJ\\DlgConfig\\" + AppState.AppCnName, false);
-            string lines = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PTLine");
-            if (Directory.Exists(lines))
-                Directory.Delete(lines, true);
+            Clean();
             Thread thread = new Thread(() =>
             {
                 try
@@ -163,6 +159,17 @@ namespace IntelligentPlanning.Tests
             window.Invoke(new Action(() => ((DataGridView)Field(grid)).Rows[row].Selected = true));
         }
 
+        /// <summary>
+        /// A new user: no saved settings and no cached platform list (with this stand-in's port).
+        /// </summary>
+        private static void Clean()
+        {
+            Registry.CurrentUser.DeleteSubKeyTree("software\\GARVERIA\\CXGGJ\\DlgConfig\\" + AppState.AppCnName, false);
+            string lines = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PTLine");
+            if (Directory.Exists(lines))
+                Directory.Delete(lines, true);
+        }
+
         public void Stop()
         {
             window.Invoke(new Action(() =>
@@ -171,6 +178,7 @@ namespace IntelligentPlanning.Tests
                 window.Dispose();
                 Application.ExitThread();
             }));
+            Clean();
         }
     }
 
