@@ -481,8 +481,9 @@ namespace IntelligentPlanning
             return flag;
         }
         /// <summary>
-        /// ResetTime runs when the time left in NextOpenTime is above GetInterval×60 seconds. The label
-        /// drops the hour when it is 0, so 00:04:35 shows as "04:35" and 01:04:35 as "01:04:35".
+        /// ResetTime runs when the time left in NextOpenTime is above GetInterval×60 seconds. The
+        /// label drops the hour when it is 0, so 00:04:35 shows as "04:35" and 01:04:35 as
+        /// "01:04:35".
         /// </summary>
         private void UpdateCountdown()
         {
