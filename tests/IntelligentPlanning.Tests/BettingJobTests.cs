@@ -398,7 +398,9 @@ namespace IntelligentPlanning.Tests
         {
             Login();
             MakeScheme("测试", "1");
-            // From the oldest draw the start list offers to the newest (最新一期).
+            // The draw engine stops, so no new draw moves the stored ones under the replay. It
+            // runs from the oldest draw the start list offers to the newest (最新一期).
+            w.Ui((b, a) => { AppState.BackgroundThreads.StopAll(); return ""; });
             string count = w.Ui((b, a) =>
             {
                 BettingWindow.Get<CheckBox>(b.Window, "Ckb_MNYZ").Checked = true;
