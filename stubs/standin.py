@@ -2,7 +2,8 @@
 """Stand-in for the servers the program talks to and that can't be had here: the betting
 platforms (one family a protocol, as the client classes in src/IntelligentPlanning speak them)
 and the vendor's services (the encrypted platform-line list, the account service, the shared
-draw history, the images, the update check and the remote log sink). One port for all of it; the
+draw history, the images, the update check and the remote log sink), and the CG game host the
+sites hand their 涨跌 players to (POST /graphql). One port for all of it; the
 GDYL/DDYL VR game host answers on the next port and the VELTERIX WebSocket push on the one after.
 Each platform-list entry's line is http://127.0.0.1:<port>/<slot>: the first path segment names
 the slot, so clients of families sharing a path (XBYL's and DZYL's /user/money) get their own
@@ -14,7 +15,7 @@ its group's range (ids 1-99 时时彩 five digits, 100-199 11选5, 200-299 PK10,
 Accounts: user "test", password "123456", balance 10000; a bet is refused past the balance,
 else the stake is deducted and the bet recorded (GET /standin/bets lists them).
 
-    python3 stubs/standin.py [--port 8080] [--period 60]     (ports 8080, 8081 VR, 8082 socket)
+    python3 stubs/standin.py [--port 8080] [--period 60] [--version 1.0]     (8081 VR, 8082 socket)
 """
 import base64, hashlib, json, random, re, socket, sys, threading, time
 from datetime import datetime
@@ -23,12 +24,13 @@ from urllib.parse import parse_qs, urlparse
 from xml.sax.saxutils import escape
 
 PORT = int(sys.argv[sys.argv.index("--port") + 1]) if "--port" in sys.argv else 8080
+VERSION = sys.argv[sys.argv.index("--version") + 1] if "--version" in sys.argv else "1.0"
 PERIOD = int(sys.argv[sys.argv.index("--period") + 1]) if "--period" in sys.argv else 60
 USERS = {"test": {"pw": "123456", "balance": 10000.0}}
 TOKENS = {}
 BETS = []
 LOCK = threading.Lock()
-PT_KEY = "PTLINE\0\0"
+PT_KEY = "PTLINE\0\0"  # AppInfo.PtKey, zero-padded to the eight bytes DES takes
 SLOTS = ["gdyl", "yxyl", "lgzx", "sund", "fdyl", "hryl", "hryl2", "xoyl", "fbao", "shyl", "wtyl", "sjyl", "mtyl",
          "ysyl", "jdyl", "jyyl", "ndyl", "qiyi", "ddyl", "xhui", "lszx", "olyl", "tmyl", "llyl", "dzyl", "ztyl",
          "xbyl", "xlyl", "cyyl", "velterix"]
@@ -116,6 +118,7 @@ class Handler(BaseHTTPRequestHandler):
         self.send_response(status)
         self.send_header("Content-Type", ctype)
         self.send_header("Content-Length", str(len(data)))
+        self.send_header("Connection", "close")
         for k, v in (headers or {}).items():
             self.send_header(k, v)
         self.end_headers()
@@ -126,8 +129,10 @@ class Handler(BaseHTTPRequestHandler):
         auth = (self.headers.get("Authorization") or self.headers.get("authorization") or "").split(" ")[-1]
         if auth in TOKENS:
             return TOKENS[auth]
-        m = re.search(r"sid=(\w+)", self.headers.get("Cookie") or "")
-        return TOKENS.get(m.group(1)) if m else None
+        for value in re.findall(r"=(\w+)", self.headers.get("Cookie") or ""):
+            if value in TOKENS:
+                return TOKENS[value]
+        return None
 
     def do_GET(self):
         self.route("GET", "")
@@ -145,7 +150,7 @@ class Handler(BaseHTTPRequestHandler):
             self.slot, p = seg[1].lower(), "/" + "/".join(seg[2:])
         q = parse_qs(url.query)
         try:
-            js = json.loads(body) if body[:1] in "[{" and body else {}
+            js = json.loads(body, strict=False) if body[:1] in "[{" and body else {}
         except ValueError:
             js = {}
         form = {k: v[0] for k, v in parse_qs(body).items()} if body and body[:1] not in "[{" else {}
@@ -178,10 +183,15 @@ def pt_lines(h, m, q, js, form, body):
 
 
 def open_code(h, m, q, js, form, body):
-    """The shared draw history, a page of 100 a call, newest first."""
+    """The shared draw history, a page of 100 a call, newest first, DES-encrypted as the fetcher reads it."""
     lid, page = m.group(1), max(1, int(m.group(3)))
+    if not lid.isdigit():
+        return h.send(des_encrypt("-1", OPEN_KEY), ctype="text/plain")
     data = [{"issue": i, "code": ",".join(c)} for i, c, _ in history(lid, page * 100)[-100:]]
-    h.send({"current": page, "total": 5, "Data": data})
+    h.send(des_encrypt(dumps({"current": page, "total": 5, "Data": data}), OPEN_KEY), ctype="text/plain")
+
+
+OPEN_KEY = "YOUR_DEC"  # the fetcher's key for this service, cut to DES's eight bytes as it cuts it
 
 
 ACCOUNT = {}  # per app and user: the shared schemes, plans, counts and keys
@@ -258,11 +268,19 @@ def image(h, m, q, js, form, body):
 
 
 def update(h, m, q, js, form, body):
-    h.send({"version": "1.0", "url": ""})
+    """The version on offer; the program updates when it differs from its own."""
+    h.send({"version": VERSION, "app": (q.get("app") or [""])[0]})
 
 
 def bets(h, m, q, js, form, body):
     h.send({"bets": BETS, "users": USERS, "logs": LOGS})
+
+
+def expire(h, m, q, js, form, body):
+    """Ends every session, as a site does when its tokens lapse."""
+    with LOCK:
+        TOKENS.clear()
+    h.send({"success": True})
 
 
 # ---- CYYL (LotteryPlatform) ------------------------------------------------------------------
@@ -303,7 +321,7 @@ def dd_auth(h, m, q, js, form, body):
 def dd_login(h, m, q, js, form, body):
     tok = login(js.get("LoginId"), js.get("Password"))
     if not tok:
-        return h.send({"Result": 6, "Message": "密码错误"})
+        return h.send('{"Message":"账号或密码错误","Result":6}')
     h.send('{"Result":0,"access_token":"%s","token_type":"bearer"}' % tok)
 
 
@@ -415,11 +433,11 @@ def graphql(h, m, q, js, form, body):
         pw = re.search(r'password"?\s*:\s*"([^"]*)"', body)
         tok = login(acc and acc.group(1), pw and pw.group(1))
         if not tok:
-            return h.send('{"errors":[{"message":"账号或密码错误","error_code":1}]}')
+            return h.send(json.dumps({"errors": [{"message": "账号或密码错误", "error_code": 1}]}, separators=(",", ":")))
         return h.send('{"data":{"info":{"user_id":1,"token":"%s"}}}' % tok)
     u = h.user()
     if not u:
-        return h.send('{"errors":[{"message":"请先登录"}]}')
+        return h.send(json.dumps({"errors": [{"message": "请先登录"}]}, separators=(",", ":")))
     if "user_balance" in body:
         return h.send('{"data":{"User":{"user_balance":%.4f,"dividend_setting":{"user_percent":"1960"}}}}' % USERS[u]["balance"])
     if "getGameBonus" in body or "lottery_game_bonus" in body:
@@ -435,11 +453,12 @@ def graphql(h, m, q, js, form, body):
             "last_cycle_value": hist[0][0], "last_cycle_game_result": hist[0][1], "future_cycle_list": []},
             "lottery_result_history": [{"cycle_value": i, "game_result": c, "open_time": ""} for i, c, _ in hist]}}})
     if "AddLotteryOrders" in body:
-        orders = re.findall(r'bet_info\W*:\W*"(.*?)",\s*bet_mode\W*:\W*"One(\w+)\W*,\s*bet_multiple\W*:\W*(\d+)', body)
-        unit = {"Yuan": 2.0, "Jiao": 0.2, "Fen": 0.02, "Li": 0.002, "Hao": 0.0002}
-        ok = place(u, sum(notes(re.sub(r'[\\"\[\]]', " ", i)) * unit.get(b, 2.0) * int(x) for i, b, x in orders) or 2.0, body)
+        unit = {"OneYuan": 2.0, "OneJiao": 0.2, "OneFen": 0.02, "OneLi": 0.002, "OneHao": 0.0002}
+        orders = (js.get("variables") or {}).get("input") or []
+        ok = bool(orders) and place(u, sum(notes(re.sub(r'[\\"\[\]]', " ", o.get("bet_info", ""))) * unit.get(o.get("bet_mode"), 2.0)
+                                           * int(o.get("bet_multiple", 1)) for o in orders), orders)
         return h.send('{"data":{"AddLotteryOrders":"\\u6295\\u6ce8\\u6210\\u529f!"}}' if ok else
-                      '{"errors":[{"message":"余额不足"}]}')
+                      json.dumps({"errors": [{"message": "余额不足"}]}, separators=(",", ":")))
     h.send('{"data":{}}')
 
 
@@ -447,7 +466,8 @@ def graphql(h, m, q, js, form, body):
 
 def dz_login(h, m, q, js, form, body):
     tok = login(js.get("username"), js.get("password"))
-    h.send({"code": 200 if tok else 500, "msg": "" if tok else "账号或密码错误", "data": tok or ""})
+    # A refusal carries its text in data too: an empty data asks the client for a 2FA code.
+    h.send({"code": 200 if tok else 500, "msg": "success" if tok else "账号或密码错误", "data": tok or "账号或密码错误"})
 
 
 @need_user
@@ -638,6 +658,56 @@ def tm_bet(h, u, m, q, js, form, body):
     h.send({"success": ok, "value": "投注成功" if ok else "投注额超过余额"})
 
 
+# ---- CG games (涨跌), entered from a site's CreateOrLogin, on this host's root ---------------
+
+def cg_entry(h, m, q, js, form, body):
+    """The site hands its session to the CG host: DDYL reads LoginUrl, GDYL url."""
+    u = h.user()
+    if not u:
+        return h.send({"Success": False, "state": False, "ErrorMessage": "请登录"})
+    url = "http://%s/tokenLogin/%s" % (h.headers.get("Host"), login(u, USERS[u]["pw"]))
+    h.send({"Success": True, "LoginUrl": url, "state": True, "url": url})
+
+
+def cg_updown(lid, n):
+    """The draw of an up/down lottery: 涨 when the stand-in's code of that draw sums high."""
+    return ["up", "down"] if sum(int(x) for x in draw(lid % 100, n)) >= 23 else ["down", "up"]
+
+
+def cg_graphql(h, m, q, js, form, body):
+    batch = isinstance(js, list)
+    out = [cg_one(h, o) for o in (js if batch else [js])]
+    h.send(out if batch else out[0])
+
+
+def cg_one(h, o):
+    op, v = o.get("operationName"), o.get("variables") or {}
+    if op == "login":
+        tok = (v.get("input") or {}).get("token")
+        return {"data": {"login": {"token": tok, "player": {"account": TOKENS[tok], "id": 1}}}} if tok in TOKENS else \
+            {"errors": [{"message": "请登录"}], "data": None}
+    u = h.user()
+    if not u:
+        return {"errors": [{"message": "请登录"}], "data": None}
+    lid = int((v.get("input") or v).get("lottery_id") or 1)
+    now = int(time.time()) // PERIOD
+    if op == "lotteryGamePlayOdds":
+        return {"data": {"lottery_detail": {"lottery_game_play_odds": [{"name": "上涨", "odds": 1.96}, {"name": "下跌", "odds": 1.96}]}}}
+    if op == "getLotteries":
+        return {"data": {"lotteries": [{"id": str(i), "tables": [{"table_id": i, "updated_at": "2024-01-01T00:00:00Z"}]}
+                                       for i in range(1, 100)]}}
+    if op == "lotteryDrawResultHistory":
+        return {"data": {"lottery_detail": {"draw_result_history": [
+            {"cycle_id": str(n), "cycle_issue": issue(n), "draw_result": cg_updown(lid, n)} for n in range(now, now - 30, -1)]}}}
+    if op == "lottery_cycle_query":
+        return {"data": {"lottery_detail": {"now_cycle": {"cycle_id": str(now + 1), "cycle_issue": issue(now + 1)}}}}
+    if op == "addLotteryOrders":
+        orders = (v.get("input") or {}).get("orders") or []
+        ok = bool(orders) and place(u, sum(float(x.get("single_bet_amount", 0)) for x in orders), orders)
+        return {"data": {"addLotteryOrders": {"success": True}}} if ok else {"errors": [{"message": "余额不足"}], "data": None}
+    return {"data": {op or "heartBeat": True}}
+
+
 # ---- VELTERIX draw push (RFC 6455, text frames from the server only) ------------------------
 
 def ws_frame(conn, op, data):
@@ -696,7 +766,7 @@ def ws_listen():
 
 ROUTES = [
     (r"/PTLine\.txt", pt_lines), (r"/api/opencode/(\w+)/(\d+)/(\d+)", open_code), 
-    (r"/log.*", log_sink), (r"/update.*", update), (r"/standin/bets", bets),
+    (r"/log.*", log_sink), (r"/update.*", update), (r"/standin/bets", bets), (r"/standin/expire", expire),
     (r"/web/login", cy_login), (r"/web/member/info", cy_info), (r"/web/cty/group/config/(\w+)", cy_config),
     (r"/web/cty/issue/(\w+)", cy_issue), (r"/web/limit_order", cy_order),
     (r"/auth", dd_auth), (r"/api/Token/Login", dd_login), (r"/api/Token/Refresh", dd_refresh),
@@ -719,6 +789,7 @@ ROUTES = [
     (r"/api/user/login", sd_login), (r"/api/lottery/history", sd_history), (r"/api/lottery/bet", lambda h, *a: (tm_bet if h.slot in ("tmyl", "llyl") else sd_bet)(h, *a)),
     (r"/api/auth/login", tm_login), (r"/api/user/rebate", tm_rebate), (r"/api/user/balance", tm_balance),
     (r"/api/lottery/(\w+)/bonus", tm_bonus), (r"/api/lottery/(\w+)/history", tm_history), (r"/Home/VR", vr_entry),
+    (r"/(?:api/)?ExternalGame/CreateOrLogin", cg_entry), (r"/graphql", cg_graphql),
     (r"/api/([a-z]+)", account), (r"/Image/.*", image),
 ]
 VR_ROUTES = [
