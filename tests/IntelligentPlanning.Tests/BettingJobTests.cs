@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -10,147 +9,6 @@ using static IntelligentPlanning.ConfigurationStatus;
 
 namespace IntelligentPlanning.Tests
 {
-    /// <summary>
-    /// The window as Program builds it (new AutoBetsWindow(args), Application.Run) on an STA thread
-    /// of a domain of its own, behind the licence login (NoWebLogin set by the test). Dialogs are
-    /// answered as a user would: the input box with the next queued answer (or its default), a
-    /// confirmation with yes; their texts are kept in Messages.
-    /// </summary>
-    public class BettingWindow : MarshalByRefObject
-    {
-        public AutoBetsWindow Window;
-        public List<string> Messages = new List<string>();
-        public Queue<string> Answers = new Queue<string>();
-        public bool Confirm = true;
-
-        public override object InitializeLifetimeService() => null;
-
-        public static T Get<T>(object target, string name)
-        {
-            for (Type type = target.GetType(); type != null; type = type.BaseType)
-            {
-                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public);
-                if (field != null)
-                    return (T)field.GetValue(target);
-                PropertyInfo property = type.GetProperty(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public);
-                if (property != null)
-                    return (T)property.GetValue(target);
-            }
-            throw new MissingMemberException(target.GetType().Name, name);
-        }
-
-        public static object Call(object target, string name, params object[] args)
-        {
-            return target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(target, args);
-        }
-
-        public void Start()
-        {
-            Exception error = null;
-            ManualResetEvent ready = new ManualResetEvent(false);
-            Thread thread = new Thread(() =>
-            {
-                try
-                {
-                    Application.ThreadException += (s, e) => { Messages.Add(e.Exception.ToString()); };
-                    // The error log on, for the timeout messages.
-                    AppState.bool_1 = true;
-                    Window = new AutoBetsWindow(new string[0]);
-                    TextBox appName = Get<TextBox>(Window, "Txt_AppName");
-                    appName.Text = "-";
-                    appName.TextChanged += (s, e) => AppState.AccountData.Configuration.NoWebLogin = true;
-                    Program.MainForm = Window;
-                    System.Windows.Forms.Timer dialogs = new System.Windows.Forms.Timer { Interval = 50 };
-                    dialogs.Tick += (s, e) => AnswerDialogs();
-                    dialogs.Start();
-                    Window.Shown += (s, e) => ready.Set();
-                    Application.Run(Window);
-                }
-                catch (Exception ex)
-                {
-                    error = ex;
-                    ready.Set();
-                }
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.IsBackground = true;
-            thread.Start();
-            if (!ready.WaitOne(120000) || error != null)
-                throw new Exception("the window did not start", error);
-        }
-
-        private void AnswerDialogs()
-        {
-            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
-            {
-                if (form is FrmInputBox)
-                {
-                    Messages.Add(string.Join("|", Texts(form)));
-                    if (Answers.Count > 0)
-                        FrmInputBox.OutValue = Answers.Dequeue();
-                    form.DialogResult = DialogResult.Yes;
-                }
-                else if (form is FrmTimesInput)
-                {
-                    // "times,after a hit,after a miss"
-                    string[] step = Answers.Dequeue().Split(',');
-                    Get<NumericUpDown>(form, "Nm_Times").Value = int.Parse(step[0]);
-                    Get<NumericUpDown>(form, "Nm_YesAfter").Value = int.Parse(step[1]);
-                    Get<NumericUpDown>(form, "Nm_NoAfter").Value = int.Parse(step[2]);
-                    Call(form, "Ckb_Ok_Click", null, EventArgs.Empty);
-                }
-                else if (form is FrmMessageBox)
-                {
-                    Messages.Add(string.Join("|", Texts(form)));
-                    Call(form, "Ckb_Ok_Click", null, EventArgs.Empty);
-                    if (!Confirm)
-                        form.DialogResult = DialogResult.No;
-                }
-                else if (form != Window && form.Modal)
-                {
-                    // Any other dialog (the folder choice) is cancelled.
-                    Messages.Add(form.GetType().Name);
-                    form.DialogResult = DialogResult.Cancel;
-                }
-            }
-        }
-
-        private static IEnumerable<string> Texts(Control control)
-        {
-            foreach (Control child in control.Controls)
-            {
-                if (child is Label && child.Text != "")
-                    yield return child.Text;
-                foreach (string text in Texts(child))
-                    yield return text;
-            }
-        }
-
-        /// <summary>
-        /// Runs a step on the window's thread; the step is a lambda without captures, so it crosses
-        /// into this domain.
-        /// </summary>
-        public string Ui(Func<BettingWindow, string, string> step, string arg = "")
-        {
-            return (string)Window.Invoke(new Func<string>(() => step(this, arg)));
-        }
-
-        /// <summary>
-        /// Waits until the step, run on the window's thread, gives a non-empty answer.
-        /// </summary>
-        public string WaitFor(Func<BettingWindow, string, string> step, string arg = "", int seconds = 60)
-        {
-            for (int i = 0; i < seconds * 10; i++)
-            {
-                string answer = Ui(step, arg);
-                if (!string.IsNullOrEmpty(answer))
-                    return answer;
-                Thread.Sleep(100);
-            }
-            throw new TimeoutException(Ui((w, a) => string.Join("\n", w.Messages.Concat(AppStatus.ErrorMessage.Select(m => m.Message))) + (Directory.Exists(ErrorLogger.LogFolder) ? string.Join("\n", Directory.GetFiles(ErrorLogger.LogFolder).Select(File.ReadAllText)) : "")));
-        }
-    }
-
     /// <summary>
     /// The jobs of the 方案, 自动投注 and 高级倍投 pages through the window, betting on the stand-in's
     /// platform (gdyl, 时时彩 as its lottery 1). Draws reach the window through the draw engine's
@@ -160,47 +18,22 @@ namespace IntelligentPlanning.Tests
     {
         private readonly StandIn standIn;
         private AppDomain domain;
-        private BettingWindow w;
+        private TestWindow w;
 
         public BettingJobTests(StandIn standIn)
         {
             this.standIn = standIn;
-            string bin = Path.GetDirectoryName(new Uri(typeof(BettingJobTests).Assembly.CodeBase).LocalPath);
-            foreach (string folder in new[] { "Scheme", "GJBTScheme", "BetsPlanList", "PTLine", "Log" })
-                if (Directory.Exists(Path.Combine(bin, folder)))
-                    Directory.Delete(Path.Combine(bin, folder), true);
-            // A display opened while another test class opens one can fail; the start is tried again.
-            for (int i = 0; ; i++)
-            {
-                domain = AppDomain.CreateDomain("betting", null, new AppDomainSetup { ApplicationBase = bin, ConfigurationFile = standIn.ConfigFile });
-                w = (BettingWindow)domain.CreateInstanceAndUnwrap(typeof(BettingWindow).Assembly.FullName, typeof(BettingWindow).FullName);
-                try
-                {
-                    w.Start();
-                    break;
-                }
-                catch (Exception) when (i < 2)
-                {
-                    AppDomain.Unload(domain);
-                }
-            }
+            w = TestWindow.Open(standIn, out domain);
         }
 
         public void Dispose()
         {
-            try
-            {
-                w.Ui((b, a) => { AppState.BackgroundThreads?.StopAll(); b.Window.Dispose(); return ""; });
-            }
-            catch
-            {
-            }
-            AppDomain.Unload(domain);
+            TestWindow.Close(w, domain);
         }
 
-        private static string Do(BettingWindow b, string method)
+        private static string Do(TestWindow b, string method)
         {
-            BettingWindow.Call(b.Window, method, null, EventArgs.Empty);
+            TestWindow.Call(b.Window, method, null, EventArgs.Empty);
             return "";
         }
 
@@ -212,13 +45,13 @@ namespace IntelligentPlanning.Tests
         {
             w.Ui((b, a) =>
             {
-                ComboBox lottery = BettingWindow.Get<ComboBox>(b.Window, "Cbb_Lottery");
+                ComboBox lottery = TestWindow.Get<ComboBox>(b.Window, "Cbb_Lottery");
                 lottery.SelectedItem = lottery.Items.Cast<object>().First(x => AppState.ConfigurationState.LotteryDic.Values.Any(l => l.Name == x.ToString() && l.Type == LotteryType.CQSSC));
                 AppState.AccountData.Configuration.LotteryPlatformMapping[LotteryType.CQSSC.ToString()] = "1";
-                ComboBox pt = BettingWindow.Get<ComboBox>(b.Window, "Cbb_LoginPT");
+                ComboBox pt = TestWindow.Get<ComboBox>(b.Window, "Cbb_LoginPT");
                 pt.SelectedItem = pt.Items.Cast<object>().First(x => x.ToString().ToLower().Contains("gdyl"));
-                BettingWindow.Get<TextBox>(b.Window, "Txt_ID").Text = "test";
-                BettingWindow.Get<TextBox>(b.Window, "Txt_PW").Text = "123456";
+                TestWindow.Get<TextBox>(b.Window, "Txt_ID").Text = "test";
+                TestWindow.Get<TextBox>(b.Window, "Txt_PW").Text = "123456";
                 return Do(b, "Ckb_Login_Click");
             });
             w.WaitFor((b, a) => AppState.PrizeService.PTLoginStatus ? "ok" : "");
@@ -250,20 +83,20 @@ namespace IntelligentPlanning.Tests
             w.Ui((b, a) =>
             {
                 string[] args = a.Split('|');
-                BettingWindow.Get<ComboBox>(b.Window, "Cbb_FNCHType").Text = "固定取码";
+                TestWindow.Get<ComboBox>(b.Window, "Cbb_FNCHType").Text = "固定取码";
                 b.Answers.Enqueue(args[0]);
                 Do(b, "Ckb_AddScheme_Click");
                 Do(b, "Ckb_EditScheme_Click");
-                Control editor = BettingWindow.Get<Control>(b.Window, "FN_GDQM");
-                ComboBox playType = BettingWindow.Get<ComboBox>(editor, "Cbb_PlayType");
+                Control editor = TestWindow.Get<Control>(b.Window, "FN_GDQM");
+                ComboBox playType = TestWindow.Get<ComboBox>(editor, "Cbb_PlayType");
                 playType.SelectedItem = playType.Items.Cast<object>().First(x => x.ToString() == "定位胆");
-                BettingWindow.Get<ComboBox>(editor, "Cbb_PlayName").SelectedIndex = 0;
-                BettingWindow.Get<TextBox>(editor, "Txt_BTPlan").Text = args[1];
-                BettingWindow.Get<RadioButton>(editor, args[2] == "" ? "Rdb_BTPlan" : "Rdb_BTFN").Checked = true;
-                BettingWindow.Get<ComboBox>(editor, "Cbb_BTFN").Text = args[2];
+                TestWindow.Get<ComboBox>(editor, "Cbb_PlayName").SelectedIndex = 0;
+                TestWindow.Get<TextBox>(editor, "Txt_BTPlan").Text = args[1];
+                TestWindow.Get<RadioButton>(editor, args[2] == "" ? "Rdb_BTPlan" : "Rdb_BTFN").Checked = true;
+                TestWindow.Get<ComboBox>(editor, "Cbb_BTFN").Text = args[2];
                 Do(b, "Ckb_SaveScheme_Click");
                 int row = AppState.TJFNList.IndexOf(args[0]);
-                BettingWindow.Call(b.Window, "Egv_SchemeList_CellValuePushed", null, new DataGridViewCellValueEventArgs(0, row) { Value = true });
+                TestWindow.Call(b.Window, "Egv_SchemeList_CellValuePushed", null, new DataGridViewCellValueEventArgs(0, row) { Value = true });
                 return "";
             }, name + "|" + plan + "|" + btfn);
         }
@@ -275,14 +108,14 @@ namespace IntelligentPlanning.Tests
         {
             w.Ui((b, a) =>
             {
-                BettingWindow.Get<CheckBox>(b.Window, "Ckb_MNBets").Checked = a == "True";
+                TestWindow.Get<CheckBox>(b.Window, "Ckb_MNBets").Checked = a == "True";
                 return Do(b, "Btn_Bets_Click");
             }, virtualBets.ToString());
         }
 
-        private static ConfigurationStatus.AutoBets Bets(BettingWindow b)
+        private static ConfigurationStatus.AutoBets Bets(TestWindow b)
         {
-            return BettingWindow.Get<Dictionary<string, ConfigurationStatus.AutoBets>>(b.Window, "AutoBetsByName")["自动投注"];
+            return TestWindow.Get<Dictionary<string, ConfigurationStatus.AutoBets>>(b.Window, "AutoBetsByName")["自动投注"];
         }
 
         /// <summary>
@@ -311,7 +144,7 @@ namespace IntelligentPlanning.Tests
             MakeScheme("测试", "1,2,4");
             string reloaded = w.Ui((b, a) =>
             {
-                BettingWindow.Call(b.Window, "LoadSchemesFromFolder", BettingWindow.Get<string>(b.Window, "SchemePath"), true);
+                TestWindow.Call(b.Window, "LoadSchemesFromFolder", TestWindow.Get<string>(b.Window, "SchemePath"), true);
                 Scheme scheme = AppState.AccountData.SchemeDic["测试"];
                 return scheme.CHType + "|" + scheme.Selected + "|" + scheme.FNBaseInfo.Play + "|" + string.Join(",", scheme.FNBaseInfo.PlanList) + "|" + AppState.TJFNList.Contains("测试");
             });
@@ -353,8 +186,8 @@ namespace IntelligentPlanning.Tests
             {
                 string[] args = a.Split('|');
                 if (args[0] != "")
-                    BettingWindow.Get<CheckBox>(b.Window, args[0]).Checked = true;
-                BettingWindow.Get<TextBox>(b.Window, args[1]).Text = args[2];
+                    TestWindow.Get<CheckBox>(b.Window, args[0]).Checked = true;
+                TestWindow.Get<TextBox>(b.Window, args[1]).Text = args[2];
                 return "";
             }, check + "|" + box + "|" + value);
         }
@@ -370,7 +203,7 @@ namespace IntelligentPlanning.Tests
             Settle();
             // 当期盈利回头 fires on any gain of the settled draw: the counter shows it and the
             // scheme's multipliers are back at the first step.
-            Assert.Equal("1|True", w.Ui((b, a) => BettingWindow.Get<Label>(b.Window, "Lbl_DQYLHTValue").Text + "|" + Bets(b).BetsSchemeDic["测试"].FNBTIndexDic.Values.All(step => step == 0)));
+            Assert.Equal("1|True", w.Ui((b, a) => TestWindow.Get<Label>(b.Window, "Lbl_DQYLHTValue").Text + "|" + Bets(b).BetsSchemeDic["测试"].FNBTIndexDic.Values.All(step => step == 0)));
         }
 
         [Fact]
@@ -403,10 +236,10 @@ namespace IntelligentPlanning.Tests
             w.Ui((b, a) => { AppState.BackgroundThreads.StopAll(); return ""; });
             string count = w.Ui((b, a) =>
             {
-                BettingWindow.Get<CheckBox>(b.Window, "Ckb_MNYZ").Checked = true;
-                BettingWindow.Get<ComboBox>(b.Window, "Cbb_MNYZExpect1").SelectedIndex = 0;
-                BettingWindow.Get<ComboBox>(b.Window, "Cbb_MNYZExpect2").SelectedIndex = 0;
-                return ((ConfigurationStatus.MNYZ)BettingWindow.Call(b.Window, "CountMNYZExpect")).Count.ToString();
+                TestWindow.Get<CheckBox>(b.Window, "Ckb_MNYZ").Checked = true;
+                TestWindow.Get<ComboBox>(b.Window, "Cbb_MNYZExpect1").SelectedIndex = 0;
+                TestWindow.Get<ComboBox>(b.Window, "Cbb_MNYZExpect2").SelectedIndex = 0;
+                return ((ConfigurationStatus.MNYZ)TestWindow.Call(b.Window, "CountMNYZExpect")).Count.ToString();
             });
             Start(false);
             w.WaitFor((b, a) => !Bets(b).PlanRun && Bets(b).PlanList.Count > 0 ? "done" : "");
@@ -417,7 +250,7 @@ namespace IntelligentPlanning.Tests
             Assert.Equal(count + "|True", w.Ui((b, a) =>
             {
                 double gain = Bets(b).Gain(true);
-                BettingWindow.Call(b.Window, "LoadBetsPlans");
+                TestWindow.Call(b.Window, "LoadBetsPlans");
                 return Bets(b).PlanList.Count + "|" + (Math.Abs(Bets(b).Gain(true) - gain) < 0.001);
             }));
         }
@@ -451,7 +284,7 @@ namespace IntelligentPlanning.Tests
         {
             Login();
             Start(false);
-            Assert.Equal("投注失败-当前没有可投注的方案！", w.WaitFor((b, a) => BettingWindow.Get<Label>(b.Window, "Lbl_BetsValue").Text.Contains("失败") ? BettingWindow.Get<Label>(b.Window, "Lbl_BetsValue").Text : ""));
+            Assert.Equal("投注失败-当前没有可投注的方案！", w.WaitFor((b, a) => TestWindow.Get<Label>(b.Window, "Lbl_BetsValue").Text.Contains("失败") ? TestWindow.Get<Label>(b.Window, "Lbl_BetsValue").Text : ""));
         }
 
         [Fact]

@@ -1,0 +1,194 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace IntelligentPlanning.Tests
+{
+    /// <summary>
+    /// The window as Program builds it (new AutoBetsWindow(args), Application.Run) on an STA thread
+    /// of a domain of its own, behind the licence login (NoWebLogin set by the test). Dialogs are
+    /// answered as a user would: the input box with the next queued answer (or its default), a
+    /// confirmation with yes; their texts are kept in Messages.
+    /// </summary>
+    public class TestWindow : MarshalByRefObject
+    {
+        public AutoBetsWindow Window;
+        public List<string> Messages = new List<string>();
+        public Queue<string> Answers = new Queue<string>();
+        public bool Confirm = true;
+
+        public override object InitializeLifetimeService() => null;
+
+        public static T Get<T>(object target, string name)
+        {
+            for (Type type = target.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public);
+                if (field != null)
+                    return (T)field.GetValue(target);
+                PropertyInfo property = type.GetProperty(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public);
+                if (property != null)
+                    return (T)property.GetValue(target);
+            }
+            throw new MissingMemberException(target.GetType().Name, name);
+        }
+
+        public static object Call(object target, string name, params object[] args)
+        {
+            return target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(target, args);
+        }
+
+        public void Start()
+        {
+            Exception error = null;
+            ManualResetEvent ready = new ManualResetEvent(false);
+            Thread thread = new Thread(() =>
+            {
+                try
+                {
+                    Application.ThreadException += (s, e) => { Messages.Add(e.Exception.ToString()); };
+                    // The error log on, for the timeout messages.
+                    AppState.bool_1 = true;
+                    Window = new AutoBetsWindow(new string[0]);
+                    TextBox appName = Get<TextBox>(Window, "Txt_AppName");
+                    appName.Text = "-";
+                    appName.TextChanged += (s, e) => AppState.AccountData.Configuration.NoWebLogin = true;
+                    Program.MainForm = Window;
+                    System.Windows.Forms.Timer dialogs = new System.Windows.Forms.Timer { Interval = 50 };
+                    dialogs.Tick += (s, e) => AnswerDialogs();
+                    dialogs.Start();
+                    Window.Shown += (s, e) => ready.Set();
+                    Application.Run(Window);
+                }
+                catch (Exception ex)
+                {
+                    error = ex;
+                    ready.Set();
+                }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
+            thread.Start();
+            if (!ready.WaitOne(120000) || error != null)
+                throw new Exception("the window did not start", error);
+        }
+
+        private void AnswerDialogs()
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+            {
+                if (form is FrmInputBox)
+                {
+                    Messages.Add(string.Join("|", Texts(form)));
+                    if (Answers.Count > 0)
+                        FrmInputBox.OutValue = Answers.Dequeue();
+                    form.DialogResult = DialogResult.Yes;
+                }
+                else if (form is FrmTimesInput)
+                {
+                    // "times,after a hit,after a miss"
+                    string[] step = Answers.Dequeue().Split(',');
+                    Get<NumericUpDown>(form, "Nm_Times").Value = int.Parse(step[0]);
+                    Get<NumericUpDown>(form, "Nm_YesAfter").Value = int.Parse(step[1]);
+                    Get<NumericUpDown>(form, "Nm_NoAfter").Value = int.Parse(step[2]);
+                    Call(form, "Ckb_Ok_Click", null, EventArgs.Empty);
+                }
+                else if (form is FrmMessageBox)
+                {
+                    Messages.Add(string.Join("|", Texts(form)));
+                    Call(form, "Ckb_Ok_Click", null, EventArgs.Empty);
+                    if (!Confirm)
+                        form.DialogResult = DialogResult.No;
+                }
+                else if (form != Window && form.Modal)
+                {
+                    // Any other dialog (the folder choice) is cancelled.
+                    Messages.Add(form.GetType().Name);
+                    form.DialogResult = DialogResult.Cancel;
+                }
+            }
+        }
+
+        private static IEnumerable<string> Texts(Control control)
+        {
+            foreach (Control child in control.Controls)
+            {
+                if (child is Label && child.Text != "")
+                    yield return child.Text;
+                foreach (string text in Texts(child))
+                    yield return text;
+            }
+        }
+
+        /// <summary>
+        /// Runs a step on the window's thread; the step is a lambda without captures, so it crosses
+        /// into this domain.
+        /// </summary>
+        public string Ui(Func<TestWindow, string, string> step, string arg = "")
+        {
+            return (string)Window.Invoke(new Func<string>(() => step(this, arg)));
+        }
+
+        /// <summary>
+        /// Waits until the step, run on the window's thread, gives a non-empty answer.
+        /// </summary>
+        public string WaitFor(Func<TestWindow, string, string> step, string arg = "", int seconds = 60)
+        {
+            for (int i = 0; i < seconds * 10; i++)
+            {
+                string answer = Ui(step, arg);
+                if (!string.IsNullOrEmpty(answer))
+                    return answer;
+                Thread.Sleep(100);
+            }
+            throw new TimeoutException(Ui((w, a) => string.Join("\n", w.Messages.Concat(AppStatus.ErrorMessage.Select(m => m.Message))) + (Directory.Exists(ErrorLogger.LogFolder) ? string.Join("\n", Directory.GetFiles(ErrorLogger.LogFolder).Select(File.ReadAllText)) : "")));
+        }
+
+        /// <summary>
+        /// Starts the window in a domain of its own based in the bin folder (the runner's shadow
+        /// copy lies under the temp path, which the install check refuses), with the program's
+        /// config pointed at the stand-in, after clearing the folders a previous window left.
+        /// </summary>
+        public static TestWindow Open(StandIn standIn, out AppDomain domain)
+        {
+            string bin = Path.GetDirectoryName(new Uri(typeof(TestWindow).Assembly.CodeBase).LocalPath);
+            foreach (string folder in new[] { "Scheme", "GJBTScheme", "BetsPlanList", "PTLine", "Log" })
+                if (Directory.Exists(Path.Combine(bin, folder)))
+                    Directory.Delete(Path.Combine(bin, folder), true);
+            // A display opened while another test class opens one can fail; the start is tried again.
+            for (int i = 0; ; i++)
+            {
+                domain = AppDomain.CreateDomain("window", null, new AppDomainSetup { ApplicationBase = bin, ConfigurationFile = standIn.ConfigFile });
+                TestWindow w = (TestWindow)domain.CreateInstanceAndUnwrap(typeof(TestWindow).Assembly.FullName, typeof(TestWindow).FullName);
+                try
+                {
+                    w.Start();
+                    return w;
+                }
+                catch (Exception) when (i < 2)
+                {
+                    AppDomain.Unload(domain);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Stops the draw engine's threads, disposes the window and unloads its domain.
+        /// </summary>
+        public static void Close(TestWindow w, AppDomain domain)
+        {
+            try
+            {
+                w.Ui((b, a) => { AppState.BackgroundThreads?.StopAll(); b.Window.Dispose(); return ""; });
+            }
+            catch
+            {
+            }
+            AppDomain.Unload(domain);
+        }
+    }
+}
