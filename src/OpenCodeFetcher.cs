@@ -1017,6 +1017,11 @@ partial class OpenCodeFetcher
 				// for this lottery.
 				issue = Platform.GetAppExpect(LotteryType, issue, false);
 				issue = BetCalculator.FormatNumberForLottery(issue, this.LotteryType);
+				// The site names no issue on sale: the one after the newest draw is bet next.
+				if (i == 0)
+				{
+					this.Platform.Expect = BetCalculator.GetNextExpect(issue, "");
+				}
 				string number = BetCalculator.ExtractBetween(item, "\"o\":\"", "\"", 0);
 				// 11选5 numbers keep the site's format; every other lottery is normalised.
 				if (!this.Context.LotteryName.Contains("11选5"))

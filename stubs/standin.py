@@ -466,8 +466,7 @@ def graphql(h, m, q, js, form, body):
 
 def dz_login(h, m, q, js, form, body):
     tok = login(js.get("username"), js.get("password"))
-    # A refusal carries its text in data too: an empty data asks the client for a 2FA code.
-    h.send({"code": 200 if tok else 500, "msg": "success" if tok else "账号或密码错误", "data": tok or "账号或密码错误"})
+    h.send({"code": 200 if tok else 500, "msg": "success" if tok else "账号或密码错误", "data": tok or ""})
 
 
 @need_user
@@ -613,6 +612,8 @@ def sd_bet(h, m, q, js, form, body):
     u, d = h.user(), js.get("data") or {}
     if not u:
         return h.send({"code": 401, "msg": "请重新登录"})
+    if not d.get("n"):
+        return h.send({"code": 3, "msg": "期号错误"})
     if not place(u, sum(notes(b.get("c")) * float(b.get("m", 1)) * float(b.get("u", 2)) for b in d.get("b") or []), d):
         return h.send({"code": 2, "msg": "余额不足"})
     h.send({"code": 0, "data": {"b": USERS[u]["balance"]}})

@@ -29,9 +29,10 @@ namespace IntelligentPlanning
             public double OpenInterval;
             public List<LotteryTimeRange> TimeList = new List<LotteryTimeRange>();
             public int GetInterval;
-            // Draws kept in the list, and the count of new draws that marks a gap.
+            // Draws kept in the list, and the count of new draws that marks a gap: below the 20 a
+            // fetch asks for, so that a first fetch fills an empty list.
             public int SaveExpect = 3000;
-            public int RefreshExpect = 30;
+            public int RefreshExpect = 10;
             public bool IsLoadServerData;
             public XmlNode XmlPlayNode;
 

@@ -295,7 +295,7 @@ namespace IntelligentPlanning
                             ExpireTime = DateTime.Now.AddSeconds(TokenExpireTime);
                             return true;
                         }
-                        else if (model.msg.Contains("异地登陆") || string.IsNullOrEmpty(model.data.Trim()) || model.data.Contains("请使用谷歌验证器进行验证！") || model.data.Contains("异地"))
+                        else if (model.msg.Contains("异地登陆") || (model.code == 200 && string.IsNullOrEmpty(model.data.Trim())) || model.data.Contains("请使用谷歌验证器进行验证！") || model.data.Contains("异地"))
                         {
                             string msg1 = model.msg;
                             if (model.data.Contains("请使用谷歌验证器进行验证！") || model.data.Contains("异地"))
@@ -334,7 +334,7 @@ namespace IntelligentPlanning
                         ExpireTime = DateTime.Now.AddSeconds(TokenExpireTime);
                         return true;
                     }
-                    else if (model.msg.Contains("异地登陆") || string.IsNullOrEmpty(model.data.Trim()) || model.data.Contains("请使用谷歌验证器进行验证！"))
+                    else if (model.msg.Contains("异地登陆") || (model.code == 200 && string.IsNullOrEmpty(model.data.Trim())) || model.data.Contains("请使用谷歌验证器进行验证！"))
                     {
                         string msg1 = model.msg;
                         if (model.data.Contains("请使用谷歌验证器进行验证！"))

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Newtonsoft.Json;
 
 namespace IntelligentPlanning
@@ -25,6 +26,12 @@ namespace IntelligentPlanning
                 HttpHelper.GetResponse1(ref html, uri, "POST", param, @ret, 10000);
                 var dz = JsonConvert.DeserializeObject<XbylMoneyResponse>(html);
                 AppState.scaccountData_0.BankBalance = dz.data.money;
+                // The draw fetcher refreshes no rates for XBYL, so its balance call brings them:
+                // a bet in another currency than the balance's needs them.
+                HttpHelper.GetResponse1(ref html, GetLine() + "/app/tokens_price", "POST", param, @ret, 10000);
+                var rates = JsonConvert.DeserializeObject<DzylResponse<Dictionary<string, decimal>>>(html);
+                if (rates.code == 200)
+                    AppStatus.CurrencyExchangeRate = rates.data;
             }
             catch
             {

@@ -23,8 +23,8 @@ namespace Utility
     {
 
       /// <summary>
-      /// Shared by every handler and replaced on each Start, so all reconnect loops act on the
-      /// latest instance.
+      /// Shared by every handler and replaced on each Start; a reconnect loop retries its own
+      /// socket only while it is this one.
       /// </summary>
       public static WebSocket ws = null;
         /// <summary>
@@ -55,8 +55,12 @@ namespace Utility
             // again.
             AppState.ptbase_0.Expect = string.Empty;
             BetCalculator.NextExpect = string.Empty;
-            if (ws != null && ws.ReadyState == WebSocketState.Open)
-                ws.Close();
+            // The old socket is let go before it closes, so its handlers, which retry only the
+            // socket still current, leave it closed and the restart uses the new one.
+            WebSocket old = ws;
+            ws = null;
+            if (old != null && old.ReadyState == WebSocketState.Open)
+                old.Close();
 
 
            
@@ -241,7 +245,7 @@ namespace Utility
           {
 
               int retryCount = 0;
-              while (retryCount < maxRetries && (ws == null || !ws.IsAlive))
+              while (retryCount < maxRetries && sender == ws && !ws.IsAlive)
               {
                   try
                   {
@@ -273,7 +277,7 @@ namespace Utility
 
 
                int retryCount = 0;
-               while (retryCount < maxRetries && (ws == null || !ws.IsAlive))
+               while (retryCount < maxRetries && sender == ws && !ws.IsAlive)
                {
                    try
                    {

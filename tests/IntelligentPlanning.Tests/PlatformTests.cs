@@ -169,6 +169,7 @@ namespace IntelligentPlanning.Tests
             string text = "";
             HttpStatusCode status = HttpStatusCode.OK;
             HttpHelper.CookieContainers = new CookieContainer();
+            HttpHelper.CgUrl = "";
             HttpHelper.BetsTokenKey = "Authorization";
             HttpHelper.BetsTokenValue = "Bearer t1";
             string seen = Serve(401, "{\"code\":401,\"msg\":\"请重新登录\"}", url => status = HttpHelper.GetResponse1(ref text, url + "/bet/add", "POST", "{\"bet_no\":\"1\"}", url), "sid=abc; Path=/");
