@@ -650,6 +650,11 @@ partial class OpenCodeFetcher
 				// the length it expects for the group.
 				string number = BetCalculator.StripNonNumeric(BetCalculator.ExtractBetween(item, "GameWinningNumber\":\"", "\"", 0));
 				number = BetCalculator.NormalizeNumbersForLottery(number, this.LotteryType);
+				// An issue still on sale has no number: it is passed before its pairs are split.
+				if (number == "")
+				{
+					continue;
+				}
 				if (this.Context.LotteryName.Contains("PK10") || this.Context.LotteryName.Contains("飞艇"))
 				{
 					number = BetCalculator.ConvertPairsToNumbers(number);
@@ -751,6 +756,11 @@ partial class OpenCodeFetcher
 				issue = BetCalculator.FormatNumberForLottery(issue, this.LotteryType);
 				string number = BetCalculator.StripNonNumeric(BetCalculator.ExtractBetween(item, "GameWinningNumber\":\"", "\"", 0));
 				number = BetCalculator.NormalizeNumbersForLottery(number, this.LotteryType);
+				// An issue still on sale has no number: it is passed before its pairs are split.
+				if (number == "")
+				{
+					continue;
+				}
 				// VR race-style names (PK10, 赛车, 游泳, 快艇) are converted from digit pairs; this
 				// fetcher has no 11选5 branch.
 				if (this.Context.LotteryName.Contains("PK10") || this.Context.LotteryName.Contains("赛车") 
@@ -831,6 +841,11 @@ partial class OpenCodeFetcher
 				issue = BetCalculator.FormatNumberForLottery(issue, this.LotteryType);
 				string number = BetCalculator.StripNonNumeric(BetCalculator.ExtractBetween(item, "GameWinningNumber\":\"", "\"", 0));
 				number = BetCalculator.NormalizeNumbersForLottery(number, this.LotteryType);
+				// An issue still on sale has no number: it is passed before its pairs are split.
+				if (number == "")
+				{
+					continue;
+				}
 				if (this.Context.LotteryName.Contains("PK10") || this.Context.LotteryName.Contains("赛车")
 					|| this.Context.LotteryName.Contains("游泳") || this.Context.LotteryName.Contains("快艇"))
 				{
@@ -902,6 +917,11 @@ partial class OpenCodeFetcher
 				string issue = BetCalculator.ExtractBetween(item, "GameSerialNumber\":\"", "\"", 0);
 				string number = BetCalculator.StripNonNumeric(BetCalculator.ExtractBetween(item, "GameWinningNumber\":\"", "\"", 0));
 				number = BetCalculator.NormalizeNumbersForLottery(number, this.LotteryType);
+				// An issue still on sale has no number: it is passed before its pairs are split.
+				if (number == "")
+				{
+					continue;
+				}
 				if (this.Context.LotteryName.Contains("PK10") || this.Context.LotteryName.Contains("飞艇"))
 				{
 					number = BetCalculator.ConvertPairsToNumbers(number);
