@@ -438,6 +438,8 @@ def graphql(h, m, q, js, form, body):
     u = h.user()
     if not u:
         return h.send(json.dumps({"errors": [{"message": "请先登录"}]}, separators=(",", ":")))
+    if "url_key" in body:
+        return h.send({"data": {"User": {"thirdpart_entrance": cg_url(h, u, "")}}})
     if "user_balance" in body:
         return h.send('{"data":{"User":{"user_balance":%.4f,"dividend_setting":{"user_percent":"1960"}}}}' % USERS[u]["balance"])
     if "getGameBonus" in body or "lottery_game_bonus" in body:
@@ -666,8 +668,18 @@ def cg_entry(h, m, q, js, form, body):
     u = h.user()
     if not u:
         return h.send({"Success": False, "state": False, "ErrorMessage": "请登录"})
-    url = "http://%s/tokenLogin/%s" % (h.headers.get("Host"), login(u, USERS[u]["pw"]))
+    url = cg_url(h, u, "")
     h.send({"Success": True, "LoginUrl": url, "state": True, "url": url})
+
+
+def cg_url(h, u, game):
+    """The CG host's entry for the account: a fresh token, and the game for FDYL's landing."""
+    return "http://%s/tokenLogin/%s%s" % (h.headers.get("Host"), login(u, USERS[u]["pw"]), game)
+
+
+@need_user
+def fd_landing(h, u, m, q, js, form, body):
+    h.send({"url": cg_url(h, u, "?game_id=" + m.group(1))})
 
 
 def cg_updown(lid, n):
@@ -786,6 +798,7 @@ ROUTES = [
     (r"/api/v1/wallets", fd_wallets), (r"/api/v1/users/id=me", fd_me), (r"/api/v1/lotteries/id=\w+/plays", fd_plays),
     (r"/api/v1/lotteries/ids?=(\w+)/drawings", fd_drawings),
     (r"/api/v1/lotteries/id=\w+/drawings/issue=[\w-]+/bettings", fd_bet),
+    (r"/api/v1/3rd-platforms/id=\w+/3rd-games/code=(\w+)/landing", fd_landing),
     (r"/auth/login", v6_login), (r"/auth/refresh/token", v6_login), (r"/api/users/i/info", v6_info),
     (r"/api/games/new_lott", v6_new_lott), (r"/api/games/rules", v6_rules), (r"/api/lottery_log(\d*)s", v6_logs),
     (r"/api/web_bets/lott", v6_bet),

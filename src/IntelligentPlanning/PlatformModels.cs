@@ -180,7 +180,7 @@ namespace IntelligentPlanning
     }
     public partial class CgEntranceReq
     {
-        public CgEntranceReq_variables variables;
+        public CgEntranceReq_variables variables = new CgEntranceReq_variables();
     }
     public partial class CgEntranceRes
     {
