@@ -494,8 +494,15 @@ def dz_rules(h, m, q, js, form, body):
 
 @need_user(417)
 def dz_open_logs(h, u, m, q, js, form, body):
+    """The draws; an up/down lottery's (prediction_) as the price at its start and end, the issue on
+    sale first with both at 0."""
+    lid = int(js.get("game_id", 1))
+    if m.group(1):
+        return h.send({"code": 200, "data": [{"bet_no": next_issue(), "bet_open_number": "", "begin_money": 0, "end_money": 0}] + [
+            {"bet_no": i, "bet_open_number": "", "begin_money": cg_updown(lid, n - 1)[1], "end_money": cg_updown(lid, n)[1]}
+            for i, c, n in history(lid, int(js.get("nums", 60)))]})
     h.send({"code": 200, "data": [{"bet_no": i, "bet_open_number": ",".join(c), "begin_money": 0, "end_money": 0}
-                                  for i, c, _ in history(js.get("game_id", 1), int(js.get("nums", 60)))]})
+                                  for i, c, _ in history(lid, int(js.get("nums", 60)))]})
 
 
 def dz_open_time(h, m, q, js, form, body):
@@ -792,7 +799,7 @@ ROUTES = [
     (r"/Bet/GameInfo", gd_game_info), (r"/Bet/Confirm", gd_confirm),
     (r"/APIV2/GraphQL", graphql),
     (r"/public/login", dz_login), (r"/user/money", dz_money), (r"/app/base", dz_base), (r"/user/info", dz_user),
-    (r"/game/rules", dz_rules), (r"/game/(?:prediction_)?open_logs", dz_open_logs), (r"/game/open_time", dz_open_time),
+    (r"/game/rules", dz_rules), (r"/game/(prediction_)?open_logs", dz_open_logs), (r"/game/open_time", dz_open_time),
     (r"/app/tokens_price", dz_price), (r"/bet/add", dz_bet),
     (r"/api/v1/guests/.*", fd_guest), (r"/api/v1/login", fd_login), (r"/api/v1/platform", fd_platform),
     (r"/api/v1/wallets", fd_wallets), (r"/api/v1/users/id=me", fd_me), (r"/api/v1/lotteries/id=\w+/plays", fd_plays),
