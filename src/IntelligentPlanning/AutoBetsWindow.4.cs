@@ -431,14 +431,15 @@ namespace IntelligentPlanning
                 AppState.NextOpenTime = AppState.NextOpenTime.AddSeconds(-1.0);
                 UpdateCountdown();
                 // Timed start and stop happen only while logged in. Betting starts when the begin
-                // time is reached, the end time is not reached, and the plan is not already
-                // running. It stops once the end time is reached while the plan is running.
+                // time is reached, the end time is not reached, and the plan is neither running
+                // nor starting (StartBets is set until its first pass sets PlanRun). It stops once
+                // the end time is reached while the plan is running.
                 if (AppState.PrizeService.PTLoginStatus)
                 {
                     ConfigurationStatus.AutoBets autoBets = GetOrCreateAutoBets("");
                     DateTime.Parse(AppState.ConfigurationState.Lottery.TimeList[0].beginOpenTime);
 
-                    if (this.IsBetsBeginReached() && !this.IsBetsEndReached() && !autoBets.PlanRun)
+                    if (this.IsBetsBeginReached() && !this.IsBetsEndReached() && !autoBets.PlanRun && !autoBets.StartBets)
                     {
                         ToggleAutoBets(true);
                     }

@@ -634,10 +634,10 @@ namespace IntelligentPlanning
         {
             if (AppState.BackgroundThreads.ThreadDic.ContainsKey(name))
             {
-                // Abort is called, then Join waits for the thread to end, and this repeats until
-                // ThreadState is Stopped. The entry stays in ThreadDic afterwards and is
-                // overwritten by the next start.
-                for (Thread thread = AppState.BackgroundThreads.ThreadDic[name]; thread.ThreadState != ThreadState.Stopped; thread.Join())
+                // Abort is called, then Join waits for the thread to end, and this repeats while
+                // it is alive (an aborted thread ends as Stopped with AbortRequested under Mono).
+                // The entry stays in ThreadDic afterwards and is overwritten by the next start.
+                for (Thread thread = AppState.BackgroundThreads.ThreadDic[name]; thread.IsAlive; thread.Join())
                 {
                     thread.Abort();
                 }

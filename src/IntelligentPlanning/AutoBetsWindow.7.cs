@@ -467,11 +467,12 @@ namespace IntelligentPlanning
                     return false;
                 }
             }
-            // When unchecked, EndTime and EndType keep whatever they held before.
+            // When unchecked, EndTime and EndType keep whatever they held before. The combo lists
+            // 停止投注 (the countdown's stop) before 停止新增方案 (AddFN).
             if (Ckb_BetsEndTime.Checked)
             {
                 autoBets.EndTime = Dtp_BetsEndTime.Value.ToShortTimeString();
-                autoBets.EndType = (ConfigurationStatus.StopBetsType)Cbb_BetsEndType.SelectedIndex;
+                autoBets.EndType = Cbb_BetsEndType.SelectedIndex == 0 ? ConfigurationStatus.StopBetsType.StopBets : ConfigurationStatus.StopBetsType.AddFN;
             }
             autoBets.IsSelectMN = AppState.SelectMN;
             // Each amount is copied only while its box is checked; an unchecked box leaves the old

@@ -280,6 +280,37 @@ namespace IntelligentPlanning.Tests
         }
 
         [Fact]
+        public void TimedStartAndStopOfTheBets()
+        {
+            Login();
+            MakeScheme("测试", "1");
+            // A begin time just passed starts the betting on the countdown's tick, once: the next
+            // tick finds it starting (its first pass waits for this thread) and leaves it be.
+            Assert.Equal("1", w.Ui((b, a) =>
+            {
+                TestWindow.Get<DateTimePicker>(b.Window, "Dtp_BetsBeginTime").Value = DateTime.Now.AddMinutes(-1);
+                TestWindow.Get<CheckBox>(b.Window, "Ckb_BetsBeginTime").Checked = true;
+                Do(b, "countdownTimer_Tick");
+                Do(b, "countdownTimer_Tick");
+                return AppStatus.ErrorMessage.Count(m => m.Message == "开启自动投注").ToString();
+            }));
+            WaitForPlans(1);
+            // An end time passed with 停止新增方案 only stops new plans; with 停止投注 the
+            // countdown stops the betting (its thread aborted).
+            Assert.Equal("True|True", w.Ui((b, a) =>
+            {
+                TestWindow.Get<ComboBox>(b.Window, "Cbb_BetsEndType").SelectedIndex = 1;
+                TestWindow.Get<DateTimePicker>(b.Window, "Dtp_BetsEndTime").Value = DateTime.Now.AddMinutes(-1);
+                TestWindow.Get<CheckBox>(b.Window, "Ckb_BetsEndTime").Checked = true;
+                Do(b, "countdownTimer_Tick");
+                TestWindow.Call(b.Window, "ApplyBetsSettings", Bets(b));
+                return Bets(b).PlanRun + "|" + Bets(b).IsStopAddFN;
+            }));
+            w.Ui((b, a) => { TestWindow.Get<ComboBox>(b.Window, "Cbb_BetsEndType").SelectedIndex = 0; return ""; });
+            w.WaitFor((b, a) => Bets(b).PlanRun ? "" : "stopped");
+        }
+
+        [Fact]
         public void NoSchemeTickedIsRefused()
         {
             Login();
