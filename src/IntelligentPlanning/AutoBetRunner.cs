@@ -1,7 +1,7 @@
 /*
  * The names the window gives the draw runner of LotteryTaskRunner.cs: Engine and class14_0 are its
  * Monitor, ThreadDic its threadsByKey, StopAll its Stop, and the window's own worker threads are
- * its spare slots.
+ * its spare slots (WorkerThread the settings load of the 加载中 window).
  */
 using System.Collections.Generic;
 using System.Threading;
@@ -20,7 +20,7 @@ internal partial class AutoBetRunner
 
     public Thread FNPHThread { get => ThreadSpare8; set => ThreadSpare8 = value; }
 
-    public Thread WorkerThread;
+    public Thread WorkerThread { get => ThreadSpare5; set => ThreadSpare5 = value; }
 
     public void StopAll()
     {

@@ -767,7 +767,15 @@ namespace IntelligentPlanning
         {
             AutoBetsWindow.runProgress.Close();
             AppHelper.ForceGarbageCollection();
-            AppHelper.SetForegroundWindow(this.Handle);
+            try
+            {
+                AppHelper.SetForegroundWindow(this.Handle);
+            }
+            catch (EntryPointNotFoundException)
+            {
+                // Mono has no user32 entry for it; the form is brought to the front its own way.
+                this.Activate();
+            }
         }
 
         /// <summary>

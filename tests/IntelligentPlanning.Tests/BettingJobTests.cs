@@ -311,6 +311,18 @@ namespace IntelligentPlanning.Tests
         }
 
         [Fact]
+        public void ProgressButtonStopsTheWorker()
+        {
+            // The 加载中 window's button ends the worker it shows (the settings load) and closes.
+            Assert.Equal("False|True", w.Ui((b, a) =>
+            {
+                TestWindow.Call(b.Window, "ThreadStart");
+                TestWindow.Call(b.Window, "StopWorkerOnClose", null, EventArgs.Empty);
+                return AppState.BackgroundThreads.ThreadSpare5.IsAlive + "|" + AutoBetsWindow.runProgress.IsDisposed;
+            }));
+        }
+
+        [Fact]
         public void NoSchemeTickedIsRefused()
         {
             Login();
