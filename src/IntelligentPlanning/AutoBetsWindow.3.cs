@@ -29,6 +29,10 @@ namespace IntelligentPlanning
         /// </summary>
         private void AutoBetsWindow_Load(object sender, EventArgs e)
         {
+            // Mono raises Load again when a handle is made anew (ShowInTaskbar on the way back
+            // from the tray), where the licence login would log out and close the window.
+            if (AppState.bool_12)
+                return;
             try
             {
                 // ValidateInstallLocation fills info through ref, and that text is what the user

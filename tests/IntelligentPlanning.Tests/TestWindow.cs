@@ -12,7 +12,8 @@ namespace IntelligentPlanning.Tests
     /// The window as Program builds it (new AutoBetsWindow(args), Application.Run) on an STA thread
     /// of a domain of its own, behind the licence login (NoWebLogin set by the test). Dialogs are
     /// answered as a user would: the input box with the next queued answer (or its default), a
-    /// confirmation with yes; their texts are kept in Messages.
+    /// confirmation with yes; their texts are kept in Messages. A setup step runs in the window's
+    /// domain when Load has loaded the account configuration, before the licence login.
     /// </summary>
     public class TestWindow : MarshalByRefObject
     {
@@ -42,7 +43,7 @@ namespace IntelligentPlanning.Tests
             return target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(target, args);
         }
 
-        public void Start()
+        public void Start(Func<TestWindow, string, string> setup, string arg)
         {
             Exception error = null;
             ManualResetEvent ready = new ManualResetEvent(false);
@@ -56,13 +57,19 @@ namespace IntelligentPlanning.Tests
                     Window = new AutoBetsWindow(new string[0]);
                     TextBox appName = Get<TextBox>(Window, "Txt_AppName");
                     appName.Text = "-";
-                    appName.TextChanged += (s, e) => AppState.AccountData.Configuration.NoWebLogin = true;
+                    appName.TextChanged += (s, e) =>
+                    {
+                        AppState.AccountData.Configuration.NoWebLogin = true;
+                        setup?.Invoke(this, arg);
+                    };
                     Program.MainForm = Window;
                     System.Windows.Forms.Timer dialogs = new System.Windows.Forms.Timer { Interval = 50 };
                     dialogs.Tick += (s, e) => AnswerDialogs();
                     dialogs.Start();
                     Window.Shown += (s, e) => ready.Set();
                     Application.Run(Window);
+                    // A window the start gates closed.
+                    ready.Set();
                 }
                 catch (Exception ex)
                 {
@@ -130,6 +137,8 @@ namespace IntelligentPlanning.Tests
         /// </summary>
         public string Ui(Func<TestWindow, string, string> step, string arg = "")
         {
+            if (Window.IsDisposed)
+                return step(this, arg);
             return (string)Window.Invoke(new Func<string>(() => step(this, arg)));
         }
 
@@ -153,7 +162,7 @@ namespace IntelligentPlanning.Tests
         /// copy lies under the temp path, which the install check refuses), with the program's
         /// config pointed at the stand-in, after clearing the folders a previous window left.
         /// </summary>
-        public static TestWindow Open(StandIn standIn, out AppDomain domain)
+        public static TestWindow Open(StandIn standIn, out AppDomain domain, Func<TestWindow, string, string> setup = null, string arg = "")
         {
             string bin = Path.GetDirectoryName(new Uri(typeof(TestWindow).Assembly.CodeBase).LocalPath);
             foreach (string folder in new[] { "Scheme", "GJBTScheme", "BetsPlanList", "PTLine", "Log" })
@@ -166,7 +175,7 @@ namespace IntelligentPlanning.Tests
                 TestWindow w = (TestWindow)domain.CreateInstanceAndUnwrap(typeof(TestWindow).Assembly.FullName, typeof(TestWindow).FullName);
                 try
                 {
-                    w.Start();
+                    w.Start(setup, arg);
                     return w;
                 }
                 catch (Exception) when (i < 2)

@@ -1,94 +1,15 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
 namespace IntelligentPlanning.Tests
 {
     /// <summary>
-    /// Starts the window as Program.Main does (new AutoBetsWindow(args), then Application.Run) on
-    /// an STA thread, and reports its state once Load has ended. It runs in a domain of its own
-    /// based in the test's bin folder: the runner's shadow copy lies under the temp path, which the
-    /// install check refuses, and each start gets fresh AppState statics.
+    /// The window's start and its window-level jobs: the start gates, the tray, the panels and
+    /// the title.
     /// </summary>
-    public class WindowRunner : MarshalByRefObject
-    {
-        private static T Field<T>(object window, string name)
-        {
-            return (T)typeof(AutoBetsWindow).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(window);
-        }
-
-        public Dictionary<string, string> Start(bool noWebLogin)
-        {
-            Dictionary<string, string> state = new Dictionary<string, string>();
-            string error = null;
-            Thread thread = new Thread(() =>
-            {
-                try
-                {
-                    Application.ThreadException += (s, e) => { error = error ?? e.Exception.ToString(); Application.ExitThread(); };
-                    AutoBetsWindow window = new AutoBetsWindow(new string[0]);
-                    // Load loads the account Configuration afresh and then writes its app tag into
-                    // Txt_AppName, before the licence login: there the test sets NoWebLogin.
-                    TextBox appName = Field<TextBox>(window, "Txt_AppName");
-                    appName.Text = "-";
-                    appName.TextChanged += (s, e) => AppState.AccountData.Configuration.NoWebLogin = noWebLogin;
-                    Program.MainForm = window;
-                    window.Load += (s, e) =>
-                    {
-                        state["disposed"] = window.IsDisposed.ToString();
-                        state["ready"] = Field<bool>(window, "IsReady").ToString();
-                        state["login"] = AppState.AccountData.LoginStatus.ToString();
-                        if (window.IsDisposed)
-                            return;
-                        window.BeginInvoke(new Action(() =>
-                        {
-                            try
-                            {
-                                TabControl tabs = Field<TabControl>(window, "Tab_Main");
-                                state["platforms"] = Field<ComboBox>(window, "Cbb_LoginPT").Items.Count.ToString();
-                                state["lotteries"] = Field<ComboBox>(window, "Cbb_Lottery").Items.Count.ToString();
-                                state["schemes"] = AppState.TJFNList.Count.ToString();
-                                state["pages"] = string.Join(",", tabs.TabPages.Cast<TabPage>().Select(p => p.Name));
-                                state["allPages"] = string.Join(",", Field<List<TabPage>>(window, "AllTabPages").Select(p => p.Name));
-                                // Selecting a page runs the tab handler, which records its title.
-                                tabs.SelectedTab = Field<TabPage>(window, "Tap_Scheme");
-                                state["tabRefresh"] = (Field<string>(window, "LastTitle") == tabs.SelectedTab.Text).ToString();
-                                // With 关闭最小化 ticked, closing only hides the window to the tray.
-                                Field<CheckBox>(window, "Ckb_CloseMin").Checked = true;
-                                window.Close();
-                                state["closeToTray"] = (!window.IsDisposed && !window.Visible).ToString();
-                            }
-                            catch (Exception ex)
-                            {
-                                error = ex.ToString();
-                            }
-                            AppState.BackgroundThreads?.StopAll();
-                            window.Dispose();
-                            Application.ExitThread();
-                        }));
-                    };
-                    Application.Run(window);
-                }
-                catch (Exception ex)
-                {
-                    error = error ?? ex.ToString();
-                }
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            if (!thread.Join(120000))
-                throw new Exception("the window did not finish starting");
-            if (error != null)
-                throw new Exception(error);
-            return state;
-        }
-    }
-
     public class WindowTests : IClassFixture<StandIn>
     {
         private readonly StandIn standIn;
@@ -98,54 +19,111 @@ namespace IntelligentPlanning.Tests
             this.standIn = standIn;
         }
 
-        /// <summary>
-        /// Starts the window in a domain of its own, with the program's config file pointed at the
-        /// stand-in.
-        /// </summary>
-        private Dictionary<string, string> StartWindow(bool noWebLogin)
+        private static T Get<T>(TestWindow b, string name) => TestWindow.Get<T>(b.Window, name);
+
+        private string Run(Func<TestWindow, string, string> setup, Func<TestWindow, string, string> job)
         {
-            string bin = Path.GetDirectoryName(new Uri(typeof(WindowTests).Assembly.CodeBase).LocalPath);
-            string config = Path.GetTempFileName();
-            File.WriteAllText(config, File.ReadAllText(Path.Combine(bin, "IntelligentPlanning.exe.config"))
-                .Replace("127.0.0.1:8080", "127.0.0.1:" + standIn.Port).Replace("127.0.0.1:8081", "127.0.0.1:" + (standIn.Port + 1))
-                .Replace("127.0.0.1:8082", "127.0.0.1:" + (standIn.Port + 2)));
-            AppDomain domain = AppDomain.CreateDomain("window", null, new AppDomainSetup { ApplicationBase = bin, ConfigurationFile = config });
+            TestWindow w = TestWindow.Open(standIn, out AppDomain domain, setup);
             try
             {
-                WindowRunner runner = (WindowRunner)domain.CreateInstanceAndUnwrap(typeof(WindowRunner).Assembly.FullName, typeof(WindowRunner).FullName);
-                return runner.Start(noWebLogin);
+                return w.Ui(job);
             }
             finally
             {
-                AppDomain.Unload(domain);
-                File.Delete(config);
+                TestWindow.Close(w, domain);
             }
         }
 
         [Fact]
         public void StartPassesTheGatesAndFillsTheWindow()
         {
-            Dictionary<string, string> state = StartWindow(true);
-            Assert.Equal("False", state["disposed"]);
-            Assert.Equal("True", state["ready"]);
-            Assert.Equal("True", state["login"]);
-            Assert.NotEqual("0", state["platforms"]);
-            Assert.NotEqual("0", state["lotteries"]);
-            Assert.NotEqual("0", state["schemes"]);
+            string[] state = Run(null, (b, a) =>
+            {
+                TabControl tabs = Get<TabControl>(b, "Tab_Main");
+                List<string> result = new List<string> { b.Window.IsDisposed + "|" + Get<bool>(b, "IsReady") + "|" + AppState.AccountData.LoginStatus };
+                result.Add(Get<ComboBox>(b, "Cbb_LoginPT").Items.Count + "|" + Get<ComboBox>(b, "Cbb_Lottery").Items.Count + "|" + AppState.TJFNList.Count);
+                result.Add(string.Join(",", tabs.TabPages.Cast<TabPage>().Select(p => p.Name)));
+                result.Add(string.Join(",", Get<List<TabPage>>(b, "AllTabPages").Select(p => p.Name)));
+                // Selecting a page runs the tab handler, which records its title.
+                tabs.SelectedTab = Get<TabPage>(b, "Tap_Scheme");
+                result.Add((Get<string>(b, "LastTitle") == tabs.SelectedTab.Text).ToString());
+                return string.Join("#", result);
+            }).Split('#');
+            Assert.Equal("False|True|True", state[0]);
+            Assert.DoesNotContain("0", state[1].Split('|'));
             foreach (string page in new[] { "Tap_ZDBets", "Tap_Scheme", "Tap_LSData", "tjBetsTab", "Tap_TrendView", "Tap_Setting", "Tap_ExecutionHistory" })
-                Assert.Contains(page, state["pages"].Split(','));
-            Assert.Equal("Tap_TrendView,Tap_BTCount,Tap_BTFN,Tap_TBCount,Tap_HJFG,Tap_ShrinkEX,Tap_ShrinkSX,Tap_FNPH,Tap_Setting", state["allPages"]);
-            Assert.Equal("True", state["tabRefresh"]);
-            Assert.Equal("True", state["closeToTray"]);
+                Assert.Contains(page, state[2].Split(','));
+            Assert.Equal("Tap_TrendView,Tap_BTCount,Tap_BTFN,Tap_TBCount,Tap_HJFG,Tap_ShrinkEX,Tap_ShrinkSX,Tap_FNPH,Tap_Setting", state[3]);
+            Assert.Equal("True", state[4]);
         }
 
         [Fact]
         public void StartStopsAtTheLicenceLoginWithoutNoWebLogin()
         {
-            Dictionary<string, string> state = StartWindow(false);
-            Assert.Equal("True", state["disposed"]);
-            Assert.Equal("False", state["ready"]);
-            Assert.Equal("False", state["login"]);
+            string state = Run((b, a) => { AppState.AccountData.Configuration.NoWebLogin = false; return ""; },
+                (b, a) => b.Window.IsDisposed + "|" + Get<bool>(b, "IsReady") + "|" + AppState.AccountData.LoginStatus);
+            Assert.Equal("True|False|False", state);
+        }
+
+        /// <summary>
+        /// The line panel, the draw grid, the left panel and the top panel hide and show; the app
+        /// tag becomes the title and an empty one gives the default title back; the QQ of the
+        /// account configuration shows in the status bar.
+        /// </summary>
+        [Fact]
+        public void PanelsHideAndTheAppTagTitlesTheWindow()
+        {
+            string state = Run((b, a) => { AppState.AccountData.Configuration.QQ = "10001"; return ""; }, (b, a) =>
+            {
+                string[] boxes = { "Ckb_RrfreshPT", "Ckb_Data", "Ckb_LeftInfo" }, panels = { "Pnl_RrfreshPT", "Egv_DataList", "Pnl_OpenData" };
+                string result = "";
+                for (int i = 0; i < 3; i++)
+                {
+                    Get<CheckBox>(b, boxes[i]).Checked = false;
+                    result += Get<Control>(b, panels[i]).Visible + ",";
+                    Get<CheckBox>(b, boxes[i]).Checked = true;
+                    result += Get<Control>(b, panels[i]).Visible + ",";
+                }
+                TestWindow.Call(b.Window, "Ckb_ViewTop_Click", null, EventArgs.Empty);
+                result += Get<Panel>(b, "Pnl_Top").Visible + Get<ToolTip>(b, "mainToolTip").GetToolTip(Get<CheckBox>(b, "Ckb_ViewTop")) + "|";
+                Get<TextBox>(b, "Txt_AppName").Text = "标签";
+                TestWindow.Call(b.Window, "Ckb_AppName_Click", null, EventArgs.Empty);
+                result += b.Window.Text + "|";
+                Get<TextBox>(b, "Txt_AppName").Text = "";
+                TestWindow.Call(b.Window, "Ckb_AppName_Click", null, EventArgs.Empty);
+                return result + (b.Window.Text == Get<string>(b, "LastSite")) + "|" + Get<ToolStripStatusLabel>(b, "Tsp_QQValue").Text + Get<ToolStripStatusLabel>(b, "Tsp_QQValue").Visible;
+            });
+            Assert.Equal("False,True,False,True,False,True,False显示|标签|True|10001True", state);
+        }
+
+        /// <summary>
+        /// With 关闭最小化 ticked, closing hides the window to the tray; the tray icon's double-click
+        /// and its menu's 显示 bring the same window back.
+        /// </summary>
+        [Fact]
+        public void ClosingHidesToTheTrayAndTheTrayRestoresTheWindow()
+        {
+            TestWindow w = TestWindow.Open(standIn, out AppDomain domain);
+            try
+            {
+                Func<TestWindow, string, string> hide = (b, a) =>
+                {
+                    Get<CheckBox>(b, "Ckb_CloseMin").Checked = true;
+                    b.Window.Close();
+                    return b.Window.Visible + "|" + Get<NotifyIcon>(b, "TrayIcon").Visible;
+                };
+                Func<TestWindow, string, string> shown = (b, a) => b.Window.IsDisposed || !b.Window.Visible ? "" : b.Window.IsDisposed + "|" + b.Window.Visible + "|" + b.Window.ShowInTaskbar + "|" + Get<NotifyIcon>(b, "TrayIcon").Visible;
+                Assert.Equal("False|True", w.Ui(hide));
+                w.Ui((b, a) => { TestWindow.Call(b.Window, "TrayIcon_MouseDoubleClick", null, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0)); return ""; });
+                Assert.Equal("False|True|True|False", w.WaitFor(shown, "", 10));
+                Assert.Equal("False|True", w.Ui(hide));
+                w.Ui((b, a) => { Get<ToolStripMenuItem>(b, "Tsm_Vis").PerformClick(); return ""; });
+                Assert.Equal("False|True|True|False", w.WaitFor(shown, "", 10));
+            }
+            finally
+            {
+                TestWindow.Close(w, domain);
+            }
         }
     }
 }
