@@ -603,9 +603,9 @@ namespace IntelligentPlanning
         private void LoadTJFNList() => AppHelper.BindComboBox(Cbb_TJFN, AppState.TJFNList);
 
         /// <summary>
-        /// Reacts only once IsReady is set.
+        /// Reacts only once IsReady is set, and not to an empty choice.
         /// </summary>
-        private void Cbb_TJFN_SelectedIndexChanged(object sender, EventArgs e) { if (IsReady) ShowTJPlay(); }
+        private void Cbb_TJFN_SelectedIndexChanged(object sender, EventArgs e) { if (IsReady && GetSelectTJFN() != "") ShowTJPlay(); }
 
         /// <summary>
         /// Shows the play type of the chosen scheme and reloads the prize for it.
