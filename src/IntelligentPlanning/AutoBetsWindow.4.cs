@@ -1011,11 +1011,13 @@ namespace IntelligentPlanning
         /// returns false. A login asked for by LoginPlatform (IsLoginRun without PTLoginStatus) is
         /// made here with the stored account, off the UI thread, unless 取消 was pressed first;
         /// the result is shown through EndLogin. With no login asked for, there is nothing to do.
+        /// The request is read on the UI thread, so a login is taken up only once LoginPlatform
+        /// has handed the platform its account and line.
         /// </summary>
         private bool AnalysisVerifyCode(string name, ref int num)
         {
             PTBase platform = AppState.PrizeService;
-            if (!platform.IsLoginRun || platform.PTLoginStatus)
+            if (!(bool)Invoke(new Func<bool>(() => platform.IsLoginRun && !platform.PTLoginStatus)))
             {
                 return true;
             }

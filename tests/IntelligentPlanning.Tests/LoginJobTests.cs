@@ -222,6 +222,35 @@ namespace IntelligentPlanning.Tests
             Assert.Equal("False", Get("AppState.PrizeService.IsLoginRun"));
         }
 
+        /// <summary>
+        /// The runner's login thread may take the login up as soon as it is asked for, before the
+        /// window has handed over the account and the line: the login still goes through.
+        /// </summary>
+        [Fact]
+        public void ALoginTakenUpAtOnceByTheRunnerGoesThrough()
+        {
+            Choose("测试GDYL");
+            w.Ui((b, a) =>
+            {
+                Label hint = TestWindow.Get<Label>(b.Window, "Lbl_LoginHint");
+                EventHandler early = null;
+                early = (s, e) =>
+                {
+                    hint.TextChanged -= early;
+                    Thread runner = new Thread(() => { int n = 0; AppState.analysisVerifyCodeDelegate_0("", ref n); });
+                    runner.Start();
+                    runner.Join(1000);
+                };
+                hint.TextChanged += early;
+                return "";
+            });
+            LogIn("test", "123456");
+            Until(() => Get("Ckb_Login.Enabled") == "True", "login ended");
+            Assert.Equal("True", Get("AppState.PrizeService.PTLoginStatus"));
+            Call("Ckb_Login_Click");
+            Until(() => Get("Ckb_Login.Text") == "平台登录", "logged out");
+        }
+
         [Fact]
         public void TheOfficialFilterKeepsTheScheduledLotteriesAndAChoiceResetsTheLottery()
         {
