@@ -191,10 +191,13 @@ namespace IntelligentPlanning.Tests
             Until(() => Get("Lbl_CurrentExpect.Text").Contains("重庆时时彩 第"), "draws");
             Assert.StartsWith("距第 ", Get("Lbl_NextExpect.Text") + "\n");
             Assert.Equal(Get("Egv_DataList.RowCount"), Get("AppState.FilteredOpenDataList.Count"));
-            // The stand-in draws every two seconds: the next round of the runner brings a new one.
+            // The stand-in draws every two seconds: the next round of the runner brings a new one,
+            // told in the tray with 开奖提示 ticked.
+            Set("Ckb_OpenHint.Checked", true);
             string header = Get("Lbl_CurrentExpect.Text");
             Until(() => Get("Lbl_CurrentExpect.Text") != header, "a new draw");
             Assert.Equal("重庆时时彩 第 " + Cell("Egv_DataList", 0, 0) + " 期开奖号码", Get("Lbl_CurrentExpect.Text"));
+            Assert.StartsWith("重庆时时彩 第" + Cell("Egv_DataList", 0, 0) + "期开奖号码为：", Get("TrayIcon.Text"));
 
             // The balance is kept per currency; the ID can be hidden.
             Set("Cbb_BalanceType.SelectedItem", "CNY");
@@ -249,6 +252,23 @@ namespace IntelligentPlanning.Tests
             Assert.Equal("True", Get("AppState.PrizeService.PTLoginStatus"));
             Call("Ckb_Login_Click");
             Until(() => Get("Ckb_Login.Text") == "平台登录", "logged out");
+        }
+
+        [Fact]
+        public void ALoginCancelledAtOnceIsNotMade()
+        {
+            Choose("测试GDYL");
+            w.Ui((b, a) =>
+            {
+                TestWindow.Get<TextBox>(b.Window, "Txt_ID").Text = "test";
+                TestWindow.Get<TextBox>(b.Window, "Txt_PW").Text = "123456";
+                TestWindow.Call(b.Window, "Ckb_Login_Click", null, EventArgs.Empty);
+                TestWindow.Call(b.Window, "Ckb_RefreshUser_Click", null, EventArgs.Empty);
+                return "";
+            });
+            Until(() => Get("Ckb_Login.Enabled") == "True", "login ended");
+            Assert.Equal("登录已取消", Get("Lbl_LoginHint.Text"));
+            Assert.Equal("False", Get("AppState.PrizeService.PTLoginStatus"));
         }
 
         [Fact]
