@@ -97,6 +97,28 @@ namespace IntelligentPlanning.Tests
         }
 
         /// <summary>
+        /// The header shows the newest draw in its lottery group's layout: the PK10 balls in their
+        /// panel, the PK6 ones in theirs.
+        /// </summary>
+        [Fact]
+        public void TheHeaderShowsADrawInItsGroupsLayout()
+        {
+            string state = Run(null, (b, a) =>
+            {
+                string result = "";
+                foreach (string draw in new[] { "PK10|261218-001\t01,02,03,04,05,06,07,08,09,10", "SUNDKT4|261218-002\t010203040506" })
+                {
+                    AppState.ConfigurationState.Lottery = AppState.ConfigurationState.LotteryDic[draw.Split('|')[0]];
+                    b.Window.LoadDataList(new List<string> { draw.Split('|')[1] });
+                    b.Window.RefreshNewData();
+                    result += Get<Label>(b, "Lbl_CurrentExpect").Text + "|" + Get<Control>(b, "Pnl_CurrentCode2").Visible + "," + Get<Control>(b, "Pnl_PK6OpenCode").Visible + "|";
+                }
+                return result + string.Join(",", TestWindow.Get<List<string>>(Get<Control>(b, "PK_CodeSmall"), "codeList")) + "|" + string.Join(",", TestWindow.Get<List<string>>(Get<Control>(b, "PK6CodeSmall"), "codeList"));
+            });
+            Assert.Equal("北京赛车PK10 第 261218-001 期开奖号码|True,False|快艇4分彩 第 261218-002 期开奖号码|False,True|01,02,03,04,05,06,07,08,09,10|01,02,03,04,05,06", state);
+        }
+
+        /// <summary>
         /// With 关闭最小化 ticked, closing hides the window to the tray; the tray icon's double-click
         /// and its menu's 显示 bring the same window back.
         /// </summary>
