@@ -926,7 +926,7 @@ namespace IntelligentPlanning
 
         private void Cbb_LSFN_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (this.IsReady)
+            if (this.IsReady && this.GetSelectLSFN() != "")
             {
                 this.ShowLSPlayValue();
             }

@@ -97,6 +97,8 @@ namespace IntelligentPlanning.Tests
             string[] result = WithDraws(w =>
             {
                 Func<TestWindow, string, string> row = (b, a) => Get<DataGridView>(b, "Egv_LSDataList").RowCount + ":" + Row(Get<DataGridView>(b, "Egv_LSDataList"), 0);
+                // No scheme to choose, and none chosen on the scheme page: nothing to show.
+                w.Ui((b, a) => { Get<DataGridView>(b, "Egv_SchemeList").ClearSelection(); Get<ComboBox>(b, "Cbb_LSFN").SelectedIndex = -1; return ""; });
                 w.Ui((b, a) => Pick(b, "Cbb_LSFN", "LSDM") + (Get<DateTimePicker>(b, "Dtp_LSDataRange").Value = Day1));
                 Run(w, "Btn_LSRefresh");
                 string yesterday = w.Ui(row);
