@@ -192,6 +192,7 @@ namespace IntelligentPlanning.Tests
         public void APlatformLineListParses()
         {
             AppState.AccountData = new ConfigurationStatus.SCAccountData();
+            AppState.SelectedPlatformNames.Clear();
             Dictionary<string, ConfigurationStatus.PTLine> lines = new Dictionary<string, ConfigurationStatus.PTLine>();
             List<string> names = AppHelper.ParsePtLines(ref lines, "GDYL 高德娱乐\r\nhttp://a1\r\nhttp://a2\r\n\r\nDZYL 大众娱乐\r\nhttp://b1");
             Assert.Equal(new[] { "高德娱乐", "大众娱乐" }, names);
