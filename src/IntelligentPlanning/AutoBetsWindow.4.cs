@@ -431,14 +431,15 @@ namespace IntelligentPlanning
                 AppState.NextOpenTime = AppState.NextOpenTime.AddSeconds(-1.0);
                 UpdateCountdown();
                 // Timed start and stop happen only while logged in. Betting starts when the begin
-                // time is reached, the end time is not reached, and the plan is not already
-                // running. It stops once the end time is reached while the plan is running.
+                // time is reached, the end time is not reached, and the plan is neither running
+                // nor starting (StartBets is set until its first pass sets PlanRun). It stops once
+                // the end time is reached while the plan is running.
                 if (AppState.PrizeService.PTLoginStatus)
                 {
                     ConfigurationStatus.AutoBets autoBets = GetOrCreateAutoBets("");
                     DateTime.Parse(AppState.ConfigurationState.Lottery.TimeList[0].beginOpenTime);
 
-                    if (this.IsBetsBeginReached() && !this.IsBetsEndReached() && !autoBets.PlanRun)
+                    if (this.IsBetsBeginReached() && !this.IsBetsEndReached() && !autoBets.PlanRun && !autoBets.StartBets)
                     {
                         ToggleAutoBets(true);
                     }
@@ -1011,11 +1012,13 @@ namespace IntelligentPlanning
         /// returns false. A login asked for by LoginPlatform (IsLoginRun without PTLoginStatus) is
         /// made here with the stored account, off the UI thread, unless 取消 was pressed first;
         /// the result is shown through EndLogin. With no login asked for, there is nothing to do.
+        /// The request is read on the UI thread, so a login is taken up only once LoginPlatform
+        /// has handed the platform its account and line.
         /// </summary>
         private bool AnalysisVerifyCode(string name, ref int num)
         {
             PTBase platform = AppState.PrizeService;
-            if (!platform.IsLoginRun || platform.PTLoginStatus)
+            if (!(bool)Invoke(new Func<bool>(() => platform.IsLoginRun && !platform.PTLoginStatus)))
             {
                 return true;
             }
