@@ -890,7 +890,7 @@ internal partial class BetCalculator
 	public static List<string> ReadFileLines(string path)
 	{
 		List<string> list = new List<string>();
-		FileStream fileStream = new FileStream(path, FileMode.Open, FileAccess.Read);
+		FileStream fileStream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
 		StreamReader streamReader = new StreamReader(fileStream, Encoding.GetEncoding("GB2312"));
 		streamReader.BaseStream.Seek(0L, SeekOrigin.Begin);
 		string text;
@@ -994,7 +994,9 @@ internal partial class BetCalculator
 	/// </summary>
 	public static void WriteFileLines(string path, List<string> pList)
 	{
-		FileStream fileStream = new FileStream(path, FileMode.Create, FileAccess.Write);
+		// Shared, as the reader is: a draw runner's thread aborted by Stop while it writes keeps its
+		// handle until collected, and would lock the next runner out of the file.
+		FileStream fileStream = new FileStream(path, FileMode.Create, FileAccess.Write, FileShare.ReadWrite);
 		StreamWriter streamWriter = new StreamWriter(fileStream, Encoding.GetEncoding("GB2312"));
 		streamWriter.Flush();
 		streamWriter.BaseStream.Seek(0L, SeekOrigin.Begin);

@@ -203,5 +203,23 @@ namespace IntelligentPlanning.Tests
             Assert.Equal(new List<string> { "20240101-003\t00000", "20240101-002\t12345" }, CodeFileStore.LoadLatestCodes("TESTSTORE", 2));
             Assert.Equal(-1, CodeFileStore.GetCodeCount("NOSUCHSTORE"));
         }
+
+        [Fact]
+        public void ADrawFileWriteAbortedByARunnerStopLeavesTheFileOpenToTheNext()
+        {
+            string path = Path.GetTempFileName();
+            List<string> codes = Enumerable.Range(0, 100).Select(i => "20240101-" + i + "\t12345").ToList();
+            for (int i = 0; i < 5; i++)
+            {
+                Thread writer = new Thread(() => { while (true) BetCalculator.WriteFileLines(path, codes); });
+                writer.Start();
+                Thread.Sleep(37);
+                writer.Abort();
+                writer.Join();
+                BetCalculator.WriteFileLines(path, codes);
+                Assert.Equal(codes, BetCalculator.ReadFileLines(path));
+            }
+            File.Delete(path);
+        }
     }
 }
