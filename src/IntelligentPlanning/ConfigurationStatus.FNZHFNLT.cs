@@ -2,7 +2,8 @@
  * 组合方案轮投 (ZHFNLT): numbered groups (局) of schemes bet in turn. The scheme starts at group 1;
  * after the group is settled the next group is its YesAfter on a hit and its NoAfter on a miss.
  * A group hits when the number of its members that hit is one of its ZJ (empty: all of them).
- * The group ID in turn is the state of key "0" in the combination's BetsScheme.ZuKeyDic.
+ * The group ID in turn is the state of key "0" in the combination's BetsScheme.ZuKeyDic. With no
+ * groups yet (the default scheme) the group in turn is an empty one: nothing to bet.
  */
 using System.Collections.Generic;
 
@@ -17,7 +18,7 @@ namespace IntelligentPlanning
             private ZHFNLT GetGroup(object state)
             {
                 int id = (state is int) ? (int)state : 1;
-                return ZHFNLTValueList.Find(t => t.ID == id) ?? ZHFNLTValueList[0];
+                return ZHFNLTValueList.Find(t => t.ID == id) ?? (ZHFNLTValueList.Count > 0 ? ZHFNLTValueList[0] : new ZHFNLT(id));
             }
 
             private ZHFNLT GetGroup(BetsScheme betsScheme)

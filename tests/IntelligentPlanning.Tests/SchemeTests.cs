@@ -164,6 +164,9 @@ namespace IntelligentPlanning.Tests
             lt.FNBase.CountZuKeyList("0", bets, false);
             Assert.Equal(new List<string> { "B" }, lt.FNBase.GetZHFNNameList(bets));
             Assert.Equal(new[] { "B" }, new List<string>(lt.FNBase.CountNumber(bets, AppState.OpenDataList, 0).Keys));
+            // The default 轮投 scheme, with no group yet, has nothing to bet.
+            Scheme none = Saved("组合方案轮投", f => { });
+            Assert.Empty(none.FNBase.GetZHFNNameList(NewBetsScheme(none)));
         }
 
         [Fact]
