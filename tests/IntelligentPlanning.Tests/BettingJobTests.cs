@@ -154,6 +154,23 @@ namespace IntelligentPlanning.Tests
         }
 
         [Fact]
+        public void BatchEditGivesTheOtherSchemesTheMultipliers()
+        {
+            // 批量修改 from the scheme shown: every other scheme takes the straight plan typed, kept
+            // in its file.
+            Assert.Equal("13|1", w.Ui((b, a) =>
+            {
+                TestWindow.Get<DataGridView>(b.Window, "Egv_SchemeList").Rows[2].Selected = true;
+                string shown = AppState.TJFNList[2];
+                b.Answers.Enqueue("3,6");
+                Do(b, "Ckb_BatchEdit_Click");
+                TestWindow.Call(b.Window, "LoadSchemesFromFolder", TestWindow.Get<string>(b.Window, "SchemePath"), true);
+                List<Scheme> schemes = AppState.AccountData.SchemeDic.Values.ToList();
+                return schemes.Count(s => string.Join(",", s.FNBaseInfo.PlanList) == "3,6") + "|" + schemes.Count(s => s.Name == shown && string.Join(",", s.FNBaseInfo.PlanList) != "3,6");
+            }));
+        }
+
+        [Fact]
         public void AutoBettingPlacesBetsOnThePlatformAndSettlesThem()
         {
             Login();

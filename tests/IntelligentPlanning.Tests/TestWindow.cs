@@ -97,6 +97,12 @@ namespace IntelligentPlanning.Tests
                     Get<NumericUpDown>(form, "Nm_NoAfter").Value = int.Parse(step[2]);
                     Call(form, "Ckb_Ok_Click", null, EventArgs.Empty);
                 }
+                else if (form is FrmBatchEdit)
+                {
+                    // the straight plan for the ticked schemes
+                    Get<TextBox>(form, "Txt_BTPlan").Text = Answers.Dequeue();
+                    Call(form, "Ckb_Ok_Click", null, EventArgs.Empty);
+                }
                 else if (form is FrmMessageBox)
                 {
                     Messages.Add(string.Join("|", Texts(form)));
