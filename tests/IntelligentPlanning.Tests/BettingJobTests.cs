@@ -340,6 +340,25 @@ namespace IntelligentPlanning.Tests
         }
 
         [Fact]
+        public void CalculatorsImportTheirMultipliers()
+        {
+            // 倍投计算 hands a straight plan to a scheme and to a new 高级倍投 scheme, 推波计算 its
+            // rounds (two rounds of two draws) to another.
+            string imported = w.Ui((b, a) =>
+            {
+                List<ConfigurationStatus.TimesData> times = new[] { 1.0, 2.0, 4.0, 8.0 }.Select(t => new ConfigurationStatus.TimesData { Times = t }).ToList();
+                TestWindow.Call(b.Window, "ImportFollowBets", AppState.TJFNList[0], new List<string> { "1", "3" });
+                b.Answers.Enqueue("直线");
+                TestWindow.Call(b.Window, "ImportLinearTimes", times);
+                b.Answers.Enqueue("推波");
+                TestWindow.Call(b.Window, "ImportCycleTimes", times, new ConfigurationStatus.TimesCount { Cycle = 2, TBCycle = 2 });
+                Func<string, string> steps = n => string.Join(";", AppState.BTFNSchemes[n].TimesSchemeList.Select(t => t.Times + "," + t.YesAfter + "," + t.NoAfter));
+                return string.Join(",", AppState.AccountData.SchemeDic[AppState.TJFNList[0]].FNBaseInfo.PlanList) + "|" + steps("直线") + "|" + steps("推波");
+            });
+            Assert.Equal("1,3|1,1,2;2,1,3;4,1,4;8,1,1|100,2,3;200,1,3;400,4,1;800,1,1", imported);
+        }
+
+        [Fact]
         public void NoSchemeTickedIsRefused()
         {
             Login();
