@@ -263,6 +263,14 @@ namespace IntelligentPlanning.Tests
             // Each draw of the range bet virtually and settled against its stored draw, the last one
             // the end of the range.
             Assert.Equal(count + "|" + count + "|True", w.Ui((b, a) => Bets(b).PlanList.Count + "|" + Bets(b).PlanList.Count(p => p.IsMNBets && p.State == p.AlreadLottery) + "|" + (Bets(b).PlanList.Last().CurrentExpect == AppState.OpenDataList[0].Expect)));
+            // 期数盈亏 shows a row a settled draw, their gains adding up to the total.
+            Assert.Equal(count + "|True", w.Ui((b, a) =>
+            {
+                Do(b, "Ckb_QSGain_Click");
+                DataGridView grid = TestWindow.Get<DataGridView>(AppState.QSGainForm, "Egv_QSGain");
+                double sum = grid.Rows.Cast<DataGridViewRow>().Sum(r => double.Parse(r.Cells[2].Value.ToString()));
+                return grid.RowCount + "|" + (Math.Abs(sum - Bets(b).Gain(true)) < 0.05);
+            }));
             // The stop saved the plans; they load again as they were.
             Assert.Equal(count + "|True", w.Ui((b, a) =>
             {
