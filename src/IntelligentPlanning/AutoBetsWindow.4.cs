@@ -433,7 +433,8 @@ namespace IntelligentPlanning
                 // Timed start and stop happen only while logged in. Betting starts when the begin
                 // time is reached, the end time is not reached, and the plan is neither running
                 // nor starting (StartBets is set until its first pass sets PlanRun). It stops once
-                // the end time is reached while the plan is running.
+                // the end time is reached while the plan is running. Neither asks for a confirmation
+                // (a prompt would open again on every tick while it waits).
                 if (AppState.PrizeService.PTLoginStatus)
                 {
                     ConfigurationStatus.AutoBets autoBets = GetOrCreateAutoBets("");
@@ -441,7 +442,7 @@ namespace IntelligentPlanning
 
                     if (this.IsBetsBeginReached() && !this.IsBetsEndReached() && !autoBets.PlanRun && !autoBets.StartBets)
                     {
-                        ToggleAutoBets(true);
+                        ToggleAutoBets(false);
                     }
                     if (this.IsBetsEndReached() && autoBets.PlanRun)
                     {

@@ -309,15 +309,17 @@ namespace IntelligentPlanning.Tests
         {
             Login();
             MakeScheme("测试", "1");
-            // A begin time just passed starts the betting on the countdown's tick, once: the next
-            // tick finds it starting (its first pass waits for this thread) and leaves it be.
-            Assert.Equal("1", w.Ui((b, a) =>
+            // A begin time just passed starts the betting on the countdown's tick, without the
+            // start prompt, once: the next tick finds it starting (its first pass waits for this
+            // thread) and leaves it be.
+            Assert.Equal("1False", w.Ui((b, a) =>
             {
+                AppState.AccountData.Configuration.BetsBeginHint = "开启？";
                 TestWindow.Get<DateTimePicker>(b.Window, "Dtp_BetsBeginTime").Value = DateTime.Now.AddMinutes(-1);
                 TestWindow.Get<CheckBox>(b.Window, "Ckb_BetsBeginTime").Checked = true;
                 Do(b, "countdownTimer_Tick");
                 Do(b, "countdownTimer_Tick");
-                return AppStatus.ErrorMessage.Count(m => m.Message == "开启自动投注").ToString();
+                return AppStatus.ErrorMessage.Count(m => m.Message == "开启自动投注").ToString() + b.Messages.Any(m => m.Contains("开启？"));
             }));
             WaitForPlans(1);
             // An end time passed with 停止新增方案 only stops new plans; with 停止投注 the
