@@ -154,6 +154,23 @@ namespace IntelligentPlanning.Tests
         }
 
         [Fact]
+        public void BatchEditGivesTheOtherSchemesTheMultipliers()
+        {
+            // 批量修改 from the scheme shown: every other scheme takes the straight plan typed, kept
+            // in its file.
+            Assert.Equal("13|1", w.Ui((b, a) =>
+            {
+                TestWindow.Get<DataGridView>(b.Window, "Egv_SchemeList").Rows[2].Selected = true;
+                string shown = AppState.TJFNList[2];
+                b.Answers.Enqueue("3,6");
+                Do(b, "Ckb_BatchEdit_Click");
+                TestWindow.Call(b.Window, "LoadSchemesFromFolder", TestWindow.Get<string>(b.Window, "SchemePath"), true);
+                List<Scheme> schemes = AppState.AccountData.SchemeDic.Values.ToList();
+                return schemes.Count(s => string.Join(",", s.FNBaseInfo.PlanList) == "3,6") + "|" + schemes.Count(s => s.Name == shown && string.Join(",", s.FNBaseInfo.PlanList) != "3,6");
+            }));
+        }
+
+        [Fact]
         public void AutoBettingPlacesBetsOnThePlatformAndSettlesThem()
         {
             Login();
@@ -246,6 +263,14 @@ namespace IntelligentPlanning.Tests
             // Each draw of the range bet virtually and settled against its stored draw, the last one
             // the end of the range.
             Assert.Equal(count + "|" + count + "|True", w.Ui((b, a) => Bets(b).PlanList.Count + "|" + Bets(b).PlanList.Count(p => p.IsMNBets && p.State == p.AlreadLottery) + "|" + (Bets(b).PlanList.Last().CurrentExpect == AppState.OpenDataList[0].Expect)));
+            // 期数盈亏 shows a row a settled draw, their gains adding up to the total.
+            Assert.Equal(count + "|True", w.Ui((b, a) =>
+            {
+                Do(b, "Ckb_QSGain_Click");
+                DataGridView grid = TestWindow.Get<DataGridView>(AppState.QSGainForm, "Egv_QSGain");
+                double sum = grid.Rows.Cast<DataGridViewRow>().Sum(r => double.Parse(r.Cells[2].Value.ToString()));
+                return grid.RowCount + "|" + (Math.Abs(sum - Bets(b).Gain(true)) < 0.05);
+            }));
             // The stop saved the plans; they load again as they were.
             Assert.Equal(count + "|True", w.Ui((b, a) =>
             {
@@ -284,15 +309,17 @@ namespace IntelligentPlanning.Tests
         {
             Login();
             MakeScheme("测试", "1");
-            // A begin time just passed starts the betting on the countdown's tick, once: the next
-            // tick finds it starting (its first pass waits for this thread) and leaves it be.
-            Assert.Equal("1", w.Ui((b, a) =>
+            // A begin time just passed starts the betting on the countdown's tick, without the
+            // start prompt, once: the next tick finds it starting (its first pass waits for this
+            // thread) and leaves it be.
+            Assert.Equal("1False", w.Ui((b, a) =>
             {
+                AppState.AccountData.Configuration.BetsBeginHint = "开启？";
                 TestWindow.Get<DateTimePicker>(b.Window, "Dtp_BetsBeginTime").Value = DateTime.Now.AddMinutes(-1);
                 TestWindow.Get<CheckBox>(b.Window, "Ckb_BetsBeginTime").Checked = true;
                 Do(b, "countdownTimer_Tick");
                 Do(b, "countdownTimer_Tick");
-                return AppStatus.ErrorMessage.Count(m => m.Message == "开启自动投注").ToString();
+                return AppStatus.ErrorMessage.Count(m => m.Message == "开启自动投注").ToString() + b.Messages.Any(m => m.Contains("开启？"));
             }));
             WaitForPlans(1);
             // An end time passed with 停止新增方案 only stops new plans; with 停止投注 the
@@ -320,6 +347,25 @@ namespace IntelligentPlanning.Tests
                 TestWindow.Call(b.Window, "StopWorkerOnClose", null, EventArgs.Empty);
                 return AppState.BackgroundThreads.ThreadSpare5.IsAlive + "|" + AutoBetsWindow.runProgress.IsDisposed;
             }));
+        }
+
+        [Fact]
+        public void CalculatorsImportTheirMultipliers()
+        {
+            // 倍投计算 hands a straight plan to a scheme and to a new 高级倍投 scheme, 推波计算 its
+            // rounds (two rounds of two draws) to another.
+            string imported = w.Ui((b, a) =>
+            {
+                List<ConfigurationStatus.TimesData> times = new[] { 1.0, 2.0, 4.0, 8.0 }.Select(t => new ConfigurationStatus.TimesData { Times = t }).ToList();
+                TestWindow.Call(b.Window, "ImportFollowBets", AppState.TJFNList[0], new List<string> { "1", "3" });
+                b.Answers.Enqueue("直线");
+                TestWindow.Call(b.Window, "ImportLinearTimes", times);
+                b.Answers.Enqueue("推波");
+                TestWindow.Call(b.Window, "ImportCycleTimes", times, new ConfigurationStatus.TimesCount { Cycle = 2, TBCycle = 2 });
+                Func<string, string> steps = n => string.Join(";", AppState.BTFNSchemes[n].TimesSchemeList.Select(t => t.Times + "," + t.YesAfter + "," + t.NoAfter));
+                return string.Join(",", AppState.AccountData.SchemeDic[AppState.TJFNList[0]].FNBaseInfo.PlanList) + "|" + steps("直线") + "|" + steps("推波");
+            });
+            Assert.Equal("1,3|1,1,2;2,1,3;4,1,4;8,1,1|100,2,3;200,1,3;400,4,1;800,1,1", imported);
         }
 
         [Fact]
