@@ -68,7 +68,7 @@ partial class OpenCodeFetcher
 	public int DownLoadCount { get; set; } = 1;
 
 	/// <summary>
-	/// Total page count reported by the server; paging stops when DownLoadCount reaches it. 2000 is
+	/// Total page count reported by the server; paging stops when DownLoadCount passes it. 2000 is
 	/// only the starting value placed in the first request path.
 	/// </summary>
 	public int DownLoadTotal { get; set; } = 2000;
@@ -323,8 +323,8 @@ partial class OpenCodeFetcher
 			{
 				// A full download pulls every page from the shared results service, one second
 				// apart, until GetOpenData returns false (last page, empty or rejected response,
-				// or an exception). Paging is then reset and Codes emptied, so FetchFbaoCodes
-				// below compares against an empty list, and the two flags mark the download as
+				// or an exception). Paging is then reset, the downloaded lines stay in Codes for
+				// FetchFbaoCodes below to compare against, and the two flags mark the download as
 				// done.
 				if (AppState.FullDownloadRequested)
 				{
@@ -336,7 +336,6 @@ partial class OpenCodeFetcher
 					AppState.FullDownloadDone = true;
 					this.DownLoadCount = 1;
 					this.DownLoadTotal = 2000;
-					this.Codes.Clear();
 				}
 				if (FetchFbaoCodes(lotteryId))
 				{
@@ -569,8 +568,8 @@ partial class OpenCodeFetcher
             }
             OpenCode openCode = JsonConvert.DeserializeObject<OpenCode>(response);
             // The next page is the server's current page plus one. Example: current 3 with total 5
-            // sets DownLoadCount to 4 and returns true; current 4 sets it to 5, equal to the
-            // total, and returns false.
+            // sets DownLoadCount to 4 and returns true; current 5, the last page, sets it to 6,
+            // past the total, and returns false.
             this.DownLoadCount = openCode.current + 1;
             this.DownLoadTotal = openCode.total;
             // Lines built here are "issue<TAB>digits" with commas removed and no date prefix,
@@ -586,7 +585,7 @@ partial class OpenCodeFetcher
                     this.Codes.Add(item);
                 }
             }
-            if (this.DownLoadCount == this.DownLoadTotal)
+            if (this.DownLoadCount > this.DownLoadTotal)
             {
                 result = false;
             }

@@ -257,5 +257,47 @@ namespace IntelligentPlanning.Tests
                 Registry.CurrentUser.DeleteSubKeyTree(key, false);
             }
         }
+
+        /// <summary>
+        /// Logged in on wtyl (the fbao family) with 重庆时时彩 known to the shared results service,
+        /// 下载历史 confirmed: the draw engine pages the older draws in, and the window reports
+        /// them and frees both buttons.
+        /// </summary>
+        [Fact]
+        public void DownloadMoreFillsTheHistoryFromTheResultsService()
+        {
+            File.Delete(Path.Combine(Path.GetDirectoryName(new Uri(typeof(StatsJobTests).Assembly.CodeBase).LocalPath), "OpenCode", "CQSSC.txt"));
+            TestWindow w = TestWindow.Open(server, out AppDomain domain, (b, a) =>
+            {
+                AppState.AccountData.Configuration.DownMore = true;
+                AppState.AccountData.Configuration.LotteryPlatformMapping["CQSSC"] = AppState.AccountData.Configuration.LotteryMapping["CQSSC"] = "1";
+                return "";
+            });
+            try
+            {
+                w.Ui((b, a) =>
+                {
+                    Get<ComboBox>(b, "Cbb_Lottery").SelectedItem = "重庆时时彩";
+                    ComboBox pt = Get<ComboBox>(b, "Cbb_LoginPT");
+                    pt.SelectedItem = pt.Items.Cast<object>().First(x => x.ToString().Contains("WTYL"));
+                    Get<TextBox>(b, "Txt_ID").Text = "test";
+                    Get<TextBox>(b, "Txt_PW").Text = "123456";
+                    TestWindow.Call(b.Window, "Ckb_Login_Click", null, EventArgs.Empty);
+                    return "";
+                });
+                int before = int.Parse(w.WaitFor((b, a) => AppState.OpenDataList.Count > 0 ? AppState.OpenDataList.Count.ToString() : ""));
+                w.Ui((b, a) => { TestWindow.Call(b.Window, "Ckb_DownMore_Click", null, EventArgs.Empty); return ""; });
+                Assert.Equal("False", w.Ui((b, a) => Get<CheckBox>(b, "Ckb_DownMore1").Enabled.ToString()));
+                w.WaitFor((b, a) => Get<CheckBox>(b, "Ckb_DownMore").Enabled && Get<CheckBox>(b, "Ckb_DownMore1").Enabled ? "ok" : "");
+                // The engine's first round holds the 21 latest draws; the five pages of the stand-in hold 500.
+                Assert.InRange(before, 1, 99);
+                Assert.True(int.Parse(w.Ui((b, a) => AppState.OpenDataList.Count.ToString())) >= 500);
+                Assert.Contains("下载历史开奖号码成功！", w.Ui((b, a) => string.Join(";", b.Messages)));
+            }
+            finally
+            {
+                TestWindow.Close(w, domain);
+            }
+        }
     }
 }
