@@ -195,6 +195,23 @@ OPEN_KEY = "YOUR_DEC"  # the fetcher's key for this service, cut to DES's eight 
 
 
 ACCOUNT = {}  # per app and user: the shared schemes, plans, counts and keys
+FNPH = []  # the ranking: the last record each platform account uploaded
+
+
+def sharer(app, code):
+    """The account a follower names: by its share code ("S" + Base64 of the user id), or by the
+    ranking key "AppName|PTID|UserID|LotteryID" of an FNPH record it uploaded (no PTID: any)."""
+    if code[:1] == "S":
+        try:
+            return ACCOUNT.get("%s/%s" % (app, base64.b64decode(code[1:]).decode("utf-8")))
+        except ValueError:
+            return None
+    key = code.split("|")
+    for acc in ACCOUNT.values():
+        mine = str(acc.get("fnph", "")).split("|")
+        if len(key) == 4 and len(mine) == 4 and key[0] == mine[0] and key[1] in ("", mine[1]) and key[2:] == mine[2:]:
+            return acc
+    return None
 
 
 def account(h, m, q, js, form, body):
@@ -203,9 +220,16 @@ def account(h, m, q, js, form, body):
     if re.search("licen|activ|regist|auth|trial|expire", act):
         return h.send({"ok": False, "msg": "未授权", "data": None})
     with LOCK:
-        me = ACCOUNT.setdefault("%s/%s" % (js.get("app"), js.get("user")), {"schemes": {}, "counts": {}})
-        of = ACCOUNT.get("%s/%s" % (js.get("app"), js.get("of")), me) if js.get("of") else me
-        data, shared = None, ACCOUNT.setdefault("shared", {"plans": {}, "fnph": []})
+        app = js.get("app")
+        me = ACCOUNT.setdefault("%s/%s" % (app, js.get("user")), {"schemes": {}, "counts": {}, "plans": {}})
+        of = ACCOUNT.get("%s/%s" % (app, js.get("of"))) if js.get("of") else me
+        data = None
+        if act in ("schemecount", "downloadscheme", "followusers") and of is None:
+            return h.send({"ok": False, "msg": "共享码不存在，请重新输入！", "data": None})
+        if act in ("followcount", "followplan"):
+            of = sharer(app, js.get("code") or "")
+            if of is None:
+                return h.send({"ok": False, "msg": "没有找到跟单的上级，请重新设置！", "data": None})
         if act == "recorduser":
             c = ACCOUNT.setdefault("logins", {})
             c.setdefault(js.get("pt"), {})[js.get("lottery")] = c.get(js.get("pt"), {}).get(js.get("lottery"), 0) + 1
@@ -213,39 +237,43 @@ def account(h, m, q, js, form, body):
             data = {pt: sum(v.values()) for pt, v in ACCOUNT.get("logins", {}).items()}
         elif act == "lotterylogincounts":
             data = ACCOUNT.get("logins", {}).get(js.get("pt"), {})
-        elif act == "getcjencrypt":
-            data = of.get("cj", "")
+        elif act in ("getcjencrypt", "followusers"):
+            data = (of or {}).get("cj", "")
         elif act == "updatecjencrypt":
             me["cj"] = js.get("value", "")
         elif act == "randomnum":
             data = "%06d" % random.randint(0, 999999)
         elif act == "deleteschemes":
-            me["schemes"] = {}
+            me["schemes"], me["counts"] = {}, {}
         elif act == "uploadscheme":
             me["schemes"].setdefault(js.get("group"), []).append(js)
         elif act == "finishupload":
             me["counts"] = {"schemes": js.get("schemes", 0), "btfn": js.get("btfn", 0)}
-        elif act == "followusers":
-            data = ",".join(k.split("/", 1)[1] for k, v in ACCOUNT.items() if "/" in k and v.get("schemes") and v is not me)
         elif act == "schemecount":
             data = {"schemes": of["counts"].get("schemes", 0), "btfn": of["counts"].get("btfn", 0)}
         elif act == "downloadscheme":
             items = of["schemes"].get(js.get("group"), [])
             i = int(js.get("index", 0))
-            data = "<Scheme>%s</Scheme>" % "".join("<Item><FNName>%s</FNName><Value>%s</Value></Item>" % (
-                escape(str(x.get("name"))), escape(str(x.get("value")))) for x in items[i:i + 1])
+            if i >= len(items):
+                return h.send({"ok": False, "msg": "没有这个方案", "data": None})
+            data = "<Scheme><Item><FNName>%s</FNName><Value>%s</Value></Item></Scheme>" % (
+                escape(str(items[i].get("name"))), escape(str(items[i].get("value"))))
         elif act == "sendplans":
-            shared["plans"].setdefault(js.get("expect"), []).extend(js.get("plans") or [])
+            me["plans"].setdefault(js.get("expect"), []).extend(js.get("plans") or [])
         elif act == "followcount":
-            data = len(shared["plans"].get(js.get("expect"), []))
+            data = len(of["plans"].get(js.get("expect"), []))
         elif act == "followplan":
-            plans = shared["plans"].get(js.get("expect"), [])
+            plans = of["plans"].get(js.get("expect"), [])
             i = int(js.get("index", 0))
-            data = plans[i] if i < len(plans) else ""
+            if i >= len(plans):
+                return h.send({"ok": False, "msg": "没有这条投注计划", "data": None})
+            data = plans[i]
         elif act == "uploadfnph":
-            shared["fnph"].append(js.get("fnph"))
+            record = js.get("fnph") or {}
+            me["fnph"] = "|".join(str(record.get(k, "")) for k in ("AppName", "PTID", "UserID", "LotteryID"))
+            FNPH[:] = [x for x in FNPH if x.get("UserID") != record.get("UserID") or x.get("PTID") != record.get("PTID")] + [record]
         elif act == "fnphlist":
-            data = "<FNPH>%s</FNPH>" % "".join("<Item>%s</Item>" % escape(dumps(x)) for x in shared["fnph"]
+            data = "<FNPH>%s</FNPH>" % "".join("<Item>%s</Item>" % escape(dumps(x)) for x in FNPH
                                                if str(js.get("query") or "") in dumps(x))
         elif act != "sharecount":
             return h.send({"ok": False, "msg": "未知的调用 " + act, "data": None})

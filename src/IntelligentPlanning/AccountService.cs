@@ -4,7 +4,6 @@
  * by one into SCPlans, and the FNPH ranking list.
  */
 using System.Collections.Generic;
-using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using static IntelligentPlanning.ConfigurationStatus;
 
@@ -18,12 +17,13 @@ namespace IntelligentPlanning
         }
 
         /// <summary>
-        /// Whom this bet set follows: the type, the share code and the ranking or master keys.
+        /// Whom this bet set follows, for the issue: the share code, or the ranking or master key.
         /// </summary>
         private static JObject GetFollowData(AutoBets autoBets)
         {
             ShareBets share = autoBets.ShareBetsInfo;
-            return new JObject { ["type"] = share.BetsTypeInfo.ToString(), ["code"] = share.ShareCode, ["fnph"] = share.FNPHKey, ["fnds"] = share.FNDSKey, ["expect"] = autoBets.Expect };
+            string code = (share.BetsTypeInfo == BetsType.FollowBets) ? share.ShareCode : ((share.BetsTypeInfo == BetsType.FollowFND) ? share.FNDSKey : share.FNPHKey);
+            return new JObject { ["code"] = code, ["expect"] = autoBets.Expect };
         }
 
         public static bool smethod_33(AutoBets autoBets, ref int count, ref string errorHint)
@@ -50,11 +50,11 @@ namespace IntelligentPlanning
                 JObject data = GetFollowData(autoBets);
                 data["index"] = index;
                 JObject result = RandomHelper.Post("followplan", data);
-                string userId = "", password = "", content = "";
-                if (RandomHelper.IsOk(result) && AppHelper.ParseShareCodeJson((string)result["data"], ref userId, ref password, ref content))
+                string content = RandomHelper.GetText(result);
+                if (content != "")
                 {
-                    SCPlan plan = JsonConvert.DeserializeObject<SCPlan>(content);
-                    plan.SchemeInfo = plan.SchemeInfo ?? new BetsScheme { IsRightBets = true };
+                    // The plan as the sharer bet it; whether it is bet for real is the follower's choice.
+                    SCPlan plan = new SCPlan { LoadPlanListData = content, IsMNBets = false };
                     list.Add(plan);
                     share.FollowErrorIndexList.Remove(index);
                 }

@@ -113,7 +113,7 @@ namespace IntelligentPlanning
                             d = decimal.Round(d, 3);
                             spPlan.Mode = (double)d;
                         }
-                        else
+                        else if (AppState.PrizeService.IsBetsMoney1(spPlan.UnitType))
                         {
                             spPlan.Mode /= 2.0;
                         }

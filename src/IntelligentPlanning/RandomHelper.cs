@@ -146,17 +146,13 @@ namespace IntelligentPlanning
         }
 
         /// <summary>
-        /// Sends this plans for the followers, each as the "key"/"value" text of
-        /// BuildShareCodeJson, and marks the plans the service took as shared (addShare).
+        /// Sends this plans for the followers, each as its LoadPlanListData, and marks the
+        /// plans the service took as shared (addShare).
         /// </summary>
         public static bool SendSharePlans(AutoBets autoBets, List<SCPlan> plans, ref string errorHint)
         {
             JArray items = new JArray();
-            foreach (SCPlan plan in plans)
-            {
-                string content = JsonConvert.SerializeObject(new { plan.FNName, plan.LotteryName, plan.PlayType, plan.PlayName, plan.CurrentExpect, plan.UnitType, plan.Money, plan.NumberList, plan.RXWZ, plan.BetNumbers });
-                items.Add("{" + AppHelper.BuildShareCodeJson(content, AppState.AccountData.SendUserID, AppState.AccountData.string_1) + "}");
-            }
+            plans.ForEach(p => items.Add(p.LoadPlanListData));
             JObject result = Post("sendplans", new JObject { ["expect"] = autoBets.Expect, ["plans"] = items });
             if (!IsOk(result))
             {
