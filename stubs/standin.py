@@ -240,7 +240,7 @@ def account(h, m, q, js, form, body):
         elif act in ("getcjencrypt", "followusers"):
             data = (of or {}).get("cj", "")
         elif act == "updatecjencrypt":
-            me["cj"] = js.get("value", "")
+            me["cj"] = ",".join(dict.fromkeys(x for x in (me.get("cj", "") + "," + js.get("value", "")).split(",") if x))
         elif act == "randomnum":
             data = "%06d" % random.randint(0, 999999)
         elif act == "deleteschemes":

@@ -158,6 +158,35 @@ namespace IntelligentPlanning.Tests
         }
 
         [Fact]
+        public void SharerInTheRankingIsFollowedByItsKey()
+        {
+            Login();
+            Role("排行", true);
+            w.Ui((b, a) =>
+            {
+                AppState.AccountData.Configuration.CanJoinFNPH = true;
+                FrmSendBets form = new FrmSendBets(true, TestWindow.Get<string>(b.Window, "ConfigPath"), ClientManageMode.Default);
+                TestWindow.Get<CheckBox>(form, "Ckb_JoinFNPH").Checked = true;
+                TestWindow.Call(form, "Ckb_Ok_Click", null, EventArgs.Empty);
+                return "";
+            });
+            MakeScheme("测试", "1");
+            Bets(true);
+            Hint("成功共享【1】条投注计划");
+            Bets(true);
+            // The ranking lists the sharer under its FNPH key, which the follow settings take.
+            Role("下级", false);
+            w.Ui((b, a) =>
+            {
+                FrmFollowBets form = new FrmFollowBets(TestWindow.Get<string>(b.Window, "ConfigPath"), string.Join("|", AppState.AccountData.AppName, AppState.AccountData.PTID, AppState.PrizeService.UserID, AppState.ConfigurationState.Lottery.ID));
+                TestWindow.Call(form, "Ckb_Ok_Click", null, EventArgs.Empty);
+                return "";
+            });
+            Bets(false);
+            Hint("成功跟随【方案排行】【1】条投注计划");
+        }
+
+        [Fact]
         public void ShareCodeTheServiceDoesNotKnowIsReported()
         {
             Login();
