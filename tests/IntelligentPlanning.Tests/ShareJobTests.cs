@@ -201,6 +201,14 @@ namespace IntelligentPlanning.Tests
         {
             Role("上级", true);
             MakeScheme("测试", "1,2,4");
+            w.Ui((b, a) =>
+            {
+                b.Answers.Enqueue("倍投A");
+                b.Answers.Enqueue("3,1,2");
+                Do(b, "Ckb_AddBTFN_Click");
+                Do(b, "Ckb_AddTimes_Click");
+                return Do(b, "Ckb_SaveTimes_Click");
+            });
             // The upline lets "下级" follow (超级加密's list of downlines) and uploads its schemes.
             w.Ui((b, a) =>
             {
@@ -221,9 +229,9 @@ namespace IntelligentPlanning.Tests
             string downloaded = w.Ui((b, a) =>
             {
                 Do(b, "SyncSharedSchemes");
-                return AppState.AccountData.SchemeDic.Count + "|" + string.Join(",", AppState.AccountData.SchemeDic["测试"].FNBaseInfo.PlanList) + "|" + AppState.AccountData.SchemeDic["测试"].Selected;
+                return AppState.AccountData.SchemeDic.Count + "|" + string.Join(",", AppState.AccountData.SchemeDic["测试"].FNBaseInfo.PlanList) + "|" + AppState.AccountData.SchemeDic["测试"].Selected + "|" + AppState.BTFNDic["倍投A"].TimesSchemeList[0].Times;
             });
-            Assert.Equal("15|1,2,4|False", downloaded);
+            Assert.Equal("15|1,2,4|False|3", downloaded);
             string messages = w.Ui((b, a) => string.Join("\n", b.Messages));
             Assert.Contains("成功上传", messages);
             Assert.Contains("您不在上级允许的清单中", messages);
