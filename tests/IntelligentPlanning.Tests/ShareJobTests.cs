@@ -52,9 +52,8 @@ namespace IntelligentPlanning.Tests
         }
 
         /// <summary>
-        /// Logs in on gdyl (重庆时时彩) as test/123456, stops the draw engine and hands the window the
-        /// stand-in's draws as the engine does, so the issue on sale stays while the upline shares
-        /// and the downline follows it.
+        /// Logs in on gdyl (重庆时时彩) as test/123456 and stops the draw engine, so the issue on sale
+        /// stays while the upline shares and the downline follows it until the test hands on draws.
         /// </summary>
         private void Login()
         {
@@ -70,10 +69,18 @@ namespace IntelligentPlanning.Tests
                 return Do(b, "Ckb_Login_Click");
             });
             w.WaitFor((b, a) => AppState.PrizeService.PTLoginStatus ? "ok" : "");
+            w.Ui((b, a) => { AppState.BackgroundThreads.StopAll(); return ""; });
+            Draws();
+        }
+
+        /// <summary>
+        /// The stand-in's latest draws, given to the window as the draw engine does.
+        /// </summary>
+        private void Draws()
+        {
             Newtonsoft.Json.Linq.JObject info = Newtonsoft.Json.Linq.JObject.Parse(new System.Net.WebClient().UploadString(standIn.Url + "/Bet/GameInfo", "lotteryGameId=1"));
             w.Ui((b, a) =>
             {
-                AppState.BackgroundThreads.StopAll();
                 List<string> codes = a.Split('\n').ToList();
                 b.Window.Invoke(AppState.RefreshListCallback, codes, LotteryType.CQSSC, codes.Count);
                 return "";
@@ -155,6 +162,10 @@ namespace IntelligentPlanning.Tests
                 SCPlan shared = plans[0], followed = plans.Last();
                 return (followed.CurrentExpect == shared.CurrentExpect && followed.NumberList.SequenceEqual(shared.NumberList)) + "|" + followed.FNName + "|" + followed.IsMNBets + "|" + followed.Play;
             }));
+            // The next draw settles the followed plan.
+            System.Threading.Thread.Sleep(2500);
+            Draws();
+            w.WaitFor((b, a) => TestWindow.Get<Dictionary<string, AutoBets>>(b.Window, "AutoBetsByName")["自动投注"].PlanList.Last().State == "已开奖" ? "ok" : "");
         }
 
         [Fact]
