@@ -369,6 +369,21 @@ namespace IntelligentPlanning.Tests
         }
 
         [Fact]
+        public void VirtualBetsTurnRealOnTheirGainOrLoss()
+        {
+            Login();
+            MakeScheme("测试", "1");
+            // 虚拟1 and 虚拟3: the scheme bets virtually until its virtual loss or gain reaches 0.01.
+            Setting("Ckb_MN1", "Txt_MN1", "0.01");
+            Setting("Ckb_MN3", "Txt_MN3", "0.01");
+            Start(false);
+            WaitForPlans(1);
+            Settle();
+            WaitForPlans(2);
+            Assert.Equal("True|False", w.Ui((b, a) => Bets(b).PlanList[0].IsMNBets + "|" + Bets(b).PlanList[1].IsMNBets));
+        }
+
+        [Fact]
         public void NoSchemeTickedIsRefused()
         {
             Login();
