@@ -278,6 +278,13 @@ namespace IntelligentPlanning.Tests
                 TestWindow.Call(b.Window, "LoadBetsPlans");
                 return Bets(b).PlanList.Count + "|" + (Math.Abs(Bets(b).Gain(true) - gain) < 0.001);
             }));
+            // 清空 drops them, their file with them.
+            Assert.Equal("0", w.Ui((b, a) =>
+            {
+                Do(b, "Ckb_ClearBetsList_Click");
+                TestWindow.Call(b.Window, "LoadBetsPlans");
+                return Bets(b).PlanList.Count.ToString();
+            }));
         }
 
         [Fact]
