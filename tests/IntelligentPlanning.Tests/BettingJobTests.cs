@@ -278,6 +278,13 @@ namespace IntelligentPlanning.Tests
                 TestWindow.Call(b.Window, "LoadBetsPlans");
                 return Bets(b).PlanList.Count + "|" + (Math.Abs(Bets(b).Gain(true) - gain) < 0.001);
             }));
+            // 清空 drops them, their file with them.
+            Assert.Equal("0", w.Ui((b, a) =>
+            {
+                Do(b, "Ckb_ClearBetsList_Click");
+                TestWindow.Call(b.Window, "LoadBetsPlans");
+                return Bets(b).PlanList.Count.ToString();
+            }));
         }
 
         [Fact]
@@ -366,6 +373,21 @@ namespace IntelligentPlanning.Tests
                 return string.Join(",", AppState.AccountData.SchemeDic[AppState.TJFNList[0]].FNBaseInfo.PlanList) + "|" + steps("直线") + "|" + steps("推波");
             });
             Assert.Equal("1,3|1,1,2;2,1,3;4,1,4;8,1,1|100,2,3;200,1,3;400,4,1;800,1,1", imported);
+        }
+
+        [Fact]
+        public void VirtualBetsTurnRealOnTheirGainOrLoss()
+        {
+            Login();
+            MakeScheme("测试", "1");
+            // 虚拟1 and 虚拟3: the scheme bets virtually until its virtual loss or gain reaches 0.01.
+            Setting("Ckb_MN1", "Txt_MN1", "0.01");
+            Setting("Ckb_MN3", "Txt_MN3", "0.01");
+            Start(false);
+            WaitForPlans(1);
+            Settle();
+            WaitForPlans(2);
+            Assert.Equal("True|False", w.Ui((b, a) => Bets(b).PlanList[0].IsMNBets + "|" + Bets(b).PlanList[1].IsMNBets));
         }
 
         [Fact]
