@@ -31,86 +31,14 @@ namespace IntelligentPlanning.Tests
             TestWindow.Close(w, domain);
         }
 
-        private static string Do(TestWindow b, string method)
-        {
-            TestWindow.Call(b.Window, method, null, EventArgs.Empty);
-            return "";
-        }
-
         /// <summary>
         /// Chooses 重庆时时彩 and the gdyl platform in the window (its lines at the stand-in) and logs
         /// in there as test/123456, then hands the window the stand-in's draws.
         /// </summary>
         private void Login()
         {
-            w.Ui((b, a) =>
-            {
-                ComboBox lottery = TestWindow.Get<ComboBox>(b.Window, "Cbb_Lottery");
-                lottery.SelectedItem = lottery.Items.Cast<object>().First(x => AppState.ConfigurationState.LotteryDic.Values.Any(l => l.Name == x.ToString() && l.Type == LotteryType.CQSSC));
-                AppState.AccountData.Configuration.LotteryPlatformMapping[LotteryType.CQSSC.ToString()] = "1";
-                ComboBox pt = TestWindow.Get<ComboBox>(b.Window, "Cbb_LoginPT");
-                pt.SelectedItem = pt.Items.Cast<object>().First(x => x.ToString().ToLower().Contains("gdyl"));
-                TestWindow.Get<TextBox>(b.Window, "Txt_ID").Text = "test";
-                TestWindow.Get<TextBox>(b.Window, "Txt_PW").Text = "123456";
-                return Do(b, "Ckb_Login_Click");
-            });
-            w.WaitFor((b, a) => AppState.PrizeService.PTLoginStatus ? "ok" : "");
-            Draws();
-        }
-
-        /// <summary>
-        /// The stand-in's latest draws, newest first, given to the window as the draw engine does.
-        /// </summary>
-        private void Draws()
-        {
-            string json = new System.Net.WebClient().UploadString(standIn.Url + "/Bet/GameInfo", "lotteryGameId=1");
-            Newtonsoft.Json.Linq.JObject info = Newtonsoft.Json.Linq.JObject.Parse(json);
-            string lines = string.Join("\n", info["OldIssues"].Select(d => d["GameSerialNumber"] + "\t" + d["GameWinningNumber"].ToString().Replace(",", "")));
-            w.Ui((b, a) =>
-            {
-                List<string> codes = a.Split('\n').ToList();
-                b.Window.Invoke(AppState.RefreshListCallback, codes, LotteryType.CQSSC, codes.Count);
-                return "";
-            }, lines);
-        }
-
-        /// <summary>
-        /// A 固定取码 scheme made on the 方案 page: added, edited (play 定位胆, the multipliers given
-        /// as a 直线倍投 list or a 高级倍投 name), saved and ticked for betting.
-        /// </summary>
-        private void MakeScheme(string name, string plan, string btfn = "")
-        {
-            w.Ui((b, a) =>
-            {
-                string[] args = a.Split('|');
-                TestWindow.Get<ComboBox>(b.Window, "Cbb_FNCHType").Text = "固定取码";
-                b.Answers.Enqueue(args[0]);
-                Do(b, "Ckb_AddScheme_Click");
-                Do(b, "Ckb_EditScheme_Click");
-                Control editor = TestWindow.Get<Control>(b.Window, "FN_GDQM");
-                ComboBox playType = TestWindow.Get<ComboBox>(editor, "Cbb_PlayType");
-                playType.SelectedItem = playType.Items.Cast<object>().First(x => x.ToString() == "定位胆");
-                TestWindow.Get<ComboBox>(editor, "Cbb_PlayName").SelectedIndex = 0;
-                TestWindow.Get<TextBox>(editor, "Txt_BTPlan").Text = args[1];
-                TestWindow.Get<RadioButton>(editor, args[2] == "" ? "Rdb_BTPlan" : "Rdb_BTFN").Checked = true;
-                TestWindow.Get<ComboBox>(editor, "Cbb_BTFN").Text = args[2];
-                Do(b, "Ckb_SaveScheme_Click");
-                int row = AppState.TJFNList.IndexOf(args[0]);
-                TestWindow.Call(b.Window, "Egv_SchemeList_CellValuePushed", null, new DataGridViewCellValueEventArgs(0, row) { Value = true });
-                return "";
-            }, name + "|" + plan + "|" + btfn);
-        }
-
-        /// <summary>
-        /// Switches to virtual (虚拟) betting and starts the automatic betting.
-        /// </summary>
-        private void Start(bool virtualBets)
-        {
-            w.Ui((b, a) =>
-            {
-                TestWindow.Get<CheckBox>(b.Window, "Ckb_MNBets").Checked = a == "True";
-                return Do(b, "Btn_Bets_Click");
-            }, virtualBets.ToString());
+            w.Login();
+            w.Draws(standIn.Url);
         }
 
         private static ConfigurationStatus.AutoBets Bets(TestWindow b)
@@ -134,14 +62,14 @@ namespace IntelligentPlanning.Tests
             for (int i = 0; i < 100 && w.Ui((b, a) => Bets(b).PlanList.Any(p => p.CheckPlanIsWait()) ? "wait" : "") != ""; i++)
             {
                 Thread.Sleep(300);
-                Draws();
+                w.Draws(standIn.Url);
             }
         }
 
         [Fact]
         public void SchemeMadeSavedAndReloaded()
         {
-            MakeScheme("测试", "1,2,4");
+            w.MakeScheme("测试", "1,2,4");
             string reloaded = w.Ui((b, a) =>
             {
                 TestWindow.Call(b.Window, "LoadSchemesFromFolder", TestWindow.Get<string>(b.Window, "SchemePath"), true);
@@ -150,7 +78,7 @@ namespace IntelligentPlanning.Tests
             });
             Assert.Equal("固定取码|True|定位胆定位胆|1,2,4|True", reloaded);
             // An import whose folder choice is cancelled keeps every scheme.
-            Assert.Equal("15|15", w.Ui((b, a) => AppState.TJFNList.Count + "|" + Do(b, "Ckb_ImportScheme_Click") + AppState.TJFNList.Count));
+            Assert.Equal("15|15", w.Ui((b, a) => AppState.TJFNList.Count + "|" + TestWindow.Do(b, "Ckb_ImportScheme_Click") + AppState.TJFNList.Count));
         }
 
         [Fact]
@@ -163,7 +91,7 @@ namespace IntelligentPlanning.Tests
                 TestWindow.Get<DataGridView>(b.Window, "Egv_SchemeList").Rows[2].Selected = true;
                 string shown = AppState.TJFNList[2];
                 b.Answers.Enqueue("3,6");
-                Do(b, "Ckb_BatchEdit_Click");
+                TestWindow.Do(b, "Ckb_BatchEdit_Click");
                 TestWindow.Call(b.Window, "LoadSchemesFromFolder", TestWindow.Get<string>(b.Window, "SchemePath"), true);
                 List<Scheme> schemes = AppState.AccountData.SchemeDic.Values.ToList();
                 return schemes.Count(s => string.Join(",", s.FNBaseInfo.PlanList) == "3,6") + "|" + schemes.Count(s => s.Name == shown && string.Join(",", s.FNBaseInfo.PlanList) != "3,6");
@@ -174,8 +102,8 @@ namespace IntelligentPlanning.Tests
         public void AutoBettingPlacesBetsOnThePlatformAndSettlesThem()
         {
             Login();
-            MakeScheme("测试", "1");
-            Start(false);
+            w.MakeScheme("测试", "1");
+            w.Bets(false);
             WaitForPlans(1);
             string balance = w.Ui((b, a) => { AppState.PrizeService.GetAccountsMem(LotteryType.CQSSC, AppState.AccountData); return AppState.AccountData.BankBalance.ToString(); });
             Assert.True(double.Parse(balance) < 10000, balance);
@@ -213,9 +141,9 @@ namespace IntelligentPlanning.Tests
         public void TurnBackRuleFiresOnTheDrawsGain()
         {
             Login();
-            MakeScheme("测试", "1,2,4");
+            w.MakeScheme("测试", "1,2,4");
             Setting("Ckb_DQYLHT", "Txt_DQYLHT", "0.01;-0.01");
-            Start(true);
+            w.Bets(true);
             WaitForPlans(1);
             Settle();
             // 当期盈利回头 fires on any gain of the settled draw: the counter shows it and the
@@ -227,18 +155,18 @@ namespace IntelligentPlanning.Tests
         public void StopLossAndStopGainStopTheBets()
         {
             Login();
-            MakeScheme("测试", "1");
+            w.MakeScheme("测试", "1");
             Setting("", "Txt_KSStopBets", "0.01");
             Setting("", "Txt_YLStopBets", "0.01");
-            Start(true);
+            w.Bets(true);
             WaitForPlans(1);
             Settle();
-            Draws();
+            w.Draws(standIn.Url);
             // After the first settled bet the account is at a loss or a gain, and either stops it.
             string stopped = w.WaitFor((b, a) => Bets(b).ErrorState.Contains("不在设定的投注范围内") ? Bets(b).ErrorState + "|" + (Bets(b).Gain(true) < 0) : "");
             Assert.True(stopped == "目前总亏损不在设定的投注范围内|True" || stopped == "目前总盈利不在设定的投注范围内|False", stopped);
             Thread.Sleep(2500);
-            Draws();
+            w.Draws(standIn.Url);
             Thread.Sleep(1000);
             Assert.Equal("1", w.Ui((b, a) => Bets(b).PlanList.Count.ToString()));
         }
@@ -247,7 +175,7 @@ namespace IntelligentPlanning.Tests
         public void SimulationReplaysTheStoredDrawsAndStops()
         {
             Login();
-            MakeScheme("测试", "1");
+            w.MakeScheme("测试", "1");
             // The draw engine stops, so no new draw moves the stored ones under the replay. It
             // runs from the oldest draw the start list offers to the newest (最新一期).
             w.Ui((b, a) => { AppState.BackgroundThreads.StopAll(); return ""; });
@@ -258,7 +186,7 @@ namespace IntelligentPlanning.Tests
                 TestWindow.Get<ComboBox>(b.Window, "Cbb_MNYZExpect2").SelectedIndex = 0;
                 return ((ConfigurationStatus.MNYZ)TestWindow.Call(b.Window, "CountMNYZExpect")).Count.ToString();
             });
-            Start(false);
+            w.Bets(false);
             w.WaitFor((b, a) => !Bets(b).PlanRun && Bets(b).PlanList.Count > 0 ? "done" : "");
             // Each draw of the range bet virtually and settled against its stored draw, the last one
             // the end of the range.
@@ -266,7 +194,7 @@ namespace IntelligentPlanning.Tests
             // 期数盈亏 shows a row a settled draw, their gains adding up to the total.
             Assert.Equal(count + "|True", w.Ui((b, a) =>
             {
-                Do(b, "Ckb_QSGain_Click");
+                TestWindow.Do(b, "Ckb_QSGain_Click");
                 DataGridView grid = TestWindow.Get<DataGridView>(AppState.QSGainForm, "Egv_QSGain");
                 double sum = grid.Rows.Cast<DataGridViewRow>().Sum(r => double.Parse(r.Cells[2].Value.ToString()));
                 return grid.RowCount + "|" + (Math.Abs(sum - Bets(b).Gain(true)) < 0.05);
@@ -281,7 +209,7 @@ namespace IntelligentPlanning.Tests
             // 清空 drops them, their file with them.
             Assert.Equal("0", w.Ui((b, a) =>
             {
-                Do(b, "Ckb_ClearBetsList_Click");
+                TestWindow.Do(b, "Ckb_ClearBetsList_Click");
                 TestWindow.Call(b.Window, "LoadBetsPlans");
                 return Bets(b).PlanList.Count.ToString();
             }));
@@ -296,13 +224,13 @@ namespace IntelligentPlanning.Tests
                 b.Answers.Enqueue("倍投A");
                 b.Answers.Enqueue("3,1,2");
                 b.Answers.Enqueue("5,1,1");
-                Do(b, "Ckb_AddBTFN_Click");
-                Do(b, "Ckb_AddTimes_Click");
-                Do(b, "Ckb_AddTimes_Click");
-                return Do(b, "Ckb_SaveTimes_Click");
+                TestWindow.Do(b, "Ckb_AddBTFN_Click");
+                TestWindow.Do(b, "Ckb_AddTimes_Click");
+                TestWindow.Do(b, "Ckb_AddTimes_Click");
+                return TestWindow.Do(b, "Ckb_SaveTimes_Click");
             });
-            MakeScheme("测试", "1", "倍投A");
-            Start(true);
+            w.MakeScheme("测试", "1", "倍投A");
+            w.Bets(true);
             WaitForPlans(1);
             Assert.Equal("True|FN|3", w.Ui((b, a) =>
             {
@@ -315,7 +243,7 @@ namespace IntelligentPlanning.Tests
         public void TimedStartAndStopOfTheBets()
         {
             Login();
-            MakeScheme("测试", "1");
+            w.MakeScheme("测试", "1");
             // A begin time just passed starts the betting on the countdown's tick, without the
             // start prompt, once: the next tick finds it starting (its first pass waits for this
             // thread) and leaves it be.
@@ -324,8 +252,8 @@ namespace IntelligentPlanning.Tests
                 AppState.AccountData.Configuration.BetsBeginHint = "开启？";
                 TestWindow.Get<DateTimePicker>(b.Window, "Dtp_BetsBeginTime").Value = DateTime.Now.AddMinutes(-1);
                 TestWindow.Get<CheckBox>(b.Window, "Ckb_BetsBeginTime").Checked = true;
-                Do(b, "countdownTimer_Tick");
-                Do(b, "countdownTimer_Tick");
+                TestWindow.Do(b, "countdownTimer_Tick");
+                TestWindow.Do(b, "countdownTimer_Tick");
                 return AppStatus.ErrorMessage.Count(m => m.Message == "开启自动投注").ToString() + b.Messages.Any(m => m.Contains("开启？"));
             }));
             WaitForPlans(1);
@@ -336,7 +264,7 @@ namespace IntelligentPlanning.Tests
                 TestWindow.Get<ComboBox>(b.Window, "Cbb_BetsEndType").SelectedIndex = 1;
                 TestWindow.Get<DateTimePicker>(b.Window, "Dtp_BetsEndTime").Value = DateTime.Now.AddMinutes(-1);
                 TestWindow.Get<CheckBox>(b.Window, "Ckb_BetsEndTime").Checked = true;
-                Do(b, "countdownTimer_Tick");
+                TestWindow.Do(b, "countdownTimer_Tick");
                 TestWindow.Call(b.Window, "ApplyBetsSettings", Bets(b));
                 return Bets(b).PlanRun + "|" + Bets(b).IsStopAddFN;
             }));
@@ -379,11 +307,11 @@ namespace IntelligentPlanning.Tests
         public void VirtualBetsTurnRealOnTheirGainOrLoss()
         {
             Login();
-            MakeScheme("测试", "1");
+            w.MakeScheme("测试", "1");
             // 虚拟1 and 虚拟3: the scheme bets virtually until its virtual loss or gain reaches 0.01.
             Setting("Ckb_MN1", "Txt_MN1", "0.01");
             Setting("Ckb_MN3", "Txt_MN3", "0.01");
-            Start(false);
+            w.Bets(false);
             WaitForPlans(1);
             Settle();
             WaitForPlans(2);
@@ -394,7 +322,7 @@ namespace IntelligentPlanning.Tests
         public void NoSchemeTickedIsRefused()
         {
             Login();
-            Start(false);
+            w.Bets(false);
             Assert.Equal("投注失败-当前没有可投注的方案！", w.WaitFor((b, a) => TestWindow.Get<Label>(b.Window, "Lbl_BetsValue").Text.Contains("失败") ? TestWindow.Get<Label>(b.Window, "Lbl_BetsValue").Text : ""));
         }
 
@@ -402,8 +330,8 @@ namespace IntelligentPlanning.Tests
         public void BetThePlatformRefusesIsReported()
         {
             Login();
-            MakeScheme("测试", "100000");
-            Start(false);
+            w.MakeScheme("测试", "100000");
+            w.Bets(false);
             string failed = w.WaitFor((b, a) => string.Join("", AppStatus.ErrorMessage.Select(m => m.Message).Where(m => m.Contains("投注失败"))));
             Assert.Contains("方案【测试】第", failed);
             Assert.Equal("0", w.Ui((b, a) => Bets(b).PlanList.Count.ToString()));

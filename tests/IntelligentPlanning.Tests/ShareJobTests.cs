@@ -29,12 +29,6 @@ namespace IntelligentPlanning.Tests
             TestWindow.Close(w, domain);
         }
 
-        private static string Do(TestWindow b, string method)
-        {
-            TestWindow.Call(b.Window, method, null, EventArgs.Empty);
-            return "";
-        }
-
         /// <summary>
         /// The account "id", an upline or a downline, with the window's share options for it.
         /// </summary>
@@ -57,69 +51,9 @@ namespace IntelligentPlanning.Tests
         /// </summary>
         private void Login()
         {
-            w.Ui((b, a) =>
-            {
-                ComboBox lottery = TestWindow.Get<ComboBox>(b.Window, "Cbb_Lottery");
-                lottery.SelectedItem = lottery.Items.Cast<object>().First(x => AppState.ConfigurationState.LotteryDic.Values.Any(l => l.Name == x.ToString() && l.Type == LotteryType.CQSSC));
-                AppState.AccountData.Configuration.LotteryPlatformMapping[LotteryType.CQSSC.ToString()] = "1";
-                ComboBox pt = TestWindow.Get<ComboBox>(b.Window, "Cbb_LoginPT");
-                pt.SelectedItem = pt.Items.Cast<object>().First(x => x.ToString().ToLower().Contains("gdyl"));
-                TestWindow.Get<TextBox>(b.Window, "Txt_ID").Text = "test";
-                TestWindow.Get<TextBox>(b.Window, "Txt_PW").Text = "123456";
-                return Do(b, "Ckb_Login_Click");
-            });
-            w.WaitFor((b, a) => AppState.PrizeService.PTLoginStatus ? "ok" : "");
+            w.Login();
             w.Ui((b, a) => { AppState.BackgroundThreads.StopAll(); return ""; });
-            Draws();
-        }
-
-        /// <summary>
-        /// The stand-in's latest draws, given to the window as the draw engine does.
-        /// </summary>
-        private void Draws()
-        {
-            Newtonsoft.Json.Linq.JObject info = Newtonsoft.Json.Linq.JObject.Parse(new System.Net.WebClient().UploadString(standIn.Url + "/Bet/GameInfo", "lotteryGameId=1"));
-            w.Ui((b, a) =>
-            {
-                List<string> codes = a.Split('\n').ToList();
-                b.Window.Invoke(AppState.RefreshListCallback, codes, LotteryType.CQSSC, codes.Count);
-                return "";
-            }, string.Join("\n", info["OldIssues"].Select(d => d["GameSerialNumber"] + "\t" + d["GameWinningNumber"].ToString().Replace(",", ""))));
-        }
-
-        /// <summary>
-        /// A 固定取码 scheme on 定位胆 with the multipliers given, ticked for betting.
-        /// </summary>
-        private void MakeScheme(string name, string plan)
-        {
-            w.Ui((b, a) =>
-            {
-                TestWindow.Get<ComboBox>(b.Window, "Cbb_FNCHType").Text = "固定取码";
-                b.Answers.Enqueue(a.Split('|')[0]);
-                Do(b, "Ckb_AddScheme_Click");
-                Do(b, "Ckb_EditScheme_Click");
-                Control editor = TestWindow.Get<Control>(b.Window, "FN_GDQM");
-                ComboBox playType = TestWindow.Get<ComboBox>(editor, "Cbb_PlayType");
-                playType.SelectedItem = playType.Items.Cast<object>().First(x => x.ToString() == "定位胆");
-                TestWindow.Get<ComboBox>(editor, "Cbb_PlayName").SelectedIndex = 0;
-                TestWindow.Get<TextBox>(editor, "Txt_BTPlan").Text = a.Split('|')[1];
-                TestWindow.Get<RadioButton>(editor, "Rdb_BTPlan").Checked = true;
-                Do(b, "Ckb_SaveScheme_Click");
-                TestWindow.Call(b.Window, "Egv_SchemeList_CellValuePushed", null, new DataGridViewCellValueEventArgs(0, AppState.TJFNList.IndexOf(a.Split('|')[0])) { Value = true });
-                return "";
-            }, name + "|" + plan);
-        }
-
-        /// <summary>
-        /// Starts (or stops) the automatic betting, virtual or real.
-        /// </summary>
-        private void Bets(bool virtualBets)
-        {
-            w.Ui((b, a) =>
-            {
-                TestWindow.Get<CheckBox>(b.Window, "Ckb_MNBets").Checked = a == "True";
-                return Do(b, "Btn_Bets_Click");
-            }, virtualBets.ToString());
+            w.Draws(standIn.Url);
         }
 
         /// <summary>
@@ -147,14 +81,14 @@ namespace IntelligentPlanning.Tests
         {
             Login();
             Role("上级", true);
-            MakeScheme("测试", "1,2,4");
-            Bets(true);
+            w.MakeScheme("测试", "1,2,4");
+            w.Bets(true);
             Hint("成功共享【1】条投注计划");
-            Bets(true);
+            w.Bets(true);
             // The downline bets the upline's plan for real, on the same issue, as it was shared.
             Role("下级", false);
             Follow(ShareBets.GetEncodeShareCode("上级"));
-            Bets(false);
+            w.Bets(false);
             Hint("成功跟随【1】条投注计划");
             Assert.Equal("True|测试|False|定位胆定位胆", w.Ui((b, a) =>
             {
@@ -164,7 +98,7 @@ namespace IntelligentPlanning.Tests
             }));
             // The next draw settles the followed plan.
             System.Threading.Thread.Sleep(2500);
-            Draws();
+            w.Draws(standIn.Url);
             w.WaitFor((b, a) => TestWindow.Get<Dictionary<string, AutoBets>>(b.Window, "AutoBetsByName")["自动投注"].PlanList.Last().State == "已开奖" ? "ok" : "");
         }
 
@@ -181,10 +115,10 @@ namespace IntelligentPlanning.Tests
                 TestWindow.Call(form, "Ckb_Ok_Click", null, EventArgs.Empty);
                 return "";
             });
-            MakeScheme("测试", "1");
-            Bets(true);
+            w.MakeScheme("测试", "1");
+            w.Bets(true);
             Hint("成功共享【1】条投注计划");
-            Bets(true);
+            w.Bets(true);
             // The ranking lists the sharer under its FNPH key, which the follow settings take.
             Role("下级", false);
             w.Ui((b, a) =>
@@ -193,7 +127,7 @@ namespace IntelligentPlanning.Tests
                 TestWindow.Call(form, "Ckb_Ok_Click", null, EventArgs.Empty);
                 return "";
             });
-            Bets(false);
+            w.Bets(false);
             Hint("成功跟随【方案排行】【1】条投注计划");
         }
 
@@ -203,7 +137,7 @@ namespace IntelligentPlanning.Tests
             Login();
             Role("下级", false);
             Follow(ShareBets.GetEncodeShareCode("无此人"));
-            Bets(false);
+            w.Bets(false);
             Hint("没有找到跟单的上级");
         }
 
@@ -211,14 +145,14 @@ namespace IntelligentPlanning.Tests
         public void SchemesUploadedAreDownloadedByTheAllowedDownline()
         {
             Role("上级", true);
-            MakeScheme("测试", "1,2,4");
+            w.MakeScheme("测试", "1,2,4");
             w.Ui((b, a) =>
             {
                 b.Answers.Enqueue("倍投A");
                 b.Answers.Enqueue("3,1,2");
-                Do(b, "Ckb_AddBTFN_Click");
-                Do(b, "Ckb_AddTimes_Click");
-                return Do(b, "Ckb_SaveTimes_Click");
+                TestWindow.Do(b, "Ckb_AddBTFN_Click");
+                TestWindow.Do(b, "Ckb_AddTimes_Click");
+                return TestWindow.Do(b, "Ckb_SaveTimes_Click");
             });
             // The upline lets "下级" follow (超级加密's list of downlines) and uploads its schemes.
             w.Ui((b, a) =>
@@ -226,7 +160,7 @@ namespace IntelligentPlanning.Tests
                 FrmCJEncrypt form = new FrmCJEncrypt(TestWindow.Get<string>(b.Window, "ConfigPath"));
                 TestWindow.Get<TextBox>(form, "Txt_AddCJEncryptUser").Text = "下级";
                 TestWindow.Call(form, "Ckb_AddCJEncryptUser_Click", null, EventArgs.Empty);
-                return Do(b, "SyncSharedSchemes");
+                return TestWindow.Do(b, "SyncSharedSchemes");
             });
             Role("别人", false);
             w.Ui((b, a) =>
@@ -234,12 +168,12 @@ namespace IntelligentPlanning.Tests
                 FrmFollowFN form = new FrmFollowFN(TestWindow.Get<string>(b.Window, "ConfigPath"));
                 TestWindow.Get<TextBox>(form, "Txt_ShareCode").Text = a;
                 TestWindow.Call(form, "Ckb_Ok_Click", null, EventArgs.Empty);
-                return Do(b, "SyncSharedSchemes");
+                return TestWindow.Do(b, "SyncSharedSchemes");
             }, ShareBets.GetEncodeShareCode("上级"));
             Role("下级", false);
             string downloaded = w.Ui((b, a) =>
             {
-                Do(b, "SyncSharedSchemes");
+                TestWindow.Do(b, "SyncSharedSchemes");
                 return AppState.AccountData.SchemeDic.Count + "|" + string.Join(",", AppState.AccountData.SchemeDic["测试"].FNBaseInfo.PlanList) + "|" + AppState.AccountData.SchemeDic["测试"].Selected + "|" + AppState.BTFNDic["倍投A"].TimesSchemeList[0].Times;
             });
             Assert.Equal("15|1,2,4|False|3", downloaded);

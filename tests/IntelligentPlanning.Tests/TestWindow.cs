@@ -205,5 +205,84 @@ namespace IntelligentPlanning.Tests
             }
             AppDomain.Unload(domain);
         }
+
+        public static string Do(TestWindow b, string method)
+        {
+            Call(b.Window, method, null, EventArgs.Empty);
+            return "";
+        }
+
+        /// <summary>
+        /// Chooses 重庆时时彩 and the gdyl platform in the window (its lines at the stand-in) and logs
+        /// in there as test/123456.
+        /// </summary>
+        public void Login()
+        {
+            Ui((b, a) =>
+            {
+                ComboBox lottery = Get<ComboBox>(b.Window, "Cbb_Lottery");
+                lottery.SelectedItem = lottery.Items.Cast<object>().First(x => AppState.ConfigurationState.LotteryDic.Values.Any(l => l.Name == x.ToString() && l.Type == ConfigurationStatus.LotteryType.CQSSC));
+                AppState.AccountData.Configuration.LotteryPlatformMapping[ConfigurationStatus.LotteryType.CQSSC.ToString()] = "1";
+                ComboBox pt = Get<ComboBox>(b.Window, "Cbb_LoginPT");
+                pt.SelectedItem = pt.Items.Cast<object>().First(x => x.ToString().ToLower().Contains("gdyl"));
+                Get<TextBox>(b.Window, "Txt_ID").Text = "test";
+                Get<TextBox>(b.Window, "Txt_PW").Text = "123456";
+                return Do(b, "Ckb_Login_Click");
+            });
+            WaitFor((b, a) => AppState.PrizeService.PTLoginStatus ? "ok" : "");
+        }
+
+        /// <summary>
+        /// The stand-in's latest draws, newest first, given to the window as the draw engine does.
+        /// </summary>
+        public void Draws(string url)
+        {
+            Newtonsoft.Json.Linq.JObject info = Newtonsoft.Json.Linq.JObject.Parse(new System.Net.WebClient().UploadString(url + "/Bet/GameInfo", "lotteryGameId=1"));
+            Ui((b, a) =>
+            {
+                List<string> codes = a.Split('\n').ToList();
+                b.Window.Invoke(AppState.RefreshListCallback, codes, ConfigurationStatus.LotteryType.CQSSC, codes.Count);
+                return "";
+            }, string.Join("\n", info["OldIssues"].Select(d => d["GameSerialNumber"] + "\t" + d["GameWinningNumber"].ToString().Replace(",", ""))));
+        }
+
+        /// <summary>
+        /// A 固定取码 scheme made on the 方案 page: added, edited (play 定位胆, the multipliers given
+        /// as a 直线倍投 list or a 高级倍投 name), saved and ticked for betting.
+        /// </summary>
+        public void MakeScheme(string name, string plan, string btfn = "")
+        {
+            Ui((b, a) =>
+            {
+                string[] args = a.Split('|');
+                Get<ComboBox>(b.Window, "Cbb_FNCHType").Text = "固定取码";
+                b.Answers.Enqueue(args[0]);
+                Do(b, "Ckb_AddScheme_Click");
+                Do(b, "Ckb_EditScheme_Click");
+                Control editor = Get<Control>(b.Window, "FN_GDQM");
+                ComboBox playType = Get<ComboBox>(editor, "Cbb_PlayType");
+                playType.SelectedItem = playType.Items.Cast<object>().First(x => x.ToString() == "定位胆");
+                Get<ComboBox>(editor, "Cbb_PlayName").SelectedIndex = 0;
+                Get<TextBox>(editor, "Txt_BTPlan").Text = args[1];
+                Get<RadioButton>(editor, args[2] == "" ? "Rdb_BTPlan" : "Rdb_BTFN").Checked = true;
+                Get<ComboBox>(editor, "Cbb_BTFN").Text = args[2];
+                Do(b, "Ckb_SaveScheme_Click");
+                int row = AppState.TJFNList.IndexOf(args[0]);
+                Call(b.Window, "Egv_SchemeList_CellValuePushed", null, new DataGridViewCellValueEventArgs(0, row) { Value = true });
+                return "";
+            }, name + "|" + plan + "|" + btfn);
+        }
+
+        /// <summary>
+        /// Starts (or stops) the automatic betting, virtual (虚拟) or real.
+        /// </summary>
+        public void Bets(bool virtualBets)
+        {
+            Ui((b, a) =>
+            {
+                Get<CheckBox>(b.Window, "Ckb_MNBets").Checked = a == "True";
+                return Do(b, "Btn_Bets_Click");
+            }, virtualBets.ToString());
+        }
     }
 }
