@@ -218,7 +218,8 @@ namespace IntelligentPlanning
                 {
                     HttpHelper.GetResponse1(ref responseText, line, "POST", postText, referer);
                     var responseModel = Newtonsoft.Json.JsonConvert.DeserializeObject<DzylMoneyResponse>(responseText);
-                    var model = responseModel.data.FirstOrDefault(t => t.token_id.ToString().Equals(AppStatus.BalanceType));
+                    // With no balance type chosen (a build that offers none), the account's first currency, which a bet without token_id spends.
+                    var model = responseModel.data.FirstOrDefault(t => t.token_id.ToString().Equals(AppStatus.BalanceType) || AppStatus.BalanceType == "");
                     AppState.scaccountData_0.BankBalance = model.money;
                 }
             }

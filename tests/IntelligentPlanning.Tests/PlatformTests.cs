@@ -193,6 +193,20 @@ namespace IntelligentPlanning.Tests
         }
 
         [Fact]
+        public void DzylBalanceWithNoBalanceTypeChosenIsTheAccountsFirstCurrency()
+        {
+            AppState.AccountData = new SCAccountData();
+            PTBase platform = AppState.SelectPlatform("dzyl");
+            AppStatus.BalanceType = "";
+            Serve(200, "{\"code\":200,\"data\":[{\"token_id\":11,\"money\":12.5},{\"token_id\":15,\"money\":90.0}]}", url =>
+            {
+                platform.LineList = new List<string> { url };
+                platform.GetAccountsMem(LotteryType.CQSSC, AppState.AccountData);
+            });
+            Assert.Equal(12.5, AppState.AccountData.BankBalance);
+        }
+
+        [Fact]
         public void CodeFileStoreKeepsEachDrawOnceAndGivesTheNewestFirst()
         {
             CodeFileStore.ClearCodes("TESTSTORE");
