@@ -488,7 +488,7 @@ def graphql(h, m, q, js, form, body):
         ok = bool(orders) and place(u, sum(notes(re.sub(r'[\\"\[\]]', " ", o.get("bet_info", ""))) * unit.get(o.get("bet_mode"), 2.0)
                                            * int(o.get("bet_multiple", 1)) for o in orders), orders)
         return h.send('{"data":{"AddLotteryOrders":"\\u6295\\u6ce8\\u6210\\u529f!"}}' if ok else
-                      json.dumps({"errors": [{"message": "余额不足"}]}, separators=(",", ":")))
+                      json.dumps({"errors": [{"message": "余额不足" if orders else "参数错误"}]}, separators=(",", ":")))
     h.send('{"data":{}}')
 
 
