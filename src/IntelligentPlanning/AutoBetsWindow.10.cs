@@ -479,7 +479,7 @@ namespace IntelligentPlanning
         private void Ckb_BatchEdit_Click(object sender, EventArgs e)
         {
             ConfigurationStatus.Scheme schemeItem = this.ResolveScheme("");
-            if (schemeItem.IsViewFNEncrypt)
+            if (schemeItem != null && schemeItem.IsViewFNEncrypt)
             {
                 schemeItem = null;
             }

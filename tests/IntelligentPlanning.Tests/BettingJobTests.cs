@@ -336,5 +336,20 @@ namespace IntelligentPlanning.Tests
             Assert.Contains("方案【测试】第", failed);
             Assert.Equal("0", w.Ui((b, a) => Bets(b).PlanList.Count.ToString()));
         }
+
+        // ---- Error paths found in the check of issues 7-9 ----
+
+        [Fact]
+        public void BatchEditWithNoSchemeShownTicksEveryScheme()
+        {
+            // No row selected: 批量修改 starts from no scheme and gives them all the plan.
+            Assert.Equal("True", w.Ui((b, a) =>
+            {
+                TestWindow.Get<DataGridView>(b.Window, "Egv_SchemeList").ClearSelection();
+                b.Answers.Enqueue("3,6");
+                TestWindow.Do(b, "Ckb_BatchEdit_Click");
+                return AppState.AccountData.SchemeDic.Values.All(s => string.Join(",", s.FNBaseInfo.PlanList) == "3,6").ToString();
+            }));
+        }
     }
 }
