@@ -351,5 +351,39 @@ namespace IntelligentPlanning.Tests
                 return AppState.AccountData.SchemeDic.Values.All(s => string.Join(",", s.FNBaseInfo.PlanList) == "3,6").ToString();
             }));
         }
+
+        [Fact]
+        public void SchemeCopiedDeletedAndCleared()
+        {
+            Assert.Equal("15|True|14|False|0|0", w.Ui((b, a) =>
+            {
+                DataGridView grid = TestWindow.Get<DataGridView>(b.Window, "Egv_SchemeList");
+                string path = TestWindow.Get<string>(b.Window, "SchemePath");
+                grid.Rows[0].Selected = true;
+                b.Answers.Enqueue("副本");
+                TestWindow.Do(b, "Ckb_CopyScheme_Click");
+                string copied = AppState.TJFNList.Count + "|" + Directory.GetFiles(path, "副本-*").Any();
+                grid.ClearSelection();
+                grid.Rows[AppState.TJFNList.IndexOf("副本")].Selected = true;
+                TestWindow.Do(b, "Ckb_DeleteScheme_Click");
+                string deleted = AppState.TJFNList.Count + "|" + Directory.GetFiles(path, "副本-*").Any();
+                TestWindow.Do(b, "Ckb_ClearScheme_Click");
+                return copied + "|" + deleted + "|" + AppState.TJFNList.Count + "|" + Directory.GetFiles(path).Length;
+            }));
+        }
+
+        [Fact]
+        public void CombinedBetsArePlacedOnThePlatform()
+        {
+            Login();
+            w.MakeScheme("测试", "1");
+            // No platform of the first commit offers 合并投注; the test turns it on for gdyl.
+            w.Ui((b, a) => "" + (AppState.PrizeService.IsCombinaBets = TestWindow.Get<CheckBox>(b.Window, "Ckb_CombinaBets").Checked = true));
+            w.Bets(false);
+            WaitForPlans(1);
+            string balance = w.Ui((b, a) => { AppState.PrizeService.GetAccountsMem(LotteryType.CQSSC, AppState.AccountData); return AppState.AccountData.BankBalance.ToString(); });
+            Assert.True(double.Parse(balance) < 10000, balance);
+            Assert.Equal("True", w.Ui((b, a) => Bets(b).IsCombinaBets + ""));
+        }
     }
 }
