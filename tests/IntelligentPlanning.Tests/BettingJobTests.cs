@@ -385,5 +385,32 @@ namespace IntelligentPlanning.Tests
             Assert.True(double.Parse(balance) < 10000, balance);
             Assert.Equal("True", w.Ui((b, a) => Bets(b).IsCombinaBets + ""));
         }
+
+        [Fact]
+        public void ProgressionStepsEditedDeletedScaledAndTheSchemeDeleted()
+        {
+            Assert.Equal("21,1,2|False|False", w.Ui((b, a) =>
+            {
+                DataGridView steps = TestWindow.Get<DataGridView>(b.Window, "Egv_BTFNTimesList");
+                foreach (string answer in new[] { "倍投C", "3,1,2", "5,1,1", "7,1,2" })
+                    b.Answers.Enqueue(answer);
+                TestWindow.Do(b, "Ckb_AddBTFN_Click");
+                TestWindow.Do(b, "Ckb_AddTimes_Click");
+                TestWindow.Do(b, "Ckb_AddTimes_Click");
+                TestWindow.Do(b, "Ckb_SaveTimes_Click");
+                steps.ClearSelection();
+                steps.Rows[0].Selected = true;
+                TestWindow.Do(b, "Ckb_EditTimes_Click");
+                steps.ClearSelection();
+                steps.Rows[1].Selected = true;
+                TestWindow.Do(b, "Ckb_DeleteTimes_Click");
+                TestWindow.Get<ComboBox>(b.Window, "Cbb_BTFNEdit").Text = "*";
+                TestWindow.Get<NumericUpDown>(b.Window, "Nm_BTFNEdit").Value = 3;
+                TestWindow.Do(b, "Ckb_BTFNEdit_Click");
+                string result = string.Join(";", AppState.BTFNSchemes["倍投C"].TimesSchemeList.Select(t => t.Times + "," + t.YesAfter + "," + t.NoAfter));
+                TestWindow.Do(b, "Ckb_DeleteBTFN_Click");
+                return result + "|" + AppState.BTFNSchemes.ContainsKey("倍投C") + "|" + File.Exists(AutoBetsWindow.BTFNPath + "倍投C.txt");
+            }));
+        }
     }
 }
