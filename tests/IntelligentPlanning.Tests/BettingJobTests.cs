@@ -412,5 +412,24 @@ namespace IntelligentPlanning.Tests
                 return result + "|" + AppState.BTFNSchemes.ContainsKey("倍投C") + "|" + File.Exists(AutoBetsWindow.BTFNPath + "倍投C.txt");
             }));
         }
+
+        [Fact]
+        public void GainPerIssueShowsTheSettledPlan()
+        {
+            Login();
+            w.MakeScheme("测试", "1");
+            w.Bets(true);
+            WaitForPlans(1);
+            Settle();
+            // 期数盈亏: one row for the issue of the settled plan, its gain and stake (5 notes of 2 元).
+            string[] shown = w.Ui((b, a) =>
+            {
+                TestWindow.Do(b, "Ckb_QSGain_Click");
+                ConfigurationStatus.SCPlan plan = Bets(b).PlanList[0];
+                DataGridView grid = TestWindow.Get<DataGridView>(AppState.QSGainForm, "Egv_QSGain");
+                return plan.CurrentExpect + ",1," + plan.Gain.ToString("0.###") + ",10|" + string.Join(",", grid.Rows[grid.RowCount - 1].Cells.Cast<DataGridViewCell>().Take(4).Select(c => c.Value));
+            }).Split('|');
+            Assert.Equal(shown[0], shown[1]);
+        }
     }
 }
