@@ -431,5 +431,13 @@ namespace IntelligentPlanning.Tests
             }).Split('|');
             Assert.Equal(shown[0], shown[1]);
         }
+
+        [Fact]
+        public void PlatformLoginKeepsTheLicenceHoldersId()
+        {
+            w.Ui((b, a) => AppState.AccountData.ID = "licence");
+            Login();
+            Assert.Equal("licence|test", w.Ui((b, a) => AppState.AccountData.ID + "|" + AppState.AccountData.PTID));
+        }
     }
 }
