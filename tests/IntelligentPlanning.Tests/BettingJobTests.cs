@@ -439,5 +439,23 @@ namespace IntelligentPlanning.Tests
             Login();
             Assert.Equal("licence|test", w.Ui((b, a) => AppState.AccountData.ID + "|" + AppState.AccountData.PTID));
         }
+
+        [Fact]
+        public void TheEditorsCalculatorLinkHandsTheMultipliersBack()
+        {
+            // 计算倍投 while editing: the calculator opens on the scheme from its first multiple,
+            // and its import fills the editor's plan back on the scheme page.
+            w.MakeScheme("测试", "3");
+            Assert.StartsWith("Tap_BTCount|Tap_Scheme|3,3,", w.Ui((b, a) =>
+            {
+                TestWindow.Do(b, "Ckb_EditScheme_Click");
+                Control editor = TestWindow.Get<Control>(b.Window, "FN_GDQM");
+                typeof(CustomControls.FNLineBase).GetMethod("Ckb_BTCount_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(editor, new object[] { null, EventArgs.Empty });
+                TabControl tabs = TestWindow.Get<TabControl>(b.Window, "Tab_Main");
+                string shown = tabs.SelectedTab.Name;
+                TestWindow.Call(TestWindow.Get<Control>(b.Window, "BT_Main"), "Ckb_ImportFN_Click", null, EventArgs.Empty);
+                return shown + "|" + tabs.SelectedTab.Name + "|" + TestWindow.Get<TextBox>(editor, "Txt_BTPlan").Text;
+            }));
+        }
     }
 }
