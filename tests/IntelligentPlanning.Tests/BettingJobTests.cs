@@ -457,5 +457,23 @@ namespace IntelligentPlanning.Tests
                 return shown + "|" + tabs.SelectedTab.Name + "|" + TestWindow.Get<TextBox>(editor, "Txt_BTPlan").Text;
             }));
         }
+
+        [Fact]
+        public void OnlyTheLastIssuesPlansAreKept()
+        {
+            Login();
+            w.MakeScheme("测试", "1");
+            w.Ui((b, a) => "" + (TestWindow.Get<NumericUpDown>(b.Window, "Nm_DeleteExpect").Value = 1) + (TestWindow.Get<CheckBox>(b.Window, "Ckb_DeleteExpect").Checked = true));
+            w.Bets(true);
+            WaitForPlans(1);
+            // New draws until the first issue's plan is dropped: the plans of one issue stay.
+            string first = w.Ui((b, a) => Bets(b).PlanList[0].CurrentExpect);
+            for (int i = 0; i < 100 && w.Ui((b, a) => Bets(b).PlanList.Any(p => p.CurrentExpect == a) ? "kept" : "", first) != ""; i++)
+            {
+                Thread.Sleep(300);
+                w.Draws(standIn.Url);
+            }
+            Assert.Equal("1", w.Ui((b, a) => Bets(b).PlanList.Select(p => p.CurrentExpect).Distinct().Count().ToString()));
+        }
     }
 }
