@@ -336,5 +336,144 @@ namespace IntelligentPlanning.Tests
             Assert.Contains("方案【测试】第", failed);
             Assert.Equal("0", w.Ui((b, a) => Bets(b).PlanList.Count.ToString()));
         }
+
+        // ---- Error paths found in the check of issues 7-9 ----
+
+        [Fact]
+        public void BatchEditWithNoSchemeShownTicksEveryScheme()
+        {
+            // No row selected: 批量修改 starts from no scheme and gives them all the plan.
+            Assert.Equal("True", w.Ui((b, a) =>
+            {
+                TestWindow.Get<DataGridView>(b.Window, "Egv_SchemeList").ClearSelection();
+                b.Answers.Enqueue("3,6");
+                TestWindow.Do(b, "Ckb_BatchEdit_Click");
+                return AppState.AccountData.SchemeDic.Values.All(s => string.Join(",", s.FNBaseInfo.PlanList) == "3,6").ToString();
+            }));
+        }
+
+        [Fact]
+        public void SchemeCopiedDeletedAndCleared()
+        {
+            Assert.Equal("15|True|14|False|0|0", w.Ui((b, a) =>
+            {
+                DataGridView grid = TestWindow.Get<DataGridView>(b.Window, "Egv_SchemeList");
+                string path = TestWindow.Get<string>(b.Window, "SchemePath");
+                grid.Rows[0].Selected = true;
+                b.Answers.Enqueue("副本");
+                TestWindow.Do(b, "Ckb_CopyScheme_Click");
+                string copied = AppState.TJFNList.Count + "|" + Directory.GetFiles(path, "副本-*").Any();
+                grid.ClearSelection();
+                grid.Rows[AppState.TJFNList.IndexOf("副本")].Selected = true;
+                TestWindow.Do(b, "Ckb_DeleteScheme_Click");
+                string deleted = AppState.TJFNList.Count + "|" + Directory.GetFiles(path, "副本-*").Any();
+                TestWindow.Do(b, "Ckb_ClearScheme_Click");
+                return copied + "|" + deleted + "|" + AppState.TJFNList.Count + "|" + Directory.GetFiles(path).Length;
+            }));
+        }
+
+        [Fact]
+        public void CombinedBetsArePlacedOnThePlatform()
+        {
+            Login();
+            w.MakeScheme("测试", "1");
+            // No platform of the first commit offers 合并投注; the test turns it on for gdyl.
+            w.Ui((b, a) => "" + (AppState.PrizeService.IsCombinaBets = TestWindow.Get<CheckBox>(b.Window, "Ckb_CombinaBets").Checked = true));
+            w.Bets(false);
+            WaitForPlans(1);
+            string balance = w.Ui((b, a) => { AppState.PrizeService.GetAccountsMem(LotteryType.CQSSC, AppState.AccountData); return AppState.AccountData.BankBalance.ToString(); });
+            Assert.True(double.Parse(balance) < 10000, balance);
+            Assert.Equal("True", w.Ui((b, a) => Bets(b).IsCombinaBets + ""));
+        }
+
+        [Fact]
+        public void ProgressionStepsEditedDeletedScaledAndTheSchemeDeleted()
+        {
+            Assert.Equal("21,1,2|False|False", w.Ui((b, a) =>
+            {
+                DataGridView steps = TestWindow.Get<DataGridView>(b.Window, "Egv_BTFNTimesList");
+                foreach (string answer in new[] { "倍投C", "3,1,2", "5,1,1", "7,1,2" })
+                    b.Answers.Enqueue(answer);
+                TestWindow.Do(b, "Ckb_AddBTFN_Click");
+                TestWindow.Do(b, "Ckb_AddTimes_Click");
+                TestWindow.Do(b, "Ckb_AddTimes_Click");
+                TestWindow.Do(b, "Ckb_SaveTimes_Click");
+                steps.ClearSelection();
+                steps.Rows[0].Selected = true;
+                TestWindow.Do(b, "Ckb_EditTimes_Click");
+                steps.ClearSelection();
+                steps.Rows[1].Selected = true;
+                TestWindow.Do(b, "Ckb_DeleteTimes_Click");
+                TestWindow.Get<ComboBox>(b.Window, "Cbb_BTFNEdit").Text = "*";
+                TestWindow.Get<NumericUpDown>(b.Window, "Nm_BTFNEdit").Value = 3;
+                TestWindow.Do(b, "Ckb_BTFNEdit_Click");
+                string result = string.Join(";", AppState.BTFNSchemes["倍投C"].TimesSchemeList.Select(t => t.Times + "," + t.YesAfter + "," + t.NoAfter));
+                TestWindow.Do(b, "Ckb_DeleteBTFN_Click");
+                return result + "|" + AppState.BTFNSchemes.ContainsKey("倍投C") + "|" + File.Exists(AutoBetsWindow.BTFNPath + "倍投C.txt");
+            }));
+        }
+
+        [Fact]
+        public void GainPerIssueShowsTheSettledPlan()
+        {
+            Login();
+            w.MakeScheme("测试", "1");
+            w.Bets(true);
+            WaitForPlans(1);
+            Settle();
+            // 期数盈亏: one row for the issue of the settled plan, its gain and stake (5 notes of 2 元).
+            string[] shown = w.Ui((b, a) =>
+            {
+                TestWindow.Do(b, "Ckb_QSGain_Click");
+                ConfigurationStatus.SCPlan plan = Bets(b).PlanList[0];
+                DataGridView grid = TestWindow.Get<DataGridView>(AppState.QSGainForm, "Egv_QSGain");
+                return plan.CurrentExpect + ",1," + plan.Gain.ToString("0.###") + ",10|" + string.Join(",", grid.Rows[grid.RowCount - 1].Cells.Cast<DataGridViewCell>().Take(4).Select(c => c.Value));
+            }).Split('|');
+            Assert.Equal(shown[0], shown[1]);
+        }
+
+        [Fact]
+        public void PlatformLoginKeepsTheLicenceHoldersId()
+        {
+            w.Ui((b, a) => AppState.AccountData.ID = "licence");
+            Login();
+            Assert.Equal("licence|test", w.Ui((b, a) => AppState.AccountData.ID + "|" + AppState.AccountData.PTID));
+        }
+
+        [Fact]
+        public void TheEditorsCalculatorLinkHandsTheMultipliersBack()
+        {
+            // 计算倍投 while editing: the calculator opens on the scheme from its first multiple,
+            // and its import fills the editor's plan back on the scheme page.
+            w.MakeScheme("测试", "3");
+            Assert.StartsWith("Tap_BTCount|Tap_Scheme|3,3,", w.Ui((b, a) =>
+            {
+                TestWindow.Do(b, "Ckb_EditScheme_Click");
+                Control editor = TestWindow.Get<Control>(b.Window, "FN_GDQM");
+                typeof(CustomControls.FNLineBase).GetMethod("Ckb_BTCount_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(editor, new object[] { null, EventArgs.Empty });
+                TabControl tabs = TestWindow.Get<TabControl>(b.Window, "Tab_Main");
+                string shown = tabs.SelectedTab.Name;
+                TestWindow.Call(TestWindow.Get<Control>(b.Window, "BT_Main"), "Ckb_ImportFN_Click", null, EventArgs.Empty);
+                return shown + "|" + tabs.SelectedTab.Name + "|" + TestWindow.Get<TextBox>(editor, "Txt_BTPlan").Text;
+            }));
+        }
+
+        [Fact]
+        public void OnlyTheLastIssuesPlansAreKept()
+        {
+            Login();
+            w.MakeScheme("测试", "1");
+            w.Ui((b, a) => "" + (TestWindow.Get<NumericUpDown>(b.Window, "Nm_DeleteExpect").Value = 1) + (TestWindow.Get<CheckBox>(b.Window, "Ckb_DeleteExpect").Checked = true));
+            w.Bets(true);
+            WaitForPlans(1);
+            // New draws until the first issue's plan is dropped: the plans of one issue stay.
+            string first = w.Ui((b, a) => Bets(b).PlanList[0].CurrentExpect);
+            for (int i = 0; i < 100 && w.Ui((b, a) => Bets(b).PlanList.Any(p => p.CurrentExpect == a) ? "kept" : "", first) != ""; i++)
+            {
+                Thread.Sleep(300);
+                w.Draws(standIn.Url);
+            }
+            Assert.Equal("1", w.Ui((b, a) => Bets(b).PlanList.Select(p => p.CurrentExpect).Distinct().Count().ToString()));
+        }
     }
 }
