@@ -146,7 +146,7 @@ namespace IntelligentPlanning
         private void RefreshSchemeGrid()
         {
             AppHelper.SetGridRowCount(this.Egv_SchemeList, AppState.TJFNList.Count);
-            this.Egv_SchemeList.UpdateHeaderCheckBox();
+            this.Egv_SchemeList.RefreshRows();
         }
 
         private string GetSelectedSchemeName()
@@ -815,7 +815,7 @@ namespace IntelligentPlanning
                 true,
                 true
             };
-            this.Egv_LSDataList.BuildColumns(columnTypes, headers, widths, visibleFlags, readOnlyFlags, null);
+            this.Egv_LSDataList.InitColumns(columnTypes, headers, widths, visibleFlags, readOnlyFlags, null);
             this.Egv_LSDataList.MultiSelect = false;
             this.Egv_LSDataList.VirtualMode = true;
             AppHelper.ApplyGridStyle(this.Egv_LSDataList, 9);

@@ -426,13 +426,13 @@ namespace IntelligentPlanning
         /// </summary>
         private void InitTJDataList1()
         {
-            // Every list passed to BuildColumns holds one entry per column, eleven here.
+            // Every list passed to InitColumns holds one entry per column, eleven here.
             List<int> columnMode = new List<int>() { 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1 };
             List<string> headText1 = new List<string>() { "日期", "当天总投注次数", "当天中次数", "当天不中次数", "当天最多盈利金额", "当天最多亏损金额 ", "当天总投注额", "当天最终输赢金额", "当天最多连错次数", "当天总炸次数", "炸人凶手" };
             List<int> columnWidth = new List<int>() { 90, 10, 10, 10, 10, 10, 10, 10, 10, 10, 10 };
             List<bool> columnReadOnly = new List<bool>() { true, true, true, true, true, true, true, true, true, true, true };
             List<bool> columnVisible = new List<bool>() { true, true, true, true, true, true, true, true, true, true, true };
-            Egv_TJDataList1.BuildColumns(columnMode, headText1, columnWidth, columnReadOnly, columnVisible, null);
+            Egv_TJDataList1.InitColumns(columnMode, headText1, columnWidth, columnReadOnly, columnVisible, null);
             Egv_TJDataList1.MultiSelect = false; Egv_TJDataList1.VirtualMode = true; AppHelper.ApplyGridStyle(Egv_TJDataList1, 9);
             // The last column takes the remaining width and is left-aligned.
             Egv_TJDataList1.Columns[Egv_TJDataList1.Columns.Count - 1].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
@@ -498,7 +498,7 @@ namespace IntelligentPlanning
             headText1 = AppHelper.ConcatLists<string>(headText1, headText3);
             columnWidth1 = AppHelper.ConcatLists<int>(columnWidth1, columnWidth2);
             columnWidth1 = AppHelper.ConcatLists<int>(columnWidth1, columnWidth3);
-            Egv_TJDataList2.BuildColumns(columnMode, headText1, columnWidth1, columnReadOnly, columnVisible, null);
+            Egv_TJDataList2.InitColumns(columnMode, headText1, columnWidth1, columnReadOnly, columnVisible, null);
             Egv_TJDataList2.SelectionMode = DataGridViewSelectionMode.CellSelect;
             // MultiSelect lets Ckb_TJFindXS_Click select a block of cells.
             Egv_TJDataList2.MultiSelect = true; Egv_TJDataList2.VirtualMode = true; AppHelper.ApplyGridStyle(Egv_TJDataList2, 9);
@@ -702,11 +702,11 @@ namespace IntelligentPlanning
                 data.StartTime = Dtp_TJTimeRange1.Value.ToShortTimeString();
                 data.EndTime = Dtp_TJTimeRange2.Value.ToShortTimeString();
                 data.TimeSelect = Ckb_TJTimeRange.Checked;
-                data.LSData = BuildLSData();
+                data.LSInfo = BuildLSData();
                 // With RefreshControl false, a streak calculation run for statistics writes into
                 // its own ViewList and neither touches lsDataViews nor invokes the streak tab's
                 // callback.
-                var temp = this.BuildLSData(); temp.RefreshControl = false; data.LSData = temp;
+                var temp = this.BuildLSData(); temp.RefreshControl = false; data.LSInfo = temp;
                 Btn_TJRefresh.Enabled = false;
                 Pnl_TJRight3.Visible = true;
                 // The thread is kept in AppState so Ckb_TJStop_Click can abort it, and as a

@@ -737,7 +737,7 @@ namespace IntelligentPlanning
                 {
                     if (isLoadingSettings == false)
                     {
-                        Egv_SchemeList.UpdateHeaderCheckBox();
+                        Egv_SchemeList.method_15();
                         UpdateSchemeButtons();
                     }
                 }

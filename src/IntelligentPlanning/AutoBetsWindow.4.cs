@@ -66,7 +66,7 @@ namespace IntelligentPlanning
             List<bool> list3 = new List<bool>(flagArray);
             bool[] flagArray2 = new bool[] { true, true };
             List<bool> list4 = new List<bool>(flagArray2);
-            Egv_DataList.BuildColumns(list, collection, list2, list3, list4, null);
+            Egv_DataList.InitColumns(list, collection, list2, list3, list4, null);
             Egv_DataList.VirtualMode = true;
             Egv_DataList.MultiSelect = true;
             AppHelper.ApplyGridStyle(Egv_DataList, 9);

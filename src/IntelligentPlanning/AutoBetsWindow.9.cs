@@ -512,7 +512,7 @@ namespace IntelligentPlanning
                         }
                         List<ConfigurationStatus.SCPlan> plans = new List<ConfigurationStatus.SCPlan>();
                         scPlan.Code = code;
-                        this.CollectSubPlans(scPlan, plans, null);
+                        this.method_74(scPlan, plans, null);
                         double num2 = 0;
                         double num3 = 0;
                         foreach (ConfigurationStatus.SCPlan plan in plans)
@@ -1258,7 +1258,7 @@ namespace IntelligentPlanning
                 true,   //玩法
                 true,   //投注位置
             };
-            this.Egv_SchemeList.BuildColumns(items, items2, items3, items4, items5, null);
+            this.Egv_SchemeList.method_0(items, items2, items3, items4, items5, null);
             this.Egv_SchemeList.MultiSelect = false;
             // In virtual mode the grid stores no cell values. It asks CellValueNeeded for each
             // visible cell and hands edits to CellValuePushed, both of which are hooked below.

@@ -530,7 +530,7 @@ namespace IntelligentPlanning
 				true
 			};
 			List<bool> columnReadOnly = list5;
-			this.Egv_BTFNMain.BuildColumns(columnTypes, multiString_, columnWidths, columnVisible, columnReadOnly, null);
+			this.Egv_BTFNMain.InitColumns(columnTypes, multiString_, columnWidths, columnVisible, columnReadOnly, null);
 			this.Egv_BTFNMain.MultiSelect = false;
 			this.Egv_BTFNMain.VirtualMode = true;
 			AppHelper.ApplyGridStyle(this.Egv_BTFNMain, 9);
@@ -742,7 +742,7 @@ namespace IntelligentPlanning
 			list5.Add(true);
 			list5.Add(false);
 			List<bool> flag_ = list5;
-			this.Egv_BTFNTimesList.BuildColumns(multiInt_, multiString_, multiColumnWidth, list4, flag_, null);
+			this.Egv_BTFNTimesList.InitColumns(multiInt_, multiString_, multiColumnWidth, list4, flag_, null);
 			this.Egv_BTFNTimesList.MultiSelect = false;
 			this.Egv_BTFNTimesList.VirtualMode = true;
 			AppHelper.ApplyGridStyle(this.Egv_BTFNTimesList, 9);
@@ -988,7 +988,7 @@ namespace IntelligentPlanning
 				true
 			};
 			List<bool> columnReadOnly = list5;
-			this.Egv_ShowTapList.BuildColumns(columnTypes, multiString_, columnWidths, columnVisible, columnReadOnly, null);
+			this.Egv_ShowTapList.InitColumns(columnTypes, multiString_, columnWidths, columnVisible, columnReadOnly, null);
 			this.Egv_ShowTapList.MultiSelect = false;
 			this.Egv_ShowTapList.VirtualMode = true;
 			AppHelper.ApplyGridStyle(this.Egv_ShowTapList, 9);
@@ -1082,7 +1082,7 @@ namespace IntelligentPlanning
 		{
 			// Shows ShowTaps.Count - 1 rows, so the last ShowTap has no row in the grid.
 			AppHelper.SetGridRowCount(this.Egv_ShowTapList, ShowTaps.Count - 1);
-			this.Egv_ShowTapList.UpdateHeaderCheckBox();
+			this.Egv_ShowTapList.RefreshRows();
 		}
 		/// <summary>
 		/// Writes each ShowTap's GetValue joined by commas to the same registry value
