@@ -467,12 +467,11 @@ namespace IntelligentPlanning
                     return false;
                 }
             }
-            // When unchecked, EndTime and EndType keep whatever they held before. The combo lists
-            // 停止投注 (the countdown's stop) before 停止新增方案 (AddFN).
+            // When unchecked, EndTime and EndType keep whatever they held before.
             if (Ckb_BetsEndTime.Checked)
             {
                 autoBets.EndTime = Dtp_BetsEndTime.Value.ToShortTimeString();
-                autoBets.EndType = Cbb_BetsEndType.SelectedIndex == 0 ? ConfigurationStatus.StopBetsType.StopBets : ConfigurationStatus.StopBetsType.AddFN;
+                autoBets.EndType = (ConfigurationStatus.StopBetsType)Cbb_BetsEndType.SelectedIndex;
             }
             autoBets.IsSelectMN = AppState.SelectMN;
             // Each amount is copied only while its box is checked; an unchecked box leaves the old

@@ -115,7 +115,7 @@ namespace IntelligentPlanning
 
         public enum StopBetsType
         {
-            AddFN, StopBets
+            StopBets, AddFN
         }
 
         public enum TimeType

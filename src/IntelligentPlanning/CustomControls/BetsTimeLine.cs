@@ -2,8 +2,8 @@
  * The bet-time row of the FN editors (520x35). With 投注时间 ticked a scheme bets only inside a
  * window: 范围 gives a clock range (begin and end, "HH:mm", read against today's date), and 倒计时
  * gives a duration ("HH:mm") counted from the scheme's first bet. The end type says what happens
- * once the window is over: index 0 is StopBetsType.AddFN (the running plan goes on but no new one
- * starts), index 1 stops betting at once. SetControlValue reads these settings from an FNBase and
+ * once the window is over: index 0 (StopBetsType.StopBets) stops betting at once, index 1
+ * (StopBetsType.AddFN) lets the running plan go on but starts no new one. SetControlValue reads these settings from an FNBase and
  * GetControlValue writes them into the object the editor passes in, never replacing it, because
  * the editor casts it back to its own scheme type.
  */
@@ -133,12 +133,12 @@ namespace IntelligentPlanning.CustomControls
             this.Dtp_DJS.Value = DateTime.Today.AddHours(1);
             this.Cbb_EndType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.Cbb_EndType.Items.AddRange(new object[] {
-            "到时不开新方案",
-            "到时立即停止"});
+            "到时立即停止",
+            "到时不开新方案"});
             this.Cbb_EndType.Location = new System.Drawing.Point(404, 5);
             this.Cbb_EndType.Name = "Cbb_EndType";
             this.Cbb_EndType.Size = new System.Drawing.Size(112, 25);
-            this.Cbb_EndType.SelectedIndex = 0;
+            this.Cbb_EndType.SelectedIndex = 1;
             this.Controls.Add(this.Ckb_BetsTime);
             this.Controls.Add(this.Rdb_TJSJ);
             this.Controls.Add(this.Dtp_FWBegin);
