@@ -451,6 +451,7 @@ namespace IntelligentPlanning
             // switching to another lottery group doesn't leave it visible.
             this.Pnl_PK6OpenCode.Visible = false;
             ConfigurationStatus.OpenData openData = AppState.OpenDataList[0];
+           Console.WriteLine("RefreshNewData "+JsonConvert.SerializeObject( AppState.OpenDataList));
             // An expect longer than 10 characters switches the label to an 8pt font of the same
             // family, so the long text fits.
             if (openData.Expect.Length > 10)
