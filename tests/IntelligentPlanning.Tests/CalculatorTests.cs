@@ -174,17 +174,16 @@ namespace IntelligentPlanning.Tests
         }
 
         [Theory]
-        [InlineData("20240101041", "20240101042")]
-        [InlineData("20240101059", "20240102001")]
-        [InlineData("A-059", "A-060")]
-        [InlineData("12345", "12346")]
-        public void TheNextIssueFollows(string issue, string next)
+        [InlineData("20240101041", null, "20240101042")]
+        [InlineData("20240101059", null, "20240102001")]
+        [InlineData("A-059", null, "A-060")]
+        [InlineData("12345", null, "12346")]
+        [InlineData("12345", "20240101050", "20240101050")]
+        public void TheNextIssueFollows(string issue, string nextExpect, string next)
         {
             Select("CQSSC");
-            BetCalculator.NextExpect = null;
+            BetCalculator.NextExpect = nextExpect;
             Assert.Equal(next, AppHelper.GetNextExpect(issue, ""));
-            BetCalculator.NextExpect = "20240101050";
-            Assert.Equal("20240101050", AppHelper.GetNextExpect(issue, ""));
             BetCalculator.NextExpect = null;
         }
 

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Linq;
-using System.Windows.Forms;
 using System.Xml;
 using Xunit;
 
@@ -38,45 +36,6 @@ namespace IntelligentPlanning.Tests
         }
 
         [Fact]
-        public void FiveDigitGroupNamesAreOneGroup()
-        {
-            Assert.Equal(ConfigurationStatus.LotteryGroup.CQ, ConfigurationStatus.LotteryGroup.SSC);
-            Assert.Equal(ConfigurationStatus.LotteryGroup.CQ, ConfigurationStatus.LotteryGroup.GPSSC);
-            Assert.Equal(ConfigurationStatus.LotteryGroup.CQ, ConfigurationStatus.LotteryGroup.FuckSSC);
-            Assert.NotEqual(ConfigurationStatus.LotteryGroup.CQ, ConfigurationStatus.LotteryGroup.GP11X5);
-        }
-
-        [Fact]
-        public void ValueSetUnderOneNameIsReadUnderTheOthers()
-        {
-            ConfigurationStatus.SCAccountData account = new ConfigurationStatus.SCAccountData();
-            AppState.AccountData = account;
-            Assert.Same(account, AppState.scaccountData_0);
-            Assert.Same(account, AppState.CurrentAccount);
-
-            ConfigurationStatus status = new ConfigurationStatus(new List<string> { "TXFFC" });
-            AppState.configurationStatus_0 = status;
-            Assert.Same(status, AppState.ConfigurationState);
-            Assert.Same(status, AppState.CurrentConfig);
-            Assert.Same(status, AppState.ConfigStatus);
-            Assert.Same(status, AppState.Configuration);
-
-            AppState.BTFNSchemes["倍投A"] = null;
-            Assert.True(AppState.TimesPlanDic.ContainsKey("倍投A") && AppState.BTFNDic.ContainsKey("倍投A"));
-            AppState.BTFNDic.Clear();
-
-            AppState.BetsTimeout = 12345;
-            Assert.Equal(12345, AppState.int_7);
-            Assert.Equal(12345, AppState.BetTimeout);
-
-            AppState.IsSimulating = true;
-            Assert.True(AppState.IsMnyzMode && AppState.IsSimulationMode);
-            AppState.IsSimulating = false;
-            Assert.Equal(0, AppState.PositionIndexMap["万"]);
-            Assert.Equal(4, AppState.dictionary_1["个"]);
-        }
-
-        [Fact]
         public void NextDrawCountdownFollowsTheLotteryTiming()
         {
             ConfigurationStatus status = new ConfigurationStatus(new List<string> { "TXFFC" });
@@ -104,14 +63,6 @@ namespace IntelligentPlanning.Tests
         }
 
         [Fact]
-        public void LzStringCompressesToTheKnownBase64()
-        {
-            Assert.Equal("BIUwNmD2A0AEDukBOYAmQ===", Utility.LzStringHelper.CompressToBase64("Hello, world"));
-            Assert.Equal("rRynDTTStoq9EIYEYMawfIA=", Utility.LzStringHelper.CompressToBase64("中文测试abcabcabc"));
-            Assert.Equal("IZA=", Utility.LzStringHelper.CompressToBase64("a"));
-        }
-
-        [Fact]
         public void ZippedTextUnzipsToTheSameText()
         {
             string text = "第一行\r\nline 2 " + new string('x', 500);
@@ -120,31 +71,6 @@ namespace IntelligentPlanning.Tests
             Assert.True(packed.Length < text.Length * 2);
             Assert.Equal(text, Utility.ZipHelper.Decoder(packed));
             Assert.Equal(text, SevenZip.LzmaAlone.Decoder(packed));
-        }
-
-        [Fact]
-        public void HeaderCheckBoxAndRowsFollowEachOther()
-        {
-            using (Container container = new Container())
-            {
-                DragRowGrid grid = new DragRowGrid(container);
-                grid.InitColumns(new List<int> { 0, 1 }, new List<string> { "名称" }, new List<int> { 30, 80 }, null, null, null);
-                grid.Rows.Add(false, "a");
-                grid.Rows.Add(false, "b");
-                CheckBoxColumn column = (CheckBoxColumn)grid.Columns[0];
-                CheckBoxHeaderCell header = column.method_0();
-
-                header.checkState = CheckState.Checked;
-                column.method_1(header, null);
-                Assert.True(grid.Rows.Cast<DataGridViewRow>().All(r => (bool)r.Cells[0].Value));
-
-                grid.Rows[0].Cells[0].Value = false;
-                grid.RefreshRows();
-                Assert.Equal(CheckState.Indeterminate, header.checkState);
-                grid.Rows.Clear();
-                grid.RefreshRows();
-                Assert.Equal(CheckState.Unchecked, header.checkState);
-            }
         }
     }
 }

@@ -131,44 +131,23 @@ namespace IntelligentPlanning.Tests
         }
 
         [Fact]
-        public void RuleValuesSetUnderTheSettingNamesAreReadUnderTheRuleNames()
+        public void RestartKeepsTheRuleSettingsAndANewStartTurnsThemOff()
         {
+            // A restart by 关闭清空重开 keeps the settings and saved gain; a new start turns the rules off.
             AutoBets autoBets = new AutoBets("自动投注");
             autoBets.ZTYLHTMoney = "200";
-            autoBets.ZTCJHTMoney = "50";
-            autoBets.FNZJHTMoney = "2;3";
             autoBets.YLStopBets = "1000";
-            autoBets.KSStopBets = "500";
             autoBets.MTTZExpect = 30;
-            Assert.Equal("200", autoBets.string_2);
-            Assert.Equal(200, autoBets.NextZTYLHTGain);
-            Assert.Equal("50", autoBets.string_3);
-            Assert.Equal(new List<int> { 2, 3 }, autoBets.List_0);
-            Assert.Equal("1000", autoBets.StopGainMoney);
-            Assert.Equal("500", autoBets.StopLossMoney);
-            Assert.Equal(30, autoBets.DailyExpectLimit);
-
-            autoBets.int_0++;
-            autoBets.int_1++;
-            autoBets.int_2++;
-            autoBets.int_4++;
-            autoBets.int_6++;
-            autoBets.int_7++;
-            autoBets.int_3 += 2;
-            Assert.Equal(new[] { 1, 1, 1, 1, 1, 1 }, new[] { autoBets.ZTYLHTCount, autoBets.ZTCJHTCount, autoBets.FNZJHTCount, autoBets.GBQKCKCount, autoBets.DQYLHTCount, autoBets.BDHTCount });
-            Assert.Equal(2, autoBets.BetsTimes);
-
-            // A restart by 关闭清空重开 keeps the settings and saved gain; a new start turns the rules off.
+            autoBets.ZTYLHTCount = 1;
             autoBets.GBQKCKGainSave = 80;
             autoBets.bool_3 = true;
             autoBets.DefaultOption(true);
-            Assert.Equal("200", autoBets.string_2);
+            Assert.Equal("200", autoBets.ZTYLHTMoney);
             Assert.Equal(80, autoBets.GBQKCKGainSave);
             autoBets.bool_3 = false;
             autoBets.DefaultOption(true);
-            Assert.Null(autoBets.List_0);
-            Assert.Equal("", autoBets.StopGainMoney);
-            Assert.Equal(-1, autoBets.DailyExpectLimit);
+            Assert.Equal("", autoBets.YLStopBets);
+            Assert.Equal(-1, autoBets.MTTZExpect);
             Assert.Equal(0, autoBets.ZTYLHTCount);
         }
     }

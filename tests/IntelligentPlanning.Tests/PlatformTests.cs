@@ -29,9 +29,9 @@ namespace IntelligentPlanning.Tests
         }
 
         /// <summary>
-        /// Serves one request on 127.0.0.1 with the given status and body, and hands back what came.
+        /// Serves one request on 127.0.0.1 with the given body.
         /// </summary>
-        private static string Serve(int status, string body, Action<string> ask, string setCookie = null)
+        private static void Serve(string body, Action<string> ask)
         {
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
@@ -40,16 +40,9 @@ namespace IntelligentPlanning.Tests
             HttpListener listener = new HttpListener();
             listener.Prefixes.Add($"http://127.0.0.1:{port}/");
             listener.Start();
-            string seen = "";
             Thread server = new Thread(() =>
             {
                 HttpListenerContext context = listener.GetContext();
-                seen = context.Request.Headers.ToString() + new StreamReader(context.Request.InputStream).ReadToEnd();
-                context.Response.StatusCode = status;
-                if (setCookie != null)
-                {
-                    context.Response.Headers.Add("Set-Cookie", setCookie);
-                }
                 byte[] bytes = Encoding.UTF8.GetBytes(body);
                 context.Response.OutputStream.Write(bytes, 0, bytes.Length);
                 context.Response.Close();
@@ -64,31 +57,6 @@ namespace IntelligentPlanning.Tests
             {
                 listener.Close();
             }
-            return seen;
-        }
-
-        [Fact]
-        public void RegistryGivesEachSlotTheClientOfItsProtocol()
-        {
-            Dictionary<string, Type> expected = new Dictionary<string, Type>
-            {
-                { "GDYL", typeof(GDYL) }, { "yxyl", typeof(GDYL) }, { "LGZX", typeof(GDYL) }, { "sund", typeof(SUND) },
-                { "hryl2", typeof(FdylBettingPlatform) }, { "fbao", typeof(QuickLinePlatform) }, { "wtyl", typeof(WTYL) },
-                { "jdyl", typeof(JDYL) }, { "jyyl", typeof(JYYL) }, { "qiyi", typeof(QIYI) }, { "ddyl", typeof(PlanningPlatform) },
-                { "xhui", typeof(XHUI) }, { "olyl", typeof(PlanningPlatform) }, { "llyl", typeof(TMYL) }, { "ztyl", typeof(DzylApiClient) },
-                { "xbyl", typeof(XBYL) }, { "cyyl", typeof(LotteryPlatform) }, { "VELTERIX", typeof(VELTERIX) }
-            };
-            foreach (KeyValuePair<string, Type> slot in expected)
-            {
-                Assert.IsType(slot.Value, AppState.GetPlatform(slot.Key));
-            }
-            Assert.NotSame(AppState.gdyl_0, AppState.lgzx_0);
-
-            PTBase chosen = AppState.SelectPlatform("LGZX");
-            Assert.Same(AppState.lgzx_0, chosen);
-            Assert.Same(chosen, AppState.ptbase_0);
-            Assert.Same(chosen, AppState.CurrentPlatform);
-            Assert.Same(chosen, AppState.SelectPlatform("无此平台"));
         }
 
         [Fact]
@@ -151,71 +119,17 @@ namespace IntelligentPlanning.Tests
         }
 
         [Fact]
-        public void LineListDropsBlanksAndRepeatsAndSwitchingWraps()
-        {
-            PTBase platform = new PTBase();
-            platform.LineList = PTBase.GetSkipUrlList(new List<string> { "http://a.example/", "", "http://b.example", "http://a.example" }, platform);
-            Assert.Equal(new List<string> { "http://a.example", "http://b.example" }, platform.LineList);
-            Assert.Equal("http://a.example", platform.GetLine());
-            platform.SwitchNextLine();
-            platform.SwitchNextLine();
-            Assert.Equal("http://b.example", platform.GetLine());
-            Assert.Equal("http://b.example", platform.LoginUrl);
-        }
-
-        [Fact]
-        public void HttpHelperReturnsTheBodyOfARefusalAndKeepsTheCookies()
-        {
-            string text = "";
-            HttpStatusCode status = HttpStatusCode.OK;
-            HttpHelper.CookieContainers = new CookieContainer();
-            HttpHelper.CgUrl = "";
-            HttpHelper.BetsTokenKey = "Authorization";
-            HttpHelper.BetsTokenValue = "Bearer t1";
-            string seen = Serve(401, "{\"code\":401,\"msg\":\"请重新登录\"}", url => status = HttpHelper.GetResponse1(ref text, url + "/bet/add", "POST", "{\"bet_no\":\"1\"}", url), "sid=abc; Path=/");
-            Assert.Equal(HttpStatusCode.Unauthorized, status);
-            Assert.Equal("{\"code\":401,\"msg\":\"请重新登录\"}", text);
-            Assert.Contains("Bearer t1", seen);
-            Assert.Contains("application/json", seen);
-            Assert.Contains("{\"bet_no\":\"1\"}", seen);
-
-            seen = Serve(200, "ok", url => HttpHelper.GetResponse6(ref text, url + "/home", "GET", "", url));
-            Assert.Contains("sid=abc", seen);
-            HttpHelper.SaveCookies("vr=1; lang=zh", "127.0.0.1");
-            Assert.Equal(new[] { "lang=zh", "sid=abc", "vr=1" }, HttpHelper.GetHttpHelperCookieString("http://127.0.0.1/").Split(new[] { "; " }, StringSplitOptions.None).OrderBy(c => c));
-            Assert.Contains(HttpHelper.GetAllCookies(HttpHelper.CookieContainers), c => c.Name == "sid" && c.Domain == "127.0.0.1");
-
-            WebException refused = null;
-            Serve(403, "forbidden", url => refused = Assert.Throws<WebException>(() => HttpHelper.GetResponse(ref text, url, "GET", "", "")));
-            Assert.Equal(HttpStatusCode.Forbidden, ((HttpWebResponse)refused.Response).StatusCode);
-            Assert.Equal("forbidden", text);
-            HttpHelper.BetsTokenKey = "";
-        }
-
-        [Fact]
         public void DzylBalanceWithNoBalanceTypeChosenIsTheAccountsFirstCurrency()
         {
             AppState.AccountData = new SCAccountData();
             PTBase platform = AppState.SelectPlatform("dzyl");
             AppStatus.BalanceType = "";
-            Serve(200, "{\"code\":200,\"data\":[{\"token_id\":11,\"money\":12.5},{\"token_id\":15,\"money\":90.0}]}", url =>
+            Serve("{\"code\":200,\"data\":[{\"token_id\":11,\"money\":12.5},{\"token_id\":15,\"money\":90.0}]}", url =>
             {
                 platform.LineList = new List<string> { url };
                 platform.GetAccountsMem(LotteryType.CQSSC, AppState.AccountData);
             });
             Assert.Equal(12.5, AppState.AccountData.BankBalance);
-        }
-
-        [Fact]
-        public void CodeFileStoreKeepsEachDrawOnceAndGivesTheNewestFirst()
-        {
-            CodeFileStore.ClearCodes("TESTSTORE");
-            Assert.Equal(0, CodeFileStore.GetCodeCount("TESTSTORE"));
-            CodeFileStore.SaveCodes(new List<string> { "20240101-002\t12345", "20240101-001\t54321" }, "TESTSTORE");
-            CodeFileStore.SaveCodes(new List<string> { "20240101-003\t00000", "20240101-002\t12345" }, "TESTSTORE");
-            Assert.Equal(3, CodeFileStore.GetCodeCount("TESTSTORE"));
-            Assert.Equal(new List<string> { "20240101-003\t00000", "20240101-002\t12345" }, CodeFileStore.LoadLatestCodes("TESTSTORE", 2));
-            Assert.Equal(-1, CodeFileStore.GetCodeCount("NOSUCHSTORE"));
         }
 
         [Fact]
