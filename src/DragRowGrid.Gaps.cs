@@ -1,6 +1,8 @@
 /*
  * The other names the window uses for DragRowGrid members: InitColumns and method_0 build the
- * columns, RefreshRows and method_15 bring the header check box in line with the rows.
+ * columns, RefreshRows and method_15 bring the header check box in line with the rows. Every
+ * caller passes the read-only flags before the visible ones, whatever its locals are named: the
+ * values show it (辅助功能's tick column editable and shown, 高级倍投's empty 取集 column hidden).
  */
 using System.Collections.Generic;
 
