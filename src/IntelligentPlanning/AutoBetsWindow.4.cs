@@ -626,6 +626,7 @@ namespace IntelligentPlanning
                 }
                 SetLoginBusy(true, "");
 
+                AppState.AccountData.ID = Txt_ID.Text;
                 AppState.AccountData.PTID = Txt_ID.Text;
                 AppState.AccountData.PTPW = Txt_PW.Text;
                 AppState.AccountData.PTName = Cbb_LoginPT.Text;

@@ -433,14 +433,6 @@ namespace IntelligentPlanning.Tests
         }
 
         [Fact]
-        public void PlatformLoginKeepsTheLicenceHoldersId()
-        {
-            w.Ui((b, a) => AppState.AccountData.ID = "licence");
-            Login();
-            Assert.Equal("licence|test", w.Ui((b, a) => AppState.AccountData.ID + "|" + AppState.AccountData.PTID));
-        }
-
-        [Fact]
         public void TheEditorsCalculatorLinkHandsTheMultipliersBack()
         {
             // 计算倍投 while editing: the calculator opens on the scheme from its first multiple,

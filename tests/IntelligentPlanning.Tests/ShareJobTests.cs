@@ -154,11 +154,12 @@ namespace IntelligentPlanning.Tests
                 TestWindow.Do(b, "Ckb_AddTimes_Click");
                 return TestWindow.Do(b, "Ckb_SaveTimes_Click");
             });
-            // The upline lets "下级" follow (超级加密's list of downlines) and uploads its schemes.
+            // The upline lets "test" follow (超级加密's list of downlines, by platform account) and
+            // uploads its schemes.
             w.Ui((b, a) =>
             {
                 FrmCJEncrypt form = new FrmCJEncrypt(TestWindow.Get<string>(b.Window, "ConfigPath"));
-                TestWindow.Get<TextBox>(form, "Txt_AddCJEncryptUser").Text = "下级";
+                TestWindow.Get<TextBox>(form, "Txt_AddCJEncryptUser").Text = "test";
                 TestWindow.Call(form, "Ckb_AddCJEncryptUser_Click", null, EventArgs.Empty);
                 return TestWindow.Do(b, "SyncSharedSchemes");
             });
@@ -170,7 +171,9 @@ namespace IntelligentPlanning.Tests
                 TestWindow.Call(form, "Ckb_Ok_Click", null, EventArgs.Empty);
                 return TestWindow.Do(b, "SyncSharedSchemes");
             }, ShareBets.GetEncodeShareCode("上级"));
+            // The downline is known by the account its platform login gives.
             Role("下级", false);
+            w.Login();
             string downloaded = w.Ui((b, a) =>
             {
                 TestWindow.Do(b, "SyncSharedSchemes");
