@@ -740,6 +740,7 @@ namespace IntelligentPlanning
                 // checkboxes into a fixed state.
                 autoBets.PlanList.Clear();
                 autoBets.PlanViewList.Clear();
+                autoBets.LZMax = autoBets.LGMax = 0;
                 this.Ckb_MNBets.Checked = true;
                 this.Rdb_CGBets.Checked = true;
                 this.Ckb_DQStopBets.Checked = false;

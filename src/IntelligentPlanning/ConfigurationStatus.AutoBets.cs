@@ -499,7 +499,8 @@ namespace IntelligentPlanning
 
             /// <summary>
             /// With full, the run starts afresh: stopped, every rule setting cleared (an unticked rule
-            /// is then off), schemes rebuilt, counters and saved gains zeroed. While bool_3 is set (关闭
+            /// is then off), schemes rebuilt, counters but the longest runs (kept with the plans) and
+            /// saved gains zeroed. While bool_3 is set (关闭
             /// 清空重开 and 不倒取消 restarting a running account) only the schemes start again; the
             /// settings and the saved gains stay. Each pass (full false) clears the pass's error and bet count.
             /// </summary>
@@ -533,7 +534,7 @@ namespace IntelligentPlanning
                 this.GBQKCKMoneyList = new List<double>();
                 this.DQYLHTMoneyList = new List<double>();
                 this.ZTYLHTCount = this.ZTCJHTCount = this.FNZJHTCount = this.GBQKCKCount = this.DQYLHTCount = this.DFNYLHTCount = this.BDHTCount = 0;
-                this.int_3 = this.LZMax = this.LGMax = 0;
+                this.int_3 = 0;
                 this.ZTYLHTGainSave = this.GBQKCKGainSave = 0.0;
                 this.DFNYLHTGainSaveDic.Clear();
                 this.MTTZExpectDic.Clear();

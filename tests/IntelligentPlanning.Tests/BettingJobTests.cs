@@ -191,6 +191,9 @@ namespace IntelligentPlanning.Tests
             // Each draw of the range bet virtually and settled against its stored draw, the last one
             // the end of the range.
             Assert.Equal(count + "|" + count + "|True", w.Ui((b, a) => Bets(b).PlanList.Count + "|" + Bets(b).PlanList.Count(p => p.IsMNBets && p.State == p.AlreadLottery) + "|" + (Bets(b).PlanList.Last().CurrentExpect == AppState.OpenDataList[0].Expect)));
+            // 最大连中 and 最大连挂 stay after the end: the longest runs of the plans shown.
+            string[] runs = w.Ui((b, a) => Bets(b).PlanList.Max(p => int.Parse(p.WinStreak)) + "," + Bets(b).PlanList.Max(p => int.Parse(p.LossStreak)) + "|" + TestWindow.Get<Label>(b.Window, "Lbl_LZMaxValue").Text + "," + TestWindow.Get<Label>(b.Window, "Lbl_LGMaxValue").Text).Split('|');
+            Assert.Equal(runs[0], runs[1]);
             // 期数盈亏 shows a row a settled draw, their gains adding up to the total.
             Assert.Equal(count + "|True", w.Ui((b, a) =>
             {
