@@ -10,6 +10,12 @@ namespace IntelligentPlanning
 {
     public class DzylApiClient : PTBase
     {
+        // BetsMain sends the plans it is given in one request, so 合并投注 is offered.
+        public DzylApiClient()
+        {
+            IsCombinaBets = true;
+        }
+
         protected virtual bool IsPrizeFromApi
         {
             get

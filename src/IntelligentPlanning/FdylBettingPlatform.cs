@@ -14,6 +14,12 @@ namespace IntelligentPlanning
 {
 	public class FdylBettingPlatform : PTBase
 	{
+		// BetsMain sends the plans it is given in one request, so 合并投注 is offered.
+		public FdylBettingPlatform()
+		{
+			IsCombinaBets = true;
+		}
+
 		public string BetPassword { get; set; }
 
 		public override string GetLoginLine()

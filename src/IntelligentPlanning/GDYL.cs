@@ -13,6 +13,12 @@ namespace IntelligentPlanning
 {
     public class GDYL : PTBase
     {
+        // BetsMain sends the plans it is given in one request, so 合并投注 is offered.
+        public GDYL()
+        {
+            IsCombinaBets = true;
+        }
+
         public string RefreshToken { get; set; }
         public DateTime ExpireTime { get; set; }
         public string HTLotteryLine1 = "";

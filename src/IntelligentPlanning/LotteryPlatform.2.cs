@@ -595,9 +595,10 @@ namespace IntelligentPlanning
             return result;
         }
 
+        // BetsMain sends the plans it is given in one request, so 合并投注 is offered.
         public LotteryPlatform()
         {
-
+            IsCombinaBets = true;
         }
     }
 }

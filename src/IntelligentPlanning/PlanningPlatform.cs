@@ -8,6 +8,12 @@ namespace IntelligentPlanning
 {
     public class PlanningPlatform : PTBase
     {
+        // BetsMain sends the plans it is given in one request, so 合并投注 is offered.
+        public PlanningPlatform()
+        {
+            IsCombinaBets = true;
+        }
+
         protected virtual string Key => AppState.scaccountData_0.Configuration.EncryptKey;
 
         private DateTime ExpireTime { get; set; }

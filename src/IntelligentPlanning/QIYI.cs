@@ -11,6 +11,12 @@ namespace IntelligentPlanning
 {
     public class QIYI : PTBase
     {
+        // BetsMain sends the plans it is given in one request, so 合并投注 is offered.
+        public QIYI()
+        {
+            IsCombinaBets = true;
+        }
+
         public DateTime ExpireTime { get; set; }
 
         #region 必须重写的函数

@@ -9,6 +9,12 @@ namespace IntelligentPlanning
 {
     public class QuickLinePlatform : PTBase
     {
+        // BetsMain sends the plans it is given in one request, so 合并投注 is offered.
+        public QuickLinePlatform()
+        {
+            IsCombinaBets = true;
+        }
+
         protected virtual string App_Key => "YOUR_APP_KEY";
 
         public override string GetLineString(string pResponseText)

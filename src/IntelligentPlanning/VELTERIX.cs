@@ -12,6 +12,12 @@ namespace IntelligentPlanning
 {
     public class VELTERIX : PTBase
     {
+        // BetsMain sends the plans it is given in one request, so 合并投注 is offered.
+        public VELTERIX()
+        {
+            IsCombinaBets = true;
+        }
+
         private static Dictionary<string, int> SoloDic = new Dictionary<string, int>();
 
         private static DateTime ExpireTime { get; set; }

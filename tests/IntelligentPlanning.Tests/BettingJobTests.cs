@@ -380,8 +380,13 @@ namespace IntelligentPlanning.Tests
         {
             Login();
             w.MakeScheme("测试", "1");
-            // No platform of the first commit offers 合并投注; the test turns it on for gdyl.
-            w.Ui((b, a) => "" + (AppState.PrizeService.IsCombinaBets = TestWindow.Get<CheckBox>(b.Window, "Ckb_CombinaBets").Checked = true));
+            // gdyl sends several plans in one request: the login shows 合并投注, and it is ticked.
+            Assert.Equal("True", w.Ui((b, a) =>
+            {
+                CheckBox combined = TestWindow.Get<CheckBox>(b.Window, "Ckb_CombinaBets");
+                combined.Checked = true;
+                return combined.Visible.ToString();
+            }));
             w.Bets(false);
             WaitForPlans(1);
             string balance = w.Ui((b, a) => { AppState.PrizeService.GetAccountsMem(LotteryType.CQSSC, AppState.AccountData); return AppState.AccountData.BankBalance.ToString(); });
