@@ -1058,6 +1058,7 @@ namespace IntelligentPlanning
             AppState.PrizeService.PTLoginStatus = loggedIn;
             SetLoginBusy(false, loggedIn ? "" : hint);
             RefreshLoginView();
+            UpdateLineRowCount();
             if (loggedIn)
             {
                 Tab_Main.Enabled = true;

@@ -187,6 +187,8 @@ namespace IntelligentPlanning.Tests
             LogIn("test", "123456");
             Until(() => Get("Lbl_IDValue.Text") == "test" && Get("Lbl_BankBalanceValue.Text").Contains("10000"), "logged in");
             Assert.Equal("退出登录", Get("Ckb_Login.Text"));
+            // The line grid paints the login's line 使用 again (in the normal colour its painting sets).
+            Until(() => w.Ui((b, a) => TestWindow.Get<DataGridView>(b.Window, "Egv_PTLineList").Rows[AppState.PrizeService.LineList.IndexOf(AppState.PrizeService.LoginUrl)].Cells[1].Style.ForeColor == AppState.GetNormalColor() ? "ok" : "") == "ok", "the line repainted");
             Assert.Equal("True", Get("Ckb_Login.Enabled"));
             Until(() => Get("Lbl_CurrentExpect.Text").Contains("重庆时时彩 第"), "draws");
             Assert.StartsWith("距第 ", Get("Lbl_NextExpect.Text") + "\n");
