@@ -288,6 +288,20 @@ namespace IntelligentPlanning.Tests
         }
 
         [Fact]
+        public void ACXGLotteryOffersTheDrawImport()
+        {
+            // 导入数据 shows on the backtest page for the lotteries of CXG draws only.
+            string before = Get("Cbb_Lottery.Text"), page = Get("Tab_Main.SelectedIndex");
+            w.Ui((b, a) => { TestWindow.Get<TabControl>(b.Window, "Tab_Main").SelectedTab = TestWindow.Get<TabPage>(b.Window, "tjBetsTab"); return ""; });
+            Set("Cbb_Lottery.SelectedItem", "TJ360FFC");
+            string shown = Get("Ckb_ImportCXG.Visible");
+            Set("Cbb_Lottery.SelectedItem", before);
+            shown += "|" + Get("Ckb_ImportCXG.Visible");
+            Set("Tab_Main.SelectedIndex", page);
+            Assert.Equal("True|False", shown);
+        }
+
+        [Fact]
         public void AnEmptyIdIsRefused()
         {
             LogIn("", "123456");
