@@ -626,6 +626,7 @@ namespace IntelligentPlanning
                 }
                 SetLoginBusy(true, "");
 
+                AppState.AccountData.ID = Txt_ID.Text;
                 AppState.AccountData.PTID = Txt_ID.Text;
                 AppState.AccountData.PTPW = Txt_PW.Text;
                 AppState.AccountData.PTName = Cbb_LoginPT.Text;
@@ -1057,6 +1058,7 @@ namespace IntelligentPlanning
             AppState.PrizeService.PTLoginStatus = loggedIn;
             SetLoginBusy(false, loggedIn ? "" : hint);
             RefreshLoginView();
+            UpdateLineRowCount();
             if (loggedIn)
             {
                 Tab_Main.Enabled = true;

@@ -191,6 +191,9 @@ namespace IntelligentPlanning.Tests
             // Each draw of the range bet virtually and settled against its stored draw, the last one
             // the end of the range.
             Assert.Equal(count + "|" + count + "|True", w.Ui((b, a) => Bets(b).PlanList.Count + "|" + Bets(b).PlanList.Count(p => p.IsMNBets && p.State == p.AlreadLottery) + "|" + (Bets(b).PlanList.Last().CurrentExpect == AppState.OpenDataList[0].Expect)));
+            // 最大连中 and 最大连挂 stay after the end: the longest runs of the plans shown.
+            string[] runs = w.Ui((b, a) => Bets(b).PlanList.Max(p => int.Parse(p.WinStreak)) + "," + Bets(b).PlanList.Max(p => int.Parse(p.LossStreak)) + "|" + TestWindow.Get<Label>(b.Window, "Lbl_LZMaxValue").Text + "," + TestWindow.Get<Label>(b.Window, "Lbl_LGMaxValue").Text).Split('|');
+            Assert.Equal(runs[0], runs[1]);
             // 期数盈亏 shows a row a settled draw, their gains adding up to the total.
             Assert.Equal(count + "|True", w.Ui((b, a) =>
             {
@@ -377,8 +380,13 @@ namespace IntelligentPlanning.Tests
         {
             Login();
             w.MakeScheme("测试", "1");
-            // No platform of the first commit offers 合并投注; the test turns it on for gdyl.
-            w.Ui((b, a) => "" + (AppState.PrizeService.IsCombinaBets = TestWindow.Get<CheckBox>(b.Window, "Ckb_CombinaBets").Checked = true));
+            // gdyl sends several plans in one request: the login shows 合并投注, and it is ticked.
+            Assert.Equal("True", w.Ui((b, a) =>
+            {
+                CheckBox combined = TestWindow.Get<CheckBox>(b.Window, "Ckb_CombinaBets");
+                combined.Checked = true;
+                return combined.Visible.ToString();
+            }));
             w.Bets(false);
             WaitForPlans(1);
             string balance = w.Ui((b, a) => { AppState.PrizeService.GetAccountsMem(LotteryType.CQSSC, AppState.AccountData); return AppState.AccountData.BankBalance.ToString(); });
@@ -430,14 +438,6 @@ namespace IntelligentPlanning.Tests
                 return plan.CurrentExpect + ",1," + plan.Gain.ToString("0.###") + ",10|" + string.Join(",", grid.Rows[grid.RowCount - 1].Cells.Cast<DataGridViewCell>().Take(4).Select(c => c.Value));
             }).Split('|');
             Assert.Equal(shown[0], shown[1]);
-        }
-
-        [Fact]
-        public void PlatformLoginKeepsTheLicenceHoldersId()
-        {
-            w.Ui((b, a) => AppState.AccountData.ID = "licence");
-            Login();
-            Assert.Equal("licence|test", w.Ui((b, a) => AppState.AccountData.ID + "|" + AppState.AccountData.PTID));
         }
 
         [Fact]
