@@ -449,9 +449,10 @@ internal partial class BetCalculator
 	}
 
 	/// <summary>
-	/// Appends to the caller's list rather than replacing it, in the order GetValueNames returns.
-	/// CreateSubKey makes the key if it is absent, which gives an empty result. If a value fails,
-	/// the values read before it stay in the list.
+	/// Appends to the caller's list rather than replacing it, in the numeric order of the value
+	/// names (0, 1, …, 10), which is the order the items were saved in; GetValueNames keeps no
+	/// order under Mono. CreateSubKey makes the key if it is absent, which gives an empty result.
+	/// If a value fails, the values read before it stay in the list.
 	/// </summary>
 	public static void ReadRegistryValues(string keyPath, ref List<string> values)
 	{
@@ -459,6 +460,7 @@ internal partial class BetCalculator
 		try
 		{
 			string[] valueNames = registryKey.GetValueNames();
+			Array.Sort(valueNames, (x, y) => x.Length != y.Length ? x.Length - y.Length : string.CompareOrdinal(x, y));
 			foreach (string text in valueNames)
 			{
 				values.Add(registryKey.GetValue(text).ToString());
