@@ -93,8 +93,10 @@ namespace IntelligentPlanning
 		}
 
 		/// <summary>
-		/// With bool_2 true, every page whose setting is unselected is first detached; every Tag
-		/// must then name an entry in ShowTaps, or the dictionary lookup throws.
+		/// With bool_2 true, every page is first detached and the pages whose setting is selected
+		/// are put back by ShowTab at the position their saved index implies, so they come back in
+		/// the order they had rather than the designer's; every Tag must then name an entry in
+		/// ShowTaps, or the dictionary lookup throws.
 		/// </summary>
 		private void RefreshTabTitles(bool bool_2 = true)
 		{
@@ -105,9 +107,10 @@ namespace IntelligentPlanning
 				{
 					TabPage tabPage = AllTabPages[i];
 					string text = tabPage.Tag.ToString();
-					if (!dictionary_[text].Selected)
+					tabPage.Parent = null;
+					if (dictionary_[text].Selected)
 					{
-						tabPage.Parent = null;
+						ShowTab(dictionary_[text], false);
 					}
 				}
 			}
