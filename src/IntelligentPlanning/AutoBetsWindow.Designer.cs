@@ -2643,7 +2643,7 @@ namespace IntelligentPlanning
             // 
             this.Tap_HJFG.Controls.Add(this.HJFG_Main);
             this.Tap_HJFG.Name = "Tap_HJFG";
-            this.Tap_HJFG.Text = "和值分割";
+            this.Tap_HJFG.Text = "黄金分割";
             // 
             // HJFG_Main
             // 
