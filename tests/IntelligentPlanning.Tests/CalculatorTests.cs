@@ -40,13 +40,14 @@ namespace IntelligentPlanning.Tests
             CheckBox sound = new CheckBox { Name = "Ckb_Sound", Checked = true };
             TextBox money = new TextBox { Name = "Txt_Money", Text = "100;200" };
             ComboBox lines = new ComboBox { Name = "Cbb_Lines", DropDownStyle = ComboBoxStyle.DropDownList };
-            lines.Items.AddRange(new object[] { "A", "B", "C" });
-            lines.SelectedIndex = 2;
+            // Eleven and more items, so the value names run past 9 (0, 1, …, 10, 11).
+            lines.Items.AddRange("一 二 三 四 五 六 七 八 九 十 十一 十二".Split(' '));
+            lines.SelectedIndex = 11;
             List<Control> controls = new List<Control> { times, sound, money, lines };
             BetCalculator.SaveControlStates(controls, key);
             // A shorter list saved later replaces the longer one, as the selection does.
-            lines.Items.RemoveAt(2);
-            lines.SelectedIndex = 1;
+            lines.Items.RemoveAt(11);
+            lines.SelectedIndex = 4;
             AppHelper.SaveRegistryValues(controls, key);
             AppHelper.SaveExtraRegistryValues(controls, key);
 
@@ -60,8 +61,8 @@ namespace IntelligentPlanning.Tests
             Assert.Equal(7, times.Value);
             Assert.True(sound.Checked);
             Assert.Equal("100;200", money.Text);
-            Assert.Equal(new object[] { "A", "B" }, lines.Items.Cast<object>());
-            Assert.Equal("B", lines.Text);
+            Assert.Equal("一 二 三 四 五 六 七 八 九 十 十一".Split(' '), lines.Items.Cast<object>());
+            Assert.Equal("五", lines.Text);
             Registry.CurrentUser.DeleteSubKeyTree(key, false);
         }
 
