@@ -228,6 +228,10 @@ namespace IntelligentPlanning.Tests
                 w.Ui((b, a) => { Get<TabControl>(b, "Tab_Main").SelectedTab = Get<TabPage>(b, "Tap_Setting"); return ""; });
                 Assert.DoesNotContain("Tap_TrendView", Tick(w, 0));
                 Assert.Contains("Tap_FNPH:5-方案排行,Tap_Setting:6-软件设置", Tick(w, 7));
+                // 黄金分割 and the trend view ticked again: each goes in at its place in the list.
+                Tick(w, 4);
+                string shown = Tick(w, 0);
+                Assert.Contains("Tap_TrendView:5-走势图,Tap_HJFG:6-黄金分割,Tap_FNPH:7-方案排行", shown);
                 string[] path = w.Ui((b, a) =>
                 {
                     Get<TextBox>(b, "Txt_TJPrize").Text = "19.5";
@@ -247,8 +251,7 @@ namespace IntelligentPlanning.Tests
                 w = TestWindow.Open(server, out domain, (b, a) => { Get<TextBox>(b, "Txt_AppName").Text = "新标签"; return ""; });
                 string[] restored = w.Ui((b, a) => string.Join("#", b.Window.Text, Pages(b), Get<TextBox>(b, "Txt_TJPrize").Text, Get<TextBox>(b, "Txt_ID").Text, Get<TextBox>(b, "Txt_PW").Text)).Split('#');
                 Assert.Equal("新标签", restored[0]);
-                Assert.DoesNotContain("Tap_TrendView", restored[1]);
-                Assert.Contains("Tap_FNPH", restored[1]);
+                Assert.Equal(shown, restored[1]);
                 Assert.Equal(new[] { "19.5", "test", "123456" }, restored.Skip(2));
             }
             finally
