@@ -112,14 +112,15 @@ namespace IntelligentPlanning.Tests
         }
 
         [Fact]
-        public void ZippedTextUnzipsToTheSameText()
+        public void LzmaPackedConfigFileReadsAsItsSettings()
         {
-            string text = "第一行\r\nline 2 " + new string('x', 500);
-            string packed = Utility.ZipHelper.Encoder(text);
-            Assert.Matches("^[0-9A-F]+$", packed);
-            Assert.True(packed.Length < text.Length * 2);
-            Assert.Equal(text, Utility.ZipHelper.Decoder(packed));
-            Assert.Equal(text, SevenZip.LzmaAlone.Decoder(packed));
+            // "名称=计划\r\nb=2" packed by xz --format=lzma (size unknown, end marker), as hex text.
+            string path = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllText(path, "5D00000004FFFFFFFFFFFFFFFF0072A40DAE75C1AD7E6A8E5AFF82DD94C5DB15D0F652A5D0FFFFD8BB0000");
+            Dictionary<string, string> config = BetCalculator.ReadLocalConfig(path);
+            System.IO.File.Delete(path);
+            Assert.Equal("计划", config["名称"]);
+            Assert.Equal("2", config["b"]);
         }
 
         [Fact]
