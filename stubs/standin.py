@@ -10,10 +10,14 @@ the slot, so clients of families sharing a path (XBYL's and DZYL's /user/money) 
 answer shape. A token the stand-in did not give out is refused as each family's client expects
 (401, 417, or a "请登录" text); a licence or activation call to the account service is refused.
 
-Draws are made on a clock: every lottery id draws each PERIOD seconds, with random codes in
-its group's range (ids 1-99 时时彩 five digits, 100-199 11选5, 200-299 PK10, 300-399 3D).
-Accounts: user "test", password "123456", balance 10000; a bet is refused past the balance,
-else the stake is deducted and the bet recorded (GET /standin/bets lists them).
+Draws are made on a clock: every lottery draws each PERIOD seconds, with random codes in its
+group's range. A site knows its own lottery ids: GDYL's (gdyl, yxyl, lgzx), its VR host's and
+WTYL's are the tables their clients name; the other families take the ids the account's mapping
+gives (1-99 时时彩, 100-199 11选5, 200-299 PK10, 300-399 快3). An empty or unknown id is refused.
+Accounts: user "test", password "123456", balance 10000 (USDT or CNY where a site keeps both); a
+bet is refused past the balance or on an issue already drawn, else the stake is deducted, and when
+its issue is drawn a 定位胆 bet is paid each hit at the odds the sites answer (1960: 1.96 a 2-yuan
+note won at one in a thousand).
 
     python3 stubs/standin.py [--port 8080] [--period 60] [--version 1.0]     (8081 VR, 8082 socket)
 """
@@ -26,10 +30,10 @@ from xml.sax.saxutils import escape
 PORT = int(sys.argv[sys.argv.index("--port") + 1]) if "--port" in sys.argv else 8080
 VERSION = sys.argv[sys.argv.index("--version") + 1] if "--version" in sys.argv else "1.0"
 PERIOD = int(sys.argv[sys.argv.index("--period") + 1]) if "--period" in sys.argv else 60
-USERS = {"test": {"pw": "123456", "balance": 10000.0}}
+USERS = {"test": {"pw": "123456", "balance": {"CNY": 10000.0, "USDT": 10000.0, "TRX": 10000.0}}}
 TOKENS = {}
 BETS = []
-LOCK = threading.Lock()
+LOCK = threading.RLock()
 PT_KEY = "PTLINE\0\0"  # AppInfo.PtKey, zero-padded to the eight bytes DES takes
 SLOTS = ["gdyl", "yxyl", "lgzx", "sund", "fdyl", "hryl", "hryl2", "xoyl", "fbao", "shyl", "wtyl", "sjyl", "mtyl",
          "ysyl", "jdyl", "jyyl", "ndyl", "qiyi", "ddyl", "xhui", "lszx", "olyl", "tmyl", "llyl", "dzyl", "ztyl",
@@ -40,17 +44,42 @@ def dumps(o):
     return json.dumps(o, separators=(",", ":"), ensure_ascii=False)
 
 
-def draw(lid, n):
-    """The code of draw number n of lottery lid, as a list of strings."""
-    r = random.Random("%s:%d" % (lid, n))
-    lid = int(lid)
-    if lid < 100:
-        return [str(r.randint(0, 9)) for _ in range(5)]
-    if lid < 200:
-        return ["%02d" % x for x in r.sample(range(1, 12), 5)]
-    if lid < 300:
-        return ["%02d" % x for x in r.sample(range(1, 11), 10)]
-    return [str(r.randint(0, 9)) for _ in range(3)]
+def ids(groups):
+    return {str(i): g for g, lids in groups.items() for i in lids}
+
+
+GDYL_IDS = ids({"ssc": (1, 4, 5, 6, 16, 25, 31, 32, 42, 55, 56, 59, 60, 85, 127, 128, 129, 145, 149, 150, 151, 157, 161, 163,
+                        178, 179, 181), "11x5": (10, 11, 12, 13, 14, 17, 38, 51, 53, 54, 65), "pk10": (19, 20, 158), "pk6": (159,)})
+VR_IDS = ids({"ssc": (1, 11, 34), "pk10": (2,)})
+WTYL_IDS = ids({"ssc": (20, 22, 190, 191, 192, 218, 227, 228, 235, 250, 251, 271, 287, 288, 306, 307, 308, 309, 312, 314, 343,
+                        344, 345, 346, 347, 348, 349, 350), "11x5": (25, 28, 291, 295), "pk10": (149, 169, 232, 292, 296),
+                "pk6": (310,), "k3": (289, 293)})
+SITE_IDS = {"gdyl": GDYL_IDS, "yxyl": GDYL_IDS, "lgzx": GDYL_IDS, "wtyl": WTYL_IDS}
+# Each group's codes: how many, lowest, highest, and whether each is drawn once (a ranking).
+GROUPS = {"ssc": (5, 0, 9, False), "11x5": (5, 1, 11, True), "pk10": (10, 1, 10, True), "pk6": (6, 1, 6, True),
+          "k3": (3, 1, 6, False)}
+
+
+def game(h, lid):
+    """The lottery lid names at the handler's site, as (id, group); None where the site has none."""
+    lid = str(lid if lid is not None else "").strip()
+    table = VR_IDS if h.server.server_port == PORT + 1 else SITE_IDS.get(h.slot)
+    if table is not None:
+        return (lid, table[lid]) if lid in table else None
+    n = int(lid) if lid.isdigit() else 0
+    return (lid, ("ssc", "11x5", "pk10", "k3")[n // 100]) if 0 < n < 400 else None
+
+
+def no_game(h):
+    h.send({"code": 404, "msg": "彩种不存在", "success": False, "message": "彩种不存在"}, 404)
+
+
+def draw(g, n):
+    """The code of draw number n of the lottery g (id, group), as a list of strings."""
+    r = random.Random("%s:%d" % (g[0], n))
+    count, low, high, once = GROUPS[g[1]]
+    codes = r.sample(range(low, high + 1), count) if once else [r.randint(low, high) for _ in range(count)]
+    return ["%02d" % x if high > 9 else str(x) for x in codes]
 
 
 def issue(n):
@@ -59,10 +88,10 @@ def issue(n):
     return datetime.fromtimestamp(t).strftime("%Y%m%d") + "-%04d" % (t % 86400 // PERIOD + 1)
 
 
-def history(lid, count):
-    """The last count draws, newest first, as (issue, code list, draw number)."""
+def history(g, count):
+    """The last count draws of the lottery g, newest first, as (issue, code list, draw number)."""
     now = int(time.time()) // PERIOD
-    return [(issue(n), draw(lid, n), n) for n in range(now, now - count, -1)]
+    return [(issue(n), draw(g, n), n) for n in range(now, now - count, -1)]
 
 
 def next_issue():
@@ -96,15 +125,53 @@ def login(user, pw):
     return tok
 
 
-def place(user, amount, what):
-    """Deducts a stake; False when the balance can't cover it."""
+def on_sale(iss):
+    """The draw number of an issue not drawn yet, as the site or its client writes it (the issue,
+    its digits, or them without the century); None for an issue drawn or unknown."""
+    d, now = re.sub(r"\D", "", str(iss)), int(time.time()) // PERIOD
+    for n in range(now + 1, now + 10):
+        full = re.sub(r"\D", "", issue(n))
+        if full.endswith(d) and len(d) >= len(full) - 2:
+            return n
+    return None
+
+
+def picks(number, width):
+    """A 定位胆 number's codes at each position: positions split by "|" (or "," where no "|"),
+    codes by "," or space, else cut width digits each; a list of lists is taken as it is."""
+    if isinstance(number, list):
+        return [[str(c) for c in p if str(c).isdigit()] for p in number]
+    pos = number.replace("*", "").split("|") if "|" in number else number.replace("*", "").split(",")
+    return [[c for c in re.split(r"[,\s]+", p) if c.isdigit()] if re.search(r"[,\s]", p) else re.findall(r"\d{1,%d}" % width, p)
+            for p in pos]
+
+
+def place(user, amount, n, g=None, lines=(), cur="CNY"):
+    """Deducts a stake in the currency for the issue on sale (n, from on_sale) of the lottery g:
+    "" when taken, else the site's reason. lines are the bet's 定位胆 parts, each (the number,
+    the stake of one note)."""
     with LOCK:
-        u = USERS[user]
-        if amount <= 0 or amount > u["balance"]:
-            return False
-        u["balance"] -= amount
-        BETS.append({"user": user, "amount": amount, "bet": what, "issue": next_issue()})
-        return True
+        if n is None:
+            return "该期已停止投注"
+        if amount <= 0 or amount > balance(user, cur):
+            return "余额不足"
+        USERS[user]["balance"][cur] -= amount
+        BETS.append({"user": user, "n": n, "g": g, "lines": lines, "cur": cur})
+        return ""
+
+
+def balance(user, cur="CNY"):
+    """The balance in the currency once each bet whose issue is drawn is settled: a hit pays the
+    note's stake times 1960 / 2000 times the codes a position can take (ten for 时时彩)."""
+    with LOCK:
+        for bet in [b for b in BETS if b["user"] == user and b["n"] <= int(time.time()) // PERIOD]:
+            BETS.remove(bet)
+            for number, unit in bet["lines"]:
+                codes = draw(bet["g"], bet["n"])
+                count, low, high, once = GROUPS[bet["g"][1]]
+                hits = sum(1 for i, p in enumerate(picks(number, len(str(high)))[:count]) for c in p if int(c) == int(codes[i]))
+                USERS[user]["balance"][bet["cur"]] += hits * unit * 1960 / 2000 * (high - low + 1)
+        return USERS[user]["balance"][cur]
 
 
 class Handler(BaseHTTPRequestHandler):
@@ -183,15 +250,18 @@ def pt_lines(h, m, q, js, form, body):
 
 
 def open_code(h, m, q, js, form, body):
-    """The shared draw history, a page of 100 a call, newest first, DES-encrypted as the fetcher reads it."""
-    lid, page = m.group(1), max(1, int(m.group(3)))
-    if not lid.isdigit():
+    """The shared draw history, the last OPEN_KEPT draws, a page of 100 a call, newest first,
+    DES-encrypted as the fetcher reads it."""
+    g, page = game(h, m.group(1)), max(1, int(m.group(3)))
+    if not g:
         return h.send(des_encrypt("-1", OPEN_KEY), ctype="text/plain")
-    data = [{"issue": i, "code": ",".join(c)} for i, c, _ in history(lid, page * 100)[-100:]]
-    h.send(des_encrypt(dumps({"current": page, "total": 5, "Data": data}), OPEN_KEY), ctype="text/plain")
+    kept = history(g, OPEN_KEPT)
+    data = [{"issue": i, "code": ",".join(c)} for i, c, _ in kept[page * 100 - 100:page * 100]]
+    h.send(des_encrypt(dumps({"current": page, "total": -(-len(kept) // 100), "Data": data}), OPEN_KEY), ctype="text/plain")
 
 
 OPEN_KEY = "YOUR_DEC"  # the fetcher's key for this service, cut to DES's eight bytes as it cuts it
+OPEN_KEPT = 500
 
 
 ACCOUNT = {}  # per app and user: the shared schemes, plans, counts and keys
@@ -273,9 +343,12 @@ def account(h, m, q, js, form, body):
             me["fnph"] = "|".join(str(record.get(k, "")) for k in ("AppName", "PTID", "UserID", "LotteryID"))
             FNPH[:] = [x for x in FNPH if x.get("UserID") != record.get("UserID") or x.get("PTID") != record.get("PTID")] + [record]
         elif act == "fnphlist":
-            data = "<FNPH>%s</FNPH>" % "".join("<Item>%s</Item>" % escape(dumps(x)) for x in FNPH
+            data = "<FNPH>%s</FNPH>" % "".join("<Item>%s</Item>" % "".join("<%s>%s</%s>" % (k, escape("" if v is None else str(v)), k)
+                                                                         for k, v in x.items()) for x in FNPH
                                                if str(js.get("query") or "") in dumps(x))
-        elif act != "sharecount":
+        elif act == "sharecount":
+            me.setdefault("shares", {})[js.get("expect")] = {"count": js.get("count"), "bets": js.get("bets")}
+        else:
             return h.send({"ok": False, "msg": "未知的调用 " + act, "data": None})
     h.send({"ok": True, "msg": "", "data": data})
 
@@ -300,17 +373,6 @@ def update(h, m, q, js, form, body):
     h.send({"version": VERSION, "app": (q.get("app") or [""])[0]})
 
 
-def bets(h, m, q, js, form, body):
-    h.send({"bets": BETS, "users": USERS, "logs": LOGS})
-
-
-def expire(h, m, q, js, form, body):
-    """Ends every session, as a site does when its tokens lapse."""
-    with LOCK:
-        TOKENS.clear()
-    h.send({"success": True})
-
-
 # ---- CYYL (LotteryPlatform) ------------------------------------------------------------------
 
 def cy_login(h, m, q, js, form, body):
@@ -320,7 +382,7 @@ def cy_login(h, m, q, js, form, body):
 
 @need_user
 def cy_info(h, u, m, q, js, form, body):
-    h.send({"success": True, "items": {"balanceAmount": USERS[u]["balance"]}})
+    h.send({"success": True, "items": {"balanceAmount": balance(u)}})
 
 
 def cy_config(h, m, q, js, form, body):
@@ -329,15 +391,21 @@ def cy_config(h, m, q, js, form, body):
 
 @need_user
 def cy_issue(h, u, m, q, js, form, body):
+    g = game(h, m.group(1))
+    if not g:
+        return no_game(h)
     h.send({"success": True, "items": {"openCodes": [{"issueNO": i.split("-")[1], "openCode": ",".join(c)} for i, c, _ in
-                                                     history(m.group(1), 20)], "nextIssue": {"issueNO": next_issue()}}})
+                                                     history(g, 20)], "nextIssue": {"issueNO": next_issue()}}})
 
 
 @need_user
 def cy_order(h, u, m, q, js, form, body):
-    orders = js if isinstance(js, list) else [js]
-    ok = place(u, sum(float(o.get("betAmount", 0)) for o in orders), orders)
-    h.send({"success": ok, "errorMessage": "" if ok else "余额不足"})
+    orders = js if isinstance(js, list) and js else [{}]
+    g = game(h, orders[0].get("lotteryID"))
+    err = place(u, sum(float(o.get("betAmount", 0)) for o in orders), g and on_sale(orders[0].get("issueNO")), g,
+                [(o.get("orgNum", ""), float(o["betAmount"]) / int(o["betCount"])) for o in orders
+                 if str(o.get("gameID")).endswith("dwd") and o.get("betCount")]) if g else "彩种不存在"
+    h.send({"success": not err, "errorMessage": err})
 
 
 # ---- DDYL family (PlanningPlatform, QIYI, XHUI) ----------------------------------------------
@@ -360,7 +428,7 @@ def dd_refresh(h, u, m, q, js, form, body):
 
 @need_user
 def bare_balance(h, u, m, q, js, form, body):
-    h.send("%.4f" % USERS[u]["balance"])
+    h.send("%.4f" % balance(u))
 
 
 def dd_user_game(h, m, q, js, form, body):
@@ -372,8 +440,11 @@ def dd_game_info(h, m, q, js, form, body):
 
 
 def dd_issue(h, m, q, js, form, body):
+    g = game(h, m.group(1))
+    if not g:
+        return no_game(h)
     old = [{"SerialNumber": i, "WinningNumber": ",".join(c), "OriginalWinningNumber": ",".join(c), "SequenceNumber": n,
-            "Date": i[:8]} for i, c, n in history(m.group(1) or 1, int(js.get("OldIssueLength", 20)))]
+            "Date": i[:8]} for i, c, n in history(g, int(js.get("OldIssueLength", 20)))]
     nxt = next_issue()
     h.send({"DateTimeNow": datetime.now().isoformat(), "CurrentIssue": {"SerialNumber": nxt, "SequenceNumber": 0,
             "Date": nxt[:8], "StartTimeStamp": 0, "CloseTimeStamp": 0}, "OldIssues": old})
@@ -383,11 +454,18 @@ def dd_verify(h, m, q, js, form, body):
     h.send('{"uid":"%s"}' % hashlib.md5(str(time.time()).encode()).hexdigest())
 
 
+def confirm(h, u, js):
+    """A DDYL or GDYL bet: its stake, the lottery and issue, and the 定位胆 (BetTypeCode 21) parts."""
+    bets_, g = js.get("Bets") or [], game(h, js.get("LotteryGameID"))
+    return place(u, sum(notes(b.get("Number")) * float(b.get("Unit", 0)) * float(b.get("Multiple", 1)) for b in bets_),
+                 g and on_sale(js.get("SerialNumber")), g, [(b.get("Number", ""), float(b.get("Unit", 0)) * float(b.get("Multiple", 1)))
+                                                            for b in bets_ if b.get("BetTypeCode") == "21"]) if g else "彩种不存在"
+
+
 @need_user
 def dd_confirm(h, u, m, q, js, form, body):
-    bets_ = js.get("Bets") or []
-    ok = place(u, sum(notes(b.get("Number")) * float(b.get("Unit", 0)) * float(b.get("Multiple", 1)) for b in bets_), js)
-    h.send('{"Success":true,"ErrorMessageCode":0}' if ok else '{"Success":false,"ErrorMessage":"余额不足","ErrorMessageCode":1,}')
+    err = confirm(h, u, js)
+    h.send('{"Success":true,"ErrorMessageCode":0}' if not err else '{"Success":false,"ErrorMessage":"%s","ErrorMessageCode":1,}' % err)
 
 
 # ---- GDYL ------------------------------------------------------------------------------------
@@ -409,14 +487,16 @@ def gd_award(h, m, q, js, form, body):
 
 
 def gd_game_info(h, m, q, js, form, body):
-    lid = form.get("lotteryGameId", "1")
-    h.send('{"UserReturnPoint":0,"OldIssues":%s,"OddsRestrict":{"SerialNumber":"%s"}}' % (gd_old(lid), next_issue()))
+    g = game(h, form.get("lotteryGameId"))
+    if not g:
+        return no_game(h)
+    h.send('{"UserReturnPoint":0,"OldIssues":%s,"OddsRestrict":{"SerialNumber":"%s"}}' % (gd_old(g), next_issue()))
 
 
-def gd_old(lid):
+def gd_old(g):
     """OldIssues as GDYL lists them: the issue on sale first, without a number, then the draws."""
     return dumps([{"GameSerialNumber": next_issue(), "GameWinningNumber": ""}] +
-                 [{"GameSerialNumber": i, "GameWinningNumber": ",".join(c)} for i, c, _ in history(lid, 21)])
+                 [{"GameSerialNumber": i, "GameWinningNumber": ",".join(c)} for i, c, _ in history(g, 21)])
 
 
 def vr_entry(h, m, q, js, form, body):
@@ -441,14 +521,17 @@ def vr_login(h, m, q, js, form, body):
 
 @need_user
 def vr_index(h, u, m, q, js, form, body):
+    g = game(h, m.group(1))
+    if not g:
+        return no_game(h)
     h.send('<html><input name="__RequestVerificationToken" type="hidden" value="%s" /><script>var d={"OldIssues":%s};</script></html>'
-           % (hashlib.md5(u.encode()).hexdigest(), gd_old(m.group(1))), ctype="text/html; charset=utf-8")
+           % (hashlib.md5(u.encode()).hexdigest(), gd_old(g)), ctype="text/html; charset=utf-8")
 
 
 @need_user
 def gd_confirm(h, u, m, q, js, form, body):
-    ok = place(u, sum(notes(b.get("Number")) * float(b.get("Unit", 0)) * float(b.get("Multiple", 1)) for b in js.get("Bets") or []), js)
-    h.send('{"ErrorMessageCode":0}' if ok else '{"ErrorMessage":"余额不足","ErrorMessageCode":1}')
+    err = confirm(h, u, js)
+    h.send('{"ErrorMessageCode":0}' if not err else '{"ErrorMessage":"%s","ErrorMessageCode":1}' % err)
 
 
 # ---- QuickLine (GraphQL) ---------------------------------------------------------------------
@@ -469,14 +552,16 @@ def graphql(h, m, q, js, form, body):
     if "url_key" in body:
         return h.send({"data": {"User": {"thirdpart_entrance": cg_url(h, u, "")}}})
     if "user_balance" in body:
-        return h.send('{"data":{"User":{"user_balance":%.4f,"dividend_setting":{"user_percent":"1960"}}}}' % USERS[u]["balance"])
+        return h.send('{"data":{"User":{"user_balance":%.4f,"dividend_setting":{"user_percent":"1960"}}}}' % balance(u))
     if "getGameBonus" in body or "lottery_game_bonus" in body:
         return h.send({"data": {"User": {"lottery_game_bonus_v2": {"user_max_bonus": 1960, "lottery_bonus_list": [
             {"max_bonus": 1960.0, "min_bonus": 1800.0, "name": "", "original_bonus": 1960.0}]}}}})
     if "GetLotteryCycle" in body or "lottery_cycle_now" in body:
         gid = re.search(r'game_id"?\s*:\s*"?(\d+)', body)
-        gid = gid.group(1) if gid else "1"
-        hist = history(gid, 21)
+        g = game(h, gid and gid.group(1))
+        if not g:
+            return h.send(json.dumps({"errors": [{"message": "彩种不存在"}]}, separators=(",", ":")))
+        hist, gid = history(g, 21), g[0]
         nxt = int(time.time()) // PERIOD + 1
         return h.send({"data": {"LotteryGame": {"game_id": int(gid), "game_value": gid, "lottery_cycle_now": {
             "now_cycle_id": nxt, "now_cycle_value": issue(nxt), "now_cycle_count_down": PERIOD - int(time.time()) % PERIOD,
@@ -484,12 +569,15 @@ def graphql(h, m, q, js, form, body):
             "lottery_result_history": [{"cycle_value": i, "game_result": c, "open_time": ""} for i, c, _ in hist]}}})
     if "AddLotteryOrders" in body:
         unit = {"OneYuan": 2.0, "OneJiao": 0.2, "OneFen": 0.02, "OneLi": 0.002, "OneHao": 0.0002}
-        orders = (js.get("variables") or {}).get("input") or []
-        ok = bool(orders) and place(u, sum(notes(re.sub(r'[\\"\[\]]', " ", o.get("bet_info", ""))) * unit.get(o.get("bet_mode"), 2.0)
-                                           * int(o.get("bet_multiple", 1)) for o in orders), orders)
-        return h.send('{"data":{"AddLotteryOrders":"\\u6295\\u6ce8\\u6210\\u529f!"}}' if ok else
-                      json.dumps({"errors": [{"message": "余额不足" if orders else "参数错误"}]}, separators=(",", ":")))
-    h.send('{"data":{}}')
+        orders = (js.get("variables") or {}).get("input") or [{}]
+        g, n = game(h, orders[0].get("game_id")), int(orders[0].get("game_cycle_id") or 0)
+        stake = [unit.get(o.get("bet_mode"), 2.0) * int(o.get("bet_multiple", 1)) for o in orders]
+        err = place(u, sum(notes(re.sub(r'[\\"\[\]]', " ", o.get("bet_info", ""))) * x for o, x in zip(orders, stake)),
+                    n if n > int(time.time()) // PERIOD else None, g, [(json.loads(o["bet_info"]), x) for o, x in zip(orders, stake)
+                                                                       if o.get("game_type_id") == 65]) if g else "彩种不存在"
+        return h.send('{"data":{"AddLotteryOrders":"\\u6295\\u6ce8\\u6210\\u529f!"}}' if not err else
+                      json.dumps({"errors": [{"message": err}]}, separators=(",", ":")))
+    h.send(json.dumps({"errors": [{"message": "不支持的查询"}]}, separators=(",", ":")))
 
 
 # ---- DZYL family (DzylApiClient, XBYL) -------------------------------------------------------
@@ -501,13 +589,15 @@ def dz_login(h, m, q, js, form, body):
 
 @need_user
 def dz_money(h, u, m, q, js, form, body):
-    b = USERS[u]["balance"]
-    h.send({"code": 200, "data": {"money": b}} if h.slot == "xbyl" else
-           {"code": 200, "data": [{"token_id": t, "money": b} for t in (11, 15)]})
+    h.send({"code": 200, "data": {"money": balance(u)}} if h.slot == "xbyl" else
+           {"code": 200, "data": [{"token_id": int(t), "money": balance(u, c)} for t, c in DZ_TOKENS.items()]})
+
+
+DZ_TOKENS = {"11": "USDT", "15": "CNY"}
 
 
 def dz_base(h, m, q, js, form, body):
-    h.send({"code": 200, "data": {"tokens": {"11": "USDT", "15": "CNY"}, "system_config": {"systemRatio": "{}"},
+    h.send({"code": 200, "data": {"tokens": DZ_TOKENS, "system_config": {"systemRatio": "{}"},
                                   "game_special_rules": {}}})
 
 
@@ -524,13 +614,15 @@ def dz_rules(h, m, q, js, form, body):
 def dz_open_logs(h, u, m, q, js, form, body):
     """The draws; an up/down lottery's (prediction_) as the price at its start and end, the issue on
     sale first with both at 0."""
-    lid = int(js.get("game_id", 1))
+    g = game(h, js.get("game_id"))
+    if not g:
+        return no_game(h)
     if m.group(1):
         return h.send({"code": 200, "data": [{"bet_no": next_issue(), "bet_open_number": "", "begin_money": 0, "end_money": 0}] + [
-            {"bet_no": i, "bet_open_number": "", "begin_money": cg_updown(lid, n - 1)[1], "end_money": cg_updown(lid, n)[1]}
-            for i, c, n in history(lid, int(js.get("nums", 60)))]})
+            {"bet_no": i, "bet_open_number": "", "begin_money": cg_updown(int(g[0]), n - 1)[1], "end_money": cg_updown(int(g[0]), n)[1]}
+            for i, c, n in history(g, int(js.get("nums", 60)))]})
     h.send({"code": 200, "data": [{"bet_no": i, "bet_open_number": ",".join(c), "begin_money": 0, "end_money": 0}
-                                  for i, c, _ in history(lid, int(js.get("nums", 60)))]})
+                                  for i, c, _ in history(g, int(js.get("nums", 60)))]})
 
 
 def dz_open_time(h, m, q, js, form, body):
@@ -543,8 +635,11 @@ def dz_price(h, m, q, js, form, body):
 
 @need_user
 def dz_bet(h, u, m, q, js, form, body):
-    ok = place(u, sum(float(b.get("money", 0)) for b in js.get("bet_numbers") or []), js)
-    h.send({"code": 200 if ok else 500, "msg": "投注成功" if ok else "余额不足", "data": None})
+    bets_, g = js.get("bet_numbers") or [], game(h, js.get("game_id"))
+    err = place(u, sum(float(b.get("money", 0)) for b in bets_), g and on_sale(js.get("bet_no")), g,
+                [(b.get("bet_number", ""), float(b["money"]) / int(b["zhushu"])) for b in bets_ if b.get("rule_id") == 1044
+                 and b.get("zhushu")], "CNY" if h.slot == "xbyl" else DZ_TOKENS.get(str(js.get("token_id", 11)), "CNY")) if g else "彩种不存在"
+    h.send({"code": 200 if not err else 500, "msg": "投注成功" if not err else err, "data": None})
 
 
 # ---- FDYL (REST, cookie session) -------------------------------------------------------------
@@ -568,7 +663,7 @@ def fd_platform(h, m, q, js, form, body):
 
 @need_user
 def fd_wallets(h, u, m, q, js, form, body):
-    h.send([{"code": "100", "balance": USERS[u]["balance"]}])
+    h.send([{"code": "100", "balance": balance(u)}])
 
 
 def fd_me(h, m, q, js, form, body):
@@ -580,15 +675,21 @@ def fd_plays(h, m, q, js, form, body):
 
 
 def fd_drawings(h, m, q, js, form, body):
-    hist = history(m.group(1), 20)
+    g = game(h, m.group(1))
+    if not g:
+        return no_game(h)
+    hist = history(g, 20)
     h.send([{"issue": i, "opencode": ",".join(c), "next": {"issue": issue(n + 1)}} for i, c, n in hist])
 
 
 @need_user
 def fd_bet(h, u, m, q, js, form, body):
-    ok = place(u, sum(float(d.get("amountPerBet", 0)) * float(d.get("multiple", 1)) for d in js.get("data") or []), js)
-    h.send({"type": "", "code": "", "message": "投注成功", "print": {"id": str(len(BETS))}} if ok else
-           {"type": "RequestValidationError", "code": "", "message": "余额不足", "print": {"id": ""}})
+    data, g = js.get("data") or [], game(h, m.group(1))
+    stake = [float(d.get("amountPerBet", 0)) * float(d.get("multiple", 1)) for d in data]
+    err = place(u, sum(notes(d.get("betcontent")) * x for d, x in zip(data, stake)), g and on_sale(m.group(2)), g,
+                [(d.get("betcontent", ""), x) for d, x in zip(data, stake) if d.get("playId") == "79"]) if g else "彩种不存在"
+    h.send({"type": "", "code": "", "message": "投注成功", "print": {"id": str(int(time.time() * 1000))}} if not err else
+           {"type": "RequestValidationError", "code": "", "message": err, "print": {"id": ""}})
 
 
 # ---- VELTERIX (V6) ---------------------------------------------------------------------------
@@ -602,8 +703,10 @@ def v6_login(h, m, q, js, form, body):
 
 @need_user
 def v6_info(h, u, m, q, js, form, body):
-    b = USERS[u]["balance"]
-    h.send({"account": {"balance": b, "balance_trx": b, "balance_cny": b}})
+    h.send({"account": {"balance": balance(u, "USDT"), "balance_trx": balance(u, "TRX"), "balance_cny": balance(u)}})
+
+
+V6_CURRENCIES = {"0": "USDT", "1": "TRX", "3": "CNY"}
 
 
 def v6_new_lott(h, m, q, js, form, body):
@@ -616,7 +719,7 @@ def v6_rules(h, m, q, js, form, body):
 
 def v6_lid(sfx):
     """The stand-in lottery of a VELTERIX log suffix: 1 for the 分分彩 (no suffix), else the suffix."""
-    return int(sfx) % 100 if sfx else 1
+    return (str(int(sfx) % 100 if sfx else 1), "ssc")
 
 
 @need_user(417)
@@ -626,8 +729,12 @@ def v6_logs(h, u, m, q, js, form, body):
 
 @need_user
 def v6_bet(h, u, m, q, js, form, body):
-    ok = place(u, sum(float(b.get("bet_amount", 0)) for b in js.get("bet_contents") or []), js)
-    h.send({"message": "下注成功" if ok else "余额不足", "success": ok})
+    """A bet on the issue on sale, in the currency it names."""
+    bets_, g = js.get("bet_contents") or [], game(h, js.get("game_id"))
+    err = place(u, sum(float(b.get("bet_amount", 0)) for b in bets_), int(time.time()) // PERIOD + 1, g,
+                [(b.get("bet_content", ""), float(b["bet_amount"]) / int(b["bets_nums"])) for b in bets_ if b.get("rule_id") == "13"
+                 and b.get("bets_nums")], V6_CURRENCIES.get(str(js.get("currency")), "USDT")) if g else "彩种不存在"
+    h.send({"message": "下注成功" if not err else err, "success": not err})
 
 
 # ---- SUND ------------------------------------------------------------------------------------
@@ -641,7 +748,10 @@ def sd_login(h, m, q, js, form, body):
 def sd_history(h, m, q, js, form, body):
     if not h.user():
         return h.send({"code": 401, "msg": "请重新登录"})
-    rows = ['{"n":"%s","o":"%s"}' % (i, ",".join(c)) for i, c, _ in history(js.get("data", 1), 20)]
+    g = game(h, js.get("data"))
+    if not g:
+        return h.send({"code": 4, "msg": "彩种不存在"})
+    rows = ['{"n":"%s","o":"%s"}' % (i, ",".join(c)) for i, c, _ in history(g, 20)]
     h.send('{"code":0,"data":[' + ",".join(rows) + "]}")
 
 
@@ -651,9 +761,12 @@ def sd_bet(h, m, q, js, form, body):
         return h.send({"code": 401, "msg": "请重新登录"})
     if not d.get("n"):
         return h.send({"code": 3, "msg": "期号错误"})
-    if not place(u, sum(notes(b.get("c")) * float(b.get("m", 1)) * float(b.get("u", 2)) for b in d.get("b") or []), d):
-        return h.send({"code": 2, "msg": "余额不足"})
-    h.send({"code": 0, "data": {"b": USERS[u]["balance"]}})
+    g, stake = game(h, d.get("i")), [float(b.get("m", 1)) * float(b.get("u", 2)) for b in d.get("b") or []]
+    err = place(u, sum(notes(b.get("c")) * x for b, x in zip(d.get("b") or [], stake)), g and on_sale(d["n"]), g,
+                [(b.get("c", ""), x) for b, x in zip(d.get("b") or [], stake) if b.get("p") == "定位胆定位胆"]) if g else "彩种不存在"
+    if err:
+        return h.send({"code": 2, "msg": err})
+    h.send({"code": 0, "data": {"b": balance(u)}})
 
 
 # ---- TMYL / LLYL -----------------------------------------------------------------------------
@@ -674,7 +787,7 @@ def tm_rebate(h, u, m, q, js, form, body):
 
 @need_user(417)
 def tm_balance(h, u, m, q, js, form, body):
-    h.send({"success": True, "value": {"sumBalance": USERS[u]["balance"]}})
+    h.send({"success": True, "value": {"sumBalance": balance(u)}})
 
 
 def tm_bonus(h, m, q, js, form, body):
@@ -685,15 +798,21 @@ def tm_bonus(h, m, q, js, form, body):
 
 @need_user(417)
 def tm_history(h, u, m, q, js, form, body):
+    g = game(h, m.group(1))
+    if not g:
+        return no_game(h)
     h.send({"content": [{"gameCode": m.group(1), "numero": i, "winningTime": "", "winNo": ",".join(c)}
-                        for i, c, _ in history(m.group(1), 20)]})
+                        for i, c, _ in history(g, 20)]})
 
 
 @need_user(417)
 def tm_bet(h, u, m, q, js, form, body):
-    ok = place(u, sum(float(b.get("stakes", 1)) * float(b.get("unitMoney", 2)) * float(b.get("multiple", 1))
-                      for b in js.get("bets") or []), js)
-    h.send({"success": ok, "value": "投注成功" if ok else "投注额超过余额"})
+    """A bet; its 定位胆 parts are those of the play tm_bonus lists first."""
+    bets_, g = js.get("bets") or [], game(h, js.get("gameCode"))
+    stake = [float(b.get("unitMoney", 2)) * float(b.get("multiple", 1)) for b in bets_]
+    err = place(u, sum(float(b.get("stakes", 1)) * x for b, x in zip(bets_, stake)), g and on_sale(js.get("numero")), g,
+                [(b.get("betNo", ""), x) for b, x in zip(bets_, stake) if str(b.get("playId")).endswith("-0")]) if g else "彩种不存在"
+    h.send({"success": not err, "value": "投注成功" if not err else err})
 
 
 # ---- CG games (涨跌), entered from a site's CreateOrLogin, on this host's root ---------------
@@ -720,7 +839,7 @@ def fd_landing(h, u, m, q, js, form, body):
 def cg_updown(lid, n):
     """The draw of an up/down lottery, [change, price]: the price moves by the sum of the
     stand-in's code of that draw less its mean, so a change above 0 is 涨, below 跌, 0 平."""
-    change = (sum(int(x) for x in draw(lid % 100, n)) - 22) / 10.0
+    change = (sum(int(x) for x in draw((lid % 100, "ssc"), n)) - 22) / 10.0
     return ["%.2f" % change, "%.2f" % (30000 + change * (n % 97))]
 
 
@@ -739,8 +858,12 @@ def cg_one(h, o):
     u = h.user()
     if not u:
         return {"errors": [{"message": "请登录"}], "data": None}
-    lid = int((v.get("input") or v).get("lottery_id") or 1)
-    now = int(time.time()) // PERIOD
+    if op is None and "heartBeat" in str(o.get("query")):
+        return {"data": {"heartBeat": {"success": True}}}
+    lid = str((v.get("input") or v).get("lottery_id"))
+    lid, now = int(lid) if lid.isdigit() and 0 < int(lid) < 100 else 0, int(time.time()) // PERIOD
+    if op in ("lotteryDrawResultHistory", "lottery_cycle_query") and not lid:
+        return {"errors": [{"message": "彩种不存在"}], "data": None}
     if op == "lotteryGamePlayOdds":
         return {"data": {"lottery_detail": {"lottery_game_play_odds": [{"name": "上涨", "odds": 1.96}, {"name": "下跌", "odds": 1.96}]}}}
     if op == "getLotteries":
@@ -752,10 +875,10 @@ def cg_one(h, o):
     if op == "lottery_cycle_query":
         return {"data": {"lottery_detail": {"now_cycle": {"cycle_id": str(now + 1), "cycle_issue": issue(now + 1)}}}}
     if op == "addLotteryOrders":
-        orders = (v.get("input") or {}).get("orders") or []
-        ok = bool(orders) and place(u, sum(float(x.get("single_bet_amount", 0)) for x in orders), orders)
-        return {"data": {"addLotteryOrders": {"success": True}}} if ok else {"errors": [{"message": "余额不足"}], "data": None}
-    return {"data": {op or "heartBeat": True}}
+        orders = (v.get("input") or {}).get("orders") or [{}]
+        err = place(u, sum(float(x.get("single_bet_amount", 0)) for x in orders), on_sale(orders[0].get("cycle_issue")))
+        return {"data": {"addLotteryOrders": {"success": True}}} if not err else {"errors": [{"message": err}], "data": None}
+    return {"errors": [{"message": "不支持的操作 %s" % op}], "data": None}
 
 
 # ---- VELTERIX draw push (RFC 6455, text frames from the server only) ------------------------
@@ -771,7 +894,7 @@ def ws_push(conn):
     try:
         while True:
             for kind, lid in (("lottery1_wsds", 1), ("lottery3_wsds", 3), ("lottery5_wsds", 5)):
-                i, c, n = history(lid, 1)[0]
+                i, c, n = history((str(lid), "ssc"), 1)[0]
                 ws_frame(conn, 1, dumps({"message": {"type": kind, "next_periods": issue(n + 1), "periods": i,
                                                      "last5_num": "".join(c)}}).encode())
             time.sleep(PERIOD - time.time() % PERIOD + 0.1)
@@ -816,7 +939,7 @@ def ws_listen():
 
 ROUTES = [
     (r"/PTLine\.txt", pt_lines), (r"/api/opencode/(\w+)/(\d+)/(\d+)", open_code), 
-    (r"/log.*", log_sink), (r"/update.*", update), (r"/standin/bets", bets), (r"/standin/expire", expire),
+    (r"/log.*", log_sink), (r"/update.*", update),
     (r"/web/login", cy_login), (r"/web/member/info", cy_info), (r"/web/cty/group/config/(\w+)", cy_config),
     (r"/web/cty/issue/(\w+)", cy_issue), (r"/web/limit_order", cy_order),
     (r"/auth", dd_auth), (r"/api/Token/Login", dd_login), (r"/api/Token/Refresh", dd_refresh),
@@ -832,7 +955,7 @@ ROUTES = [
     (r"/api/v1/guests/.*", fd_guest), (r"/api/v1/login", fd_login), (r"/api/v1/platform", fd_platform),
     (r"/api/v1/wallets", fd_wallets), (r"/api/v1/users/id=me", fd_me), (r"/api/v1/lotteries/id=\w+/plays", fd_plays),
     (r"/api/v1/lotteries/ids?=(\w+)/drawings", fd_drawings),
-    (r"/api/v1/lotteries/id=\w+/drawings/issue=[\w-]+/bettings", fd_bet),
+    (r"/api/v1/lotteries/id=(\w+)/drawings/issue=([\w-]+)/bettings", fd_bet),
     (r"/api/v1/3rd-platforms/id=\w+/3rd-games/code=(\w+)/landing", fd_landing),
     (r"/auth/login", v6_login), (r"/auth/refresh/token", v6_login), (r"/api/users/i/info", v6_info),
     (r"/api/games/new_lott", v6_new_lott), (r"/api/games/rules", v6_rules), (r"/api/lottery_log(\d*)s", v6_logs),

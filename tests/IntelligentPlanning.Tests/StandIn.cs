@@ -25,6 +25,11 @@ namespace IntelligentPlanning.Tests
 
         public int Port { get; }
 
+        /// <summary>
+        /// Seconds between the stand-in's draws.
+        /// </summary>
+        public const int Period = 2;
+
         public string Url => $"http://127.0.0.1:{Port}";
 
         public string VrUrl => $"http://127.0.0.1:{Port + 1}";
@@ -45,7 +50,7 @@ namespace IntelligentPlanning.Tests
             {
                 root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
             }
-            process = Process.Start(new ProcessStartInfo("python3", $"stubs/standin.py --port {Port} --period 2")
+            process = Process.Start(new ProcessStartInfo("python3", $"stubs/standin.py --port {Port} --period {Period}")
             {
                 WorkingDirectory = root,
                 UseShellExecute = false,
@@ -83,6 +88,15 @@ namespace IntelligentPlanning.Tests
                 {
                 }
             }
+        }
+
+        /// <summary>
+        /// Waits for the stand-in's next draw, so that the issue then on sale stays on sale for
+        /// nearly a whole period.
+        /// </summary>
+        public void AtPeriodStart()
+        {
+            Thread.Sleep(Period * 1000 + 100 - (int)(DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() % (Period * 1000)));
         }
 
         /// <summary>
