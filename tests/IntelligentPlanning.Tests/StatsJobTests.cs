@@ -259,25 +259,25 @@ namespace IntelligentPlanning.Tests
         }
 
         /// <summary>
-        /// Logged in on wtyl (the fbao family) with 重庆时时彩 known to the shared results service,
+        /// Logged in on wtyl (the fbao family) with 腾讯分分彩 known to the shared results service,
         /// 下载历史 confirmed: the draw engine pages the older draws in, and the window reports
         /// them and frees both buttons.
         /// </summary>
         [Fact]
         public void DownloadMoreFillsTheHistoryFromTheResultsService()
         {
-            File.Delete(Path.Combine(Path.GetDirectoryName(new Uri(typeof(StatsJobTests).Assembly.CodeBase).LocalPath), "OpenCode", "CQSSC.txt"));
+            File.Delete(Path.Combine(Path.GetDirectoryName(new Uri(typeof(StatsJobTests).Assembly.CodeBase).LocalPath), "OpenCode", "TXFFC.txt"));
             TestWindow w = TestWindow.Open(server, out AppDomain domain, (b, a) =>
             {
                 AppState.AccountData.Configuration.DownMore = true;
-                AppState.AccountData.Configuration.LotteryPlatformMapping["CQSSC"] = AppState.AccountData.Configuration.LotteryMapping["CQSSC"] = "1";
+                AppState.AccountData.Configuration.LotteryMapping["TXFFC"] = "1";
                 return "";
             });
             try
             {
                 w.Ui((b, a) =>
                 {
-                    Get<ComboBox>(b, "Cbb_Lottery").SelectedItem = "重庆时时彩";
+                    Get<ComboBox>(b, "Cbb_Lottery").SelectedItem = "腾讯分分彩";
                     ComboBox pt = Get<ComboBox>(b, "Cbb_LoginPT");
                     pt.SelectedItem = pt.Items.Cast<object>().First(x => x.ToString().Contains("WTYL"));
                     Get<TextBox>(b, "Txt_ID").Text = "test";
