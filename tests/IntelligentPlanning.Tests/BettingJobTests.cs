@@ -51,6 +51,12 @@ namespace IntelligentPlanning.Tests
         /// </summary>
         private void WaitForPlans(int count)
         {
+            // A drawn issue takes no bets: fresh draws keep the window's issue on sale.
+            for (int i = 0; i < 100 && w.Ui((b, a) => Bets(b).PlanList.Count < int.Parse(a) ? "wait" : "", count.ToString()) != ""; i++)
+            {
+                Thread.Sleep(300);
+                w.Draws(standIn.Url);
+            }
             w.WaitFor((b, a) => Bets(b).PlanList.Count >= int.Parse(a) ? "ok" : "", count.ToString());
         }
 
@@ -256,12 +262,6 @@ namespace IntelligentPlanning.Tests
                 TestWindow.Do(b, "countdownTimer_Tick");
                 return AppStatus.ErrorMessage.Count(m => m.Message == "开启自动投注").ToString() + b.Messages.Any(m => m.Contains("开启？"));
             }));
-            // A drawn issue takes no bets: fresh draws keep the window's issue on sale.
-            for (int i = 0; i < 100 && w.Ui((b, a) => Bets(b).PlanList.Count.ToString()) == "0"; i++)
-            {
-                Thread.Sleep(300);
-                w.Draws(standIn.Url);
-            }
             WaitForPlans(1);
             // An end time passed with 停止新增方案 only stops new plans; with 停止投注 the
             // countdown stops the betting (its thread aborted).
