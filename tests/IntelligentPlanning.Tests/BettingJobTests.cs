@@ -51,6 +51,12 @@ namespace IntelligentPlanning.Tests
         /// </summary>
         private void WaitForPlans(int count)
         {
+            // A drawn issue takes no bets: fresh draws keep the window's issue on sale.
+            for (int i = 0; i < 100 && w.Ui((b, a) => Bets(b).PlanList.Count < int.Parse(a) ? "wait" : "", count.ToString()) != ""; i++)
+            {
+                Thread.Sleep(300);
+                w.Draws(standIn.Url);
+            }
             w.WaitFor((b, a) => Bets(b).PlanList.Count >= int.Parse(a) ? "ok" : "", count.ToString());
         }
 
