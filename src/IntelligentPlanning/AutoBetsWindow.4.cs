@@ -222,6 +222,10 @@ namespace IntelligentPlanning
                     SaveBetsPlans(false);
                     ResetPlanState();
                 }
+                // The tray icon is taken down while the display is still up: a balloon left
+                // showing is otherwise closed by the icon's finalizer after Mono's X11 driver has
+                // shut down, which ends the process with an error.
+                TrayIcon.Visible = false;
                 Dispose(true);
                 Application.ExitThread();
                 Application.Exit();
