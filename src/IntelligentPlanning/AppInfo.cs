@@ -1,6 +1,7 @@
 /*
- * What this build of the program is: its brand mark (Biaoshi), version, keys, intervals and the
- * addresses of the services it reads from. The addresses come from the program's config file
+ * What this build of the program is: its brand mark (Biaoshi), whether it offers balance types
+ * (IsSelectBalanceType), version, keys, intervals and the addresses of the services it reads from.
+ * The mark, the switch and the addresses come from the program's config file
  * (IntelligentPlanning.exe.config, appSettings), so they can point at any host; the shipped
  * config points them at this machine. GetMixPrizeMethodList names the plays of a lottery group
  * whose prize depends on the drawn code.
@@ -15,7 +16,7 @@ namespace IntelligentPlanning
     {
         public static string Biaoshi = Setting("Biaoshi", "");
         public static string AppVer = "1.0";
-        public static bool IsSelectBalanceType;
+        public static bool IsSelectBalanceType = Setting("IsSelectBalanceType", "false") == "true";
         // DES key of the cached platform-line list: "PTLINE" padded with zero bytes to the eight
         // bytes DES takes.
         public static string PtKey = "PTLINE\0\0";

@@ -29,9 +29,10 @@ namespace IntelligentPlanning.Tests
         public LoginWindow()
         {
             Registry.CurrentUser.DeleteSubKeyTree("software\\GARVERIA\\CXGGJ\\DlgConfig\\" + AppState.AppCnName, false);
+            // A build with balance types, started as its config file says.
+            File.WriteAllText(StandIn.ConfigFile, File.ReadAllText(StandIn.ConfigFile).Replace("\"IsSelectBalanceType\" value=\"false\"", "\"IsSelectBalanceType\" value=\"true\""));
             W = TestWindow.Open(StandIn, out domain, (b, a) =>
             {
-                AppInfo.IsSelectBalanceType = true;
                 AppState.AccountData.Configuration.IsSpeedLine = true;
                 // The stand-in's id of 重庆时时彩, for the platforms that take it from the account.
                 AppState.AccountData.Configuration.LotteryPlatformMapping["CQSSC"] = "1";
@@ -212,6 +213,25 @@ namespace IntelligentPlanning.Tests
             Assert.Equal("", Get("Lbl_CurrentExpect.Text"));
             Assert.Equal("0", Get("Lbl_BankBalanceValue.Text"));
             Assert.Equal("False", Get("Tab_Main.Enabled"));
+        }
+
+        /// <summary>
+        /// VELTERIX keeps a balance a type: the login lists the types and shows the balance of the
+        /// chosen one.
+        /// </summary>
+        [Fact]
+        public void VelterixListsItsBalanceTypesAndShowsTheChosenOnesBalance()
+        {
+            Choose("测试VELTERIX");
+            Set("Cbb_Lottery.SelectedItem", "重庆时时彩");
+            LogIn("test", "123456");
+            Until(() => Get("Lbl_IDValue.Text") == "test" && Get("Lbl_BankBalanceValue.Text").Contains("10000"), "logged in");
+            Assert.Equal("USDT,TRX,CNY", w.Ui((b, a) => string.Join(",", TestWindow.Get<ComboBox>(b.Window, "Cbb_BalanceType").Items.Cast<object>())));
+            Set("Lbl_BankBalanceValue.Text", "");
+            Set("Cbb_BalanceType.SelectedItem", "CNY");
+            Until(() => Get("AppStatus.BalanceType") == "3" && Get("Lbl_BankBalanceValue.Text").Contains("10000"), "CNY");
+            Call("Ckb_Login_Click");
+            Until(() => Get("Ckb_Login.Text") == "平台登录", "logged out");
         }
 
         [Fact]
