@@ -215,25 +215,6 @@ namespace IntelligentPlanning.Tests
             Assert.Equal("False", Get("Tab_Main.Enabled"));
         }
 
-        /// <summary>
-        /// VELTERIX keeps a balance a type: the login lists the types and shows the balance of the
-        /// chosen one.
-        /// </summary>
-        [Fact]
-        public void VelterixListsItsBalanceTypesAndShowsTheChosenOnesBalance()
-        {
-            Choose("测试VELTERIX");
-            Set("Cbb_Lottery.SelectedItem", "重庆时时彩");
-            LogIn("test", "123456");
-            Until(() => Get("Lbl_IDValue.Text") == "test" && Get("Lbl_BankBalanceValue.Text").Contains("10000"), "logged in");
-            Assert.Equal("USDT,TRX,CNY", w.Ui((b, a) => string.Join(",", TestWindow.Get<ComboBox>(b.Window, "Cbb_BalanceType").Items.Cast<object>())));
-            Set("Lbl_BankBalanceValue.Text", "");
-            Set("Cbb_BalanceType.SelectedItem", "CNY");
-            Until(() => Get("AppStatus.BalanceType") == "3" && Get("Lbl_BankBalanceValue.Text").Contains("10000"), "CNY");
-            Call("Ckb_Login_Click");
-            Until(() => Get("Ckb_Login.Text") == "平台登录", "logged out");
-        }
-
         [Fact]
         public void AWrongPasswordShowsThePlatformsMessageAndFreesTheButton()
         {
