@@ -29,9 +29,10 @@ namespace IntelligentPlanning.Tests
         public LoginWindow()
         {
             Registry.CurrentUser.DeleteSubKeyTree("software\\GARVERIA\\CXGGJ\\DlgConfig\\" + AppState.AppCnName, false);
+            // A build with balance types, started as its config file says.
+            File.WriteAllText(StandIn.ConfigFile, File.ReadAllText(StandIn.ConfigFile).Replace("\"IsSelectBalanceType\" value=\"false\"", "\"IsSelectBalanceType\" value=\"true\""));
             W = TestWindow.Open(StandIn, out domain, (b, a) =>
             {
-                AppInfo.IsSelectBalanceType = true;
                 AppState.AccountData.Configuration.IsSpeedLine = true;
                 // The stand-in's id of 重庆时时彩, for the platforms that take it from the account.
                 AppState.AccountData.Configuration.LotteryPlatformMapping["CQSSC"] = "1";
