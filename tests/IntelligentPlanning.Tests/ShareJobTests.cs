@@ -12,13 +12,24 @@ namespace IntelligentPlanning.Tests
     /// (共享) and a downline (跟单) are the same window under another account, whose share ID and
     /// role the licence login would give and the test sets.
     /// </summary>
-    public class ShareJobTests : IClassFixture<StandIn>, IDisposable
+    public class ShareJobTests : IClassFixture<ShareJobTests.SlowStandIn>, IDisposable
     {
+        /// <summary>
+        /// A stand-in drawing every 10 seconds: a drawn issue takes no bets, and the downline
+        /// follows the upline's plan on the issue it was shared for.
+        /// </summary>
+        public class SlowStandIn : StandIn
+        {
+            public SlowStandIn() : base(10)
+            {
+            }
+        }
+
         private readonly StandIn standIn;
         private readonly AppDomain domain;
         private readonly TestWindow w;
 
-        public ShareJobTests(StandIn standIn)
+        public ShareJobTests(SlowStandIn standIn)
         {
             this.standIn = standIn;
             w = TestWindow.Open(standIn, out domain);
@@ -51,6 +62,7 @@ namespace IntelligentPlanning.Tests
         /// </summary>
         private void Login()
         {
+            standIn.AtPeriodStart();
             w.Login();
             w.Ui((b, a) => { AppState.BackgroundThreads.StopAll(); return ""; });
             w.Draws(standIn.Url);
@@ -97,7 +109,7 @@ namespace IntelligentPlanning.Tests
                 return (followed.CurrentExpect == shared.CurrentExpect && followed.NumberList.SequenceEqual(shared.NumberList)) + "|" + followed.FNName + "|" + followed.IsMNBets + "|" + followed.Play;
             }));
             // The next draw settles the followed plan.
-            System.Threading.Thread.Sleep(2500);
+            standIn.AtPeriodStart();
             w.Draws(standIn.Url);
             w.WaitFor((b, a) => TestWindow.Get<Dictionary<string, AutoBets>>(b.Window, "AutoBetsByName")["自动投注"].PlanList.Last().State == "已开奖" ? "ok" : "");
         }

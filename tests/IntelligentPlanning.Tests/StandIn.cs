@@ -15,7 +15,7 @@ using System.Threading;
 
 namespace IntelligentPlanning.Tests
 {
-    public sealed class StandIn : IDisposable
+    public class StandIn : IDisposable
     {
         private readonly Process process;
 
@@ -28,7 +28,7 @@ namespace IntelligentPlanning.Tests
         /// <summary>
         /// Seconds between the stand-in's draws.
         /// </summary>
-        public const int Period = 2;
+        public int Period { get; }
 
         public string Url => $"http://127.0.0.1:{Port}";
 
@@ -42,8 +42,13 @@ namespace IntelligentPlanning.Tests
         /// </summary>
         public readonly string ConfigFile = Path.GetTempFileName();
 
-        public StandIn()
+        public StandIn() : this(2)
         {
+        }
+
+        protected StandIn(int period)
+        {
+            Period = period;
             Port = FreePort();
             string root = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(root, "stubs", "standin.py")))
