@@ -109,10 +109,13 @@ namespace IntelligentPlanning.Tests
         {
             Login();
             w.MakeScheme("测试", "1");
+            // The account's balance moves by the stake (and a hit's prize, once drawn): the bet
+            // was placed. Earlier tests' bets are drawn and settled by then.
+            Func<string> balance = () => w.Ui((b, a) => { AppState.PrizeService.GetAccountsMem(LotteryType.CQSSC, AppState.AccountData); return AppState.AccountData.BankBalance.ToString(); });
+            string before = balance();
             w.Bets(false);
             WaitForPlans(1);
-            string balance = w.Ui((b, a) => { AppState.PrizeService.GetAccountsMem(LotteryType.CQSSC, AppState.AccountData); return AppState.AccountData.BankBalance.ToString(); });
-            Assert.True(double.Parse(balance) < 10000, balance);
+            Assert.NotEqual(before, balance());
             Settle();
             // 固定取码 bets the first number of the draw before on all five places; each place it
             // comes up on pays the prize once.
