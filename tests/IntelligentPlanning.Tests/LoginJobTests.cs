@@ -302,6 +302,23 @@ namespace IntelligentPlanning.Tests
             Assert.Equal("True|False", shown);
         }
 
+        /// <summary>
+        /// VELTERIX keeps a balance per currency, its draws pushed by its socket: the login lists
+        /// its types and shows the first one's balance.
+        /// </summary>
+        [Fact]
+        public void AVelterixLoginListsItsBalanceTypes()
+        {
+            Choose("测试VELTERIX");
+            Set("Cbb_Lottery.SelectedItem", "哈希分分彩");
+            LogIn("test", "123456");
+            Until(() => Get("Lbl_IDValue.Text") == "test" && Get("Lbl_BankBalanceValue.Text").Contains("10000"), "logged in");
+            Assert.Equal("USDT|TRX|CNY", w.Ui((b, a) => string.Join("|", TestWindow.Get<ComboBox>(b.Window, "Cbb_BalanceType").Items.Cast<object>()), ""));
+            Assert.Equal("0", Get("AppStatus.BalanceType"));
+            Call("Ckb_Login_Click");
+            Until(() => Get("Ckb_Login.Text") == "平台登录", "logged out");
+        }
+
         [Fact]
         public void AnEmptyIdIsRefused()
         {

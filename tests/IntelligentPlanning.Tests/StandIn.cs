@@ -62,7 +62,8 @@ namespace IntelligentPlanning.Tests
                 RedirectStandardOutput = true
             });
             process.StandardOutput.ReadLine();
-            File.WriteAllText(ConfigFile, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "IntelligentPlanning.exe.config")).Replace("127.0.0.1:8080", "127.0.0.1:" + Port));
+            File.WriteAllText(ConfigFile, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "IntelligentPlanning.exe.config")).Replace("127.0.0.1:8080", "127.0.0.1:" + Port)
+                .Replace("127.0.0.1:8081", "127.0.0.1:" + (Port + 1)).Replace("127.0.0.1:8082", "127.0.0.1:" + (Port + 2)));
             Setting("AccountServiceUrl", Url);
             Setting("GdylVrUrl", VrUrl);
             Setting("VelterixWsUrl", WsUrl);
