@@ -15,13 +15,17 @@ group's range. A site knows its own lottery ids: GDYL's (gdyl, yxyl, lgzx), its 
 WTYL's are the tables their clients name; the other families take the ids the account's mapping
 gives (1-99 时时彩, 100-199 11选5, 200-299 PK10, 300-399 快3). An empty or unknown id is refused.
 Accounts: user "test", password "123456", balance 10000 (USDT or CNY where a site keeps both); a
-bet is refused past the balance or on an issue already drawn, else the stake is deducted, and when
-its issue is drawn a 定位胆 bet is paid each hit at the odds the sites answer (1960: 1.96 a 2-yuan
-note won at one in a thousand).
+bet is refused past the balance or on an issue already drawn, else the stake is deducted. A site
+knows its own play ids too (each family's table, as its client names them): each part of a bet is
+counted (count()) and, when its issue is drawn, settled (won()) by its play's rule, each winning
+note paid at the odds the sites answer (1960: 1.96 a 2-yuan note won at one in a thousand, 0.98 of
+the note's stake over its chance); a CG 涨跌 bet is paid 1.96 on the price's move.
 
     python3 stubs/standin.py [--port 8080] [--period 60] [--version 1.0]     (8081 VR, 8082 socket)
 """
 import base64, hashlib, json, random, re, socket, sys, threading, time
+from itertools import combinations, product
+from math import comb, factorial, perm, prod
 from datetime import datetime
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
 from urllib.parse import parse_qs, urlparse
@@ -148,8 +152,8 @@ def picks(number, width):
 
 def place(user, amount, n, g=None, lines=(), cur="CNY"):
     """Deducts a stake in the currency for the issue on sale (n, from on_sale) of the lottery g:
-    "" when taken, else the site's reason. lines are the bet's 定位胆 parts, each (the number,
-    the stake of one note)."""
+    "" when taken, else the site's reason. lines are the bet's parts, each (the play's name, the
+    number as the site's client writes it, the stake of one note)."""
     with LOCK:
         if n is None:
             return "该期已停止投注"
@@ -161,17 +165,146 @@ def place(user, amount, n, g=None, lines=(), cur="CNY"):
 
 
 def balance(user, cur="CNY"):
-    """The balance in the currency once each bet whose issue is drawn is settled: a hit pays the
-    note's stake times 1960 / 2000 times the codes a position can take (ten for 时时彩)."""
+    """The balance in the currency once each bet whose issue is drawn is settled: each part is
+    paid what won() gives it."""
     with LOCK:
         for bet in [b for b in BETS if b["user"] == user and b["n"] <= int(time.time()) // PERIOD]:
             BETS.remove(bet)
-            for number, unit in bet["lines"]:
-                codes = draw(bet["g"], bet["n"])
-                count, low, high, once = GROUPS[bet["g"][1]]
-                hits = sum(1 for i, p in enumerate(picks(number, len(str(high)))[:count]) for c in p if int(c) == int(codes[i]))
-                USERS[user]["balance"][bet["cur"]] += hits * unit * 1960 / 2000 * (high - low + 1)
+            for play, number, unit in bet["lines"]:
+                USERS[user]["balance"][bet["cur"]] += unit * won(play, number, bet["g"], bet["n"])
         return USERS[user]["balance"][cur]
+
+
+def plays(groups):
+    """A site's play table: per lottery group, its play id to the play's name, given as "id name ..."."""
+    return {g: dict(zip(t.split()[::2], t.split()[1::2])) for g, t in groups.items()}
+
+
+SPANS = {"五星": (0, 5), "前四": (0, 4), "后四": (1, 5), "前三": (0, 3), "中三": (1, 4), "后三": (2, 5), "前二": (0, 2), "后二": (3, 5)}
+PLACES = {p: i for names in ("万位 千位 百位 十位 个位", "第一位 第二位 第三位 第四位 第五位", "冠军 亚军 第三名 第四名 第五名 第六名")
+          for i, p in enumerate(names.split())}
+WORDS = {"dragon": "龙", "tiger": "虎", "tie": "和", "big": "大", "small": "小", "single": "单", "double": "双"}
+
+
+def tokens(number, width):
+    """The codes of a number in order: a list's items, else the words between separators, a run
+    of digits cut width digits each."""
+    if isinstance(number, list):
+        return [t for x in number for t in tokens(x, width)]
+    return [WORDS.get(t, t) for w in re.split(r"[^0-9a-z\u4e00-\u9fff]+", str(number))
+            for t in (re.findall(r"\d{1,%d}" % width, w) if w.isdigit() else [w]) if t]
+
+
+def entries(number, width):
+    """The notes of a single-entry number (直选单式, 组选单式, ...), each its codes: a list's items, else split by "," or "|"."""
+    return [tokens(e, width) for e in (number if isinstance(number, list) else re.split(r"[,|;]", str(number)))]
+
+
+def sides(number):
+    """A 大小单双 number's picks at each of its two positions, split by "," "|" or "-", as characters."""
+    return [[c for t in tokens(p, 1) for c in t] for p in (number if isinstance(number, list) else re.split(r"[,|-]", number))]
+
+
+def won(play, number, g, n):
+    """What a bet part of the play pays against draw n of the lottery g, in stakes of one of its
+    notes: each winning note 0.98 / p, p the chance of one note winning (the sites' 1960: a 2-yuan
+    note won at one in a thousand pays 1960), a 新龙虎 note its stake back on a tie; 涨跌 (CG's
+    "up"/"down") pays 1.96 on the sign of cg_updown's change. 0 for a play not settled here (快3,
+    PK10 和值, and the 任 plays but 直选复式, whose chosen positions each client sends its own way)."""
+    play = play or ""
+    if play == "涨跌":
+        change = float(cg_updown(int(g[0]), n)[0])
+        return 1.96 * sum(1 for t in tokens(number, 1) if "up" in t and change > 0 or "down" in t and change < 0)
+    count, low, high, once = GROUPS[g[1]]
+    d, width, span = [int(c) for c in draw(g, n)], 1 if g[1] in ("ssc", "k3") else 2, len(range(low, high + 1))
+    ints = [int(t) for t in tokens(number, width) if t.isdigit()]
+    notes_ = [[int(t) for t in e if t.isdigit()] for e in entries(number, width)]
+    if play == "定位胆定位胆":
+        return 0.98 * span * sum(1 for i, p in enumerate(picks(number, width)[:count]) if d[i] in [int(c) for c in p])
+    if play[:3] == "定位胆":
+        return 0.98 * span * (d[PLACES[play[3:]]] in ints) if play[3:] in PLACES else 0
+    if "龙虎" in play:
+        a, b = "万千百十个".index(play[-2]), "万千百十个".index(play[-1])
+        r = "龙" if d[a] > d[b] else "虎" if d[a] < d[b] else "和"
+        hits = [c for t in tokens(number, 1) for c in t if c in "龙虎和"]
+        return len(hits) if r == "和" and play[0] == "新" else 0.98 / (0.1 if r == "和" else 0.45) * hits.count(r)
+    if g[1] == "11x5" and play[:2] == "任选":
+        k, m = "一二三四五".index(play[4]) + 1, len(set(ints) & set(d))
+        notes_won = comb(m, k) if "复式" in play else sum(1 for e in notes_ if len(set(e)) == k and set(e) <= set(d))
+        return 0.98 * comb(11, k) / comb(5, k) * notes_won
+    if g[1] in ("pk10", "pk6") and play[:1] == "猜":
+        k = 1 if play[1:3] == "冠军" else 2 if play[1:3] == "冠亚" else "一二三四五".index(play[2]) + 1
+        won_ = d[0] in ints if k == 1 else all(d[i] in [int(c) for c in p] for i, p in enumerate(picks(number, width)[:k])) \
+            if "复式" in play else sum(1 for e in notes_ if e == d[:k]) if "单式" in play else 0
+        return 0.98 * perm(span, k) * won_
+    if g[1] == "11x5" and play[2:] == "直选单式":
+        k = 3 if play[1] == "三" else 2
+        return 0.98 * perm(span, k) * sum(1 for e in notes_ if e == d[:k])
+    if g[1] != "ssc":
+        return 0
+    if play[:3] == "不定位":
+        a, b = SPANS[play[3:5]]
+        k = "一二三".index(play[5]) + 1
+        p = sum((-1) ** j * comb(k, j) * ((10 - j) / 10) ** (b - a) for j in range(k + 1))
+        return 0.98 / p * comb(len(set(ints) & set(d[a:b])), k)
+    if play[:2] == "趣味":
+        m = 1 if "一帆风顺" in play else 2
+        p = 1 - sum(comb(5, i) * 0.1 ** i * 0.9 ** (5 - i) for i in range(m))
+        return 0.98 / p * sum(1 for c in set(ints) if d.count(c) >= m)
+    if "大小单双" in play:
+        a = SPANS[play[4:6]][0]
+        attrs = sides(number)
+        ok = lambda t, x: {"大": x > 4, "小": x < 5, "单": x % 2 == 1, "双": x % 2 == 0}.get(t, False)
+        return 0.98 * 4 * (sum(ok(t, d[a]) for t in attrs[0]) * sum(ok(t, d[a + 1]) for t in attrs[1]) if len(attrs) == 2 else 0)
+    if play[:1] == "任" and play[2:] == "直选复式":
+        k, P = "二三四".index(play[1]) + 2, [[int(c) for c in p] for p in picks(number, 1)]
+        return 0.98 * 10 ** k * sum(1 for s in combinations(range(5), k) if len(P) == 5 and all(d[i] in P[i] for i in s))
+    if play[:2] not in SPANS:
+        return 0
+    a, b = SPANS[play[:2]]
+    dd, k = d[a:b], b - a
+    if play[2:] == "直选复式":
+        P = [[int(c) for c in p] for p in picks(number, 1)]
+        return 0.98 * 10 ** k * (len(P) >= k and all(dd[i] in P[i] for i in range(k)))
+    if play[2:] == "直选单式":
+        return 0.98 * 10 ** k * sum(1 for e in notes_ if e == dd)
+    shape = len(set(dd)) == 2 if "组三" in play else len(set(dd)) > 1 if "混合" in play else len(set(dd)) == k
+    orders = factorial(k) // prod(factorial(dd.count(c)) for c in set(dd))
+    notes_won = sum(1 for e in notes_ if sorted(e) == sorted(dd)) if "单式" in play or "混合" in play else set(dd) <= set(ints)
+    return 0.98 * 10 ** k / orders * notes_won * shape
+
+
+def count(play, number, g):
+    """The notes in a bet part of the play, as a site counts them by the play's rule (notes() for a
+    play won() does not settle)."""
+    play, width = play or "", 1 if g[1] in ("ssc", "k3") else 2
+    P, m = [len(set(p)) for p in picks(number, width)], len(set(t for t in tokens(number, width) if t.isdigit()))
+    if play == "定位胆定位胆":
+        return sum(P)
+    if play[:3] == "定位胆" or play[:2] in ("趣味", "猜冠") and play[2] != "亚":
+        return m
+    if "龙虎" in play:
+        return len([c for t in tokens(number, 1) for c in t if c in "龙虎和"])
+    if "大小单双" in play:
+        return prod(len([c for c in side if c in "大小单双"]) for side in sides(number))
+    if "单式" in play or "混合" in play:
+        return len([e for e in entries(number, width) if e])
+    if play[:2] == "任选" or play[:3] == "不定位":
+        return comb(m, "一二三四五".index(play[4 if play[0] == "任" else 5]) + 1)
+    if "组三" in play:
+        return m * (m - 1)
+    if "组六" in play or "组选" in play:
+        return comb(m, 3 if "组六" in play else 4 if play.endswith("24") else 5 if play.endswith("120") else 2)
+    if play[:1] == "任" and play[2:] == "直选复式":
+        return sum(prod(P[i] for i in s) for s in combinations(range(len(P)), "二三四".index(play[1]) + 2))
+    if play[:1] == "猜" and "复式" in play:
+        return sum(1 for t in product(*[set(p) for p in picks(number, width)]) if len(set(t)) == len(t))
+    return prod(P) if play[2:] == "直选复式" else notes(number)
+
+
+def staked(lines, g):
+    """The stake of a bet's parts (play, number, stake of one note), their notes counted by count()."""
+    return sum(count(play, number, g) * unit for play, number, unit in lines)
 
 
 class Handler(BaseHTTPRequestHandler):
@@ -375,6 +508,24 @@ def update(h, m, q, js, form, body):
 
 # ---- CYYL (LotteryPlatform) ------------------------------------------------------------------
 
+# The plays LotteryPlatform's GetPlayMethodID names, of those the program offers and won() settles.
+CY_PLAYS = plays({"ssc": "ssc1xdwd 定位胆定位胆 ssc2rixfs 任二直选复式 ssc3rixfs 任三直选复式 sscqw1yffs 趣味一帆风顺 sscqw2bglh 龙虎百个 "
+                         "sscqw2bslh 龙虎百十 sscqw2hscs 趣味好事成双 sscqw2qblh 龙虎千百 sscqw2qglh 龙虎千个 sscqw2qslh 龙虎千十 "
+                         "sscqw2sglh 龙虎十个 sscqw2wblh 龙虎万百 sscqw2wglh 龙虎万个 sscqw2wqlh 龙虎万千 sscqw2wslh 龙虎万十 "
+                         "ssc2x00011ixds 后二直选单式 ssc2x00011ixfs 后二直选复式 ssc2x00011uxds 后二组选单式 ssc2x00011uxfs 后二组选复式 "
+                         "ssc2x11000ixds 前二直选单式 ssc2x11000ixfs 前二直选复式 ssc2x11000uxds 前二组选单式 ssc2x11000uxfs 前二组选复式 "
+                         "ssc3x00111ixds 后三直选单式 ssc3x00111ixfs 后三直选复式 ssc3x00111u3ds 后三组三单式 ssc3x00111u3fs 后三组三复式 "
+                         "ssc3x00111u6ds 后三组六单式 ssc3x00111u6fs 后三组六复式 ssc3x00111uxhh 后三混合组选 ssc3x01110ixds 中三直选单式 "
+                         "ssc3x01110ixfs 中三直选复式 ssc3x01110u3ds 中三组三单式 ssc3x01110u3fs 中三组三复式 ssc3x01110u6ds 中三组六单式 "
+                         "ssc3x01110u6fs 中三组六复式 ssc3x01110uxhh 中三混合组选 ssc3x11100ixds 前三直选单式 ssc3x11100ixfs 前三直选复式 "
+                         "ssc3x11100u3ds 前三组三单式 ssc3x11100u3fs 前三组三复式 ssc3x11100u6ds 前三组六单式 ssc3x11100u6fs 前三组六复式 "
+                         "ssc3x11100uxhh 前三混合组选 ssc4x01111ixds 后四直选单式 ssc4x01111ixfs 后四直选复式 ssc4x01111ux24 后四组选24 "
+                         "ssc3x001111mbdw 不定位后三一码 ssc3x001112mbdw 不定位后三二码 ssc3x011101mbdw 不定位中三一码 ssc3x011102mbdw "
+                         "不定位中三二码 ssc3x111001mbdw 不定位前三一码 ssc3x111002mbdw 不定位前三二码 ssc5x111111mbdw 不定位五星一码 "
+                         "ssc5x111112mbdw 不定位五星二码 ssc5x111113mbdw 不定位五星三码",
+                  "pk10": "pk10q2ixds 猜前二单式 pk10q2ixfs 猜前二复式 pk10q3ixds 猜前三单式 pk10q3ixfs 猜前三复式 pk10q4ixds 猜前四单式 "
+                          "pk10q4ixfs 猜前四复式 pk10q5ixds 猜前五单式 pk10q5ixfs 猜前五复式"})
+
 def cy_login(h, m, q, js, form, body):
     tok = login(js.get("username"), js.get("password"))
     h.send({"success": bool(tok), "errorMessage": "" if tok else "用户名或密码错误", "items": {"token": tok or ""}})
@@ -403,12 +554,29 @@ def cy_order(h, u, m, q, js, form, body):
     orders = js if isinstance(js, list) and js else [{}]
     g = game(h, orders[0].get("lotteryID"))
     err = place(u, sum(float(o.get("betAmount", 0)) for o in orders), g and on_sale(orders[0].get("issueNO")), g,
-                [(o.get("orgNum", ""), float(o["betAmount"]) / int(o["betCount"])) for o in orders
-                 if str(o.get("gameID")).endswith("dwd") and o.get("betCount")]) if g else "彩种不存在"
+                [(CY_PLAYS.get(g[1], {}).get(o.get("gameID")), o.get("orgNum", ""), float(o["betAmount"]) / int(o["betCount"]))
+                 for o in orders if o.get("betCount")]) if g else "彩种不存在"
     h.send({"success": not err, "errorMessage": err})
 
 
 # ---- DDYL family (PlanningPlatform, QIYI, XHUI) ----------------------------------------------
+
+# The plays GDYL's, PlanningPlatform's and QIYI's GetPlayMethodID names, of those the program offers and won() settles.
+DD_PLAYS = plays({"ssc": "1 五星直选复式 2 五星直选单式 3 后四直选复式 4 后四直选单式 5 前三直选复式 6 前三直选单式 7 中三直选复式 8 中三直选单式 9 后三直选复式 10 后三直选单式 "
+                         "11 前二直选复式 12 前二直选单式 13 后二直选复式 14 后二直选单式 15 任四直选复式 17 任三直选复式 19 任二直选复式 21 定位胆定位胆 40 五星组选120 "
+                         "46 后四组选24 50 前二组选复式 51 前二组选单式 52 后二组选复式 53 后二组选单式 54 前三组三复式 55 前三组三单式 56 前三组六复式 57 前三组六单式 "
+                         "58 中三组三复式 59 中三组三单式 60 中三组六复式 61 中三组六单式 62 后三组三复式 63 后三组三单式 64 后三组六复式 65 后三组六单式 66 前三混合组选 "
+                         "67 中三混合组选 68 后三混合组选 101 不定位五星一码 102 不定位五星二码 103 不定位五星三码 104 不定位前四一码 105 不定位前四二码 106 "
+                         "不定位后四一码 107 不定位后四二码 108 不定位前三一码 109 不定位前三二码 110 不定位后三一码 111 不定位后三二码 114 大小单双前二大小单双 115 "
+                         "大小单双后二大小单双 116 趣味一帆风顺 117 趣味好事成双 147 不定位中三一码 148 不定位中三二码 149 龙虎万千 150 龙虎万百 151 龙虎万十 152 "
+                         "龙虎万个 153 龙虎千百 154 龙虎千十 155 龙虎千个 156 龙虎百十 157 龙虎百个 158 龙虎十个 184 龙虎万千 185 龙虎万百 186 龙虎万十 187 "
+                         "龙虎万个 188 龙虎千百 189 龙虎千十 190 龙虎千个 191 龙虎百十 192 龙虎百个 193 龙虎十个 268 前四直选复式 269 前四直选单式 306 新龙虎万千 "
+                         "307 新龙虎万百 308 新龙虎万十 309 新龙虎万个 310 新龙虎千百 311 新龙虎千十 312 新龙虎千个 313 新龙虎百十 314 新龙虎百个 315 新龙虎十个 "
+                         "372 前四组选24 389 前四组选24",
+                  "11x5": "1002 前三直选单式 1008 前二直选单式 1037 任选复式一中一 1038 任选单式一中一 1039 任选复式二中二 1040 任选单式二中二 1041 任选复式三中三 "
+                          "1042 任选单式三中三 1043 任选复式四中四 1044 任选单式四中四 1045 任选复式五中五 1046 任选单式五中五",
+                  "pk10": "3001 猜前三复式 3002 猜前三单式 3003 猜前二复式 3004 猜前二单式 3005 猜冠军猜冠军 3007 定位胆定位胆 3009 猜前四复式 3010 猜前四单式 "
+                          "3011 猜前五复式 3012 猜前五单式"})
 
 def dd_auth(h, m, q, js, form, body):
     h.send("", headers={"Set-Cookie": "ASP.NET_SessionId=standin; path=/"}, ctype="text/html")
@@ -455,11 +623,13 @@ def dd_verify(h, m, q, js, form, body):
 
 
 def confirm(h, u, js):
-    """A DDYL or GDYL bet: its stake, the lottery and issue, and the 定位胆 (BetTypeCode 21) parts."""
+    """A DDYL or GDYL bet: its stake, the lottery and issue, and its parts by BetTypeCode."""
     bets_, g = js.get("Bets") or [], game(h, js.get("LotteryGameID"))
-    return place(u, sum(notes(b.get("Number")) * float(b.get("Unit", 0)) * float(b.get("Multiple", 1)) for b in bets_),
-                 g and on_sale(js.get("SerialNumber")), g, [(b.get("Number", ""), float(b.get("Unit", 0)) * float(b.get("Multiple", 1)))
-                                                            for b in bets_ if b.get("BetTypeCode") == "21"]) if g else "彩种不存在"
+    if not g:
+        return "彩种不存在"
+    lines = [(DD_PLAYS.get(g[1], {}).get(str(b.get("BetTypeCode"))), b.get("Number", ""), float(b.get("Unit", 0)) * float(b.get("Multiple", 1)))
+             for b in bets_]
+    return place(u, staked(lines, g), on_sale(js.get("SerialNumber")), g, lines)
 
 
 @need_user
@@ -536,6 +706,22 @@ def gd_confirm(h, u, m, q, js, form, body):
 
 # ---- QuickLine (GraphQL) ---------------------------------------------------------------------
 
+# The plays QuickLinePlatform's GetPlayMethodID names, of those the program offers and won() settles.
+QL_PLAYS = plays({"ssc": "1 五星直选复式 2 五星直选单式 4 五星组选120 10 趣味一帆风顺 11 趣味好事成双 14 后四直选复式 15 后四直选单式 17 后四组选24 21 后三直选复式 22 "
+                         "后三直选单式 26 后三组三复式 27 后三组三单式 28 后三组六复式 29 后三组六单式 30 后三混合组选 35 前三直选复式 36 前三直选单式 40 前三组三复式 41 "
+                         "前三组三单式 42 前三组六复式 43 前三组六单式 44 前三混合组选 49 后二直选复式 50 后二直选单式 53 后二组选复式 54 后二组选单式 57 前二直选复式 58 "
+                         "前二直选单式 61 前二组选复式 62 前二组选单式 65 定位胆定位胆 66 不定位后三一码 67 不定位前三一码 68 不定位后三二码 69 不定位前三二码 70 "
+                         "不定位后四一码 71 不定位后四二码 72 不定位五星二码 73 不定位五星三码 74 大小单双前二大小单双 75 大小单双后二大小单双 78 任二直选复式 84 任三直选复式 "
+                         "93 任四直选复式 99 前四直选复式 100 前四直选单式 102 前四组选24 106 中三直选复式 107 中三直选单式 111 中三组三复式 112 中三组三单式 113 "
+                         "中三组六复式 114 中三组六单式 115 中三混合组选 120 龙虎万千 121 龙虎万百 122 龙虎万十 123 龙虎万个 124 龙虎千百 125 龙虎千十 126 "
+                         "龙虎千个 127 龙虎百十 128 龙虎百个 129 龙虎十个 153 新龙虎万千 154 新龙虎万百 155 新龙虎万十 156 新龙虎万个 157 新龙虎千百 158 "
+                         "新龙虎千十 159 新龙虎千个 160 新龙虎百十 161 新龙虎百个 162 新龙虎十个 169 不定位中三一码 170 不定位中三二码 171 不定位前四一码 172 "
+                         "不定位前四二码 175 任二直选复式 181 任三直选复式 190 任四直选复式",
+                  "11x5": "2 前三直选单式 7 前二直选单式 15 任选复式一中一 16 任选复式二中二 17 任选复式三中三 18 任选复式四中四 19 任选复式五中五 23 任选单式一中一 24 "
+                          "任选单式二中二 25 任选单式三中三 26 任选单式四中四 27 任选单式五中五",
+                  "pk10": "1 猜冠军猜冠军 2 猜前二复式 3 猜前二单式 4 猜前三复式 5 猜前三单式 6 定位胆定位胆 19 猜前四复式 20 猜前四单式 21 猜前五复式 22 猜前五单式",
+                  "pk6": "1 猜冠亚复式 2 猜前三复式 3 猜前四复式 4 猜前五复式 5 定位胆定位胆 11 猜冠亚单式 12 猜前三单式 13 猜前四单式 14 猜前五单式"})
+
 def graphql(h, m, q, js, form, body):
     if "CaptchaData" in body:
         return h.send({"data": {"CaptchaData": {"captcha_id": "", "captcha_base64_string": "", "need_verify": False}}})
@@ -572,15 +758,30 @@ def graphql(h, m, q, js, form, body):
         orders = (js.get("variables") or {}).get("input") or [{}]
         g, n = game(h, orders[0].get("game_id")), int(orders[0].get("game_cycle_id") or 0)
         stake = [unit.get(o.get("bet_mode"), 2.0) * int(o.get("bet_multiple", 1)) for o in orders]
-        err = place(u, sum(notes(re.sub(r'[\\"\[\]]', " ", o.get("bet_info", ""))) * x for o, x in zip(orders, stake)),
-                    n if n > int(time.time()) // PERIOD else None, g, [(json.loads(o["bet_info"]), x) for o, x in zip(orders, stake)
-                                                                       if o.get("game_type_id") == 65]) if g else "彩种不存在"
+        lines = [(QL_PLAYS.get(g[1], {}).get(str(o.get("game_type_id"))), json.loads(o["bet_info"]), x) for o, x in zip(orders, stake)] if g else []
+        err = place(u, staked(lines, g), n if n > int(time.time()) // PERIOD else None, g, lines) if g else "彩种不存在"
         return h.send('{"data":{"AddLotteryOrders":"\\u6295\\u6ce8\\u6210\\u529f!"}}' if not err else
                       json.dumps({"errors": [{"message": err}]}, separators=(",", ":")))
     h.send(json.dumps({"errors": [{"message": "不支持的查询"}]}, separators=(",", ":")))
 
 
 # ---- DZYL family (DzylApiClient, XBYL) -------------------------------------------------------
+
+# The plays DzylApiClient's GetPlayMethodID names, of those the program offers and won() settles.
+DZ_PLAYS = plays({"ssc": "1000 后三直选复式 1001 后三直选单式 1005 后三组三复式 1006 后三组六复式 1009 后三混合组选 1014 前三直选复式 1015 前三直选单式 1019 "
+                         "前三组三复式 1020 前三组六复式 1023 前三混合组选 1028 前二直选复式 1029 前二直选单式 1032 后二直选复式 1033 后二直选单式 1036 前二组选复式 "
+                         "1037 前二组选单式 1040 后二组选复式 1041 后二组选单式 1044 定位胆定位胆 1045 大小单双后二大小单双 1047 大小单双前二大小单双 1049 "
+                         "任二直选复式 1055 任三直选复式 1064 后四直选复式 1065 后四直选单式 1067 后四组选24 1076 任四直选复式 1077 五星直选复式 1078 五星直选单式 "
+                         "1080 五星组选120 1088 趣味一帆风顺 1089 趣味好事成双 1092 中三直选复式 1093 中三直选单式 1097 中三组三复式 1098 中三组六复式 1101 "
+                         "中三混合组选 1104 龙虎万千 1105 龙虎万百 1106 龙虎万十 1107 龙虎万个 1108 龙虎千百 1109 龙虎千十 1110 龙虎千个 1111 龙虎百十 "
+                         "1112 龙虎百个 1113 龙虎十个 1114 不定位后三一码 1115 不定位后三二码 1116 不定位前三一码 1117 不定位前三二码 1118 不定位中三一码 1119 "
+                         "不定位中三二码 1120 不定位前四一码 1121 不定位前四二码 1122 不定位后四一码 1123 不定位后四二码 1124 不定位五星一码 1125 不定位五星二码 1126 "
+                         "不定位五星三码 1146 新龙虎万千 1147 新龙虎万百 1148 新龙虎万十 1149 新龙虎万个 1150 新龙虎千百 1151 新龙虎千十 1152 新龙虎千个 1153 "
+                         "新龙虎百十 1154 新龙虎百个 1155 新龙虎十个",
+                  "11x5": "3001 前三直选单式 3006 前二直选单式 3011 定位胆定位胆 3014 任选复式一中一 3015 任选复式二中二 3016 任选复式三中三 3017 任选复式四中四 "
+                          "3018 任选复式五中五 3022 任选单式一中一 3023 任选单式二中二 3024 任选单式三中三 3025 任选单式四中四 3026 任选单式五中五",
+                  "pk10": "4000 猜冠军猜冠军 4001 猜前二复式 4002 猜前二单式 4003 猜前三复式 4004 猜前三单式 4005 猜前四复式 4006 猜前四单式 4007 猜前五复式 "
+                          "4008 猜前五单式 4011 定位胆定位胆"})
 
 def dz_login(h, m, q, js, form, body):
     tok = login(js.get("username"), js.get("password"))
@@ -637,12 +838,25 @@ def dz_price(h, m, q, js, form, body):
 def dz_bet(h, u, m, q, js, form, body):
     bets_, g = js.get("bet_numbers") or [], game(h, js.get("game_id"))
     err = place(u, sum(float(b.get("money", 0)) for b in bets_), g and on_sale(js.get("bet_no")), g,
-                [(b.get("bet_number", ""), float(b["money"]) / int(b["zhushu"])) for b in bets_ if b.get("rule_id") == 1044
-                 and b.get("zhushu")], "CNY" if h.slot == "xbyl" else DZ_TOKENS.get(str(js.get("token_id", 11)), "CNY")) if g else "彩种不存在"
+                [(DZ_PLAYS.get(g[1], {}).get(str(b.get("rule_id"))), b.get("bet_number", ""), float(b["money"]) / int(b["zhushu"]))
+                 for b in bets_ if b.get("zhushu")], "CNY" if h.slot == "xbyl" else DZ_TOKENS.get(str(js.get("token_id", 11)), "CNY")) if g else "彩种不存在"
     h.send({"code": 200 if not err else 500, "msg": "投注成功" if not err else err, "data": None})
 
 
 # ---- FDYL (REST, cookie session) -------------------------------------------------------------
+
+# The plays FdylBettingPlatform's GetPlayMethodID names, of those the program offers and won() settles.
+FD_PLAYS = plays({"ssc": "1 五星直选复式 2 五星直选单式 10 趣味一帆风顺 11 趣味好事成双 14 后四直选复式 15 后四直选单式 17 后四组选24 21 后三直选复式 22 后三直选单式 26 "
+                         "后三组三复式 27 后三组三单式 28 后三组六复式 29 后三组六单式 30 后三混合组选 35 中三直选复式 36 中三直选单式 40 中三组三复式 41 中三组三单式 42 "
+                         "中三组六复式 43 中三组六单式 44 中三混合组选 49 前三直选复式 50 前三直选单式 54 前三组三复式 55 前三组三单式 56 前三组六复式 57 前三组六单式 58 "
+                         "前三混合组选 63 后二直选复式 64 后二直选单式 67 后二组选复式 68 后二组选单式 71 前二直选复式 72 前二直选单式 75 前二组选复式 76 前二组选单式 79 "
+                         "定位胆定位胆 80 不定位后三一码 81 不定位前三一码 82 不定位后三二码 83 不定位前三二码 84 不定位后四一码 85 不定位后四二码 86 不定位五星二码 87 "
+                         "不定位五星三码 88 大小单双前二大小单双 89 大小单双后二大小单双 92 任二直选复式 98 任三直选复式 107 任四直选复式 119 龙虎十个 120 前四直选复式 121 "
+                         "前四直选单式 123 前四组选24 51002 不定位前四一码 51003 不定位前四二码 51004 不定位中三一码 51005 不定位中三二码",
+                  "11x5": "202 前三直选单式 207 前二直选单式 215 任选复式一中一 216 任选复式二中二 217 任选复式三中三 218 任选复式四中四 219 任选复式五中五 223 "
+                          "任选单式一中一 224 任选单式二中二 225 任选单式三中三 226 任选单式四中四 227 任选单式五中五",
+                  "pk10": "601 定位胆定位胆 602 猜冠军猜冠军 603 猜前二复式 604 猜前二单式 605 猜前三复式 606 猜前三单式 607 猜前四复式 608 猜前四单式 609 "
+                          "猜前五复式 610 猜前五单式"})
 
 def fd_guest(h, m, q, js, form, body):
     h.send({"isEnableLoginGoogleTOTPValidation": False})
@@ -686,13 +900,21 @@ def fd_drawings(h, m, q, js, form, body):
 def fd_bet(h, u, m, q, js, form, body):
     data, g = js.get("data") or [], game(h, m.group(1))
     stake = [float(d.get("amountPerBet", 0)) * float(d.get("multiple", 1)) for d in data]
-    err = place(u, sum(notes(d.get("betcontent")) * x for d, x in zip(data, stake)), g and on_sale(m.group(2)), g,
-                [(d.get("betcontent", ""), x) for d, x in zip(data, stake) if d.get("playId") == "79"]) if g else "彩种不存在"
+    lines = [(FD_PLAYS.get(g[1], {}).get(d.get("playId")), d.get("betcontent", ""), x) for d, x in zip(data, stake)] if g else []
+    err = place(u, staked(lines, g), on_sale(m.group(2)), g, lines) if g else "彩种不存在"
     h.send({"type": "", "code": "", "message": "投注成功", "print": {"id": str(int(time.time() * 1000))}} if not err else
            {"type": "RequestValidationError", "code": "", "message": err, "print": {"id": ""}})
 
 
 # ---- VELTERIX (V6) ---------------------------------------------------------------------------
+
+# The plays VELTERIX's GetPlayMethodID names, of those the program offers and won() settles.
+V6_PLAYS = plays({"ssc": "1 前三直选复式 2 前三直选单式 6 前三组三复式 7 前三组六复式 10 前三混合组选 13 定位胆定位胆 14 中三直选复式 15 中三直选单式 19 中三组三复式 20 "
+                         "中三组六复式 23 中三混合组选 26 后三直选复式 27 后三直选单式 31 后三组三复式 32 后三组六复式 35 后三混合组选 38 前二直选复式 39 前二直选单式 42 "
+                         "前二组选复式 43 前二组选单式 46 后二直选复式 47 后二直选单式 50 后二组选复式 51 后二组选单式 54 龙虎万千 55 龙虎万百 56 龙虎万十 57 龙虎万个 "
+                         "58 龙虎千百 59 龙虎千十 60 龙虎千个 61 龙虎百十 62 龙虎百个 63 龙虎十个 64 新龙虎万千 65 新龙虎万百 66 新龙虎万十 67 新龙虎万个 68 "
+                         "新龙虎千百 69 新龙虎千十 70 新龙虎千个 71 新龙虎百十 72 新龙虎百个 73 新龙虎十个 74 任二直选复式 80 任三直选复式 113 不定位前三一码 114 "
+                         "不定位前三二码 115 不定位中三一码 116 不定位中三二码 117 不定位后三一码 118 不定位后三二码"})
 
 def v6_login(h, m, q, js, form, body):
     tok = login(js.get("username"), js.get("password")) if "refresh_token" not in js else \
@@ -732,8 +954,8 @@ def v6_bet(h, u, m, q, js, form, body):
     """A bet on the issue on sale, in the currency it names."""
     bets_, g = js.get("bet_contents") or [], game(h, js.get("game_id"))
     err = place(u, sum(float(b.get("bet_amount", 0)) for b in bets_), int(time.time()) // PERIOD + 1, g,
-                [(b.get("bet_content", ""), float(b["bet_amount"]) / int(b["bets_nums"])) for b in bets_ if b.get("rule_id") == "13"
-                 and b.get("bets_nums")], V6_CURRENCIES.get(str(js.get("currency")), "USDT")) if g else "彩种不存在"
+                [(V6_PLAYS.get(g[1], {}).get(str(b.get("rule_id"))), b.get("bet_content", ""), float(b["bet_amount"]) / int(b["bets_nums"]))
+                 for b in bets_ if b.get("bets_nums")], V6_CURRENCIES.get(str(js.get("currency")), "USDT")) if g else "彩种不存在"
     h.send({"message": "下注成功" if not err else err, "success": not err})
 
 
@@ -762,8 +984,8 @@ def sd_bet(h, m, q, js, form, body):
     if not d.get("n"):
         return h.send({"code": 3, "msg": "期号错误"})
     g, stake = game(h, d.get("i")), [float(b.get("m", 1)) * float(b.get("u", 2)) for b in d.get("b") or []]
-    err = place(u, sum(notes(b.get("c")) * x for b, x in zip(d.get("b") or [], stake)), g and on_sale(d["n"]), g,
-                [(b.get("c", ""), x) for b, x in zip(d.get("b") or [], stake) if b.get("p") == "定位胆定位胆"]) if g else "彩种不存在"
+    lines = [(b.get("p"), b.get("c", ""), x) for b, x in zip(d.get("b") or [], stake)]
+    err = place(u, staked(lines, g), on_sale(d["n"]), g, lines) if g else "彩种不存在"
     if err:
         return h.send({"code": 2, "msg": err})
     h.send({"code": 0, "data": {"b": balance(u)}})
@@ -772,7 +994,7 @@ def sd_bet(h, m, q, js, form, body):
 # ---- TMYL / LLYL -----------------------------------------------------------------------------
 
 TM_PLAYS = {"定位胆定位胆": "19.6", "五星直选复式": "196000", "前三直选复式": "1960", "中三直选复式": "1960",
-            "后三直选复式": "1960", "前二直选复式": "196", "后二直选复式": "196", "龙虎龙虎万千": "4.3556"}
+            "后三直选复式": "1960", "前二直选复式": "196", "后二直选复式": "196", "龙虎万千": "4.3556"}
 
 
 def tm_login(h, m, q, js, form, body):
@@ -807,11 +1029,12 @@ def tm_history(h, u, m, q, js, form, body):
 
 @need_user(417)
 def tm_bet(h, u, m, q, js, form, body):
-    """A bet; its 定位胆 parts are those of the play tm_bonus lists first."""
+    """A bet; its playId names the play of TM_PLAYS at its index, as tm_bonus lists them."""
     bets_, g = js.get("bets") or [], game(h, js.get("gameCode"))
     stake = [float(b.get("unitMoney", 2)) * float(b.get("multiple", 1)) for b in bets_]
     err = place(u, sum(float(b.get("stakes", 1)) * x for b, x in zip(bets_, stake)), g and on_sale(js.get("numero")), g,
-                [(b.get("betNo", ""), x) for b, x in zip(bets_, stake) if str(b.get("playId")).endswith("-0")]) if g else "彩种不存在"
+                [(next((k for i, k in enumerate(TM_PLAYS) if str(b.get("playId")).endswith("-%d" % i)), None), b.get("betNo", ""), x)
+                 for b, x in zip(bets_, stake)]) if g else "彩种不存在"
     h.send({"success": not err, "value": "投注成功" if not err else err})
 
 
@@ -876,7 +1099,8 @@ def cg_one(h, o):
         return {"data": {"lottery_detail": {"now_cycle": {"cycle_id": str(now + 1), "cycle_issue": issue(now + 1)}}}}
     if op == "addLotteryOrders":
         orders = (v.get("input") or {}).get("orders") or [{}]
-        err = place(u, sum(float(x.get("single_bet_amount", 0)) for x in orders), on_sale(orders[0].get("cycle_issue")))
+        err = place(u, sum(float(x.get("single_bet_amount", 0)) for x in orders), on_sale(orders[0].get("cycle_issue")), (str(lid), "updown"),
+                    [("涨跌", x.get("bet_info", ""), float(x.get("single_bet_amount", 0))) for x in orders])
         return {"data": {"addLotteryOrders": {"success": True}}} if not err else {"errors": [{"message": err}], "data": None}
     return {"errors": [{"message": "不支持的操作 %s" % op}], "data": None}
 
