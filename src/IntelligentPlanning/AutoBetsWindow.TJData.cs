@@ -995,8 +995,9 @@ namespace IntelligentPlanning
 			this.Egv_ShowTapList.Columns[1].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
 			this.Egv_ShowTapList.CellValueNeeded += new DataGridViewCellValueEventHandler(this.Egv_ShowTapList_CellValueNeeded);
 			this.Egv_ShowTapList.CellValuePushed += new DataGridViewCellValueEventHandler(this.Egv_ShowTapList_CellValuePushed);
-			// A tick is committed as it is made, so its page is attached or detached at once.
-			this.Egv_ShowTapList.CellContentClick += delegate { this.Egv_ShowTapList.CommitEdit(DataGridViewDataErrorContexts.Commit); };
+			// The tick cell sets its value itself as it is clicked; an edit begun by the click would
+			// commit its old value back when the page change moves the focus.
+			this.Egv_ShowTapList.CellBeginEdit += (sender, e) => e.Cancel = true;
 			for (int i = 0; i < this.Egv_ShowTapList.ColumnCount; i++)
 			{
 				this.Egv_ShowTapList.Columns[i].SortMode = DataGridViewColumnSortMode.NotSortable;

@@ -197,6 +197,8 @@ namespace IntelligentPlanning.Tests
                 System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(0, int.Parse(a), false);
                 if (!grid.Visible || cell.Height == 0)
                     return "";
+                // Painted first, as a user sees it, so the cell knows where its check box is.
+                grid.Refresh();
                 MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
                 foreach (string name in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
                     typeof(DataGridView).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { click });
