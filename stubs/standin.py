@@ -19,12 +19,13 @@ bet is refused past the balance or on an issue already drawn, else the stake is 
 knows its own play ids too (each family's table, as its client names them): each part of a bet is
 counted (count()) and, when its issue is drawn, settled (won()) by its play's rule, each winning
 note paid at the odds the sites answer (1960: 1.96 a 2-yuan note won at one in a thousand, 0.98 of
-the note's stake over its chance); a CG 涨跌 bet is paid 1.96 on the price's move.
+the note's stake over its chance; a 快3 or PK10 和值 note over its own, a 任 play over each choice of
+the positions its client sends); a CG or DZYL 涨跌 bet is paid 1.96 on the price's move.
 
     python3 stubs/standin.py [--port 8080] [--period 60] [--version 1.0]     (8081 VR, 8082 socket)
 """
 import base64, hashlib, json, random, re, socket, sys, threading, time
-from itertools import combinations, product
+from itertools import combinations, permutations, product
 from math import comb, factorial, perm, prod
 from datetime import datetime
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
@@ -201,22 +202,69 @@ def entries(number, width):
 
 
 def sides(number):
-    """A 大小单双 number's picks at each of its two positions, split by "," "|" or "-", as characters."""
-    return [[c for t in tokens(p, 1) for c in t] for p in (number if isinstance(number, list) else re.split(r"[,|-]", number))]
+    """A number's picks in each of its parts (a 大小单双's two positions, a 胆拖's fixed codes and the others, ...), split
+    by "|" where there is one, else by "," or "-", as characters."""
+    return [[c for t in tokens(p, 1) for c in t] for p in (number if isinstance(number, list) else
+                                                          re.split(r"\|" if "|" in number else r"[,-]", number))]
+
+
+def seats(number):
+    """A 任 number's chosen positions (0-based) and the number without them: DZYL's "万千百|..." (DDYL's Position is
+    put before its number the same way), QuickLine's first list of five "1"/"0" flags; none where it names none."""
+    if isinstance(number, list) and len(number) == 2 and len(number[0]) == 5 and all(str(f) in ("0", "1") for f in number[0]):
+        return [i for i, f in enumerate(number[0]) if str(f) == "1"], number[1]
+    m = re.fullmatch(r"([万千百十个]+)\|(.*)", number, re.S) if isinstance(number, str) else None
+    return ([("万千百十个".index(c)) for c in m.group(1)], m.group(2)) if m else ([], number)
+
+
+K3 = list(product(range(1, 7), repeat=3))
+
+
+def tests(play, number, g):
+    """The notes of a 快3 or PK10 和值 bet part, each a test of a draw, and the draws they are read against, all alike
+    likely: 和值 a sum each (of the dice, or of the first two or three places), 通选 one note, 胆拖 the fixed codes
+    with each choice of the others, 单式 each entry, 二同号单选 each pair with each other single, 不同号 each choice
+    of the picks, the rest each pick (二同号复选 won by exactly two of it). None for another play, or one not
+    settled here (和值大小单双, 和值过关)."""
+    sums, has = {int(t) for t in tokens(number, 2) if t.isdigit()}, lambda c: lambda x: all(x.count(v) >= c.count(v) for v in c)
+    if g[1] == "pk10" and play[-2:] == "和值":
+        k = 2 if "二" in play else 3
+        return [lambda x, s=s: sum(x[:k]) == s for s in sums], list(permutations(range(1, 11), k))
+    if g[1] != "k3":
+        return None
+    digits, n = [int(t) for t in tokens(number, 1) if t.isdigit()], 2 if play[:3] == "二不同" else 3
+    codes, (a, b) = sorted(set(digits)), ([sorted({int(c) for c in h if c.isdigit()}) for h in sides(number)] + [[], []])[:2]
+    notes_ = [lambda x, s=s: sum(x) == s for s in sums] if play == "和值和值" else \
+        [lambda x: len(set(x)) == 1] if play[:5] == "三同号通选" else \
+        [lambda x: len(set(x)) == 3 and max(x) - min(x) == 2] if play[:5] == "三连号通选" else \
+        [has(digits[i:i + n]) for i in range(0, len(digits) - n + 1, n)] if play[-2:] == "单式" else \
+        ([has(a + list(c)) for c in combinations(b, n - len(a))] if 0 < len(a) < n else []) if play[-2:] == "胆拖" else \
+        [has([x, x, y]) for x in a for y in b if x != y] if play == "二同号单选复式" else \
+        [lambda x, v=v: x.count(v) == 2 for v in codes] if play[:5] == "二同号复选" else \
+        [has([v] * 3) for v in codes] if play[:5] == "三同号单选" else \
+        [has([v]) for v in codes] if play[:4] == "单号复选" else \
+        [has(list(c)) for c in combinations(codes, n)] if play[-2:] == "标准" else None
+    return (notes_, K3) if notes_ is not None else None
 
 
 def won(play, number, g, n):
     """What a bet part of the play pays against draw n of the lottery g, in stakes of one of its
     notes: each winning note 0.98 / p, p the chance of one note winning (the sites' 1960: a 2-yuan
     note won at one in a thousand pays 1960), a 新龙虎 note its stake back on a tie; 涨跌 (CG's
-    "up"/"down") pays 1.96 on the sign of cg_updown's change. 0 for a play not settled here (快3,
-    PK10 和值, and the 任 plays but 直选复式, whose chosen positions each client sends its own way)."""
+    "up"/"down", DZYL's 1/0) pays 1.96 on the sign of the price's move (cg_updown's change; at DZYL, the
+    end price less the start its prediction_open_logs answer). A 任 play but 直选复式 is paid over each choice of
+    its chosen positions (seats()); a 快3 or PK10 和值 note at 0.98 / p of its own (tests()). 0 for a play not
+    settled here (和值大小单双, 和值过关, a 任 play whose client sends no positions: CYYL, FDYL, VELTERIX, SUND)."""
     play = play or ""
     if play == "涨跌":
-        change = float(cg_updown(int(g[0]), n)[0])
-        return 1.96 * sum(1 for t in tokens(number, 1) if "up" in t and change > 0 or "down" in t and change < 0)
+        c = cg_updown(int(g[0]), n)
+        change = float(c[0]) if g[1] == "updown" else float(c[1]) - float(cg_updown(int(g[0]), n - 1)[1])
+        return 1.96 * sum(1 for t in tokens(number, 1) if ("up" in t or t == "1") and change > 0 or ("down" in t or t == "0") and change < 0)
     count, low, high, once = GROUPS[g[1]]
     d, width, span = [int(c) for c in draw(g, n)], 1 if g[1] in ("ssc", "k3") else 2, len(range(low, high + 1))
+    t = tests(play, number, g)
+    if t:
+        return sum(0.98 * len(t[1]) / sum(map(f, t[1])) for f in t[0] if f(d))
     ints = [int(t) for t in tokens(number, width) if t.isdigit()]
     notes_ = [[int(t) for t in e if t.isdigit()] for e in entries(number, width)]
     if play == "定位胆定位胆":
@@ -256,17 +304,23 @@ def won(play, number, g, n):
         attrs = sides(number)
         ok = lambda t, x: {"大": x > 4, "小": x < 5, "单": x % 2 == 1, "双": x % 2 == 0}.get(t, False)
         return 0.98 * 4 * (sum(ok(t, d[a]) for t in attrs[0]) * sum(ok(t, d[a + 1]) for t in attrs[1]) if len(attrs) == 2 else 0)
-    if play[:1] == "任" and play[2:] == "直选复式":
-        k, P = "二三四".index(play[1]) + 2, [[int(c) for c in p] for p in picks(number, 1)]
-        return 0.98 * 10 ** k * sum(1 for s in combinations(range(5), k) if len(P) == 5 and all(d[i] in P[i] for i in s))
-    if play[:2] not in SPANS:
-        return 0
-    a, b = SPANS[play[:2]]
-    dd, k = d[a:b], b - a
-    if play[2:] == "直选复式":
+    if play[:1] == "任":
+        (pos, number), k = seats(number), "二三四".index(play[1]) + 2
+        P = [[int(c) for c in p] for p in picks(number, 1)]
+        return 0.98 * 10 ** k * sum(1 for s in combinations(range(5), k) if len(P) == 5 and all(d[i] in P[i] for i in s)) \
+            if play[2:] == "直选复式" else sum(fixed(play[2:], [d[i] for i in s], number) for s in combinations(sorted(pos), k))
+    return fixed(play[2:], d[slice(*SPANS[play[:2]])], number) if play[:2] in SPANS else 0
+
+
+def fixed(play, dd, number):
+    """What a bet part of a 时时彩 play on fixed positions pays against their codes drawn, dd (play the name after the
+    positions: 直选复式, 直选单式, 组三/组六/组选 复式 or 单式, 混合组选)."""
+    k, ints = len(dd), [int(t) for t in tokens(number, 1) if t.isdigit()]
+    notes_ = [[int(t) for t in e if t.isdigit()] for e in entries(number, 1)]
+    if play == "直选复式":
         P = [[int(c) for c in p] for p in picks(number, 1)]
         return 0.98 * 10 ** k * (len(P) >= k and all(dd[i] in P[i] for i in range(k)))
-    if play[2:] == "直选单式":
+    if play == "直选单式":
         return 0.98 * 10 ** k * sum(1 for e in notes_ if e == dd)
     shape = len(set(dd)) == 2 if "组三" in play else len(set(dd)) > 1 if "混合" in play else len(set(dd)) == k
     orders = factorial(k) // prod(factorial(dd.count(c)) for c in set(dd))
@@ -276,8 +330,14 @@ def won(play, number, g, n):
 
 def count(play, number, g):
     """The notes in a bet part of the play, as a site counts them by the play's rule (notes() for a
-    play won() does not settle)."""
+    play won() does not settle); a 任 play but 直选复式 counts its notes once for each choice of its positions."""
     play, width = play or "", 1 if g[1] in ("ssc", "k3") else 2
+    pos, number = seats(number) if play[:1] == "任" and g[1] == "ssc" else ([], number)
+    if pos and play[2:] != "直选复式":
+        return count(play[1:], number, g) * comb(len(pos), "二三四".index(play[1]) + 2)
+    t = tests(play, number, g)
+    if t:
+        return len(t[0])
     P, m = [len(set(p)) for p in picks(number, width)], len(set(t for t in tokens(number, width) if t.isdigit()))
     if play == "定位胆定位胆":
         return sum(P)
@@ -524,7 +584,9 @@ CY_PLAYS = plays({"ssc": "ssc1xdwd 定位胆定位胆 ssc2rixfs 任二直选复�
                          "不定位中三二码 ssc3x111001mbdw 不定位前三一码 ssc3x111002mbdw 不定位前三二码 ssc5x111111mbdw 不定位五星一码 "
                          "ssc5x111112mbdw 不定位五星二码 ssc5x111113mbdw 不定位五星三码",
                   "pk10": "pk10q2ixds 猜前二单式 pk10q2ixfs 猜前二复式 pk10q3ixds 猜前三单式 pk10q3ixfs 猜前三复式 pk10q4ixds 猜前四单式 "
-                          "pk10q4ixfs 猜前四复式 pk10q5ixds 猜前五单式 pk10q5ixfs 猜前五复式"})
+                          "pk10q4ixfs 猜前四复式 pk10q5ixds 猜前五单式 pk10q5ixfs 猜前五复式 pk10q2hz 猜前二和值",
+                  "k3": "k33xhz 和值和值 k32btbz 二不同号标准 k32btdt 二不同号胆拖 k33btbz 三不同号标准 k33btdt 三不同号胆拖 k33thbz 三同号单选三同号单选 "
+                        "k32thfs 二同号复选二同号复选 k33thtx 三同号通选三同号通选 k33lhtx 三连号通选三连号通选"})
 
 def cy_login(h, m, q, js, form, body):
     tok = login(js.get("username"), js.get("password"))
@@ -572,11 +634,12 @@ DD_PLAYS = plays({"ssc": "1 五星直选复式 2 五星直选单式 3 后四直�
                          "龙虎万个 153 龙虎千百 154 龙虎千十 155 龙虎千个 156 龙虎百十 157 龙虎百个 158 龙虎十个 184 龙虎万千 185 龙虎万百 186 龙虎万十 187 "
                          "龙虎万个 188 龙虎千百 189 龙虎千十 190 龙虎千个 191 龙虎百十 192 龙虎百个 193 龙虎十个 268 前四直选复式 269 前四直选单式 306 新龙虎万千 "
                          "307 新龙虎万百 308 新龙虎万十 309 新龙虎万个 310 新龙虎千百 311 新龙虎千十 312 新龙虎千个 313 新龙虎百十 314 新龙虎百个 315 新龙虎十个 "
-                         "372 前四组选24 389 前四组选24",
+                         "372 前四组选24 389 前四组选24 16 任四直选单式 18 任三直选单式 20 任二直选单式 124 任三组三复式 125 任三组三单式 126 任三组六复式 "
+                         "127 任三组六单式 128 任三混合组选 131 任二组选复式 132 任二组选单式",
                   "11x5": "1002 前三直选单式 1008 前二直选单式 1037 任选复式一中一 1038 任选单式一中一 1039 任选复式二中二 1040 任选单式二中二 1041 任选复式三中三 "
                           "1042 任选单式三中三 1043 任选复式四中四 1044 任选单式四中四 1045 任选复式五中五 1046 任选单式五中五",
                   "pk10": "3001 猜前三复式 3002 猜前三单式 3003 猜前二复式 3004 猜前二单式 3005 猜冠军猜冠军 3007 定位胆定位胆 3009 猜前四复式 3010 猜前四单式 "
-                          "3011 猜前五复式 3012 猜前五单式"})
+                          "3011 猜前五复式 3012 猜前五单式 3023 猜前二和值 3028 猜前三和值"})
 
 def dd_auth(h, m, q, js, form, body):
     h.send("", headers={"Set-Cookie": "ASP.NET_SessionId=standin; path=/"}, ctype="text/html")
@@ -623,12 +686,14 @@ def dd_verify(h, m, q, js, form, body):
 
 
 def confirm(h, u, js):
-    """A DDYL or GDYL bet: its stake, the lottery and issue, and its parts by BetTypeCode."""
+    """A DDYL or GDYL bet: its stake, the lottery and issue, and its parts by BetTypeCode, a 任 play's Position
+    ("1,3,4") put before its number as seats() reads it."""
     bets_, g = js.get("Bets") or [], game(h, js.get("LotteryGameID"))
     if not g:
         return "彩种不存在"
-    lines = [(DD_PLAYS.get(g[1], {}).get(str(b.get("BetTypeCode"))), b.get("Number", ""), float(b.get("Unit", 0)) * float(b.get("Multiple", 1)))
-             for b in bets_]
+    pos = lambda b: "".join("万千百十个"[int(p) - 1] for p in re.findall(r"[1-5]", str(b.get("Position") or "")))
+    lines = [(DD_PLAYS.get(g[1], {}).get(str(b.get("BetTypeCode"))), pos(b) + "|" + b.get("Number", "") if pos(b) else b.get("Number", ""),
+              float(b.get("Unit", 0)) * float(b.get("Multiple", 1))) for b in bets_]
     return place(u, staked(lines, g), on_sale(js.get("SerialNumber")), g, lines)
 
 
@@ -716,11 +781,15 @@ QL_PLAYS = plays({"ssc": "1 五星直选复式 2 五星直选单式 4 五星组�
                          "中三组六复式 114 中三组六单式 115 中三混合组选 120 龙虎万千 121 龙虎万百 122 龙虎万十 123 龙虎万个 124 龙虎千百 125 龙虎千十 126 "
                          "龙虎千个 127 龙虎百十 128 龙虎百个 129 龙虎十个 153 新龙虎万千 154 新龙虎万百 155 新龙虎万十 156 新龙虎万个 157 新龙虎千百 158 "
                          "新龙虎千十 159 新龙虎千个 160 新龙虎百十 161 新龙虎百个 162 新龙虎十个 169 不定位中三一码 170 不定位中三二码 171 不定位前四一码 172 "
-                         "不定位前四二码 175 任二直选复式 181 任三直选复式 190 任四直选复式",
+                         "不定位前四二码 175 任二直选复式 181 任三直选复式 190 任四直选复式 79 任二直选单式 81 任二组选复式 82 任二组选单式 85 任三直选单式 87 "
+                         "任三组三复式 88 任三组三单式 89 任三组六复式 90 任三组六单式 91 任三混合组选 94 任四直选单式 176 任二直选单式 178 任二组选复式 179 "
+                         "任二组选单式 182 任三直选单式 184 任三组三复式 185 任三组三单式 186 任三组六复式 187 任三组六单式 188 任三混合组选 191 任四直选单式",
                   "11x5": "2 前三直选单式 7 前二直选单式 15 任选复式一中一 16 任选复式二中二 17 任选复式三中三 18 任选复式四中四 19 任选复式五中五 23 任选单式一中一 24 "
                           "任选单式二中二 25 任选单式三中三 26 任选单式四中四 27 任选单式五中五",
                   "pk10": "1 猜冠军猜冠军 2 猜前二复式 3 猜前二单式 4 猜前三复式 5 猜前三单式 6 定位胆定位胆 19 猜前四复式 20 猜前四单式 21 猜前五复式 22 猜前五单式",
-                  "pk6": "1 猜冠亚复式 2 猜前三复式 3 猜前四复式 4 猜前五复式 5 定位胆定位胆 11 猜冠亚单式 12 猜前三单式 13 猜前四单式 14 猜前五单式"})
+                  "pk6": "1 猜冠亚复式 2 猜前三复式 3 猜前四复式 4 猜前五复式 5 定位胆定位胆 11 猜冠亚单式 12 猜前三单式 13 猜前四单式 14 猜前五单式",
+                  "k3": "1 和值和值 2 三同号通选三同号通选 3 三同号单选三同号单选 4 三不同号标准 5 三不同号胆拖 6 三连号通选三连号通选 7 二同号复选二同号复选 8 "
+                        "二同号单选复式 9 二不同号标准 10 二不同号胆拖 11 单号复选单号复选 25 三不同号单式 26 二不同号单式 27 二同号单选单式"})
 
 def graphql(h, m, q, js, form, body):
     if "CaptchaData" in body:
@@ -777,11 +846,14 @@ DZ_PLAYS = plays({"ssc": "1000 后三直选复式 1001 后三直选单式 1005 �
                          "1112 龙虎百个 1113 龙虎十个 1114 不定位后三一码 1115 不定位后三二码 1116 不定位前三一码 1117 不定位前三二码 1118 不定位中三一码 1119 "
                          "不定位中三二码 1120 不定位前四一码 1121 不定位前四二码 1122 不定位后四一码 1123 不定位后四二码 1124 不定位五星一码 1125 不定位五星二码 1126 "
                          "不定位五星三码 1146 新龙虎万千 1147 新龙虎万百 1148 新龙虎万十 1149 新龙虎万个 1150 新龙虎千百 1151 新龙虎千十 1152 新龙虎千个 1153 "
-                         "新龙虎百十 1154 新龙虎百个 1155 新龙虎十个",
+                         "新龙虎百十 1154 新龙虎百个 1155 新龙虎十个 1050 任二直选单式 1052 任二组选复式 1053 任二组选单式 1056 任三直选单式 1058 任三组三复式 "
+                         "1059 任三组三单式 1060 任三组六复式 1061 任三组六单式 1062 任三混合组选 1075 任四直选单式 0 涨跌",
                   "11x5": "3001 前三直选单式 3006 前二直选单式 3011 定位胆定位胆 3014 任选复式一中一 3015 任选复式二中二 3016 任选复式三中三 3017 任选复式四中四 "
                           "3018 任选复式五中五 3022 任选单式一中一 3023 任选单式二中二 3024 任选单式三中三 3025 任选单式四中四 3026 任选单式五中五",
                   "pk10": "4000 猜冠军猜冠军 4001 猜前二复式 4002 猜前二单式 4003 猜前三复式 4004 猜前三单式 4005 猜前四复式 4006 猜前四单式 4007 猜前五复式 "
-                          "4008 猜前五单式 4011 定位胆定位胆"})
+                          "4008 猜前五单式 4011 定位胆定位胆 4033 猜前二和值 4036 猜前三和值",
+                  "k3": "5000 和值和值 5001 二同号单选复式 5002 二同号复选二同号复选 5003 二不同号标准 5004 三同号单选三同号单选 5005 三不同号标准 5006 "
+                        "三不同号单式 5007 三连号通选三连号通选 5008 单号复选单号复选"})
 
 def dz_login(h, m, q, js, form, body):
     tok = login(js.get("username"), js.get("password"))
