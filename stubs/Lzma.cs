@@ -11,9 +11,11 @@ namespace SevenZip.Compression.LZMA
 {
     public class Encoder
     {
+        // The default encoder's properties, the same for every stream Code writes.
+        private static readonly byte[] properties = new LzmaStream(new LzmaEncoderProperties(), false, Stream.Null).Properties;
+
         public void WriteCoderProperties(Stream outStream)
         {
-            byte[] properties = new LzmaStream(new LzmaEncoderProperties(), false, Stream.Null).Properties;
             outStream.Write(properties, 0, properties.Length);
         }
 
