@@ -86,6 +86,10 @@ namespace IntelligentPlanning
             AppState.loadDelegate_0 = new Action(ThreadStart);
             AppState.loadDelegate_1 = new Action(ThreadEnd);
             AppState.gdelegate0_0 = new Action(RefreshUserState);
+            // The handle is made here, on the window's thread, as Windows has it before Load: Mono
+            // raises the first Show's Load before it knows the handle's thread, and the runner that
+            // Load starts would then run its Invoke (the 加载中... box, the draws) on its own thread.
+            CreateHandle();
         }
 
         /// <summary>

@@ -181,8 +181,8 @@ namespace IntelligentPlanning
             string str = Text.Split(new char[] { ' ' })[0];
             TrayIcon.Text = str;
             TrayIcon.ShowBalloonTip(0x2710, AppState.AppCnName + "后台", str, ToolTipIcon.Info);
-            Visible = false;
             ShowInTaskbar = false;
+            Visible = false;
             Visible = false;
         }
         /// <summary>

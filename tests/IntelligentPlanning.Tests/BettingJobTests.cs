@@ -41,6 +41,14 @@ namespace IntelligentPlanning.Tests
             w.Draws(standIn.Url);
         }
 
+        /// <summary>
+        /// The account's balance on the platform, read again.
+        /// </summary>
+        private string Balance()
+        {
+            return w.Ui((b, a) => { AppState.PrizeService.GetAccountsMem(LotteryType.CQSSC, AppState.AccountData); return AppState.AccountData.BankBalance.ToString(); });
+        }
+
         private static ConfigurationStatus.AutoBets Bets(TestWindow b)
         {
             return TestWindow.Get<Dictionary<string, ConfigurationStatus.AutoBets>>(b.Window, "AutoBetsByName")["自动投注"];
@@ -111,11 +119,10 @@ namespace IntelligentPlanning.Tests
             w.MakeScheme("测试", "1");
             // The account's balance moves by the stake (and a hit's prize, once drawn): the bet
             // was placed. Earlier tests' bets are drawn and settled by then.
-            Func<string> balance = () => w.Ui((b, a) => { AppState.PrizeService.GetAccountsMem(LotteryType.CQSSC, AppState.AccountData); return AppState.AccountData.BankBalance.ToString(); });
-            string before = balance();
+            string before = Balance();
             w.Bets(false);
             WaitForPlans(1);
-            Assert.NotEqual(before, balance());
+            Assert.NotEqual(before, Balance());
             Settle();
             // 固定取码 bets the first number of the draw before on all five places; each place it
             // comes up on pays the prize once.
@@ -396,10 +403,10 @@ namespace IntelligentPlanning.Tests
                 combined.Checked = true;
                 return combined.Visible.ToString();
             }));
+            string before = Balance();
             w.Bets(false);
             WaitForPlans(1);
-            string balance = w.Ui((b, a) => { AppState.PrizeService.GetAccountsMem(LotteryType.CQSSC, AppState.AccountData); return AppState.AccountData.BankBalance.ToString(); });
-            Assert.True(double.Parse(balance) < 10000, balance);
+            Assert.True(double.Parse(Balance()) < double.Parse(before), before);
             Assert.Equal("True", w.Ui((b, a) => Bets(b).IsCombinaBets + ""));
         }
 

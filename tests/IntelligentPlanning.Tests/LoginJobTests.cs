@@ -193,6 +193,8 @@ namespace IntelligentPlanning.Tests
             Assert.Equal("True", Get("Ckb_Login.Enabled"));
             Until(() => Get("Lbl_CurrentExpect.Text").Contains("重庆时时彩 第"), "draws");
             Assert.StartsWith("距第 ", Get("Lbl_NextExpect.Text") + "\n");
+            // The 加载中... boxes of the draw refreshes are gone.
+            Assert.Equal("0", w.Ui((b, a) => Application.OpenForms.OfType<FrmRunProgress>().Count().ToString()));
             Assert.Equal(Get("Egv_DataList.RowCount"), Get("AppState.FilteredOpenDataList.Count"));
             // The stand-in draws every two seconds: the next round of the runner brings a new one,
             // told in the tray with 开奖提示 ticked.
