@@ -1,10 +1,11 @@
 /*
  * The client of the vendor's account service, whose address is the AccountServiceUrl setting.
- * Every call posts JSON to {AccountServiceUrl}/api/<action> with the app name and the user's ID,
- * and the service answers {"ok":true|false,"msg":"...","data":...}. It keeps the login counts
- * per platform and lottery, the super-encryption (CJEncrypt) keys, the schemes a user shares with
- * the accounts below him, and the plans shared for following and the FNPH ranking. A call that
- * gets no answer counts as refused. AccountService holds the calls of the follow-bet side.
+ * Every call posts JSON to {AccountServiceUrl}/api/<action> with the app name and the user's ID
+ * (a sharer's call, the share ID SendUserID), and the service answers
+ * {"ok":true|false,"msg":"...","data":...}. It keeps the login counts per platform and lottery,
+ * the super-encryption (CJEncrypt) keys, the schemes a user shares with the accounts below him,
+ * and the plans shared for following and the FNPH ranking. A call that gets no answer counts as
+ * refused. AccountService holds the calls of the follow-bet side.
  */
 using System;
 using System.Collections.Generic;
@@ -23,14 +24,15 @@ namespace IntelligentPlanning
         }
 
         /// <summary>
-        /// Posts the call; an unreachable service or an unreadable answer gives ok false.
+        /// Posts the call, the sharer's by the share ID; an unreachable service or an unreadable
+        /// answer gives ok false.
         /// </summary>
-        internal static JObject Post(string action, JObject data)
+        internal static JObject Post(string action, JObject data, bool sharer = false)
         {
             try
             {
                 data["app"] = AppState.AccountData?.AppName;
-                data["user"] = AppState.AccountData?.ID;
+                data["user"] = sharer ? AppState.AccountData?.SendUserID : AppState.AccountData?.ID;
                 string text = "";
                 HttpHelper.GetResponse(ref text, GetServiceUrl() + "/api/" + action, "POST", data.ToString(Formatting.None), "", 10000, "UTF-8", false);
                 return JObject.Parse(text);
@@ -75,17 +77,17 @@ namespace IntelligentPlanning
         }
 
         /// <summary>
-        /// The super-encryption key of the given user, or the current user's for "".
+        /// The super-encryption key of the given user, or the sharer's own for "".
         /// </summary>
         public static string getCJEncrypt(string userID)
         {
-            JObject result = Post("getcjencrypt", new JObject { ["of"] = userID });
+            JObject result = Post("getcjencrypt", new JObject { ["of"] = userID }, userID == "");
             return GetText(result);
         }
 
         public static bool updateCJEncrypt(string value)
         {
-            return IsOk(Post("updatecjencrypt", new JObject { ["value"] = value }));
+            return IsOk(Post("updatecjencrypt", new JObject { ["value"] = value }, true));
         }
 
         /// <summary>
@@ -99,17 +101,17 @@ namespace IntelligentPlanning
 
         public static bool DeleteUploadedSchemes()
         {
-            return IsOk(Post("deleteschemes", new JObject()));
+            return IsOk(Post("deleteschemes", new JObject(), true));
         }
 
         public static bool UploadScheme(string group, string name, string chType, string play, string value)
         {
-            return IsOk(Post("uploadscheme", new JObject { ["group"] = group, ["name"] = name, ["chtype"] = chType, ["play"] = play, ["value"] = value }));
+            return IsOk(Post("uploadscheme", new JObject { ["group"] = group, ["name"] = name, ["chtype"] = chType, ["play"] = play, ["value"] = value }, true));
         }
 
         public static bool FinishUpload(int schemeCount, int btfnCount)
         {
-            return IsOk(Post("finishupload", new JObject { ["schemes"] = schemeCount, ["btfn"] = btfnCount }));
+            return IsOk(Post("finishupload", new JObject { ["schemes"] = schemeCount, ["btfn"] = btfnCount }, true));
         }
 
         /// <summary>
@@ -153,7 +155,7 @@ namespace IntelligentPlanning
         {
             JArray items = new JArray();
             plans.ForEach(p => items.Add(p.LoadPlanListData));
-            JObject result = Post("sendplans", new JObject { ["expect"] = autoBets.Expect, ["plans"] = items });
+            JObject result = Post("sendplans", new JObject { ["expect"] = autoBets.Expect, ["plans"] = items }, true);
             if (!IsOk(result))
             {
                 errorHint = (string)result["msg"] ?? "";
@@ -165,12 +167,12 @@ namespace IntelligentPlanning
 
         public static void UpdateShareCount(AutoBets autoBets, int sendCount, bool isBetsYes)
         {
-            Post("sharecount", new JObject { ["expect"] = autoBets.Expect, ["count"] = sendCount, ["bets"] = isBetsYes });
+            Post("sharecount", new JObject { ["expect"] = autoBets.Expect, ["count"] = sendCount, ["bets"] = isBetsYes }, true);
         }
 
         public static void UploadFNPH(FNPH fnph)
         {
-            Post("uploadfnph", new JObject { ["fnph"] = JObject.FromObject(fnph) });
+            Post("uploadfnph", new JObject { ["fnph"] = JObject.FromObject(fnph) }, true);
         }
     }
 }

@@ -156,7 +156,10 @@ namespace IntelligentPlanning.Tests
         [Fact]
         public void SchemesUploadedAreDownloadedByTheAllowedDownline()
         {
+            // The upline is logged in to its platform, whose account is then its ID: it shares
+            // under its share ID still.
             Role("上级", true);
+            w.Login();
             w.MakeScheme("测试", "1,2,4");
             w.Ui((b, a) =>
             {
@@ -183,7 +186,8 @@ namespace IntelligentPlanning.Tests
                 TestWindow.Call(form, "Ckb_Ok_Click", null, EventArgs.Empty);
                 return TestWindow.Do(b, "SyncSharedSchemes");
             }, ShareBets.GetEncodeShareCode("上级"));
-            // The downline is known by the account its platform login gives.
+            // The upline logs out; the downline is known by the account its platform login gives.
+            w.Ui((b, a) => TestWindow.Do(b, "Ckb_Login_Click"));
             Role("下级", false);
             w.Login();
             string downloaded = w.Ui((b, a) =>
