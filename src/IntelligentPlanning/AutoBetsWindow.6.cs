@@ -741,6 +741,8 @@ namespace IntelligentPlanning
                 autoBets.PlanList.Clear();
                 autoBets.PlanViewList.Clear();
                 autoBets.LZMax = autoBets.LGMax = 0;
+                autoBets.winStreakDic.Clear();
+                autoBets.loseStreakDic.Clear();
                 this.Ckb_MNBets.Checked = true;
                 this.Rdb_CGBets.Checked = true;
                 this.Ckb_DQStopBets.Checked = false;

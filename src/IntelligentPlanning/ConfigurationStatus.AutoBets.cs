@@ -90,10 +90,10 @@ namespace IntelligentPlanning
             internal int MaxFNCount;
             internal double MinBetsMoney = -1.0;
             internal double MaxBetsMoney;
-            // Per scheme: the current hit and miss runs, and the gain the scheme's own profit and
-            // loss turn-back last fired at.
-            private Dictionary<string, int> winStreakDic = new Dictionary<string, int>();
-            private Dictionary<string, int> loseStreakDic = new Dictionary<string, int>();
+            // Per scheme: the current hit and miss runs (kept with the plans), and the gain the
+            // scheme's own profit and loss turn-back last fired at.
+            internal Dictionary<string, int> winStreakDic = new Dictionary<string, int>();
+            internal Dictionary<string, int> loseStreakDic = new Dictionary<string, int>();
             private Dictionary<string, double> ylhtGainSaveDic = new Dictionary<string, double>();
 
             public AutoBets()
@@ -499,8 +499,8 @@ namespace IntelligentPlanning
 
             /// <summary>
             /// With full, the run starts afresh: stopped, every rule setting cleared (an unticked rule
-            /// is then off), schemes rebuilt, counters but the longest runs (kept with the plans) and
-            /// saved gains zeroed. While bool_3 is set (关闭
+            /// is then off), schemes rebuilt, counters but the runs and the longest runs (kept with the
+            /// plans) and saved gains zeroed. While bool_3 is set (关闭
             /// 清空重开 and 不倒取消 restarting a running account) only the schemes start again; the
             /// settings and the saved gains stay. Each pass (full false) clears the pass's error and bet count.
             /// </summary>
@@ -539,8 +539,6 @@ namespace IntelligentPlanning
                 this.DFNYLHTGainSaveDic.Clear();
                 this.MTTZExpectDic.Clear();
                 this.FNPHRangeDic.Clear();
-                this.winStreakDic.Clear();
-                this.loseStreakDic.Clear();
                 this.ylhtGainSaveDic.Clear();
                 this.MinFNCount = -1;
                 this.MaxFNCount = 0;

@@ -203,6 +203,15 @@ namespace IntelligentPlanning.Tests
             // 最大连中 and 最大连挂 stay after the end: the longest runs of the plans shown.
             string[] runs = w.Ui((b, a) => Bets(b).PlanList.Max(p => int.Parse(p.WinStreak)) + "," + Bets(b).PlanList.Max(p => int.Parse(p.LossStreak)) + "|" + TestWindow.Get<Label>(b.Window, "Lbl_LZMaxValue").Text + "," + TestWindow.Get<Label>(b.Window, "Lbl_LGMaxValue").Text).Split('|');
             Assert.Equal(runs[0], runs[1]);
+            // A plan settled after the stop goes on with its scheme's run: one more like the last
+            // makes that run one longer.
+            runs = w.Ui((b, a) =>
+            {
+                SCPlan last = Bets(b).PlanList.Last(), next = new SCPlan { FNName = last.FNName, IsWin = last.IsWin };
+                Bets(b).CountAutoTimes(next);
+                return int.Parse(last.IsWin ? last.WinStreak : last.LossStreak) + 1 + "|" + (next.IsWin ? next.WinStreak : next.LossStreak);
+            }).Split('|');
+            Assert.Equal(runs[0], runs[1]);
             // 期数盈亏 shows a row a settled draw, their gains adding up to the total.
             Assert.Equal(count + "|True", w.Ui((b, a) =>
             {
