@@ -30,5 +30,11 @@ namespace SevenZip.Compression.LZMA
 
     public class Decoder : SharpCompress.Compressors.LZMA.Decoder
     {
+        // An out size of 0 writes nothing, as the SDK's decoder does; SharpCompress reads 0 as "size unknown".
+        public new void Code(Stream inStream, Stream outStream, long inSize, long outSize, object progress)
+        {
+            if (outSize != 0)
+                base.Code(inStream, outStream, inSize, outSize, null);
+        }
     }
 }

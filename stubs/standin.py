@@ -11,8 +11,9 @@ answer shape. A token the stand-in did not give out is refused as each family's 
 (401, 417, or a "请登录" text); a licence or activation call to the account service is refused.
 
 Draws are made on a clock: every lottery draws each PERIOD seconds, with random codes in its
-group's range. A site knows its own lottery ids: GDYL's (gdyl, yxyl, lgzx), its VR host's and
-WTYL's are the tables their clients name; the other families take the ids the account's mapping
+group's range, one draw a group, so every site and the shared history give an issue the same
+code. A site knows its own lottery ids: GDYL's (gdyl, yxyl, lgzx), its VR host's and WTYL's are
+the tables their clients name; the other families take the ids the account's mapping
 gives (1-99 时时彩, 100-199 11选5, 200-299 PK10, 300-399 快3). An empty or unknown id is refused.
 Accounts: user "test", password "123456", balance 10000 (USDT or CNY where a site keeps both); a
 bet is refused past the balance or on an issue already drawn, else the stake is deducted. A site
@@ -20,7 +21,8 @@ knows its own play ids too (each family's table, as its client names them): each
 counted (count()) and, when its issue is drawn, settled (won()) by its play's rule, each winning
 note paid at the odds the sites answer (1960: 1.96 a 2-yuan note won at one in a thousand, 0.98 of
 the note's stake over its chance; a 快3 or PK10 和值 note over its own, a 任 play over each choice of
-the positions its client sends); a CG or DZYL 涨跌 bet is paid 1.96 on the price's move.
+the positions its client sends); a CG or DZYL 涨跌 bet is paid 1.96 on the price's move. QuickLine
+and FDYL, which read a prize for each play, answer it from the same chance (chances()).
 
     python3 stubs/standin.py [--port 8080] [--period 60] [--version 1.0]     (8081 VR, 8082 socket)
 """
@@ -28,6 +30,7 @@ import base64, hashlib, json, random, re, socket, sys, threading, time
 from itertools import combinations, permutations, product
 from math import comb, factorial, perm, prod
 from datetime import datetime
+from fractions import Fraction
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
 from urllib.parse import parse_qs, urlparse
 from xml.sax.saxutils import escape
@@ -80,8 +83,9 @@ def no_game(h):
 
 
 def draw(g, n):
-    """The code of draw number n of the lottery g (id, group), as a list of strings."""
-    r = random.Random("%s:%d" % (g[0], n))
+    """The code of draw number n of the lottery g (id, group), as a list of strings: one draw a group each period, the
+    same whichever site or service names the lottery, by whichever id."""
+    r = random.Random("%s:%d" % (g[1], n))
     count, low, high, once = GROUPS[g[1]]
     codes = r.sample(range(low, high + 1), count) if once else [r.randint(low, high) for _ in range(count)]
     return ["%02d" % x if high > 9 else str(x) for x in codes]
@@ -292,13 +296,10 @@ def won(play, number, g, n):
         return 0
     if play[:3] == "不定位":
         a, b = SPANS[play[3:5]]
-        k = "一二三".index(play[5]) + 1
-        p = sum((-1) ** j * comb(k, j) * ((10 - j) / 10) ** (b - a) for j in range(k + 1))
-        return 0.98 / p * comb(len(set(ints) & set(d[a:b])), k)
+        return 0.98 / chances(play, g)["中奖"] * comb(len(set(ints) & set(d[a:b])), "一二三".index(play[5]) + 1)
     if play[:2] == "趣味":
         m = 1 if "一帆风顺" in play else 2
-        p = 1 - sum(comb(5, i) * 0.1 ** i * 0.9 ** (5 - i) for i in range(m))
-        return 0.98 / p * sum(1 for c in set(ints) if d.count(c) >= m)
+        return 0.98 / chances(play, g)["中奖"] * sum(1 for c in set(ints) if d.count(c) >= m)
     if "大小单双" in play:
         a = SPANS[play[4:6]][0]
         attrs = sides(number)
@@ -310,6 +311,39 @@ def won(play, number, g, n):
         return 0.98 * 10 ** k * sum(1 for s in combinations(range(5), k) if len(P) == 5 and all(d[i] in P[i] for i in s)) \
             if play[2:] == "直选复式" else sum(fixed(play[2:], [d[i] for i in s], number) for s in combinations(sorted(pos), k))
     return fixed(play[2:], d[slice(*SPANS[play[:2]])], number) if play[:2] in SPANS else 0
+
+
+def chances(play, g):
+    """The chance of one note of the play winning, as won() pays it (0.98 of the note's stake over it), by the name of
+    each prize the play pays: 中奖, else 龙虎's 龙, 虎 and 和 (a 新龙虎 tie its stake back), 混合组选's 组三 and 组六, a
+    和值's each sum; a 快3 or 和值 note's counted over the draws tests() reads it against. {} for a play not settled here."""
+    play, F, span = play or "", Fraction, GROUPS[g[1]][2] - GROUPS[g[1]][1] + 1
+    if "和值" in play or g[1] == "k3":
+        probes = [str(s) for s in range(3, 28)] if "和值" in play else ["1|1,2" if play[:5] == "二同号单选" else "1|2,3"]
+        t = [(p, tests(play, p, g)) for p in probes]
+        return {p if "和值" in play else "中奖": F(sum(map(x[0][0], x[1])), len(x[1]))
+                for p, x in t if x and x[0] and any(map(x[0][0], x[1]))}
+    if play[:3] == "定位胆" or play == "猜冠军猜冠军":
+        return {"中奖": F(1, span)}
+    if g[1] == "11x5" and play[:2] == "任选":
+        k = "一二三四五".index(play[4]) + 1
+        return {"中奖": F(comb(5, k), comb(11, k))}
+    if play[:1] == "猜" or g[1] == "11x5" and "直选" in play:
+        return {"中奖": F(1, perm(span, 2 if "冠亚" in play else "一二三四五".index(play[2 if play[0] == "猜" else 1]) + 1))}
+    if g[1] != "ssc":
+        return {}
+    if "龙虎" in play:
+        return {"龙": F(9, 20), "虎": F(9, 20), "和": F(49, 50) if play[0] == "新" else F(1, 10)}
+    if play[:3] == "不定位":
+        n, k = len(range(*SPANS[play[3:5]])), "一二三".index(play[5]) + 1
+        return {"中奖": sum((-1) ** j * comb(k, j) * F(10 - j, 10) ** n for j in range(k + 1))}
+    if play[:2] == "趣味":
+        return {"中奖": 1 - sum(comb(5, i) * F(1, 10) ** i * F(9, 10) ** (5 - i) for i in range(1 if "一帆风顺" in play else 2))}
+    if "大小单双" in play:
+        return {"中奖": F(1, 4)}
+    k = "二三四".index(play[1]) + 2 if play[:1] == "任" else len(range(*SPANS[play[:2]])) if play[:2] in SPANS else 0
+    one = lambda s: F(3 if "组三" in s else factorial(k) if "组" in s else 1, 10 ** k)
+    return ({"组三": one("组三"), "组六": one("组六")} if "混合" in play else {"中奖": one(play)}) if k else {}
 
 
 def fixed(play, dd, number):
@@ -607,7 +641,7 @@ def cy_issue(h, u, m, q, js, form, body):
     g = game(h, m.group(1))
     if not g:
         return no_game(h)
-    h.send({"success": True, "items": {"openCodes": [{"issueNO": i.split("-")[1], "openCode": ",".join(c)} for i, c, _ in
+    h.send({"success": True, "items": {"openCodes": [{"issueNO": i, "openCode": ",".join(c)} for i, c, _ in
                                                      history(g, 20)], "nextIssue": {"issueNO": next_issue()}}})
 
 
@@ -809,8 +843,12 @@ def graphql(h, m, q, js, form, body):
     if "user_balance" in body:
         return h.send('{"data":{"User":{"user_balance":%.4f,"dividend_setting":{"user_percent":"1960"}}}}' % balance(u))
     if "getGameBonus" in body or "lottery_game_bonus" in body:
+        v = js.get("variables") or {}
+        g = game(h, v.get("game_id"))
+        odds = chances(QL_PLAYS.get(g[1], {}).get(str(v.get("game_type_id"))), g) if g else {}
+        # Each prize of the play, a 2-yuan note's: 1.96 over its chance.
         return h.send({"data": {"User": {"lottery_game_bonus_v2": {"user_max_bonus": 1960, "lottery_bonus_list": [
-            {"max_bonus": 1960.0, "min_bonus": 1800.0, "name": "", "original_bonus": 1960.0}]}}}})
+            {"max_bonus": round(float(Fraction(49, 25) / p), 4), "name": k} for k, p in odds.items()]}}}})
     if "GetLotteryCycle" in body or "lottery_cycle_now" in body:
         gid = re.search(r'game_id"?\s*:\s*"?(\d+)', body)
         g = game(h, gid and gid.group(1))
@@ -903,7 +941,7 @@ def dz_open_time(h, m, q, js, form, body):
 
 
 def dz_price(h, m, q, js, form, body):
-    h.send({"code": 200, "data": {"11": 7.2, "15": 1}})
+    h.send({"code": 200, "data": {"1": 7.2, "11": 7.2, "15": 1}})
 
 
 @need_user
@@ -957,7 +995,12 @@ def fd_me(h, m, q, js, form, body):
 
 
 def fd_plays(h, m, q, js, form, body):
-    h.send([])
+    """Each play's prizes, its chance as the client reads it: the platform's bonus over 1000, times denominator over numerator."""
+    g = game(h, m.group(1))
+    if not g:
+        return no_game(h)
+    h.send([{"id": i, "awards": {k: {"deltaBonus": "0", "numerator": str(p.numerator), "denominator": str(p.denominator)}
+                                 for k, p in chances(play, g).items()}} for i, play in FD_PLAYS.get(g[1], {}).items()])
 
 
 def fd_drawings(h, m, q, js, form, body):
@@ -1249,7 +1292,7 @@ ROUTES = [
     (r"/game/rules", dz_rules), (r"/game/(prediction_)?open_logs", dz_open_logs), (r"/game/open_time", dz_open_time),
     (r"/app/tokens_price", dz_price), (r"/bet/add", dz_bet),
     (r"/api/v1/guests/.*", fd_guest), (r"/api/v1/login", fd_login), (r"/api/v1/platform", fd_platform),
-    (r"/api/v1/wallets", fd_wallets), (r"/api/v1/users/id=me", fd_me), (r"/api/v1/lotteries/id=\w+/plays", fd_plays),
+    (r"/api/v1/wallets", fd_wallets), (r"/api/v1/users/id=me", fd_me), (r"/api/v1/lotteries/id=(\w+)/plays", fd_plays),
     (r"/api/v1/lotteries/ids?=(\w+)/drawings", fd_drawings),
     (r"/api/v1/lotteries/id=(\w+)/drawings/issue=([\w-]+)/bettings", fd_bet),
     (r"/api/v1/3rd-platforms/id=\w+/3rd-games/code=(\w+)/landing", fd_landing),
