@@ -192,6 +192,8 @@ namespace IntelligentPlanning.Tests
             Until(() => w.Ui((b, a) => TestWindow.Get<DataGridView>(b.Window, "Egv_PTLineList").Rows[AppState.PrizeService.LineList.IndexOf(AppState.PrizeService.LoginUrl)].Cells[1].Style.ForeColor == AppState.GetNormalColor() ? "ok" : "") == "ok", "the line repainted");
             Assert.Equal("True", Get("Ckb_Login.Enabled"));
             Until(() => Get("Lbl_CurrentExpect.Text").Contains("重庆时时彩 第"), "draws");
+            // The window starts settling in 美元: a 元 note is staked at the site's rate of the dollar.
+            Assert.Equal("1|14.40", w.Ui((b, a) => AppStatus.SettleCurrencyType + "|" + b.Window.GetBetMoney(ConfigurationStatus.SCUnitType.Yuan), ""));
             Assert.StartsWith("距第 ", Get("Lbl_NextExpect.Text") + "\n");
             Assert.Equal(Get("Egv_DataList.RowCount"), Get("AppState.FilteredOpenDataList.Count"));
             // The stand-in draws every two seconds: the next round of the runner brings a new one,

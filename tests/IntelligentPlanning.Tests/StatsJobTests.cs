@@ -265,8 +265,8 @@ namespace IntelligentPlanning.Tests
 
         /// <summary>
         /// Logged in on wtyl (the fbao family) with 腾讯分分彩 known to the shared results service,
-        /// 下载历史 confirmed: the draw engine pages the older draws in, and the window reports
-        /// them and frees both buttons.
+        /// 下载历史 confirmed: the draw engine pages the older draws in, each issue drawn as the site
+        /// drew it, and the window reports them and frees both buttons.
         /// </summary>
         [Fact]
         public void DownloadMoreFillsTheHistoryFromTheResultsService()
@@ -291,12 +291,16 @@ namespace IntelligentPlanning.Tests
                     return "";
                 });
                 int before = int.Parse(w.WaitFor((b, a) => AppState.OpenDataList.Count > 0 ? AppState.OpenDataList.Count.ToString() : ""));
+                Func<string[]> draws = () => w.Ui((b, a) => string.Join(";", AppState.OpenDataList.Select(d => d.Expect + "=" + d.Code))).Split(';');
+                string[] site = draws();
                 w.Ui((b, a) => { TestWindow.Call(b.Window, "Ckb_DownMore_Click", null, EventArgs.Empty); return ""; });
                 Assert.Equal("False", w.Ui((b, a) => Get<CheckBox>(b, "Ckb_DownMore1").Enabled.ToString()));
                 w.WaitFor((b, a) => Get<CheckBox>(b, "Ckb_DownMore").Enabled && Get<CheckBox>(b, "Ckb_DownMore1").Enabled ? "ok" : "");
                 // The engine's first round holds the 21 latest draws; the five pages of the stand-in hold 500.
                 Assert.InRange(before, 1, 99);
                 Assert.True(int.Parse(w.Ui((b, a) => AppState.OpenDataList.Count.ToString())) >= 500);
+                // The service draws each issue as the site did.
+                Assert.Empty(site.Except(draws()));
                 Assert.Contains("下载历史开奖号码成功！", w.Ui((b, a) => string.Join(";", b.Messages)));
             }
             finally
