@@ -272,13 +272,13 @@ namespace IntelligentPlanning.Tests
         {
             Login();
             w.MakeScheme("测试", "1");
-            // A begin time just passed starts the betting on the countdown's tick, without the
-            // start prompt, once: the next tick finds it starting (its first pass waits for this
-            // thread) and leaves it be.
+            // A begin time passed (midnight, passed at any hour) starts the betting on the
+            // countdown's tick, without the start prompt, once: the next tick finds it starting
+            // (its first pass waits for this thread) and leaves it be.
             Assert.Equal("1False", w.Ui((b, a) =>
             {
                 AppState.AccountData.Configuration.BetsBeginHint = "开启？";
-                TestWindow.Get<DateTimePicker>(b.Window, "Dtp_BetsBeginTime").Value = DateTime.Now.AddMinutes(-1);
+                TestWindow.Get<DateTimePicker>(b.Window, "Dtp_BetsBeginTime").Value = DateTime.Today;
                 TestWindow.Get<CheckBox>(b.Window, "Ckb_BetsBeginTime").Checked = true;
                 TestWindow.Do(b, "countdownTimer_Tick");
                 TestWindow.Do(b, "countdownTimer_Tick");
@@ -290,7 +290,7 @@ namespace IntelligentPlanning.Tests
             Assert.Equal("True|True", w.Ui((b, a) =>
             {
                 TestWindow.Get<ComboBox>(b.Window, "Cbb_BetsEndType").SelectedIndex = 1;
-                TestWindow.Get<DateTimePicker>(b.Window, "Dtp_BetsEndTime").Value = DateTime.Now.AddMinutes(-1);
+                TestWindow.Get<DateTimePicker>(b.Window, "Dtp_BetsEndTime").Value = DateTime.Today;
                 TestWindow.Get<CheckBox>(b.Window, "Ckb_BetsEndTime").Checked = true;
                 TestWindow.Do(b, "countdownTimer_Tick");
                 TestWindow.Call(b.Window, "ApplyBetsSettings", Bets(b));
