@@ -193,7 +193,7 @@ namespace IntelligentPlanning.Tests
             Assert.Equal("True", Get("Ckb_Login.Enabled"));
             Until(() => Get("Lbl_CurrentExpect.Text").Contains("重庆时时彩 第"), "draws");
             // The window starts settling in 美元: a 元 note is staked at the site's rate of the dollar.
-            Assert.Equal("1|14.40", w.Ui((b, a) => AppStatus.SettleCurrencyType + "|" + b.Window.GetBetMoney(ConfigurationStatus.SCUnitType.Yuan), ""));
+            Until(() => w.Ui((b, a) => AppStatus.CurrencyExchangeRate.Count > 0 ? AppStatus.SettleCurrencyType + "|" + b.Window.GetBetMoney(ConfigurationStatus.SCUnitType.Yuan) : "", "") == "1|14.40", "priced in 美元");
             Assert.StartsWith("距第 ", Get("Lbl_NextExpect.Text") + "\n");
             // The 加载中... boxes of the draw refreshes are gone.
             Assert.Equal("0", w.Ui((b, a) => Application.OpenForms.OfType<FrmRunProgress>().Count().ToString()));
