@@ -22,6 +22,8 @@ namespace IntelligentPlanning.Tests
         public Queue<string> Answers = new Queue<string>();
         public bool Confirm = true;
 
+        private Thread thread;
+
         public override object InitializeLifetimeService() => null;
 
         public static T Get<T>(object target, string name)
@@ -47,7 +49,7 @@ namespace IntelligentPlanning.Tests
         {
             Exception error = null;
             ManualResetEvent ready = new ManualResetEvent(false);
-            Thread thread = new Thread(() =>
+            thread = new Thread(() =>
             {
                 try
                 {
@@ -195,7 +197,9 @@ namespace IntelligentPlanning.Tests
         }
 
         /// <summary>
-        /// Stops the draw engine's threads, disposes the window and unloads its domain.
+        /// Stops the draw engine's threads, disposes the window and, once the window's thread has
+        /// left its message loop (an unload that aborts it there can bring the runtime down), unloads
+        /// its domain.
         /// </summary>
         public static void Close(TestWindow w, AppDomain domain)
         {
@@ -206,8 +210,11 @@ namespace IntelligentPlanning.Tests
             catch
             {
             }
+            w.Join();
             AppDomain.Unload(domain);
         }
+
+        public void Join() => thread.Join(60000);
 
         public static string Do(TestWindow b, string method)
         {
