@@ -264,47 +264,48 @@ def won(play, number, g, n):
         c = cg_updown(int(g[0]), n)
         change = float(c[0]) if g[1] == "updown" else float(c[1]) - float(cg_updown(int(g[0]), n - 1)[1])
         return 1.96 * sum(1 for t in tokens(number, 1) if ("up" in t or t == "1") and change > 0 or ("down" in t or t == "0") and change < 0)
-    count, low, high, once = GROUPS[g[1]]
-    d, width, span = [int(c) for c in draw(g, n)], 1 if g[1] in ("ssc", "k3") else 2, len(range(low, high + 1))
+    count = GROUPS[g[1]][0]
+    d, width = [int(c) for c in draw(g, n)], 1 if g[1] in ("ssc", "k3") else 2
     t = tests(play, number, g)
     if t:
         return sum(0.98 * len(t[1]) / sum(map(f, t[1])) for f in t[0] if f(d))
     ints = [int(t) for t in tokens(number, width) if t.isdigit()]
     notes_ = [[int(t) for t in e if t.isdigit()] for e in entries(number, width)]
+    odds = lambda key="中奖": 0.98 / chances(play, g)[key]
     if play == "定位胆定位胆":
-        return 0.98 * span * sum(1 for i, p in enumerate(picks(number, width)[:count]) if d[i] in [int(c) for c in p])
+        return odds() * sum(1 for i, p in enumerate(picks(number, width)[:count]) if d[i] in [int(c) for c in p])
     if play[:3] == "定位胆":
-        return 0.98 * span * (d[PLACES[play[3:]]] in ints) if play[3:] in PLACES else 0
+        return odds() * (d[PLACES[play[3:]]] in ints) if play[3:] in PLACES else 0
     if "龙虎" in play:
         a, b = "万千百十个".index(play[-2]), "万千百十个".index(play[-1])
         r = "龙" if d[a] > d[b] else "虎" if d[a] < d[b] else "和"
         hits = [c for t in tokens(number, 1) for c in t if c in "龙虎和"]
-        return len(hits) if r == "和" and play[0] == "新" else 0.98 / (0.1 if r == "和" else 0.45) * hits.count(r)
+        return len(hits) if r == "和" and play[0] == "新" else odds(r) * hits.count(r)
     if g[1] == "11x5" and play[:2] == "任选":
         k, m = "一二三四五".index(play[4]) + 1, len(set(ints) & set(d))
         notes_won = comb(m, k) if "复式" in play else sum(1 for e in notes_ if len(set(e)) == k and set(e) <= set(d))
-        return 0.98 * comb(11, k) / comb(5, k) * notes_won
+        return odds() * notes_won
     if g[1] in ("pk10", "pk6") and play[:1] == "猜":
         k = 1 if play[1:3] == "冠军" else 2 if play[1:3] == "冠亚" else "一二三四五".index(play[2]) + 1
         won_ = d[0] in ints if k == 1 else all(d[i] in [int(c) for c in p] for i, p in enumerate(picks(number, width)[:k])) \
             if "复式" in play else sum(1 for e in notes_ if e == d[:k]) if "单式" in play else 0
-        return 0.98 * perm(span, k) * won_
+        return odds() * won_
     if g[1] == "11x5" and play[2:] == "直选单式":
         k = 3 if play[1] == "三" else 2
-        return 0.98 * perm(span, k) * sum(1 for e in notes_ if e == d[:k])
+        return odds() * sum(1 for e in notes_ if e == d[:k])
     if g[1] != "ssc":
         return 0
     if play[:3] == "不定位":
         a, b = SPANS[play[3:5]]
-        return 0.98 / chances(play, g)["中奖"] * comb(len(set(ints) & set(d[a:b])), "一二三".index(play[5]) + 1)
+        return odds() * comb(len(set(ints) & set(d[a:b])), "一二三".index(play[5]) + 1)
     if play[:2] == "趣味":
         m = 1 if "一帆风顺" in play else 2
-        return 0.98 / chances(play, g)["中奖"] * sum(1 for c in set(ints) if d.count(c) >= m)
+        return odds() * sum(1 for c in set(ints) if d.count(c) >= m)
     if "大小单双" in play:
         a = SPANS[play[4:6]][0]
         attrs = sides(number)
         ok = lambda t, x: {"大": x > 4, "小": x < 5, "单": x % 2 == 1, "双": x % 2 == 0}.get(t, False)
-        return 0.98 * 4 * (sum(ok(t, d[a]) for t in attrs[0]) * sum(ok(t, d[a + 1]) for t in attrs[1]) if len(attrs) == 2 else 0)
+        return odds() * (sum(ok(t, d[a]) for t in attrs[0]) * sum(ok(t, d[a + 1]) for t in attrs[1]) if len(attrs) == 2 else 0)
     if play[:1] == "任":
         (pos, number), k = seats(number), "二三四".index(play[1]) + 2
         P = [[int(c) for c in p] for p in picks(number, 1)]
