@@ -97,7 +97,7 @@ namespace IntelligentPlanning
 						});
                         foreach (string value in array)
                         {
-                            text = string.Format("{0}:{1}", text, Convert.ToDouble(value) / Math.Pow(10.0, (double)spPlan.Unit - 1.0));
+                            text = string.Format("{0}:{1}", text, Convert.ToDouble(value) * (double)GetSettleCurrencyRate() / Math.Pow(10.0, (double)spPlan.Unit - 1.0));
                         }
                         spPlan.mixPrize = text.TrimStart(new char[]
 						{
@@ -106,7 +106,7 @@ namespace IntelligentPlanning
                     }
                     else
                     {
-                        spPlan.Mode = Convert.ToDouble(prize) / Math.Pow(10.0, (double)spPlan.Unit - 1.0);
+                        spPlan.Mode = Convert.ToDouble(prize) * (double)GetSettleCurrencyRate() / Math.Pow(10.0, (double)spPlan.Unit - 1.0);
                         if (AppInfo.Biaoshi.Equals("DZYL") || AppInfo.Biaoshi.Equals("ZTYL") || AppInfo.Biaoshi.Equals("XBYL") || AppInfo.Biaoshi.Equals("XLYL") || AppInfo.Biaoshi.Equals("CYYL"))
                         {
                             decimal d = (decimal)spPlan.Mode;
@@ -341,7 +341,7 @@ namespace IntelligentPlanning
 							});
                             foreach (string value3 in array3)
                             {
-                                text6 = string.Format("{0}:{1}", text6, Convert.ToDouble(value3) / Math.Pow(10.0, (double)item.Unit - 1.0));
+                                text6 = string.Format("{0}:{1}", text6, Convert.ToDouble(value3) * (double)GetSettleCurrencyRate() / Math.Pow(10.0, (double)item.Unit - 1.0));
                             }
                             item.mixPrize = text6.TrimStart(new char[]
 							{
@@ -350,7 +350,7 @@ namespace IntelligentPlanning
                         }
                         else
                         {
-                            item.Mode = Convert.ToDouble(prize2) / Math.Pow(10.0, (double)item.Unit - 1.0);
+                            item.Mode = Convert.ToDouble(prize2) * (double)GetSettleCurrencyRate() / Math.Pow(10.0, (double)item.Unit - 1.0);
                             if (AppState.PrizeService.IsBetsMoney1(item.UnitType))
                             {
                                 if (AppInfo.Biaoshi.Equals("LGZX") || AppInfo.Biaoshi.Equals("GAODE"))

@@ -201,11 +201,11 @@ namespace IntelligentPlanning
 							sCPlan.TimesDic = times.GetBetsTimesList;
 							sCPlan.FBDic = times.FBList;
 							sCPlan.BTFNName = times.FNName;
-							// The payout mode scales down by a factor of ten per unit step. Unit 1
-							// keeps the full Prize, and unit 3 gives Prize/100. It is halved
-							// further for money-1 units, except with DzylApiClient or
-							// LotteryPlatform.
-							sCPlan.Mode = tJData.Prize / Math.Pow(10.0, (double)(sCPlan.Unit - 1));
+							// The payout mode, at the settle currency's rate as the stake is, scales
+							// down by a factor of ten per unit step. Unit 1 keeps the full Prize,
+							// and unit 3 gives Prize/100. It is halved further for money-1 units,
+							// except with DzylApiClient or LotteryPlatform.
+							sCPlan.Mode = tJData.Prize * (double)this.GetSettleCurrencyRate() / Math.Pow(10.0, (double)(sCPlan.Unit - 1));
 							if (AppState.PrizeService.IsBetsMoney1(sCPlan.UnitType) && !(AppState.PrizeService is DzylApiClient) && !(AppState.PrizeService is LotteryPlatform))
 							{
 								sCPlan.Mode /= 2.0;

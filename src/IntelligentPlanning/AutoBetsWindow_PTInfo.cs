@@ -124,19 +124,27 @@ namespace IntelligentPlanning
             // Jiao becomes 0.1.
             if (AppState.PrizeService.IsBetsMoney1(pUnitType)) result = result / 2.0m;
 
-            // When Biaoshi differs from the listed identifier and balance-type selection is on,
-            // the stake is multiplied by the settle currency's exchange rate. For example, rate
+            // The stake is multiplied by the settle currency's exchange rate. For example, rate
             // 0.5 turns a Yuan stake of 2 into 1.
+            return result * GetSettleCurrencyRate();
+        }
+        /// <summary>
+        /// The settle currency's exchange rate, by which a stake and the prize it wins are
+        /// multiplied when Biaoshi differs from the listed identifier and balance-type selection
+        /// is on; else 1.
+        /// </summary>
+        public decimal GetSettleCurrencyRate()
+        {
             if (!AppInfo.Biaoshi.Equals("VELTERIX"))
             {
                 if (AppInfo.IsSelectBalanceType)
                 {
                     decimal _SettleCurrencyRate0 = AppStatus.CurrencyExchangeRate[AppStatus.SettleCurrencyType];
-                    return result * _SettleCurrencyRate0;
+                    return _SettleCurrencyRate0;
                 }
             }
 
-            return result;
+            return 1.0m;
         }
         /// <summary>
         /// Runs three validations in order and stops at the first failure. Each one writes its

@@ -5,6 +5,7 @@
  * and the error paths. One window (TestWindow) serves the tests of the class.
  */
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -219,6 +220,36 @@ namespace IntelligentPlanning.Tests
             Assert.Equal("", Get("Lbl_CurrentExpect.Text"));
             Assert.Equal("0", Get("Lbl_BankBalanceValue.Text"));
             Assert.Equal("False", Get("Tab_Main.Enabled"));
+        }
+
+        /// <summary>
+        /// Settled in 美元 with the balance kept in yuan, a note is staked and wins at the dollar's
+        /// rate (the stand-in's 7.2 on its prize of 19.6): the balance moves by the gain shown.
+        /// </summary>
+        [Fact]
+        public void ADollarBetIsStakedAndWonAtTheDollarsRate()
+        {
+            Choose("测试DZYL");
+            Set("Cbb_Lottery.SelectedItem", "重庆时时彩");
+            LogIn("test", "123456");
+            Until(() => Get("Lbl_IDValue.Text") == "test" && Get("AppStatus.CurrencyExchangeRate.Count") != "0", "logged in");
+            Set("Cbb_BalanceType.SelectedItem", "CNY");
+            Until(() => Get("AppStatus.BalanceType") == "15", "CNY");
+            Set("rb_currency_usd.Checked", true);
+            w.MakeScheme("美元", "1");
+            double before = double.Parse(Get("Lbl_BankBalanceValue.Text"));
+            w.Bets(false);
+            string plan = w.WaitFor((b, a) =>
+            {
+                List<ConfigurationStatus.SCPlan> plans = TestWindow.Get<Dictionary<string, ConfigurationStatus.AutoBets>>(b.Window, "AutoBetsByName")["自动投注"].PlanList;
+                return plans.Count > 0 && plans[0].State == plans[0].AlreadLottery ? plans[0].Money + "|" + plans[0].Mode + "|" + plans[0].Gain : "";
+            });
+            w.Bets(false);
+            Assert.StartsWith("14.4|141.12|", plan);
+            double gain = double.Parse(plan.Split('|')[2]);
+            Until(() => { Call("Ckb_RefreshUser_Click"); return Math.Abs(double.Parse(Get("Lbl_BankBalanceValue.Text")) - before - gain) < 0.001; }, "the balance moved by " + gain);
+            Call("Ckb_Login_Click");
+            Until(() => Get("Ckb_Login.Text") == "平台登录", "logged out");
         }
 
         [Fact]
