@@ -309,7 +309,7 @@ def won(play, number, g, n):
     if play[:1] == "任":
         (pos, number), k = seats(number), "二三四".index(play[1]) + 2
         P = [[int(c) for c in p] for p in picks(number, 1)]
-        return 0.98 * 10 ** k * sum(1 for s in combinations(range(5), k) if len(P) == 5 and all(d[i] in P[i] for i in s)) \
+        return odds() * sum(1 for s in combinations(range(5), k) if len(P) == 5 and all(d[i] in P[i] for i in s)) \
             if play[2:] == "直选复式" else sum(fixed(play[2:], [d[i] for i in s], number) for s in combinations(sorted(pos), k))
     return fixed(play[2:], d[slice(*SPANS[play[:2]])], number) if play[:2] in SPANS else 0
 
