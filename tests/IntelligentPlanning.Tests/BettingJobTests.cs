@@ -138,6 +138,26 @@ namespace IntelligentPlanning.Tests
             Assert.StartsWith("已开奖|True|True", result);
         }
 
+        [Fact]
+        public void GroupSixMultiplePlanIsCountedAndSettled()
+        {
+            Login();
+            // 定码轮换 on 后三组六复式 with 01234567: its C(8,3) = 56 notes bet, a hit where the
+            // draw's last three are different numbers of them.
+            w.MakeScheme("组六", "1", "", "后三|组六复式", "01234567");
+            w.Bets(false);
+            WaitForPlans(1);
+            Settle();
+            string result = w.Ui((b, a) =>
+            {
+                SCPlan plan = Bets(b).PlanList[0];
+                List<string> last = AppState.OpenDataList.Find(d => d.Expect == plan.CurrentExpect).CodeList.Skip(2).ToList();
+                bool hit = last.Distinct().Count() == 3 && last.All(c => "01234567".Contains(c));
+                return plan.ViewFNAutoNumbe + "|" + plan.State + "|" + (plan.IsWin == hit) + "|" + (Math.Abs((hit ? plan.Mode : 0) - 56 * plan.Money - plan.Gain) < 0.001) + " " + plan.Gain;
+            });
+            Assert.StartsWith("56|已开奖|True|True", result);
+        }
+
         /// <summary>
         /// Sets a text box and ticks its check box on the 自动投注 page.
         /// </summary>

@@ -257,22 +257,26 @@ namespace IntelligentPlanning.Tests
         }
 
         /// <summary>
-        /// A 固定取码 scheme made on the 方案 page: added, edited (play 定位胆, the multipliers given
-        /// as a 直线倍投 list or a 高级倍投 name), saved and ticked for betting.
+        /// A 固定取码 scheme (or, given its 定码, a 定码轮换 one) made on the 方案 page: added, edited
+        /// (play 定位胆 or the one given, the multipliers given as a 直线倍投 list or a 高级倍投 name),
+        /// saved and ticked for betting.
         /// </summary>
-        public void MakeScheme(string name, string plan, string btfn = "")
+        public void MakeScheme(string name, string plan, string btfn = "", string play = "定位胆|定位胆", string dm = "")
         {
             Ui((b, a) =>
             {
                 string[] args = a.Split('|');
-                Get<ComboBox>(b.Window, "Cbb_FNCHType").Text = "固定取码";
+                Get<ComboBox>(b.Window, "Cbb_FNCHType").Text = args[5] == "" ? "固定取码" : "定码轮换";
                 b.Answers.Enqueue(args[0]);
                 Do(b, "Ckb_AddScheme_Click");
                 Do(b, "Ckb_EditScheme_Click");
-                Control editor = Get<Control>(b.Window, "FN_GDQM");
+                Control editor = Get<Control>(b.Window, args[5] == "" ? "FN_GDQM" : "FN_DMLH");
                 ComboBox playType = Get<ComboBox>(editor, "Cbb_PlayType");
-                playType.SelectedItem = playType.Items.Cast<object>().First(x => x.ToString() == "定位胆");
-                Get<ComboBox>(editor, "Cbb_PlayName").SelectedIndex = 0;
+                playType.SelectedItem = playType.Items.Cast<object>().First(x => x.ToString() == args[3]);
+                ComboBox playName = Get<ComboBox>(editor, "Cbb_PlayName");
+                playName.SelectedItem = playName.Items.Cast<object>().First(x => x.ToString() == args[4]);
+                if (args[5] != "")
+                    Get<TextBox>(editor, "Txt_DMList").Text = args[5];
                 Get<TextBox>(editor, "Txt_BTPlan").Text = args[1];
                 Get<RadioButton>(editor, args[2] == "" ? "Rdb_BTPlan" : "Rdb_BTFN").Checked = true;
                 Get<ComboBox>(editor, "Cbb_BTFN").Text = args[2];
@@ -280,7 +284,7 @@ namespace IntelligentPlanning.Tests
                 int row = AppState.TJFNList.IndexOf(args[0]);
                 Call(b.Window, "Egv_SchemeList_CellValuePushed", null, new DataGridViewCellValueEventArgs(0, row) { Value = true });
                 return "";
-            }, name + "|" + plan + "|" + btfn);
+            }, name + "|" + plan + "|" + btfn + "|" + play + "|" + dm);
         }
 
         /// <summary>
