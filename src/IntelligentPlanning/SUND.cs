@@ -16,6 +16,9 @@ namespace IntelligentPlanning
 {
     public class SUND : PTBase
     {
+        // The balance the last bet's answer gave, unknown (-1) from the login.
+        private double betsBalance = -1.0;
+
         public override string GetLoginLine()
         {
             return GetLine() + "/api/user/login";
@@ -45,12 +48,18 @@ namespace IntelligentPlanning
             HttpHelper.BetsTokenKey = "Authorization";
             HttpHelper.BetsTokenValue = (string)result["data"]["t"];
             Prize = (string)result["data"]["r"];
+            betsBalance = -1.0;
             return true;
         }
 
         public override string GetPlayMethodID(LotteryType pType, string playName)
         {
             return playName;
+        }
+
+        public override void GetAccountsMem(LotteryType pType, SCAccountData pInfo)
+        {
+            pInfo.BankBalance = betsBalance;
         }
 
         public override bool BetsMain(SCPlan plan, ref string pHint)
@@ -93,7 +102,7 @@ namespace IntelligentPlanning
                 bool_0 = CheckBreakConnect(pHint);
                 return false;
             }
-            AppState.AccountData.BankBalance = (double)result["data"]["b"];
+            AppState.AccountData.BankBalance = betsBalance = (double)result["data"]["b"];
             pHint = "投注成功";
             return true;
         }
