@@ -548,6 +548,14 @@ namespace IntelligentPlanning
                     {
                     }
                 }
+                // The schemes' runs go on from the plans counted, the longest as 最大连中/最大连挂.
+                foreach (SCPlan counted in autoBets.PlanList.Where(p => p.WinStreak != ""))
+                {
+                    autoBets.winStreakDic[counted.FNName] = Convert.ToInt32(counted.WinStreak);
+                    autoBets.loseStreakDic[counted.FNName] = Convert.ToInt32(counted.LossStreak);
+                    autoBets.LZMax = Math.Max(autoBets.LZMax, autoBets.winStreakDic[counted.FNName]);
+                    autoBets.LGMax = Math.Max(autoBets.LGMax, autoBets.loseStreakDic[counted.FNName]);
+                }
                 AutoBetsByName[fileNameWithoutExtension] = autoBets;
             }
         }

@@ -232,13 +232,14 @@ namespace IntelligentPlanning.Tests
             Assert.Equal(runs[0], runs[1]);
             // A plan settled after the stop goes on with its scheme's run: one more like the last
             // makes that run one longer.
-            runs = w.Ui((b, a) =>
+            Func<TestWindow, string, string> goesOn = (b, a) =>
             {
                 SCPlan last = Bets(b).PlanList.Last(), next = new SCPlan { FNName = last.FNName, IsWin = last.IsWin };
                 Bets(b).CountAutoTimes(next);
                 return int.Parse(last.IsWin ? last.WinStreak : last.LossStreak) + 1 + "|" + (next.IsWin ? next.WinStreak : next.LossStreak);
-            }).Split('|');
-            Assert.Equal(runs[0], runs[1]);
+            };
+            string[] run = w.Ui(goesOn).Split('|');
+            Assert.Equal(run[0], run[1]);
             // 期数盈亏 shows a row a settled draw, their gains adding up to the total.
             Assert.Equal(count + "|True", w.Ui((b, a) =>
             {
@@ -247,13 +248,17 @@ namespace IntelligentPlanning.Tests
                 double sum = grid.Rows.Cast<DataGridViewRow>().Sum(r => double.Parse(r.Cells[2].Value.ToString()));
                 return grid.RowCount + "|" + (Math.Abs(sum - Bets(b).Gain(true)) < 0.05);
             }));
-            // The stop saved the plans; they load again as they were.
-            Assert.Equal(count + "|True", w.Ui((b, a) =>
+            // The stop saved the plans; they load again as they were (as after a restart), with
+            // 最大连中/最大连挂 and the runs: the last one goes on.
+            Assert.Equal(count + "|True|" + runs[0], w.Ui((b, a) =>
             {
                 double gain = Bets(b).Gain(true);
                 TestWindow.Call(b.Window, "LoadBetsPlans");
-                return Bets(b).PlanList.Count + "|" + (Math.Abs(Bets(b).Gain(true) - gain) < 0.001);
+                TestWindow.Call(b.Window, "RefreshPlanStatus", true);
+                return Bets(b).PlanList.Count + "|" + (Math.Abs(Bets(b).Gain(true) - gain) < 0.001) + "|" + TestWindow.Get<Label>(b.Window, "Lbl_LZMaxValue").Text + "," + TestWindow.Get<Label>(b.Window, "Lbl_LGMaxValue").Text;
             }));
+            run = w.Ui(goesOn).Split('|');
+            Assert.Equal(run[0], run[1]);
             // 清空 drops them, their file with them.
             Assert.Equal("0", w.Ui((b, a) =>
             {
