@@ -507,7 +507,7 @@ namespace IntelligentPlanning
             // 
             // Lbl_BankBalanceValue
             // 
-            this.Lbl_BankBalanceValue.Location = new Point(5, 33);
+            this.Lbl_BankBalanceValue.Location = new Point(188, 33);
             this.Lbl_BankBalanceValue.AutoSize = true;
             this.Lbl_BankBalanceValue.Name = "Lbl_BankBalanceValue";
             this.Lbl_BankBalanceValue.Text = "0";
@@ -521,7 +521,7 @@ namespace IntelligentPlanning
             // 
             // Lbl_SelectBalanceType
             // 
-            this.Lbl_SelectBalanceType.Location = new Point(31, 33);
+            this.Lbl_SelectBalanceType.Location = new Point(5, 33);
             this.Lbl_SelectBalanceType.AutoSize = true;
             this.Lbl_SelectBalanceType.Name = "Lbl_SelectBalanceType";
             this.Lbl_SelectBalanceType.Text = "余额类型：";
@@ -2808,9 +2808,9 @@ namespace IntelligentPlanning
             // 
             // Cbb_BalanceType
             // 
-            this.Cbb_BalanceType.Location = new Point(109, 33);
+            this.Cbb_BalanceType.Location = new Point(83, 33);
             this.Cbb_BalanceType.Name = "Cbb_BalanceType";
-            this.Cbb_BalanceType.Size = new Size(130, 25);
+            this.Cbb_BalanceType.Size = new Size(100, 25);
             this.Cbb_BalanceType.SelectedIndexChanged += new EventHandler(this.Cbb_BalanceType_SelectedIndexChanged);
             // 
             // Lbl_FNZJHTValue
