@@ -58,7 +58,6 @@ namespace IntelligentPlanning
                             decimal betMoney = tmpTimes * lCount * unitMoney;
 
                             string PrizeString = GetPrize(plan.Type, pPlan.Play);
-                            decimal PrizeInt = decimal.Parse(PrizeString);
                             string TmpNumberString2 = GetNumberList1(tmpCodeStrList, pPlan.Play, null);
                             CyLimitOrder limitOrder = new CyLimitOrder()
                             {
