@@ -424,8 +424,8 @@ namespace IntelligentPlanning
             /// <summary>
             /// Shapes per-position numbers into the play's code list: a 复式/定位 play takes one code
             /// text per position ("135", or "01 03 05" in the two-digit groups, "*"
-            /// for a position with none); a 龙虎/大小单双 play takes the symbols and a 组选复式 (组三,
-            /// 组六, 组选120/24) play its numbers, each once; any other play takes
+            /// for a position with none); a 龙虎/大小单双 play takes the symbols, a 和值 play its sums
+            /// ("10 11") and a 组选复式 (组三, 组六, 组选120/24) play its numbers, each once; any other play takes
             /// each of its combinations made only of the numbers given for its positions.
             /// </summary>
             protected List<string> GetCodeList(List<List<string>> numberList)
@@ -443,7 +443,7 @@ namespace IntelligentPlanning
                     }
                     return list;
                 }
-                if (BetCalculator.IsDragonTigerPlay(play) || BetCalculator.IsGroupFixedTotalPlay(play) || play.Contains("大小单双") || play.Contains("涨跌"))
+                if (BetCalculator.IsDragonTigerPlay(play) || BetCalculator.IsGroupFixedTotalPlay(play) || play.Contains("大小单双") || play.Contains("涨跌") || play.Contains("和值"))
                 {
                     foreach (List<string> numbers in numberList)
                     {
