@@ -20,9 +20,11 @@ bet is refused past the balance or on an issue already drawn, else the stake is 
 knows its own play ids too (each family's table, as its client names them): each part of a bet is
 counted (count()) and, when its issue is drawn, settled (won()) by its play's rule, each winning
 note paid at the odds the sites answer (1960: 1.96 a 2-yuan note won at one in a thousand, 0.98 of
-the note's stake over its chance; a 快3 or PK10 和值 note over its own, a 任 play over each choice of
-the positions its client sends); a CG or DZYL 涨跌 bet is paid 1.96 on the price's move. QuickLine
-and FDYL, which read a prize for each play, answer it from the same chance (chances()).
+the note's stake over its chance, a 龙虎 note half that; a 快3 和值 note over its own, a PK10 和值 at
+one prize, a 任 play over each choice of the positions its client sends); a CG or DZYL 涨跌 bet is
+paid 1.96 on the price's move. QuickLine and FDYL, which read a prize for each play, answer it from
+the same chance (chances()); a play of several prizes is answered in the form its client reads
+(mixed()).
 
     python3 stubs/standin.py [--port 8080] [--period 60] [--version 1.0]     (8081 VR, 8082 socket)
 """
@@ -254,10 +256,12 @@ def tests(play, number, g):
 def won(play, number, g, n):
     """What a bet part of the play pays against draw n of the lottery g, in stakes of one of its
     notes: each winning note 0.98 / p, p the chance of one note winning (the sites' 1960: a 2-yuan
-    note won at one in a thousand pays 1960), a 新龙虎 note its stake back on a tie; 涨跌 (CG's
+    note won at one in a thousand pays 1960), a 龙虎 note half that (as its clients read it: mixed()), a
+    新龙虎 note its stake back on a tie; 涨跌 (CG's
     "up"/"down", DZYL's 1/0) pays 1.96 on the sign of the price's move (cg_updown's change; at DZYL, the
     end price less the start its prediction_open_logs answer). A 任 play but 直选复式 is paid over each choice of
-    its chosen positions (seats()); a 快3 or PK10 和值 note at 0.98 / p of its own (tests()). 0 for a play not
+    its chosen positions (seats()); a 快3 和值 note at 0.98 / p of its own (tests()), cut as the program settles it,
+    a PK10 和值 note at the one prize its clients read (0.98 × 100 a 猜前二's, × 1000 a 猜前三's). 0 for a play not
     settled here (和值大小单双, 和值过关, a 任 play whose client sends no positions: CYYL, FDYL, VELTERIX, SUND)."""
     play = play or ""
     if play == "涨跌":
@@ -267,6 +271,10 @@ def won(play, number, g, n):
     count = GROUPS[g[1]][0]
     d, width = [int(c) for c in draw(g, n)], 1 if g[1] in ("ssc", "k3") else 2
     t = tests(play, number, g)
+    if t and g[1] == "pk10":
+        return 0.98 * 10 ** (2 if "二" in play else 3) * sum(1 for f in t[0] if f(d))
+    if t and play == "和值和值":  # the thousand's prize over the sum's share, as the program settles it
+        return sum(int(1960000 / round(1000 * sum(map(f, t[1])) / len(t[1]), 4)) / 2000 for f in t[0] if f(d))
     if t:
         return sum(0.98 * len(t[1]) / sum(map(f, t[1])) for f in t[0] if f(d))
     ints = [int(t) for t in tokens(number, width) if t.isdigit()]
@@ -280,7 +288,7 @@ def won(play, number, g, n):
         a, b = "万千百十个".index(play[-2]), "万千百十个".index(play[-1])
         r = "龙" if d[a] > d[b] else "虎" if d[a] < d[b] else "和"
         hits = [c for t in tokens(number, 1) for c in t if c in "龙虎和"]
-        return len(hits) if r == "和" and play[0] == "新" else odds(r) * hits.count(r)
+        return len(hits) if r == "和" and play[0] == "新" else mixed(play, g, 1)[r] / 2 * hits.count(r)
     if g[1] == "11x5" and play[:2] == "任选":
         k, m = "一二三四五".index(play[4]) + 1, len(set(ints) & set(d))
         notes_won = comb(m, k) if "复式" in play else sum(1 for e in notes_ if len(set(e)) == k and set(e) <= set(d))
@@ -347,9 +355,25 @@ def chances(play, g):
     return ({"组三": one("组三"), "组六": one("组六")} if "混合" in play else {"中奖": one(play)}) if k else {}
 
 
+MIXED = ("龙虎", "组选包胆", "混合组选", "和值和值", "和值过关", "三同号通选")
+
+
+def mixed(play, g, halved=2):
+    """The prizes of a play whose clients read them each (AppInfo.GetMixPrizeMethodList's), by name, as a client that
+    reads them halved (GDYL, QuickLine, FDYL) is answered: halved times what a 2-yuan note of each is paid, 1.96 over
+    its chance, a 龙虎's (but 新龙虎) half that, cut to three decimals as the program settles it (a 快3 和值's, read as
+    one prize, the thousand's that the program divides by its sum's share); None for another play."""
+    if not any(t in (play or "") for t in MIXED):
+        return None
+    half = 2 if "龙虎" in play and play[0] != "新" else 1
+    return {k: int(Fraction(1960) / p / half) / 1000 * halved
+            for k, p in ({"中奖": Fraction(1, 1000)} if play == "和值和值" else chances(play, g)).items()}
+
+
 def fixed(play, dd, number):
     """What a bet part of a 时时彩 play on fixed positions pays against their codes drawn, dd (play the name after the
-    positions: 直选复式, 直选单式, 组三/组六/组选 复式 or 单式, 混合组选)."""
+    positions: 直选复式, 直选单式, 组三/组六/组选 复式 or 单式, 混合组选, its prizes cut to three decimals as the
+    program settles them)."""
     k, ints = len(dd), [int(t) for t in tokens(number, 1) if t.isdigit()]
     notes_ = [[int(t) for t in e if t.isdigit()] for e in entries(number, 1)]
     if play == "直选复式":
@@ -360,7 +384,7 @@ def fixed(play, dd, number):
     shape = len(set(dd)) == 2 if "组三" in play else len(set(dd)) > 1 if "混合" in play else len(set(dd)) == k
     orders = factorial(k) // prod(factorial(dd.count(c)) for c in set(dd))
     notes_won = sum(1 for e in notes_ if sorted(e) == sorted(dd)) if "单式" in play or "混合" in play else set(dd) <= set(ints)
-    return 0.98 * 10 ** k / orders * notes_won * shape
+    return (int(Fraction(1960 * 10 ** k, orders)) / 2000 if "混合" in play else 0.98 * 10 ** k / orders) * notes_won * shape
 
 
 def count(play, number, g):
@@ -752,8 +776,11 @@ def gd_token(h, m, q, js, form, body):
 
 
 def gd_award(h, m, q, js, form, body):
+    """The floor odds of each category, and each mixed 时时彩 play's prizes by name (GDYL reads them halved)."""
+    bet_types = {i: {"Awards": {k: {"Name": k, "Prize": v} for k, v in x.items()}}
+                 for i, play in DD_PLAYS["ssc"].items() for x in [mixed(play, ("0", "ssc"))] if x and len(x) > 1}
     h.send({"AwardData": {"lotteryAwardDetail": [{"CategoryID": c, "ReturnPoint": 0, "PrizeDiscount": 0,
-            "CategoryFloorOdds": 1960, "BetTypes": {}} for c in (1, 2, 4, 5)]}})
+            "CategoryFloorOdds": 1960, "BetTypes": bet_types if c == 1 else {}} for c in (1, 2, 4, 5)]}})
 
 
 def gd_game_info(h, m, q, js, form, body):
@@ -846,10 +873,11 @@ def graphql(h, m, q, js, form, body):
     if "getGameBonus" in body or "lottery_game_bonus" in body:
         v = js.get("variables") or {}
         g = game(h, v.get("game_id"))
-        odds = chances(QL_PLAYS.get(g[1], {}).get(str(v.get("game_type_id"))), g) if g else {}
-        # Each prize of the play, a 2-yuan note's: 1.96 over its chance.
+        play = QL_PLAYS.get(g[1], {}).get(str(v.get("game_type_id"))) if g else None
+        # Each prize of the play, a 2-yuan note's: 1.96 over its chance (a mixed play's, read halved, twice what it pays).
+        odds = mixed(play, g) or {k: round(float(Fraction(49, 25) / p), 4) for k, p in chances(play, g).items()} if g else {}
         return h.send({"data": {"User": {"lottery_game_bonus_v2": {"user_max_bonus": 1960, "lottery_bonus_list": [
-            {"max_bonus": round(float(Fraction(49, 25) / p), 4), "name": k} for k, p in odds.items()]}}}})
+            {"max_bonus": b, "name": k} for k, b in odds.items()]}}}})
     if "GetLotteryCycle" in body or "lottery_cycle_now" in body:
         gid = re.search(r'game_id"?\s*:\s*"?(\d+)', body)
         g = game(h, gid and gid.group(1))
@@ -919,7 +947,11 @@ def dz_user(h, u, m, q, js, form, body):
 
 
 def dz_rules(h, m, q, js, form, body):
-    h.send({"code": 200, "data": {}})
+    """The mixed 时时彩 plays' prizes as peilv, "|"-separated, each read times the mode (1960) over 2000: a 龙虎's two
+    (龙 and 虎 as one, 和), a 混合组选's 组三 and 组六; any other play is read from the mode."""
+    rules = [{"id": int(i), "peilv": "|".join("%.4f" % (v / 2 / 0.98) for k, v in x.items() if k != "虎"), "discount": "1|1"}
+             for i, play in DZ_PLAYS["ssc"].items() for x in [mixed(play, ("0", "ssc"))] if x and len(x) > 1 and play[0] != "新"]
+    h.send({"code": 200, "data": {"1": {"groups": [{"teams": [{"rules": rules}]}]}}})
 
 
 @need_user(417)
@@ -938,7 +970,8 @@ def dz_open_logs(h, u, m, q, js, form, body):
 
 
 def dz_open_time(h, m, q, js, form, body):
-    h.send({"code": 200, "data": {"bet_no": next_issue(), "ratio": "1"}})
+    """The issue on sale, and the 涨跌 prize of a note as the client reads it (a 2-yuan note's, 1.96 a yuan)."""
+    h.send({"code": 200, "data": {"bet_no": next_issue(), "ratio": "3.92"}})
 
 
 def dz_price(h, m, q, js, form, body):
@@ -950,7 +983,7 @@ def dz_bet(h, u, m, q, js, form, body):
     bets_, g = js.get("bet_numbers") or [], game(h, js.get("game_id"))
     err = place(u, sum(float(b.get("money", 0)) for b in bets_), g and on_sale(js.get("bet_no")), g,
                 [(DZ_PLAYS.get(g[1], {}).get(str(b.get("rule_id"))), b.get("bet_number", ""), float(b["money"]) / int(b["zhushu"]))
-                 for b in bets_ if b.get("zhushu")], "CNY" if h.slot == "xbyl" else DZ_TOKENS.get(str(js.get("token_id", 11)), "CNY")) if g else "彩种不存在"
+                 for b in bets_ if b.get("zhushu")], "CNY" if h.slot == "xbyl" else DZ_TOKENS.get(str(js.get("token_id") or 11), "CNY")) if g else "彩种不存在"
     h.send({"code": 200 if not err else 500, "msg": "投注成功" if not err else err, "data": None})
 
 
@@ -996,12 +1029,14 @@ def fd_me(h, m, q, js, form, body):
 
 
 def fd_plays(h, m, q, js, form, body):
-    """Each play's prizes, its chance as the client reads it: the platform's bonus over 1000, times denominator over numerator."""
+    """Each play's prizes, its chance as the client reads it: the platform's bonus over 1000, times denominator over numerator
+    (a mixed play's halved: its prizes as mixed() answers them)."""
     g = game(h, m.group(1))
     if not g:
         return no_game(h)
+    odds = lambda play: {k: Fraction(49, 25) / Fraction(str(v)) for k, v in mixed(play, g).items()} if mixed(play, g) else chances(play, g)
     h.send([{"id": i, "awards": {k: {"deltaBonus": "0", "numerator": str(p.numerator), "denominator": str(p.denominator)}
-                                 for k, p in chances(play, g).items()}} for i, play in FD_PLAYS.get(g[1], {}).items()])
+                                 for k, p in odds(play).items()}} for i, play in FD_PLAYS.get(g[1], {}).items()])
 
 
 def fd_drawings(h, m, q, js, form, body):
@@ -1016,7 +1051,10 @@ def fd_drawings(h, m, q, js, form, body):
 def fd_bet(h, u, m, q, js, form, body):
     data, g = js.get("data") or [], game(h, m.group(1))
     stake = [float(d.get("amountPerBet", 0)) * float(d.get("multiple", 1)) for d in data]
-    lines = [(FD_PLAYS.get(g[1], {}).get(d.get("playId")), d.get("betcontent", ""), x) for d, x in zip(data, stake)] if g else []
+    # Its one 龙虎 play names the two places in weizhi ("万,千").
+    play = lambda d: FD_PLAYS.get(g[1], {}).get(d.get("playId")) or ""
+    lines = [("龙虎" + d["weizhi"].replace(",", "") if "龙虎" in play(d) and d.get("weizhi") else play(d) or None, d.get("betcontent", ""), x)
+             for d, x in zip(data, stake)] if g else []
     err = place(u, staked(lines, g), on_sale(m.group(2)), g, lines) if g else "彩种不存在"
     h.send({"type": "", "code": "", "message": "投注成功", "print": {"id": str(int(time.time() * 1000))}} if not err else
            {"type": "RequestValidationError", "code": "", "message": err, "print": {"id": ""}})
@@ -1110,7 +1148,7 @@ def sd_bet(h, m, q, js, form, body):
 # ---- TMYL / LLYL -----------------------------------------------------------------------------
 
 TM_PLAYS = {"定位胆定位胆": "19.6", "五星直选复式": "196000", "前三直选复式": "1960", "中三直选复式": "1960",
-            "后三直选复式": "1960", "前二直选复式": "196", "后二直选复式": "196", "龙虎万千": "4.3556"}
+            "后三直选复式": "1960", "前二直选复式": "196", "后二直选复式": "196", "龙虎万千": "2.1778:2.1778:9.8"}
 
 
 def tm_login(h, m, q, js, form, body):
@@ -1129,7 +1167,7 @@ def tm_balance(h, u, m, q, js, form, body):
 
 
 def tm_bonus(h, m, q, js, form, body):
-    menus = [{"playCode": k, "playMenuInfos": [{"playInfoId": "%s-%d" % (m.group(1), n), "bonus": v}]}
+    menus = [{"playCode": k, "playMenuInfos": [{"playInfoId": "%s-%d" % (m.group(1), n), "bonus": b} for b in v.split(":")]}
              for n, (k, v) in enumerate(TM_PLAYS.items())]
     h.send({"playMenuGroups": [{"playSubGroups": [{"playMenus": menus}]}]})
 

@@ -47,8 +47,8 @@ namespace IntelligentPlanning
         }
 
         /// <summary>
-        /// 龙虎 pays more on a tie, 组选包胆 and 混合组选 pay by 组三 or 组六, and the sum plays pay
-        /// by the sum drawn; every play listed here is settled with the prize for what was drawn.
+        /// 龙虎 pays more on a tie, 组选包胆 and 混合组选 pay by 组三 or 组六, and 快3's 和值 pays by
+        /// the sum drawn; every play listed here is settled with the prize for what was drawn.
         /// </summary>
         public static List<string> GetMixPrizeMethodList(LotteryGroup group)
         {
@@ -67,10 +67,6 @@ namespace IntelligentPlanning
                         list.Add(part + "混合组选");
                     }
                     list.Add("任三混合组选");
-                    break;
-                case LotteryGroup.GPPK10:
-                    list.Add("猜前二和值");
-                    list.Add("猜前三和值");
                     break;
                 case LotteryGroup.GP3D:
                     list.Add("和值和值");

@@ -464,6 +464,46 @@ namespace IntelligentPlanning
             }
         }
         /// <summary>
+        /// What a plan of mixed prizes wins on the draw: each key's winning keywords (龙, 虎 or 和,
+        /// 组三 or 组六, the 快3 sum, the 涨跌 drawn) pick their prize from mixPrize by their place
+        /// in the play's keywords, times the key's multiple. A single prize serves every keyword,
+        /// a 快3 和值 sum's divided by its share.
+        /// </summary>
+        private double GetMixPrizeTotal(ConfigurationStatus.SCPlan scPlan, List<string> pCodeList)
+        {
+            PlayMatchContext context = new PlayMatchContext { sCPlan = scPlan, Holder = new PlanHolder { Plan = scPlan } };
+            bool isUpDown = scPlan.LotteryName.Contains("涨跌") || scPlan.LotteryName.Contains("预测");
+            List<string> playList = isUpDown ? BetCalculator.ToCharStringList("涨跌") : context.MatchesPlay("龙虎") ? BetCalculator.ToCharStringList("龙虎和") : new List<string> { ConfigurationStatus.CombinaType.Z3.ToString(), ConfigurationStatus.CombinaType.Z6.ToString() };
+            double total = 0.0;
+            foreach (Dictionary<string, List<string>> keyDic in scPlan.Dictionary_0.Values)
+            {
+                foreach (string key in keyDic.Keys)
+                {
+                    List<string> pNumberList = scPlan.GetPTNumberList(keyDic[key]);
+                    string pMode = "0", keyWord, ext;
+                    Dictionary<string, int> matchDic;
+                    int num = BetCalculator.VerificationCode(scPlan.Play, BetCalculator.GetPlayIndexLists(scPlan.PlayType, scPlan.PlayName, scPlan.RXWZ, pNumberList), pCodeList, pNumberList, ref pMode, out keyWord, out ext, out matchDic);
+                    // 混合组选 counts its 组三 and 组六 hits; a 组选包胆 组六 hit and a 涨跌 hit name no keyword.
+                    List<string> keyWords = matchDic.Count > 0 ? matchDic.SelectMany(t => Enumerable.Repeat(t.Key, t.Value)).ToList() : keyWord != "" ? keyWord.Split(',').ToList() : Enumerable.Repeat(isUpDown ? pCodeList[0] : ConfigurationStatus.CombinaType.Z6.ToString(), num).ToList();
+                    PrizeCalculator calculator = new PrizeCalculator { ExpectKey = key, Context = context };
+                    if (scPlan.mixPrize.Contains(":"))
+                    {
+                        keyWords.ForEach(new MixPrizeAccumulator { playList = playList, Accumulator = calculator }.AddMixPrize);
+                    }
+                    else
+                    {
+                        foreach (string t in keyWords)
+                        {
+                            calculator.prize = Convert.ToDouble(scPlan.mixPrize);
+                            calculator.ApplyPrizeRatio(t);
+                        }
+                    }
+                    total += calculator.Total;
+                }
+            }
+            return total;
+        }
+        /// <summary>
         /// 检测投注是否中奖
         /// </summary>
         /// <returns></returns>
@@ -504,11 +544,12 @@ namespace IntelligentPlanning
                         // fills plans, and the Gain and FNAutoTotalMoney of those entries are
                         // summed into num2 and num3.
                         BetCalculator.SettlePlanAgainstCodes(betsScheme, scPlan, openData.CodeList);
-                        // Each key pays its written prize per multiple for each winning bet; the
-                        // gain is that less the stake.
+                        // Each key pays its written prize per multiple for each winning bet (a
+                        // plan given mixPrize, the prize of what was drawn); the gain is that less
+                        // the stake.
                         if (!scPlan.IsCancel)
                         {
-                            scPlan.Gain = BetCalculator.FormatNumberAsDouble(scPlan.NumberList.Select(line => line.Split('|')).GroupBy(f => f[0]).Sum(g => Convert.ToDouble(g.First()[1]) * scPlan.AutoTimes(g.Key, true) * Convert.ToInt32(g.First()[4])) - scPlan.FNAutoTotalMoney);
+                            scPlan.Gain = BetCalculator.FormatNumberAsDouble((scPlan.mixPrize != "" ? this.GetMixPrizeTotal(scPlan, openData.CodeList) : scPlan.NumberList.Select(line => line.Split('|')).GroupBy(f => f[0]).Sum(g => Convert.ToDouble(g.First()[1]) * scPlan.AutoTimes(g.Key, true) * Convert.ToInt32(g.First()[4]))) - scPlan.FNAutoTotalMoney);
                         }
                         List<ConfigurationStatus.SCPlan> plans = new List<ConfigurationStatus.SCPlan>();
                         scPlan.Code = code;

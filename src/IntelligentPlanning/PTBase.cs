@@ -323,7 +323,8 @@ namespace IntelligentPlanning
 
         /// <summary>
         /// Odds of one note of the play from Prize: Prize per thousand outcomes, times the
-        /// outcomes the note covers (1960 gives 19.6 for one position, 196000 for five).
+        /// outcomes the note covers (1960 gives 19.6 for one position, 196000 for five); a 快3
+        /// 和值 note's is the thousand's, which the settlement divides by its sum's share.
         /// </summary>
         public virtual string GetPrize(LotteryType pType, string playName)
         {
@@ -331,7 +332,7 @@ namespace IntelligentPlanning
             {
                 return "";
             }
-            double outcomes = Math.Pow(10.0, playName.Contains("五星") ? 5 : playName.Contains("四星") ? 4 : playName.Contains("三") ? 3 : playName.Contains("二") ? 2 : 1);
+            double outcomes = Math.Pow(10.0, playName.Contains("五星") ? 5 : playName.Contains("四星") ? 4 : playName.Contains("三") || playName.Contains("和值和值") ? 3 : playName.Contains("二") ? 2 : 1);
             if (AppHelper.IsDragonTigerPlay(playName))
             {
                 outcomes = 1000.0 / 450.0;

@@ -147,6 +147,7 @@ namespace IntelligentPlanning.Tests
             w.MakeScheme("组六", "1", "", "后三|组六复式", "01234567");
             w.Bets(false);
             WaitForPlans(1);
+            w.Bets(false);
             Settle();
             string result = w.Ui((b, a) =>
             {
@@ -156,6 +157,28 @@ namespace IntelligentPlanning.Tests
                 return plan.ViewFNAutoNumbe + "|" + plan.State + "|" + (plan.IsWin == hit) + "|" + (Math.Abs((hit ? plan.Mode : 0) - 56 * plan.Money - plan.Gain) < 0.001) + " " + plan.Gain;
             });
             Assert.StartsWith("56|已开奖|True|True", result);
+        }
+
+        [Fact]
+        public void ADragonTigerHitIsPaidItsPrize()
+        {
+            Login();
+            // 定码轮换 on 龙虎万千 with 龙虎和: one of them is drawn.
+            w.MakeScheme("龙虎", "1", "", "龙虎|万千", "龙虎和");
+            w.Bets(false);
+            WaitForPlans(1);
+            w.Bets(false);
+            Settle();
+            // The hit pays the prize GDYL read for what was drawn (its 龙, 虎 and 和 awards, halved), less the three notes.
+            string[] result = w.Ui((b, a) =>
+            {
+                SCPlan plan = Bets(b).PlanList[0];
+                List<string> code = AppState.OpenDataList.First(d => d.Expect == plan.CurrentExpect).CodeList;
+                int index = "龙虎和".IndexOf(int.Parse(code[0]) > int.Parse(code[1]) ? '龙' : int.Parse(code[0]) < int.Parse(code[1]) ? '虎' : '和');
+                return plan.mixPrize + "|" + plan.IsWin + "|" + Math.Round(plan.Gain, 3) + "|" + Math.Round(new[] { 2.177, 2.177, 9.8 }[index] - 6, 3);
+            }).Split('|');
+            Assert.Equal("2.177:2.177:9.8|True", result[0] + "|" + result[1]);
+            Assert.Equal(result[3], result[2]);
         }
 
         /// <summary>
