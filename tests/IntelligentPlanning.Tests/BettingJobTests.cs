@@ -460,6 +460,8 @@ namespace IntelligentPlanning.Tests
                 combined.Checked = true;
                 return combined.Visible.ToString();
             }));
+            // An earlier test's last bet is drawn (and paid) before the balance is read.
+            standIn.AtPeriodStart();
             string before = Balance();
             w.Bets(false);
             WaitForPlans(1);
