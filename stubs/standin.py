@@ -1034,7 +1034,7 @@ def fd_plays(h, m, q, js, form, body):
     g = game(h, m.group(1))
     if not g:
         return no_game(h)
-    odds = lambda play: {k: Fraction(49, 25) / Fraction(str(v)) for k, v in mixed(play, g).items()} if mixed(play, g) else chances(play, g)
+    odds = lambda play: {k: Fraction(49, 25) / Fraction(str(v)) for k, v in (mixed(play, g) or {}).items()} or chances(play, g)
     h.send([{"id": i, "awards": {k: {"deltaBonus": "0", "numerator": str(p.numerator), "denominator": str(p.denominator)}
                                  for k, p in odds(play).items()}} for i, play in FD_PLAYS.get(g[1], {}).items()])
 
