@@ -281,6 +281,34 @@ namespace IntelligentPlanning
                             }
                         }
                     }
+                    else if (BetCalculator.IsGroupFixedTotalPlay(play))
+                    {
+                        // A 组选复式 play (组三/组六复式, 组选120/24) bets its single numbers, so the
+                        // numbers it does not contain are kept: 0123 becomes 4 to 9.
+                        List<string> singleCodes = BetCalculator.BuildCombinations(ConfigurationStatus.CombinaType.ZX, 1, -1, -1);
+                        foreach (string item in singleCodes)
+                        {
+                            if (!codeList.Contains(item))
+                            {
+                                newCodeList.Add(item);
+                            }
+                        }
+                    }
+                    else if (play.Contains("和值"))
+                    {
+                        // A 和值 play bets sums, so the sums its positions can draw that it does not
+                        // contain are kept: numbers drawn apart in PK10 (猜前二 3 to 19), else
+                        // repeated (快3 3 to 18, 任二 0 to 18).
+                        int count = playBase.IndexList.Count;
+                        int apart = (AppState.ConfigurationState.Lottery.Group == ConfigurationStatus.LotteryGroup.GPPK10) ? (count * (count - 1) / 2) : 0;
+                        for (int sum = (count * AppState.ConfigurationState.Lottery.Min) + apart; sum <= (count * AppState.ConfigurationState.Lottery.Max) - apart; sum++)
+                        {
+                            if (!codeList.Contains(sum.ToString()))
+                            {
+                                newCodeList.Add(sum.ToString());
+                            }
+                        }
+                    }
                     else
                     {
                         // For other plays the full combination set of codeCount codes is built and

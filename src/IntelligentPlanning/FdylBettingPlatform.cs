@@ -18,6 +18,7 @@ namespace IntelligentPlanning
 		public FdylBettingPlatform()
 		{
 			IsCombinaBets = true;
+			IsCgUpDown = true;
 		}
 
 		public string BetPassword { get; set; }

@@ -17,6 +17,7 @@ namespace IntelligentPlanning
         public GDYL()
         {
             IsCombinaBets = true;
+            IsCgUpDown = true;
         }
 
         public string RefreshToken { get; set; }

@@ -108,9 +108,10 @@ namespace IntelligentPlanning
         public bool IsConnectBreak { get => bool_0; set => bool_0 = value; }
 
         /// <summary>
-        /// Unit types this platform stakes at half the usual money per note.
+        /// Set by a client that bets the 涨跌 group through CgHelper.Bet, which stakes 1 a note at
+        /// 元 (0.1 at 角), half the usual money.
         /// </summary>
-        public List<SCUnitType> BetsMoney1Units = new List<SCUnitType>();
+        public bool IsCgUpDown;
 
         /// <summary>
         /// The active line without a trailing slash: the row chosen at login, else the first.
@@ -189,7 +190,7 @@ namespace IntelligentPlanning
 
         public bool IsBetsMoney1(SCUnitType pUnitType)
         {
-            return BetsMoney1Units.Contains(pUnitType);
+            return IsCgUpDown && (AppState.ConfigurationState.Lottery.Group == LotteryGroup.UpDown);
         }
 
         /// <summary>

@@ -12,6 +12,7 @@ namespace IntelligentPlanning
         public PlanningPlatform()
         {
             IsCombinaBets = true;
+            IsCgUpDown = true;
         }
 
         protected virtual string Key => AppState.scaccountData_0.Configuration.EncryptKey;

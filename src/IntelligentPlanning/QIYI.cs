@@ -15,6 +15,7 @@ namespace IntelligentPlanning
         public QIYI()
         {
             IsCombinaBets = true;
+            IsCgUpDown = true;
         }
 
         public DateTime ExpireTime { get; set; }

@@ -13,6 +13,7 @@ namespace IntelligentPlanning
         public QuickLinePlatform()
         {
             IsCombinaBets = true;
+            IsCgUpDown = true;
         }
 
         protected virtual string App_Key => "YOUR_APP_KEY";

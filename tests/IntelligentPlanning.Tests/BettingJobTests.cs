@@ -138,13 +138,16 @@ namespace IntelligentPlanning.Tests
             Assert.StartsWith("已开奖|True|True", result);
         }
 
-        [Fact]
-        public void GroupSixMultiplePlanIsCountedAndSettled()
+        [Theory]
+        [InlineData("01234567", false, "01234567")]
+        [InlineData("0123", true, "456789")]
+        public void GroupSixMultiplePlanIsCountedAndSettled(string dm, bool kill, string numbers)
         {
             Login();
-            // 定码轮换 on 后三组六复式 with 01234567: its C(8,3) = 56 notes bet, a hit where the
-            // draw's last three are different numbers of them.
-            w.MakeScheme("组六", "1", "", "后三|组六复式", "01234567");
+            // 定码轮换 on 后三组六复式 with 01234567 (or 投注杀号 on 0123, betting 456789): its
+            // C(8,3) = 56 (C(6,3) = 20) notes bet, a hit where the draw's last three are different
+            // numbers of them.
+            w.MakeScheme("组六", "1", "", "后三|组六复式", dm, kill);
             w.Bets(false);
             WaitForPlans(1);
             w.Bets(false);
@@ -153,10 +156,29 @@ namespace IntelligentPlanning.Tests
             {
                 SCPlan plan = Bets(b).PlanList[0];
                 List<string> last = AppState.OpenDataList.Find(d => d.Expect == plan.CurrentExpect).CodeList.Skip(2).ToList();
-                bool hit = last.Distinct().Count() == 3 && last.All(c => "01234567".Contains(c));
-                return plan.ViewFNAutoNumbe + "|" + plan.State + "|" + (plan.IsWin == hit) + "|" + (Math.Abs((hit ? plan.Mode : 0) - 56 * plan.Money - plan.Gain) < 0.001) + " " + plan.Gain;
-            });
-            Assert.StartsWith("56|已开奖|True|True", result);
+                bool hit = last.Distinct().Count() == 3 && last.All(c => a.Contains(c));
+                int notes = a.Length * (a.Length - 1) * (a.Length - 2) / 6;
+                return plan.ViewFNAutoNumbe + "|" + plan.State + "|" + (plan.IsWin == hit) + "|" + (Math.Abs((hit ? plan.Mode : 0) - notes * plan.Money - plan.Gain) < 0.001) + " " + plan.Gain;
+            }, numbers);
+            Assert.StartsWith((numbers.Length * (numbers.Length - 1) * (numbers.Length - 2) / 6) + "|已开奖|True|True", result);
+        }
+
+        [Fact]
+        public void ACgUpDownNoteIsCountedAtItsStake()
+        {
+            // DDYL bets 币安比特币涨跌 through CgHelper, which stakes 1 a note at 元 and pays 1.96 a hit.
+            w.Login("ddyl", LotteryType.BNBTCUPDOWN.ToString());
+            w.Draws(standIn.Url);
+            w.MakeScheme("涨跌", "1", "", "涨跌|涨跌", "涨");
+            w.Bets(false);
+            WaitForPlans(1);
+            w.Bets(false);
+            Settle();
+            Assert.StartsWith("1|True ", w.Ui((b, a) =>
+            {
+                SCPlan plan = Bets(b).PlanList[0];
+                return plan.Money + "|" + (Math.Abs(plan.Gain - (plan.IsWin ? 0.96 : -1)) < 0.001) + " " + plan.IsWin + " " + plan.Gain;
+            }));
         }
 
         [Fact]

@@ -223,30 +223,34 @@ namespace IntelligentPlanning.Tests
         }
 
         /// <summary>
-        /// Chooses 重庆时时彩 and the gdyl platform in the window (its lines at the stand-in) and logs
-        /// in there as test/123456.
+        /// Chooses 重庆时时彩 (or the lottery given) and the gdyl platform (or the one given) in the
+        /// window (its lines at the stand-in) and logs in there as test/123456.
         /// </summary>
-        public void Login()
+        public void Login(string slot = "gdyl", string type = "CQSSC")
         {
             Ui((b, a) =>
             {
+                string[] args = a.Split('|');
                 ComboBox lottery = Get<ComboBox>(b.Window, "Cbb_Lottery");
-                lottery.SelectedItem = lottery.Items.Cast<object>().First(x => AppState.ConfigurationState.LotteryDic.Values.Any(l => l.Name == x.ToString() && l.Type == ConfigurationStatus.LotteryType.CQSSC));
-                AppState.AccountData.Configuration.LotteryPlatformMapping[ConfigurationStatus.LotteryType.CQSSC.ToString()] = "1";
+                lottery.SelectedItem = lottery.Items.Cast<object>().First(x => AppState.ConfigurationState.LotteryDic.Values.Any(l => l.Name == x.ToString() && l.Type.ToString() == args[1]));
+                AppState.AccountData.Configuration.LotteryPlatformMapping[args[1]] = "1";
                 ComboBox pt = Get<ComboBox>(b.Window, "Cbb_LoginPT");
-                pt.SelectedItem = pt.Items.Cast<object>().First(x => x.ToString().ToLower().Contains("gdyl"));
+                pt.SelectedItem = pt.Items.Cast<object>().First(x => x.ToString().ToLower().Contains(args[0]));
                 Get<TextBox>(b.Window, "Txt_ID").Text = "test";
                 Get<TextBox>(b.Window, "Txt_PW").Text = "123456";
                 return Do(b, "Ckb_Login_Click");
-            });
+            }, slot + "|" + type);
             WaitFor((b, a) => AppState.PrizeService.PTLoginStatus ? "ok" : "");
         }
 
         /// <summary>
-        /// The stand-in's latest draws, newest first, given to the window as the draw engine does.
+        /// The stand-in's latest draws, newest first, given to the window as the draw engine does;
+        /// another lottery's are read by the draw engine's fetcher.
         /// </summary>
         public void Draws(string url)
         {
+            if (Ui((b, a) => AppState.ConfigurationState.Lottery.Type == ConfigurationStatus.LotteryType.CQSSC ? "" : new OpenCodeFetcher(null, AppState.ConfigurationState.Lottery.Type, AppState.PrizeService, 5, 100) { Codes = new List<string>() }.PublishCodes().ToString()) != "")
+                return;
             Newtonsoft.Json.Linq.JObject info = Newtonsoft.Json.Linq.JObject.Parse(new System.Net.WebClient().UploadString(url + "/Bet/GameInfo", "lotteryGameId=1"));
             Ui((b, a) =>
             {
@@ -259,9 +263,9 @@ namespace IntelligentPlanning.Tests
         /// <summary>
         /// A 固定取码 scheme (or, given its 定码, a 定码轮换 one) made on the 方案 page: added, edited
         /// (play 定位胆 or the one given, the multipliers given as a 直线倍投 list or a 高级倍投 name),
-        /// saved and ticked for betting.
+        /// saved and ticked for betting; kill bets the numbers its 定码 leaves out (投注杀号).
         /// </summary>
-        public void MakeScheme(string name, string plan, string btfn = "", string play = "定位胆|定位胆", string dm = "")
+        public void MakeScheme(string name, string plan, string btfn = "", string play = "定位胆|定位胆", string dm = "", bool kill = false)
         {
             Ui((b, a) =>
             {
@@ -280,11 +284,12 @@ namespace IntelligentPlanning.Tests
                 Get<TextBox>(editor, "Txt_BTPlan").Text = args[1];
                 Get<RadioButton>(editor, args[2] == "" ? "Rdb_BTPlan" : "Rdb_BTFN").Checked = true;
                 Get<ComboBox>(editor, "Cbb_BTFN").Text = args[2];
+                Get<ComboBox>(editor, "Cbb_BetsZJ").SelectedIndex = args[6] == "True" ? 1 : 0;
                 Do(b, "Ckb_SaveScheme_Click");
                 int row = AppState.TJFNList.IndexOf(args[0]);
                 Call(b.Window, "Egv_SchemeList_CellValuePushed", null, new DataGridViewCellValueEventArgs(0, row) { Value = true });
                 return "";
-            }, name + "|" + plan + "|" + btfn + "|" + play + "|" + dm);
+            }, name + "|" + plan + "|" + btfn + "|" + play + "|" + dm + "|" + kill);
         }
 
         /// <summary>
