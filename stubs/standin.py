@@ -22,7 +22,7 @@ counted (count()) and, when its issue is drawn, settled (won()) by its play's ru
 note paid at the odds the sites answer (1960: 1.96 a 2-yuan note won at one in a thousand, 0.98 of
 the note's stake over its chance, a 龙虎 note half that; a 快3 和值 note over its own, a PK10 和值 at
 one prize, a 任 play over each choice of the positions its client sends); a CG or DZYL 涨跌 bet is
-paid 1.96 on the price's move. QuickLine and FDYL, which read a prize for each play, answer it from
+paid 1.96 on the price's move (a CG order charged its stake for each pick), its stake back on none. QuickLine and FDYL, which read a prize for each play, answer it from
 the same chance (chances()); a play of several prizes is answered in the form its client reads
 (mixed()).
 
@@ -259,7 +259,7 @@ def won(play, number, g, n):
     note won at one in a thousand pays 1960), a 龙虎 note half that (as its clients read it: mixed()), a
     新龙虎 note its stake back on a tie; 涨跌 (CG's
     "up"/"down", DZYL's 1/0) pays 1.96 on the sign of the price's move (cg_updown's change; at DZYL, the
-    end price less the start its prediction_open_logs answer). A 任 play but 直选复式 is paid over each choice of
+    end price less the start its prediction_open_logs answer), each pick's stake back on a flat one. A 任 play but 直选复式 is paid over each choice of
     its chosen positions (seats()); a 快3 和值 note at 0.98 / p of its own (tests()), cut as the program settles it,
     a PK10 和值 note at the one prize its clients read (0.98 × 100 a 猜前二's, × 1000 a 猜前三's). 0 for a play not
     settled here (和值大小单双, 和值过关, a 任 play whose client sends no positions: CYYL, FDYL, VELTERIX, SUND)."""
@@ -267,7 +267,8 @@ def won(play, number, g, n):
     if play == "涨跌":
         c = cg_updown(int(g[0]), n)
         change = float(c[0]) if g[1] == "updown" else float(c[1]) - float(cg_updown(int(g[0]), n - 1)[1])
-        return 1.96 * sum(1 for t in tokens(number, 1) if ("up" in t or t == "1") and change > 0 or ("down" in t or t == "0") and change < 0)
+        sign = [("up" in t or t == "1") - ("down" in t or t == "0") for t in tokens(number, 1)]
+        return sum(map(abs, sign)) if change == 0 else 1.96 * sum(1 for s in sign if s * change > 0)
     count = GROUPS[g[1]][0]
     d, width = [int(c) for c in draw(g, n)], 1 if g[1] in ("ssc", "k3") else 2
     t = tests(play, number, g)
@@ -1253,7 +1254,7 @@ def cg_one(h, o):
         return {"data": {"lottery_detail": {"now_cycle": {"cycle_id": str(now + 1), "cycle_issue": issue(now + 1)}}}}
     if op == "addLotteryOrders":
         orders = (v.get("input") or {}).get("orders") or [{}]
-        err = place(u, sum(float(x.get("single_bet_amount", 0)) for x in orders), on_sale(orders[0].get("cycle_issue")), (str(lid), "updown"),
+        err = place(u, sum(float(x.get("single_bet_amount", 0)) * len(tokens(x.get("bet_info", ""), 1)) for x in orders), on_sale(orders[0].get("cycle_issue")), (str(lid), "updown"),
                     [("涨跌", x.get("bet_info", ""), float(x.get("single_bet_amount", 0))) for x in orders])
         return {"data": {"addLotteryOrders": {"success": True}}} if not err else {"errors": [{"message": err}], "data": None}
     return {"errors": [{"message": "不支持的操作 %s" % op}], "data": None}
