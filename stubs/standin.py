@@ -22,9 +22,9 @@ counted (count()) and, when its issue is drawn, settled (won()) by its play's ru
 note paid at the odds the sites answer (1960: 1.96 a 2-yuan note won at one in a thousand, 0.98 of
 the note's stake over its chance, a 龙虎 note half that; a 快3 和值 note over its own, a PK10 和值 at
 one prize, a 任 play over each choice of the positions its client sends); a CG or DZYL 涨跌 bet is
-paid 1.96 on the price's move (a CG order charged its stake for each pick), its stake back on none. QuickLine and FDYL, which read a prize for each play, answer it from
-the same chance (chances()); a play of several prizes is answered in the form its client reads
-(mixed()).
+paid 1.96 on the price's move, its stake back on none (a CG order charged its stake for each pick).
+QuickLine and FDYL, which read a prize for each play, answer it from the same chance (chances()); a
+play of several prizes is answered in the form its client reads (mixed()).
 
     python3 stubs/standin.py [--port 8080] [--period 60] [--version 1.0]     (8081 VR, 8082 socket)
 """
@@ -259,8 +259,8 @@ def won(play, number, g, n):
     note won at one in a thousand pays 1960), a 龙虎 note half that (as its clients read it: mixed()), a
     新龙虎 note its stake back on a tie; 涨跌 (CG's
     "up"/"down", DZYL's 1/0) pays 1.96 on the sign of the price's move (cg_updown's change; at DZYL, the
-    end price less the start its prediction_open_logs answer), each pick's stake back on a flat one. A 任 play but 直选复式 is paid over each choice of
-    its chosen positions (seats()); a 快3 和值 note at 0.98 / p of its own (tests()), cut as the program settles it,
+    end price less the start its prediction_open_logs answer), each pick's stake back on a flat one. A 任 play but
+    直选复式 is paid over each choice of its chosen positions (seats()); a 快3 和值 note at 0.98 / p of its own (tests()), cut as the program settles it,
     a PK10 和值 note at the one prize its clients read (0.98 × 100 a 猜前二's, × 1000 a 猜前三's). 0 for a play not
     settled here (和值大小单双, 和值过关, a 任 play whose client sends no positions: CYYL, FDYL, VELTERIX, SUND)."""
     play = play or ""
