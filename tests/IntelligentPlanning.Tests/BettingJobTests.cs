@@ -166,7 +166,8 @@ namespace IntelligentPlanning.Tests
         [Fact]
         public void ACgUpDownNoteIsCountedAtItsStake()
         {
-            // DDYL bets 币安比特币涨跌 through CgHelper, which stakes 1 a note at 元 and pays 1.96 a hit.
+            // DDYL bets 币安比特币涨跌 through CgHelper, which stakes 1 a note at 元 and pays 1.96 a hit;
+            // an issue drawn 平 cancels the plan (撤), at money 0 and gain 0.
             w.Login("ddyl", LotteryType.BNBTCUPDOWN.ToString());
             w.Draws(standIn.Url);
             w.MakeScheme("涨跌", "1", "", "涨跌|涨跌", "涨");
@@ -174,11 +175,13 @@ namespace IntelligentPlanning.Tests
             WaitForPlans(1);
             w.Bets(false);
             Settle();
-            Assert.StartsWith("1|True ", w.Ui((b, a) =>
+            string[] result = w.Ui((b, a) =>
             {
                 SCPlan plan = Bets(b).PlanList[0];
-                return plan.Money + "|" + (Math.Abs(plan.Gain - (plan.IsWin ? 0.96 : -1)) < 0.001) + " " + plan.IsWin + " " + plan.Gain;
-            }));
+                bool flat = AppState.OpenDataList.First(d => d.Expect == plan.CurrentExpect).CodeList.Contains("平");
+                return plan.Money + "|" + Math.Round(plan.Gain, 3) + "|" + (flat ? "0|0" : "1|" + (plan.IsWin ? 0.96 : -1));
+            }).Split('|');
+            Assert.Equal(result[2] + "|" + result[3], result[0] + "|" + result[1]);
         }
 
         [Fact]
