@@ -485,9 +485,11 @@ namespace IntelligentPlanning.Tests
                 combined.Checked = true;
                 return combined.Visible.ToString();
             }));
-            // An earlier test's last bet is drawn (and paid) before the balance is read.
+            // An earlier test's last bet is drawn (and paid) before the balance is read; betting
+            // starts once the platform has put the next issue on sale.
             standIn.AtPeriodStart();
             string before = Balance();
+            w.WaitFor((b, a) => AppState.PrizeService.Expect != a ? "ok" : "", w.Ui((b, a) => AppState.PrizeService.Expect));
             w.Bets(false);
             WaitForPlans(1);
             Assert.True(double.Parse(Balance()) < double.Parse(before), before);
