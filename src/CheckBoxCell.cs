@@ -75,7 +75,10 @@ internal  class  CheckBoxCell : DataGridViewCheckBoxCell
 		}
 		// The cell paints itself fully instead of calling base.Paint, so no stock check box or
 		// focus rectangle is drawn.
-		graphics.FillRectangle(new SolidBrush(color), cellBounds.X, cellBounds.Y, cellBounds.Width, cellBounds.Height);
+		using (SolidBrush brush = new SolidBrush(color))
+		{
+			graphics.FillRectangle(brush, cellBounds.X, cellBounds.Y, cellBounds.Width, cellBounds.Height);
+		}
 		base.PaintBorder(graphics, clipBounds, cellBounds, cellStyle, advancedBorderStyle);
 		// Stores the glyph rectangle relative to the cell so IsInCheckBox can compare it with
 		// cell-relative mouse positions; before the first paint it is empty.
