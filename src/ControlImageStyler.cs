@@ -32,8 +32,8 @@ class ControlImageStyler
 		return "";
 	}
 	/// <summary>
-	/// A control that is neither Button nor RadioButton and still has a null Tag makes the method
-	/// return, so later controls in the list are left unstyled. Buttons and radio buttons are safe
+	/// A control that is neither Button nor RadioButton and still has a null Tag is skipped without
+	/// image handling; later controls in the list are still styled. Buttons and radio buttons are safe
 	/// from this because their stylers give them an empty Tag first.
 	/// </summary>
 	public static void ApplyImageStyle(List<Control> pImageControlList)
@@ -58,7 +58,7 @@ class ControlImageStyler
 			{
 				if (current.Tag == null)
 				{
-					return;
+					continue;
 				}
 				current.MouseDown += new MouseEventHandler(ControlImageStyler.OnImageMouseDown);
 				current.MouseEnter += new EventHandler(ControlImageStyler.OnImageMouseEnter);
@@ -116,7 +116,7 @@ class ControlImageStyler
 		string name = radioButton.Tag.ToString();
 		// A checked button shows the Pressed frame and an unchecked one the Normal frame, so the
 		// selection stays visible without the mouse.
-		radioButton.BackgroundImage = (radioButton.Checked ? ControlImageStyler.LoadImageState(name, ControlImageStyler.ImageState.Pressed) : ControlImageStyler.LoadImageState(name, ControlImageStyler.ImageState.Normal));
+		ControlImageStyler.ReplaceBackground(radioButton, (radioButton.Checked ? ControlImageStyler.LoadImageState(name, ControlImageStyler.ImageState.Pressed) : ControlImageStyler.LoadImageState(name, ControlImageStyler.ImageState.Normal)));
 		radioButton.ForeColor = (radioButton.Checked ? AppState.color_7 : AppState.color_1);
 	}
 	private static void OnImageMouseEnter(object sender, EventArgs e)
@@ -134,7 +134,7 @@ class ControlImageStyler
 				bitmap = ControlImageStyler.LoadImageState(name, ControlImageStyler.ImageState.Pressed);
 			}
 		}
-		control.BackgroundImage = bitmap;
+		ControlImageStyler.ReplaceBackground(control, bitmap);
 		control.Invalidate();
 	}
 	private static void OnImageMouseLeave(object sender, EventArgs e)
@@ -150,14 +150,14 @@ class ControlImageStyler
 				bitmap = ControlImageStyler.LoadImageState(name, ControlImageStyler.ImageState.Pressed);
 			}
 		}
-		control.BackgroundImage = bitmap;
+		ControlImageStyler.ReplaceBackground(control, bitmap);
 		control.Invalidate();
 	}
 	private static void OnImageMouseDown(object sender, MouseEventArgs e)
 	{
 		Control control = sender as Control;
 		string name = control.Tag.ToString();
-		control.BackgroundImage = ControlImageStyler.LoadImageState(name, ControlImageStyler.ImageState.Pressed);
+		ControlImageStyler.ReplaceBackground(control, ControlImageStyler.LoadImageState(name, ControlImageStyler.ImageState.Pressed));
 		control.Invalidate();
 	}
 	private static void OnImageMouseUp(object sender, MouseEventArgs e)
@@ -173,8 +173,17 @@ class ControlImageStyler
 				bitmap = ControlImageStyler.LoadImageState(name, ControlImageStyler.ImageState.Pressed);
 			}
 		}
-		control.BackgroundImage = bitmap;
+		ControlImageStyler.ReplaceBackground(control, bitmap);
 		control.Invalidate();
+	}
+	private static void ReplaceBackground(Control control, Image image)
+	{
+		Image old = control.BackgroundImage;
+		control.BackgroundImage = image;
+		if (old != null && old != image)
+		{
+			old.Dispose();
+		}
 	}
 	public static Bitmap LoadImage(string name)
 	{
@@ -216,6 +225,8 @@ class ControlImageStyler
 		}
 		int num2 = bitmap.Width / 4;
 		Rectangle rect = new Rectangle(num * num2, 0, num2, bitmap.Height);
-		return bitmap.Clone(rect, bitmap.PixelFormat);
+		Bitmap result = bitmap.Clone(rect, bitmap.PixelFormat);
+		bitmap.Dispose();
+		return result;
 	}
 }

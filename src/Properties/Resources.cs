@@ -1,9 +1,10 @@
 /*
  * The program's resources. The lottery list and the lottery data (the groups and their plays) are
  * XML files embedded in the assembly (LotteryList.xml, LotteryData.xml beside this file). The images
- * are blank placeholders, one per name, made once and kept; ResourceManager_0 hands out the same
- * placeholders by name for the image strips ControlImageStyler loads. Err_Hint, the error icon the
- * FN editors hand to their ErrorProvider, is a blank 16x16 icon made once the same way.
+ * are blank placeholders, one per name, made once and kept; ResourceManager_0 hands out a new
+ * blank placeholder on each call, as a resource manager does, for the image strips
+ * ControlImageStyler loads and disposes. Err_Hint, the error icon the FN editors hand to their
+ * ErrorProvider, is a blank 16x16 icon made once.
  */
 using System.Collections.Generic;
 using System.Drawing;
@@ -77,7 +78,7 @@ namespace IntelligentPlanning.Properties
         {
             public override object GetObject(string name) => GetObject(name, null);
 
-            public override object GetObject(string name, CultureInfo culture) => GetImage(name);
+            public override object GetObject(string name, CultureInfo culture) => new Bitmap(64, 16);
         }
     }
 }
