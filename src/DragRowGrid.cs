@@ -253,8 +253,8 @@ internal partial class DragRowGrid : DataGridView {
                     }
                     // Example: cell top 0, bottom 40 gives top 2, a band 19 pixels high, and the
                     // divider at y = 21.
-                    g.FillRectangle(new SolidBrush(mergedHeaderBackColor), left, top, right - left, (bottom - top) / 2);
-                    g.DrawLine(new Pen(GridColor), left, (top + bottom) / 2, right, (top + bottom) / 2);
+                    using (SolidBrush backBrush = new SolidBrush(mergedHeaderBackColor)) g.FillRectangle(backBrush, left, top, right - left, (bottom - top) / 2);
+                    using (Pen linePen = new Pen(GridColor)) g.DrawLine(linePen, left, (top + bottom) / 2, right, (top + bottom) / 2);
                     StringFormat format = new StringFormat();
                     format.Alignment = StringAlignment.Center;
                     format.LineAlignment = StringAlignment.Center;
@@ -270,6 +270,8 @@ internal partial class DragRowGrid : DataGridView {
                     right = GetColumnDisplayRectangle(mergedHeaders[e.ColumnIndex].LastColumn, true).Right - 2;
                     if (right < 0) right = Width;
                     g.DrawString(mergedHeaders[e.ColumnIndex].Text, e.CellStyle.Font, textBrush, new Rectangle(left, top, right - left, (bottom - top) / 2), format);
+                    textBrush.Dispose();
+                    format.Dispose();
                     // Stops the default header paint from drawing over the merged header.
                     e.Handled = true;
                 }
@@ -733,6 +735,7 @@ internal partial class DragRowGrid : DataGridView {
                 int offset = Rows[e.RowIndex].Height - 3;
                 e.Graphics.FillRectangle(brush, e.RowBounds.X, e.RowBounds.Y + offset, e.RowBounds.Width, dragLineHeight);
             }
+            brush.Dispose();
         } catch {
         }
     }
@@ -776,7 +779,7 @@ internal partial class DragRowGrid : DataGridView {
             if (ExternalVirtualMode) return;
             foreach (DataGridViewColumn column in Columns) {
                 if (column is DataGridViewCheckBoxColumn) VirtualTable.Columns.Add("", typeof(bool));
-                else if (column is DataGridViewTextBoxColumn) VirtualTable.Columns.Add(column.HeaderText, typeof(string));
+                else if (column is DataGridViewTextBoxColumn) VirtualTable.Columns.Add(VirtualTable.Columns.Contains(column.HeaderText) ? "" : column.HeaderText, typeof(string));
             }
             CellValueNeeded += new DataGridViewCellValueEventHandler(DragRowGrid_CellValueNeeded);
             CellValuePushed += new DataGridViewCellValueEventHandler(DragRowGrid_CellValuePushed);
