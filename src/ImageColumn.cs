@@ -85,4 +85,14 @@ internal class ImageColumn : DataGridViewColumn
 		// whose GetImageColumn returns this column.
 		CellTemplate = new ImageCell();
 	}
+
+	protected override void Dispose(bool disposing)
+	{
+		if (disposing && TextFont != null)
+		{
+			TextFont.Dispose();
+			TextFont = null;
+		}
+		base.Dispose(disposing);
+	}
 }
