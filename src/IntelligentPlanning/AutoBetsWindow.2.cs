@@ -477,6 +477,8 @@ namespace IntelligentPlanning
             }
             else if (AppState.ConfigurationState.Lottery.Group == ConfigurationStatus.LotteryGroup.UpDown)
             {
+                this.currentCodePanel.Visible = false;
+                this.Pnl_CurrentCode2.Visible = false;
                 this.Pnl_CurrentOpenCode.Visible = true;
                 // An UpDown code is classified by the sign it contains. A code with '+' is
                 // prefixed 上 and shown in green, one with '-' gets 下 in red, and anything else
