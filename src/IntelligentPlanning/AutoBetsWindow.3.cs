@@ -721,7 +721,7 @@ namespace IntelligentPlanning
 
         /// <summary>
         /// Saves IsReady, forces it to false during the refresh and restores it afterwards. The
-        /// empty catch swallows every exception, so the restore always happens. Tabs are matched by
+        /// catch logs every exception, so the restore always happens. Tabs are matched by
         /// Text, so pages with identical text would all hit the first matching branch. The scheme
         /// refresh is skipped while isLoadingSettings is true. A null SelectedTab throws before
         /// LastTitle is assigned, so LastTitle keeps its old value.
@@ -754,8 +754,10 @@ namespace IntelligentPlanning
                     AppHelper.SetGridRowCount(egv_ExecutionHistory, AppStatus.ErrorMessage.Count);
                 }
             }
-            catch
-            { }
+            catch (Exception ex)
+            {
+                ErrorLogger.LogException(ex, "");
+            }
             IsReady = reqBool;
         }
         /// <summary>
