@@ -714,7 +714,7 @@ namespace IntelligentPlanning.CustomControls
             if (!HasTrainPermission) return;
             if (ptLoginStatus())
             {
-                if (AppState.BackgroundThreads.FNPHThread != null && AppState.BackgroundThreads.FNPHThread.ThreadState != System.Threading.ThreadState.Stopped) 
+                if (AppState.BackgroundThreads.FNPHThread != null && AppState.BackgroundThreads.FNPHThread.IsAlive) 
                 {
                     return;
                 }
@@ -783,13 +783,13 @@ namespace IntelligentPlanning.CustomControls
         string Rq = "";
         void RefreshFNPHThread()
         {
+            List<ConfigurationStatus.FNPH> newList = new List<ConfigurationStatus.FNPH>();
             try
             {
                 string flag = "";
                 string message = "";
-                // The shared list is emptied before the request, so a failed request leaves it
-                // empty rather than stale.
-                AppState.AllFNPHList.Clear();
+                // Items are gathered into a local list that replaces the shared one on the UI
+                // thread, so a failed request leaves it empty rather than stale.
                 
                 // On success, message carries the ranking as XML; on failure nothing is parsed,
                 // but the UI callback below still runs and shows the no-data hint.
@@ -807,8 +807,8 @@ namespace IntelligentPlanning.CustomControls
                         XmlNode node = itemlist[i];
                         
                         // Every child element is required: a missing one makes SelectSingleNode
-                        // return null, the exception skips the UI callback, and the loading hint
-                        // stays up with only the items parsed so far in the list.
+                        // return null, the exception abandons the download, and the list is left
+                        // empty.
                         currFNPH.AppName = node.SelectSingleNode("AppName").InnerText;
                         currFNPH.PTName = node.SelectSingleNode("PTName").InnerText;
                         currFNPH.UserID = node.SelectSingleNode("UserID").InnerText;
@@ -850,14 +850,26 @@ namespace IntelligentPlanning.CustomControls
                             currFNPH.SortMNBetsGain = Convert.ToDouble(currFNPH.MNBetsGain);
                             currFNPH.SortZQL = Convert.ToDouble(currFNPH.ZQL.Replace("%", ""));
 
-                            AppState.AllFNPHList.Add(currFNPH);
+                            newList.Add(currFNPH);
                         }
                         
                     }
                 }
-                // Marshals onto the UI thread and waits there, so the grid and labels are only
-                // touched on the thread that owns them.
-                this.Invoke(AppState.RefreshFNPHLater);
+            }
+            catch
+            {
+                newList.Clear();
+            }
+            try
+            {
+                // Marshals onto the UI thread and waits there, so the shared list, grid and labels
+                // are only touched on the thread that owns them.
+                this.Invoke(new MethodInvoker(delegate
+                {
+                    AppState.AllFNPHList.Clear();
+                    AppState.AllFNPHList.AddRange(newList);
+                    AppState.RefreshFNPHLater();
+                }));
             }
             catch
             {
