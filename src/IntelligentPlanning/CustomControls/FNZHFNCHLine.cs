@@ -724,7 +724,7 @@ namespace IntelligentPlanning.CustomControls {
 		/// from it and refreshes the grid. Nothing changes if the dialog is cancelled.
 		/// </summary>
 		private void Ckb_AddZHFNCH_Click(object sender, EventArgs e) {
-			FrmInputFN frmInputFN = new FrmInputFN(GetSchemeNames(), true);
+			using (FrmInputFN frmInputFN = new FrmInputFN(GetSchemeNames(), true))
 			if (frmInputFN.ShowDialog() == DialogResult.OK) {
 				string outValue = FrmInputFN.OutValue;
 				ConfigurationStatus.ConfigurationItem zhfnch = new ConfigurationStatus.ConfigurationItem(outValue);
@@ -742,7 +742,7 @@ namespace IntelligentPlanning.CustomControls {
 			int index = this.GetSelectedIndex();
 			if (index != -1) {
 				ConfigurationStatus.ConfigurationItem zhfnch = schemeList[index];
-				FrmInputFN frmInputFN =new FrmInputFN(GetSchemeNames(), false);
+				using (FrmInputFN frmInputFN = new FrmInputFN(GetSchemeNames(), false))
 				if (frmInputFN.ShowDialog() == DialogResult.OK) {
 					zhfnch.FNName = FrmInputFN.OutValue;
 					RefreshGrid();
