@@ -77,11 +77,14 @@ namespace IntelligentPlanning.CustomControls
 						e.Graphics.FillRectangle(linearGradientBrush, rectangle);
 						Pen pen = new Pen(Color.FromArgb(229, 195, 101));
 						e.Graphics.DrawRectangle(pen, rectangle);
+						pen.Dispose();
+						linearGradientBrush.Dispose();
 					}
 					else
 					{
 						SolidBrush solidBrush = new SolidBrush(Color.White);
 						e.Graphics.FillRectangle(solidBrush, e.Bounds);
+						solidBrush.Dispose();
 					}
 					object item = base.Items[e.Index];
 					string text = item.ToString();
@@ -106,7 +109,11 @@ namespace IntelligentPlanning.CustomControls
 					{
 						text += str;
 					}
-					e.Graphics.DrawString(text, new Font("微软雅黑", 9f), Brushes.Black, rectangle2, stringFormat);
+					using (Font font = new Font("微软雅黑", 9f))
+					{
+						e.Graphics.DrawString(text, font, Brushes.Black, rectangle2, stringFormat);
+					}
+					stringFormat.Dispose();
 				}
 			}
 		}
