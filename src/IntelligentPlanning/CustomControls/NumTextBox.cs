@@ -90,6 +90,11 @@ namespace IntelligentPlanning.CustomControls
 				this.extraChars.Add('.');
 				this.extraChars.Add('。');
 			}
+			else if (this.isIntNum)
+			{
+				this.extraChars.Remove('.');
+				this.extraChars.Remove('。');
+			}
 			char keyChar = e.KeyChar;
 			// Backspace and digits always pass, and any other key must be in one of the lists or
 			// it is swallowed.
