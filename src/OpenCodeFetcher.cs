@@ -160,7 +160,7 @@ partial class OpenCodeFetcher
 				{
 					// StoredCount stays -1 on this path, and each later appended line counts up
 					// from there.
-					File.Create(Context.DataFilePath);
+					File.Create(Context.DataFilePath).Close();
 				}
 			}
 			else
