@@ -1,7 +1,7 @@
 /*
  * Compresses a string with LZMA and returns the bytes as uppercase hex; Decoder reverses this. The
  * stored layout is 5 property bytes, an 8-byte original length, then the compressed stream.
- * Encoding reads the text with Encoding.Default, while decoding reads the output as UTF-8. Both
+ * Encoding reads the text as UTF-8, and decoding reads the output as UTF-8. Both
  * directions reuse one static encoder and one static decoder for every call.
  */
 using SevenZip.Compression.LZMA;
@@ -19,7 +19,8 @@ namespace Utility
         //压缩
         public static string Encoder(string str)
         {
-            byte[] strBytes = Encoding.Default.GetBytes(str);
+            byte[] strBytes = Encoding.UTF8.GetBytes(str);
+            lock (_encoder)
             using (MemoryStream inStream = new MemoryStream(strBytes))
             {
                 using (MemoryStream outStream = new MemoryStream())
@@ -47,7 +48,6 @@ namespace Utility
             // Input shorter than 5 bytes has no complete property header and throws.
             if (newInStream.Read(properties2, 0, 5) != 5)
                 throw (new Exception("input .lzma is too short"));
-            _decoder.SetDecoderProperties(properties2);
             long outSize = 0;
             // Rebuilds the length little-endian: byte i is shifted by 8·i, so 05 00 00 00 00 00 00
             // 00 gives 5.
@@ -60,7 +60,11 @@ namespace Utility
             }
             // Everything after the 13 header bytes is the compressed payload.
             long compressedSize = newInStream.Length - newInStream.Position;
-            _decoder.Code(newInStream, newOutStream, compressedSize, outSize, null);
+            lock (_decoder)
+            {
+                _decoder.SetDecoderProperties(properties2);
+                _decoder.Code(newInStream, newOutStream, compressedSize, outSize, null);
+            }
             str = Encoding.UTF8.GetString(newOutStream.ToArray());
             newOutStream.Close();
             return str;
