@@ -229,7 +229,7 @@ namespace IntelligentPlanning.CustomControls
             int defultID = GetDefultID(iDList);
             var newFN = new ConfigurationStatus.ZHFNLT(defultID);
             // The ID list is passed only when adding; editing passes null.
-            var frm = new FrmInputZHFNLT(newFN, true, getAllInputFN(), iDList);
+            using (var frm = new FrmInputZHFNLT(newFN, true, getAllInputFN(), iDList))
             if (frm.ShowDialog() == DialogResult.OK)
             {
                 // The accepted value is read from the dialog's static OutValue, not from the
@@ -270,7 +270,7 @@ namespace IntelligentPlanning.CustomControls
             if (index != -1)
             {
                 ConfigurationStatus.ZHFNLT zhfn = ZHFNLTList[index];
-                var frm = new FrmInputZHFNLT(zhfn, false, getAllInputFN(), null);
+                using (var frm = new FrmInputZHFNLT(zhfn, false, getAllInputFN(), null))
                 if (frm.ShowDialog() == DialogResult.OK)
                 {
                     zhfn = FrmInputZHFNLT.OutValue;
