@@ -170,6 +170,8 @@ namespace IntelligentPlanning.Tests
             // an issue drawn 平 cancels the plan (撤), at money 0 and gain 0.
             w.Login("ddyl", LotteryType.BNBTCUPDOWN.ToString());
             w.Draws(standIn.Url);
+            // The header shows the last draw as a rise or fall, in place of the number panels.
+            Assert.Equal("False|False|True", w.Ui((b, a) => string.Join("|", new[] { "currentCodePanel", "Pnl_CurrentCode2", "Pnl_CurrentOpenCode" }.Select(p => TestWindow.Get<Panel>(b.Window, p).Visible))));
             w.MakeScheme("涨跌", "1", "", "涨跌|涨跌", "涨");
             w.Bets(false);
             WaitForPlans(1);
