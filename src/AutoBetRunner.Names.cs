@@ -1,5 +1,5 @@
 /*
- * The names the window gives the draw runner of LotteryTaskRunner.cs: Engine and class14_0 are its
+ * The names the window gives the draw runner of AutoBetRunner.cs: Engine and class14_0 are its
  * Monitor, ThreadDic its threadsByKey, StopAll its Stop, and the window's own worker threads are
  * its spare slots (WorkerThread the settings load of the 加载中 window).
  */
