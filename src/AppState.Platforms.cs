@@ -1,9 +1,9 @@
 /*
  * The platform registry: one client for each slot OpenCodeFetcher dispatches on, each of the
  * class that speaks that slot's protocol (brands without a class of their own take their
- * family's). PrizeService is the platform the user chose; ptbase_0 and CurrentPlatform are other
- * names for it, as class24_0 is for BackgroundThreads. SelectPlatform points them at the slot a
- * platform-list entry names by its ID, such as "GDYL" for gdyl_0.
+ * family's). PrizeService is the platform the user chose; CurrentPlatform is another name for it.
+ * SelectPlatform points them at the slot a platform-list entry names by its ID, such as "GDYL" for
+ * gdyl_0.
  */
 using System;
 using System.Collections.Generic;
@@ -41,13 +41,9 @@ public static partial class AppState
     /// </summary>
     public static PTBase PrizeService = new PTBase();
 
-    public static PTBase ptbase_0 { get => PrizeService; set => PrizeService = value; }
-
     public static PTBase CurrentPlatform { get => PrizeService; set => PrizeService = value; }
 
     internal static AutoBetRunner BackgroundThreads;
-
-    internal static AutoBetRunner class24_0 { get => BackgroundThreads; set => BackgroundThreads = value; }
 
     /// <summary>
     /// The slot for a platform ID, matched without case and without the "_0" some slots carry.

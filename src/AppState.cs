@@ -17,19 +17,14 @@ using static IntelligentPlanning.ConfigurationStatus;
 public static partial class AppState
 {
     public static ConfigurationStatus ConfigurationState;
-    public static ConfigurationStatus configurationStatus_0 { get => ConfigurationState; set => ConfigurationState = value; }
     public static ConfigurationStatus Configuration { get => ConfigurationState; set => ConfigurationState = value; }
     public static ConfigurationStatus CurrentConfig { get => ConfigurationState; set => ConfigurationState = value; }
     public static ConfigurationStatus ConfigStatus { get => ConfigurationState; set => ConfigurationState = value; }
-    // scaccountData_0 is the field because callers pass members of it by ref.
-    public static SCAccountData scaccountData_0 = new SCAccountData();
-    public static SCAccountData AccountData { get => scaccountData_0; set => scaccountData_0 = value; }
-    public static SCAccountData CurrentAccount { get => scaccountData_0; set => scaccountData_0 = value; }
+    public static SCAccountData AccountData = new SCAccountData();
+    public static SCAccountData CurrentAccount { get => AccountData; set => AccountData = value; }
     public static AppType CurrentAppType;
-    public static AppType appType_0 { get => CurrentAppType; set => CurrentAppType = value; }
     public static Dictionary<string, Thread> SpeedThreads = new Dictionary<string, Thread>();
     public static List<OpenData> OpenDataList = new List<OpenData>();
-    public static List<OpenData> list_1 { get => OpenDataList; set => OpenDataList = value; }
     public static List<OpenData> FilteredOpenDataList = new List<OpenData>();
     public static Dictionary<string, OpenData> OpenDataMap = new Dictionary<string, OpenData>();
     public static Dictionary<string, int> ExpectIndexMap = new Dictionary<string, int>();
@@ -38,7 +33,6 @@ public static partial class AppState
     public static List<string> BTFNList = new List<string>();
     public static List<string> BTFNNames { get => BTFNList; set => BTFNList = value; }
     public static List<string> BTFNNameList { get => BTFNList; set => BTFNList = value; }
-    public static List<string> list_7 { get => BTFNList; set => BTFNList = value; }
     // Separators that ReplaceSeparators turns into the play's own separator.
     public static List<string> list_2 = new List<string> { " ", ",", "-", "|", ";", "，", "\t" };
     public static Dictionary<string, GJBTScheme> BTFNDic = new Dictionary<string, GJBTScheme>();
@@ -56,8 +50,7 @@ public static partial class AppState
     public static Dictionary<string, string> PK10IssueDates = new Dictionary<string, string>();
     public static List<string> PendingOpenCodes = new List<string>();
     // The position a 定位胆 play names (its fourth character), 0 for 万 to 4 for 个.
-    public static Dictionary<string, int> dictionary_1 = new Dictionary<string, int> { { "万", 0 }, { "千", 1 }, { "百", 2 }, { "十", 3 }, { "个", 4 } };
-    public static Dictionary<string, int> PositionIndexMap { get => dictionary_1; set => dictionary_1 = value; }
+    public static Dictionary<string, int> PositionIndexMap = new Dictionary<string, int> { { "万", 0 }, { "千", 1 }, { "百", 2 }, { "十", 3 }, { "个", 4 } };
     public static Dictionary<string, int> DragonTigerIndexMap = new Dictionary<string, int> { { "龙", 1 }, { "虎", 2 }, { "和", 3 } };
     public static Dictionary<string, int> dictionary_11 = new Dictionary<string, int>();
     public static Dictionary<string, List<PlayBase>> dictionary_14 = new Dictionary<string, List<PlayBase>>();
@@ -92,16 +85,14 @@ public static partial class AppState
     public static string FNEncryptSuffix = "CXG";
     public static DateTime NextOpenTime;
     public static int MaxLineDelay = 9999;
-    // Timeouts in milliseconds: int_7 for placing bets, int_5 for reads.
-    public static int int_7 = 30000;
-    public static int BetTimeout { get => int_7; set => int_7 = value; }
-    public static int BetsTimeout { get => int_7; set => int_7 = value; }
-    public static int int_5 = 15000;
-    public static int IoTimeout { get => int_5; set => int_5 = value; }
+    // Timeouts in milliseconds: BetTimeout for placing bets, IoTimeout for reads.
+    public static int BetTimeout = 30000;
+    public static int BetsTimeout { get => BetTimeout; set => BetTimeout = value; }
+    public static int IoTimeout = 15000;
     public static int DownloadTimeout = 60000;
     public static int ZTTimes = -1, ZTTimesType;
     public static bool ConfigLoaded, StartupCheck, ExtendedMode, LoadingSilently, LoginRunning, LoginCancelled, ServerDataLoaded, IsShareEnabled, IsRecommendPT, NoDefaultSchemes, IgnoreExpectTimeout, CheckTXFFCRepeat,
-    FullDownloadDone, FullDownloadRequested, OpenCodesImported, OpenDataRejected, bool_0, bool_1, bool_2, bool_3, bool_9, bool_12, bool_19, bool_20;
+    FullDownloadDone, FullDownloadRequested, OpenCodesImported, OpenDataRejected, bool_0, bool_1, bool_2, bool_3, bool_9, bool_12, bool_20;
     // The window asks for the history download, the draw fetcher does it and clears the request.
     public static bool DownloadMore { get => FullDownloadRequested; set => FullDownloadRequested = value; }
     // Imported draws go to the fetcher's queue; the window reports the import and the download
@@ -110,9 +101,9 @@ public static partial class AppState
     public static bool ImportingData { get => OpenCodesImported; set => OpenCodesImported = value; }
     public static bool DownloadingHistory { get => FullDownloadDone; set => FullDownloadDone = value; }
     public static bool ShareBetsEnabled { get => IsShareEnabled; set => IsShareEnabled = value; }
-    // The 虚拟模式 switch (Ckb_MNBets): bool_19, read as SelectMN and IsMNDai.
-    public static bool SelectMN { get => bool_19; set => bool_19 = value; }
-    public static bool IsMNDai { get => bool_19; set => bool_19 = value; }
+    // The 虚拟模式 switch (Ckb_MNBets): SelectMN, read as IsMNDai too.
+    public static bool SelectMN;
+    public static bool IsMNDai { get => SelectMN; set => SelectMN = value; }
     public static bool UseRecommendedPlatforms { get => IsRecommendPT; set => IsRecommendPT = value; }
     // The licence (tool account) login switch: while it is true, start-up goes through WebLoginMain.
     public static bool bool_8 = true;
@@ -133,14 +124,8 @@ public static partial class AppState
     public static Color GetNoticeColor() => color_7;
     public static Color GetDefaultBackColor() => PanelBackColor;
     // The default text colour, also used for fonts and check boxes.
-    public static Color duTmTxKopf() => color_1;
-    public static Color GetFontColor() => duTmTxKopf();
-    public static Color GetCheckBoxFontColor() => duTmTxKopf();
-    // Audit passed / audit failed.
-    public static Color smethod_1() => LossColor;
-    public static Color smethod_4() => WinColor;
-    // The back colour of the current-draw panel.
-    public static Color smethod_2() => PanelBackColor;
+    public static Color GetFontColor() => color_1;
+    public static Color GetCheckBoxFontColor() => GetFontColor();
     #endregion
 
     #region 路径
@@ -157,15 +142,13 @@ public static partial class AppState
     public static string GetPtLineFilePath() => GetPtLineFolder() + "\\PTLine.txt";
     public static string GetPtLineUrl(string s) => AppInfo.PtLineUrl + s;
     public static bool HasPTLines() => File.Exists(GetPtLineFilePath());
-    // The base address images are downloaded from.
-    public static string smethod_10() => AppInfo.ImageUrl;
     #endregion
 
     #region 版式
     // A single-platform build names its one platform in AutoBetsWindow.LotteryPT.
     public static bool IsSinglePlatform() => !string.IsNullOrEmpty(AutoBetsWindow.LotteryPT);
     // The CXG layout, with its own images.
-    public static bool imkmxNjwOq() => CurrentAppType == AppType.CXGGJ;
+    public static bool IsCXGGJ() => CurrentAppType == AppType.CXGGJ;
     // The compact layout: the draw panel moves into the draw list and the top panel hides.
     public static bool smethod_16() => CurrentAppType == AppType.SKYGJ || CurrentAppType == AppType.TYUEGJ;
     // The platform combo searches when there are several platforms to choose from.

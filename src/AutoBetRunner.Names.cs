@@ -1,7 +1,7 @@
 /*
- * The names the window gives the draw runner of AutoBetRunner.cs: Engine and class14_0 are its
- * Monitor, ThreadDic its threadsByKey, StopAll its Stop, and the window's own worker threads are
- * its spare slots (WorkerThread the settings load of the 加载中 window).
+ * The names the window gives the draw runner of AutoBetRunner.cs: Engine is its Monitor, ThreadDic
+ * its threadsByKey, StopAll its Stop, and the window's own worker threads are its spare slots
+ * (WorkerThread the settings load of the 加载中 window).
  */
 using System.Collections.Generic;
 using System.Threading;
@@ -9,8 +9,6 @@ using System.Threading;
 internal partial class AutoBetRunner
 {
     public OpenCodeFetcher Engine { get => Monitor; set => Monitor = value; }
-
-    public OpenCodeFetcher class14_0 { get => Monitor; set => Monitor = value; }
 
     public Dictionary<string, Thread> ThreadDic => threadsByKey;
 

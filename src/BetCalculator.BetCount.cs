@@ -2,7 +2,7 @@
  * Counts how many bets a set of entered codes makes for the current lottery group and play name,
  * and supplies the helpers that count needs: substring tests on play names, code-combination
  * building, code splitting and joining, number and percent formatting, and next-draw arithmetic.
- * Nearly every method branches on AppState.configurationStatus_0.Lottery.Group, so that
+ * Nearly every method branches on AppState.ConfigurationState.Lottery.Group, so that
  * configuration must be loaded before any call. GetBetsCodeCount is the hub: it resolves the play
  * with FindPlayByKeyedName, classifies the name with the Is…Play predicates, then counts by
  * products, combinations, lookup tables or distinctness checks. Play names are matched by
@@ -76,11 +76,11 @@ internal partial class BetCalculator
     {
         if (int_1 == -1)
         {
-            int_1 = AppState.configurationStatus_0.Lottery.Min;
+            int_1 = AppState.ConfigurationState.Lottery.Min;
         }
         if (int_2 == -1)
         {
-            int_2 = AppState.configurationStatus_0.Lottery.Max;
+            int_2 = AppState.ConfigurationState.Lottery.Max;
         }
         List<string> list = new List<string>();
         switch (combinaType_0)
@@ -135,11 +135,11 @@ internal partial class BetCalculator
                     {
                         list4.Add(k.ToString());
                     }
-                    if (AppState.configurationStatus_0.Lottery.Group == ConfigurationStatus.LotteryGroup.GP11X5)
+                    if (AppState.ConfigurationState.Lottery.Group == ConfigurationStatus.LotteryGroup.GP11X5)
                     {
                         list4 = FormatCodeList(list4);
                     }
-                    else if (AppState.configurationStatus_0.Lottery.Group == ConfigurationStatus.LotteryGroup.GPPK10)
+                    else if (AppState.ConfigurationState.Lottery.Group == ConfigurationStatus.LotteryGroup.GPPK10)
                     {
                         list4 = FormatCodeList(list4);
                     }
@@ -269,15 +269,15 @@ internal partial class BetCalculator
     /// </summary>
     public static bool IsSumValuePlay(string string_0)
     {
-        if (AppState.configurationStatus_0.Lottery.Group == ConfigurationStatus.LotteryGroup.CQ)
+        if (AppState.ConfigurationState.Lottery.Group == ConfigurationStatus.LotteryGroup.CQ)
         {
             return false;
         }
-        if (AppState.configurationStatus_0.Lottery.Group == ConfigurationStatus.LotteryGroup.GP11X5)
+        if (AppState.ConfigurationState.Lottery.Group == ConfigurationStatus.LotteryGroup.GP11X5)
         {
             return false;
         }
-        if (AppState.configurationStatus_0.Lottery.Group == ConfigurationStatus.LotteryGroup.GPPK10)
+        if (AppState.ConfigurationState.Lottery.Group == ConfigurationStatus.LotteryGroup.GPPK10)
         {
             if (string_0.Contains("和值"))
             {
@@ -296,26 +296,26 @@ internal partial class BetCalculator
     /// </summary>
     public static bool IsMultiplePlay(string playName)
     {
-        if (AppState.configurationStatus_0.Lottery.Group == ConfigurationStatus.LotteryGroup.CQ)
+        if (AppState.ConfigurationState.Lottery.Group == ConfigurationStatus.LotteryGroup.CQ)
         {
             if (IsGroupFixedTotalPlay(playName)) return false;
             if (playName.Contains("复式")) return true;
             if (IsPositionFixedPlay(playName)) return true;
             return false;
         }
-        if (AppState.configurationStatus_0.Lottery.Group == ConfigurationStatus.LotteryGroup.GP11X5)
+        if (AppState.ConfigurationState.Lottery.Group == ConfigurationStatus.LotteryGroup.GP11X5)
         {
             if (playName.Contains("复式")) return true;
             if (IsPositionFixedPlay(playName)) return true;
             return false;
         }
-        if (AppState.configurationStatus_0.Lottery.Group == ConfigurationStatus.LotteryGroup.GPPK10)
+        if (AppState.ConfigurationState.Lottery.Group == ConfigurationStatus.LotteryGroup.GPPK10)
         {
             if (playName.Contains("复式")) return true;
             if (IsPositionFixedPlay(playName)) return true;
             return false;
         }
-        if (AppState.configurationStatus_0.Lottery.Group == ConfigurationStatus.LotteryGroup.PK6)
+        if (AppState.ConfigurationState.Lottery.Group == ConfigurationStatus.LotteryGroup.PK6)
         {
             if (playName.Contains("复式")) return true;
             if (IsPositionFixedPlay(playName)) return true;
@@ -337,7 +337,7 @@ internal partial class BetCalculator
     /// </summary>
     public static bool IsAnyPositionPlay(string string_0)
     {
-        if (AppState.configurationStatus_0.Lottery.Group != ConfigurationStatus.LotteryGroup.CQ)
+        if (AppState.ConfigurationState.Lottery.Group != ConfigurationStatus.LotteryGroup.CQ)
         {
             return false;
         }
@@ -350,7 +350,7 @@ internal partial class BetCalculator
     /// </summary>
     public static bool IsRenXuanSinglePlay(string string_0)
     {
-        if (AppState.configurationStatus_0.Lottery.Group != ConfigurationStatus.LotteryGroup.CQ)
+        if (AppState.ConfigurationState.Lottery.Group != ConfigurationStatus.LotteryGroup.CQ)
         {
             return false;
         }
@@ -363,7 +363,7 @@ internal partial class BetCalculator
 
     public static bool IsRenXuanMultiplePlay(string string_0)
     {
-        if (AppState.configurationStatus_0.Lottery.Group != ConfigurationStatus.LotteryGroup.CQ)
+        if (AppState.ConfigurationState.Lottery.Group != ConfigurationStatus.LotteryGroup.CQ)
         {
             return false;
         }
@@ -410,7 +410,7 @@ internal partial class BetCalculator
 
     public static bool IsDragonTigerPlay(string string_0)
     {
-        if (AppState.configurationStatus_0.Lottery.Group != ConfigurationStatus.LotteryGroup.CQ)
+        if (AppState.ConfigurationState.Lottery.Group != ConfigurationStatus.LotteryGroup.CQ)
         {
             return false;
         }
@@ -419,7 +419,7 @@ internal partial class BetCalculator
 
     public static bool IsUnorderedPlay(string string_0)
     {
-        if (AppState.configurationStatus_0.Lottery.Group != ConfigurationStatus.LotteryGroup.CQ)
+        if (AppState.ConfigurationState.Lottery.Group != ConfigurationStatus.LotteryGroup.CQ)
         {
             return false;
         }
@@ -493,7 +493,7 @@ internal partial class BetCalculator
 
     public static bool IsMixedGroupPlay(string string_0)
     {
-        if (AppState.configurationStatus_0.Lottery.Group != ConfigurationStatus.LotteryGroup.CQ)
+        if (AppState.ConfigurationState.Lottery.Group != ConfigurationStatus.LotteryGroup.CQ)
         {
             return false;
         }
@@ -511,7 +511,7 @@ internal partial class BetCalculator
     public static string FormatBetContent(string string_0, string string_1, string string_2 = "")
     {
         string text = "";
-        if (AppState.configurationStatus_0.Lottery.Group == ConfigurationStatus.LotteryGroup.GPPK10 && IsMultiplePlay(string_1))
+        if (AppState.ConfigurationState.Lottery.Group == ConfigurationStatus.LotteryGroup.GPPK10 && IsMultiplePlay(string_1))
         {
             text = string_0;
         }
@@ -583,13 +583,13 @@ internal partial class BetCalculator
         counter.num = -1;
         int num = playBase.IndexList.Count;
         // num2 is the number of positions a 任 multiple play must supply: 5, or 4 when
-        // AppState.ptbase_0.IsSupportTenThousand rejects this lottery type and play.
+        // AppState.PrizeService.IsSupportTenThousand rejects this lottery type and play.
         int num2 = 5;
-        if (!AppState.ptbase_0.IsSupportTenThousand(AppState.configurationStatus_0.Lottery.Type, playName) && playName.Contains("任"))
+        if (!AppState.PrizeService.IsSupportTenThousand(AppState.ConfigurationState.Lottery.Type, playName) && playName.Contains("任"))
         {
             num2 = 4;
         }
-        if (AppState.configurationStatus_0.Lottery.Group == ConfigurationStatus.LotteryGroup.CQ)
+        if (AppState.ConfigurationState.Lottery.Group == ConfigurationStatus.LotteryGroup.CQ)
         {
             // CQ multiple plays: each list entry is one position and its length is taken as the
             // number of digits chosen there.
@@ -786,7 +786,7 @@ internal partial class BetCalculator
                 }
             }
         }
-        else if (AppState.configurationStatus_0.Lottery.Group == ConfigurationStatus.LotteryGroup.GP11X5)
+        else if (AppState.ConfigurationState.Lottery.Group == ConfigurationStatus.LotteryGroup.GP11X5)
         {
             // 11X5 position-fixed: codes within a position are space-separated, so each position
             // adds its number of split pieces ("01 05" adds 2) and "*" positions add nothing; both
@@ -827,7 +827,7 @@ internal partial class BetCalculator
                 counter.num = ((playBase.CodeCount <= pCodeList.Count) ? GetCodeCombinations(pCodeList, playBase.CodeCount, "").Count : 0);
             }
         }
-        else if (AppState.configurationStatus_0.Lottery.Group == ConfigurationStatus.LotteryGroup.GPPK10)
+        else if (AppState.ConfigurationState.Lottery.Group == ConfigurationStatus.LotteryGroup.GPPK10)
         {
             // Applies only when AppInfo.Biaoshi is "FENRIFEN": counter becomes the plan counter's
             // Owner with num reset to 0, each code goes to planCounter.AddSumValueCount with
@@ -922,7 +922,7 @@ internal partial class BetCalculator
                 }
             }
         }
-        else if (AppState.configurationStatus_0.Lottery.Group == ConfigurationStatus.LotteryGroup.PK6)
+        else if (AppState.ConfigurationState.Lottery.Group == ConfigurationStatus.LotteryGroup.PK6)
         {
             // PK6: each code string is split on spaces into one list of choices per position.
             counter.num = 0;
@@ -985,12 +985,12 @@ internal partial class BetCalculator
                 counter.num = 0;
             }
         }
-        else if (AppState.configurationStatus_0.Lottery.Group == ConfigurationStatus.LotteryGroup.UpDown)
+        else if (AppState.ConfigurationState.Lottery.Group == ConfigurationStatus.LotteryGroup.UpDown)
         {
             // UpDown: one bet per entry.
             counter.num = pCodeList.Count();
         }
-        else if (AppState.configurationStatus_0.Lottery.Group == ConfigurationStatus.LotteryGroup.GP3D)
+        else if (AppState.ConfigurationState.Lottery.Group == ConfigurationStatus.LotteryGroup.GP3D)
         {
             // GP3D plays count by a '-' split for 胆拖 forms, fixed tables for 标准 forms, and
             // character tests for the rest.
@@ -1209,19 +1209,19 @@ internal partial class BetCalculator
     public static List<string> SplitBetInput(string string_0)
     {
         List<string> list = new List<string>();
-        if (AppState.configurationStatus_0.Lottery.Group == ConfigurationStatus.LotteryGroup.CQ)
+        if (AppState.ConfigurationState.Lottery.Group == ConfigurationStatus.LotteryGroup.CQ)
         {
             list = ToCharStringList(string_0);
         }
-        else if (AppState.configurationStatus_0.Lottery.Group == ConfigurationStatus.LotteryGroup.GP11X5)
+        else if (AppState.ConfigurationState.Lottery.Group == ConfigurationStatus.LotteryGroup.GP11X5)
         {
             list = SplitWithPadding(string_0, ",", -1);
         }
-        else if (AppState.configurationStatus_0.Lottery.Group == ConfigurationStatus.LotteryGroup.GPPK10)
+        else if (AppState.ConfigurationState.Lottery.Group == ConfigurationStatus.LotteryGroup.GPPK10)
         {
             list = FormatCodeList(SplitWithPadding(string_0, ",", -1));
         }
-        else if (AppState.configurationStatus_0.Lottery.Group == ConfigurationStatus.LotteryGroup.PK6)
+        else if (AppState.ConfigurationState.Lottery.Group == ConfigurationStatus.LotteryGroup.PK6)
         {
             // PK6 without commas is cut into two-character pieces, so "010203" gives "01", "02",
             // "03" and an odd trailing character is dropped.
@@ -1240,11 +1240,11 @@ internal partial class BetCalculator
                 list = FormatCodeList(SplitWithPadding(string_0, ",", -1));
             }
         }
-        else if (AppState.configurationStatus_0.Lottery.Group == ConfigurationStatus.LotteryGroup.GP3D)
+        else if (AppState.ConfigurationState.Lottery.Group == ConfigurationStatus.LotteryGroup.GP3D)
         {
             list = ToCharStringList(string_0);
         }
-        else if (AppState.configurationStatus_0.Lottery.Group == ConfigurationStatus.LotteryGroup.UpDown)
+        else if (AppState.ConfigurationState.Lottery.Group == ConfigurationStatus.LotteryGroup.UpDown)
         {
             // UpDown maps to one marker by the first matching test: '+' is checked before '-', and
             // neither gives the third marker.
@@ -1282,7 +1282,7 @@ internal partial class BetCalculator
         {
             if (string_1 == "")
             {
-                string_1 = AppState.configurationStatus_0.Lottery.ID;
+                string_1 = AppState.ConfigurationState.Lottery.ID;
             }
             string empty = string.Empty;
             string empty2 = string.Empty;
@@ -1313,7 +1313,7 @@ internal partial class BetCalculator
             // configured Expect, contains Expect and the prefix parses as a date by general parse
             // or exact yyyyMMdd. The date then moves one day on and the counter restarts at 1,
             // padded to the old width.
-            ConfigurationStatus.LotteryConfig lotteryConfig = AppState.configurationStatus_0.LotteryDic[AppState.configurationStatus_0.Lottery.ID];
+            ConfigurationStatus.LotteryConfig lotteryConfig = AppState.ConfigurationState.LotteryDic[AppState.ConfigurationState.Lottery.ID];
             int length = lotteryConfig.Expect.ToString().Length;
             int num = int.Parse(empty2) + 1;
             if (string_0.Substring(string_0.Length - length).Contains(lotteryConfig.Expect.ToString())

@@ -136,7 +136,6 @@ internal partial class BetCalculator
 
     public static string JoinCodes(List<string> list) => ConcatStrings(list);
 
-    public static string rbriGeXpnX(List<string> list) => ConcatStrings(list);
 
     public static string ConcatItems<T>(List<char> list)
     {
@@ -152,7 +151,7 @@ internal partial class BetCalculator
     {
         if (width == -1)
         {
-            LotteryGroup group = AppState.configurationStatus_0.Lottery.Group;
+            LotteryGroup group = AppState.ConfigurationState.Lottery.Group;
             width = (group == LotteryGroup.GP11X5 || group == LotteryGroup.GPPK10 || group == LotteryGroup.PK6) ? 2 : 1;
         }
         List<string> list = new List<string>();
@@ -228,7 +227,7 @@ internal partial class BetCalculator
     /// </summary>
     public static CombinaType GetCombinaType(string play)
     {
-        LotteryGroup group = AppState.configurationStatus_0.Lottery.Group;
+        LotteryGroup group = AppState.ConfigurationState.Lottery.Group;
         if (group == LotteryGroup.GP11X5 && IsSingleEntryPlay(play) && play.Contains("直选"))
         {
             return CombinaType.ZXDS11X5;

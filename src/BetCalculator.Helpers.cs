@@ -76,7 +76,7 @@ internal partial class BetCalculator
 
 	public static void ApplyLineBreaks(RichTextBox richTextBox, PlayBase play)
 	{
-		if (AppState.configurationStatus_0.Lottery.Group == LotteryGroup.GP11X5)
+		if (AppState.ConfigurationState.Lottery.Group == LotteryGroup.GP11X5)
 		{
 			if (!BetCalculator.IsSingleEntryPlay(play.Play))
 			{
@@ -84,7 +84,7 @@ internal partial class BetCalculator
 			}
 			richTextBox.Text = richTextBox.Text.Replace(play.PlayChar, "\r\n");
 		}
-		else if (AppState.configurationStatus_0.Lottery.Group == LotteryGroup.GPPK10 && BetCalculator.IsSingleEntryPlay(play.Play))
+		else if (AppState.ConfigurationState.Lottery.Group == LotteryGroup.GPPK10 && BetCalculator.IsSingleEntryPlay(play.Play))
 		{
 			richTextBox.Text = richTextBox.Text.Replace(play.PlayChar, "\r\n");
 		}
@@ -159,18 +159,18 @@ internal partial class BetCalculator
 
 	public static Color GetAuditStateColor(SchemeAuditState state)
 	{
-		Color result = AppState.duTmTxKopf();
+		Color result = AppState.GetFontColor();
 		SchemeAuditState schemeAuditState = state;
 		if (schemeAuditState != SchemeAuditState.AuditYes)
 		{
 			if (schemeAuditState == SchemeAuditState.AuditNo)
 			{
-				result = AppState.smethod_4();
+				result = AppState.WinColor;
 			}
 		}
 		else
 		{
-			result = AppState.smethod_1();
+			result = AppState.LossColor;
 		}
 		return result;
 	}
@@ -872,7 +872,7 @@ internal partial class BetCalculator
 	public static string BuildShareCodeJson(string content, string userId = "", string password = "")
 	{
 		string encodeShareCode = ShareBets.GetEncodeShareCode(userId);
-		string str = BetCalculator.EncryptDes(content, AppState.scaccountData_0.Configuration.method_0(password));
+		string str = BetCalculator.EncryptDes(content, AppState.AccountData.Configuration.method_0(password));
 		return string.Format("\"key\":\"{0}\",\"value\":\"{1}\"", encodeShareCode, str);
 	}
 
@@ -880,36 +880,36 @@ internal partial class BetCalculator
 	{
 		userId = ShareBets.GetDecodeShareCode(BetCalculator.ExtractBetween(input, "\"key\":\"", "\"", 0));
 		content = BetCalculator.ExtractBetween(input, "\"value\":\"", "\"", 0);
-		string input2 = BetCalculator.DecryptText(input, AppState.scaccountData_0.Configuration.FNEncryptKey);
+		string input2 = BetCalculator.DecryptText(input, AppState.AccountData.Configuration.FNEncryptKey);
 		string text = BetCalculator.ExtractBetween(input2, "SchemeCreator=", endString, 0);
-		if (!string.IsNullOrEmpty(text) && !AppState.scaccountData_0.CJEncryptFollowDic.ContainsKey(text))
+		if (!string.IsNullOrEmpty(text) && !AppState.AccountData.CJEncryptFollowDic.ContainsKey(text))
 		{
 			string decodeShareCode = ShareBets.GetDecodeShareCode(text);
 			string cjencrypt = AccountService.getCJEncrypt(decodeShareCode);
-			AppState.scaccountData_0.CJEncryptFollowDic[text] = cjencrypt;
+			AppState.AccountData.CJEncryptFollowDic[text] = cjencrypt;
 		}
 		if (userId == "" || content == "")
 		{
 			return false;
 		}
-		if (userId == AppState.scaccountData_0.SendUserID)
+		if (userId == AppState.AccountData.SendUserID)
 		{
-			password = AppState.scaccountData_0.string_1;
+			password = AppState.AccountData.string_1;
 		}
-		else if (!AppState.scaccountData_0.CJEncryptFollowPWDic.ContainsKey(userId))
+		else if (!AppState.AccountData.CJEncryptFollowPWDic.ContainsKey(userId))
 		{
 			password = AccountService.getCJEncrypt("");
-			AppState.scaccountData_0.CJEncryptFollowPWDic[userId] = password;
+			AppState.AccountData.CJEncryptFollowPWDic[userId] = password;
 		}
 		else
 		{
-			password = AppState.scaccountData_0.CJEncryptFollowPWDic[userId];
+			password = AppState.AccountData.CJEncryptFollowPWDic[userId];
 		}
 		if (password == "")
 		{
 			return false;
 		}
-		content = BetCalculator.DecryptDes(content, AppState.scaccountData_0.Configuration.method_0(password));
+		content = BetCalculator.DecryptDes(content, AppState.AccountData.Configuration.method_0(password));
 		if (content == "")
 		{
 			return false;
@@ -946,7 +946,7 @@ internal partial class BetCalculator
 
 	public static string ComputeAppMd5(string source)
 	{
-		byte[] bytes = Encoding.UTF8.GetBytes(source + AppState.scaccountData_0.AppName);
+		byte[] bytes = Encoding.UTF8.GetBytes(source + AppState.AccountData.AppName);
 		MD5 md = new MD5CryptoServiceProvider();
 		byte[] array = md.ComputeHash(bytes);
 		return BitConverter.ToString(array).Replace("-", "");

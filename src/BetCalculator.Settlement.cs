@@ -1,7 +1,7 @@
 /*
  * Settles automatic betting plans against a drawn code list and supplies the lookups that
  * settlement needs. Play definitions come from AppState.dictionary_14, keyed by lottery type, and
- * lottery and group settings come from AppState.configurationStatus_0. SettlePlanAgainstCodes
+ * lottery and group settings come from AppState.ConfigurationState. SettlePlanAgainstCodes
  * walks every bet line of a plan and gets index lists from GetPlayIndexLists. It counts hits
  * through VerificationCode, rewrites each line with its mode and hit count, and then marks the
  * plan won, lost or cancelled. The other helpers shift issue numbers back by months, pick a
@@ -31,7 +31,7 @@ internal partial class BetCalculator
         string text = "";
         try
         {
-            string i = AppState.configurationStatus_0.Lottery.ID;
+            string i = AppState.ConfigurationState.Lottery.ID;
             if (!IsSpecialLotteryCode(i))
             {
                 string s = string_0.Contains("-") ? "-" : "";
@@ -128,14 +128,14 @@ internal partial class BetCalculator
     public static string GetNumberSeparator(string string_0)
     {
         string result = " ";
-        if (AppState.configurationStatus_0.Lottery.Group == IntelligentPlanning.ConfigurationStatus.LotteryGroup.GPSSC)
+        if (AppState.ConfigurationState.Lottery.Group == IntelligentPlanning.ConfigurationStatus.LotteryGroup.GPSSC)
         {
             if (IsMultiplePlay(string_0))
             {
                 result = "-";
             }
         }
-        else if (AppState.configurationStatus_0.Lottery.Group == IntelligentPlanning.ConfigurationStatus.LotteryGroup.GP11X5)
+        else if (AppState.ConfigurationState.Lottery.Group == IntelligentPlanning.ConfigurationStatus.LotteryGroup.GP11X5)
         {
             if (IsSingleEntryPlay(string_0))
             {
@@ -146,7 +146,7 @@ internal partial class BetCalculator
                 result = "-";
             }
         }
-        else if (AppState.configurationStatus_0.Lottery.Group == IntelligentPlanning.ConfigurationStatus.LotteryGroup.GPPK10)
+        else if (AppState.ConfigurationState.Lottery.Group == IntelligentPlanning.ConfigurationStatus.LotteryGroup.GPPK10)
         {
             // Single-entry plays are tested before sum-value and multiple plays, so a play that
             // fits several checks takes the earlier separator.
@@ -163,7 +163,7 @@ internal partial class BetCalculator
                 result = "-";
             }
         }
-        else if (AppState.configurationStatus_0.Lottery.Group == IntelligentPlanning.ConfigurationStatus.LotteryGroup.PK6)
+        else if (AppState.ConfigurationState.Lottery.Group == IntelligentPlanning.ConfigurationStatus.LotteryGroup.PK6)
         {
             if (IsSingleEntryPlay(string_0))
             {
@@ -262,11 +262,11 @@ internal partial class BetCalculator
                     // VerificationCode may change pMode, and it overwrites text on every call, so
                     // only the last line's ext decides the cancellation check below.
                     int num3 = BetCalculator.VerificationCode(scplan_0.Play, indexList, pCodeList, pNumberList, ref pMode, out text);
-                    if (AppState.ptbase_0.CSNum != 0.0)
+                    if (AppState.PrizeService.CSNum != 0.0)
                     {
                         // A nonzero CSNum scales the written mode by (1 - CSNum). For example,
                         // with CSNum 0.1, a mode of 2 is written as FormatNumber(1.8).
-                        pMode = FormatNumber(Convert.ToDouble(pMode) * (1.0 - AppState.ptbase_0.CSNum), true);
+                        pMode = FormatNumber(Convert.ToDouble(pMode) * (1.0 - AppState.PrizeService.CSNum), true);
                     }
                     if (num3 > 0)
                     {

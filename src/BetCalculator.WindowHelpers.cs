@@ -45,19 +45,13 @@ internal partial class BetCalculator
 
     public static void ApplyCheckBoxStyle(List<CheckBox> pCheckBoxList) => StyleToggleButtons(pCheckBoxList);
 
-    public static void smethod_375(List<CheckBox> pCheckBoxList) => StyleToggleButtons(pCheckBoxList);
+    public static void ApplyButtonStyle(List<Button> pButtonList) => ControlImageStyler.ApplyImageStyle(pButtonList.ConvertAll<Control>((Button c) => c));
 
-    public static void smethod_379(List<CheckBox> pCheckBoxList) => StyleToggleButtons(pCheckBoxList);
-
-    public static void smethod_378(List<Button> pButtonList) => ControlImageStyler.ApplyImageStyle(pButtonList.ConvertAll<Control>((Button c) => c));
-
-    public static void smethod_380(List<RadioButton> pRadioButtonList) => ControlImageStyler.ApplyImageStyle(pRadioButtonList.ConvertAll<Control>((RadioButton c) => c));
+    public static void ApplyRadioButtonStyle(List<RadioButton> pRadioButtonList) => ControlImageStyler.ApplyImageStyle(pRadioButtonList.ConvertAll<Control>((RadioButton c) => c));
 
     public static void ApplyLabelStyle(List<Label> pLabelList) => ControlImageStyler.ApplyImageStyle(pLabelList.ConvertAll<Control>((Label c) => c));
 
     public static void ApplyLabelColors(List<Label> pLabelList) => ApplyLabelStyle(pLabelList);
-
-    public static void smethod_382(List<Label> pLabelList) => ApplyLabelStyle(pLabelList);
 
     /// <summary>
     /// Sets how many items each drop-down shows before it scrolls.
@@ -69,8 +63,6 @@ internal partial class BetCalculator
             comboBox.MaxDropDownItems = maxDropDownItems;
         }
     }
-
-    public static void smethod_381(List<ComboBox> pComboBoxList, int maxDropDownItems) => ApplyComboBoxStyle(pComboBoxList, maxDropDownItems);
 
     /// <summary>
     /// Cells and column headers in the program's font at fontSize points.
@@ -96,8 +88,6 @@ internal partial class BetCalculator
     }
 
     public static void SelectComboItem(ImageComboBox comboBox, string text) => SelectComboBoxItem(comboBox, text);
-
-    public static void smethod_385(ComboBox comboBox, string text) => SelectComboBoxItem(comboBox, text);
 
     /// <summary>
     /// Replaces the items with items and keeps the selected text when it is still there, else
@@ -130,8 +120,6 @@ internal partial class BetCalculator
 
     public static void SelectTabPageByText(TabControl tabControl, string text) => SelectTabByText(tabControl, text);
 
-    public static void smethod_403(TabControl tabControl, string text) => SelectTabByText(tabControl, text);
-
     /// <summary>
     /// Makes the first row whose cell in column shows value the current, selected row, scrolled
     /// into view; the cell values of a virtual grid come from its CellValueNeeded handler.
@@ -151,8 +139,6 @@ internal partial class BetCalculator
 
     public static void SelectGridRowByValue(DragRowGrid grid, string value, int column) => SelectGridRow(grid, value, column);
 
-    public static void smethod_387(DragRowGrid grid, string value, int column) => SelectGridRow(grid, value, column);
-
     /// <summary>
     /// Sizes a virtual grid to count rows and repaints it, since its values may have changed even
     /// when the count has not.
@@ -167,8 +153,6 @@ internal partial class BetCalculator
     }
 
     public static void RefreshGridRows(DragRowGrid grid, int count) => SetGridRowCount(grid, count);
-
-    public static void smethod_397(DragRowGrid grid, int count) => SetGridRowCount(grid, count);
 
     /// <summary>
     /// Builds the rows again from nothing and shows the newest end: the first row when newestFirst,
@@ -337,8 +321,8 @@ internal partial class BetCalculator
     {
         try
         {
-            AppState.scaccountData_0.LoadDefultData(true);
-            return AppState.scaccountData_0.Configuration != null;
+            AppState.AccountData.LoadDefultData(true);
+            return AppState.AccountData.Configuration != null;
         }
         catch (Exception ex)
         {
@@ -377,7 +361,7 @@ internal partial class BetCalculator
     {
         try
         {
-            string text = HttpHelper.GetWebData(RandomHelper.GetServiceUrl() + "/update?app=" + AppState.scaccountData_0.AppPerName, "");
+            string text = HttpHelper.GetWebData(RandomHelper.GetServiceUrl() + "/update?app=" + AppState.AccountData.AppPerName, "");
             string version = (string)Newtonsoft.Json.Linq.JObject.Parse(text)["version"];
             return !string.IsNullOrEmpty(version) && version != AppState.AppVer;
         }

@@ -1,15 +1,13 @@
 /*
- * The window's names on the draw engine: ptbase_0 is its Platform, and Begin runs the first
- * fetch round of a new login at once on a background thread, without waiting for the runner's
- * next tick; the round holds the fetcher's lock, as the runner's rounds do.
+ * On the draw engine, Begin runs the first fetch round of a new login at once on a background
+ * thread, without waiting for the runner's next tick; the round holds the fetcher's lock, as the
+ * runner's rounds do.
  */
 using System.Threading;
 using IntelligentPlanning;
 
 partial class OpenCodeFetcher
 {
-    public PTBase ptbase_0 { get => Platform; set => Platform = value; }
-
     public void Begin()
     {
         ResetState();

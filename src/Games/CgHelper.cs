@@ -68,7 +68,7 @@ namespace Games
         /// </summary>
         public static string GetCgPrize(string lotteryId)
         {
-            if (AppState.configurationStatus_0.Lottery.Group ==
+            if (AppState.ConfigurationState.Lottery.Group ==
                 ConfigurationStatus.LotteryGroup.UpDown)
             {
                 string data =
@@ -124,7 +124,7 @@ namespace Games
       ""query"":""query getLotteries {\n  lotteries {\n    id\n    code\n    name\n    enabled\n    base_type\n    web_logo_url\n    app_logo_url\n    tables {\n      lottery_id\n      table_id\n      bet_min\n      bet_max\n      bet_list\n      change_penalty_time\n      updated_at\n      __typename\n    }\n    __typename\n  }\n}\n""
    }";
             string result = string.Empty;
-            HttpHelper.GetResponse1(ref result, $"{HttpHelper.CgUrl}/graphql", "POST", data, HttpHelper.CgUrl, AppState.int_7, "UTF-8", true, "", true);
+            HttpHelper.GetResponse1(ref result, $"{HttpHelper.CgUrl}/graphql", "POST", data, HttpHelper.CgUrl, AppState.BetTimeout, "UTF-8", true, "", true);
             CgLottery cgLottery = JsonConvert.DeserializeObject<CgLottery>(result);
             if (cgLottery.data == null)return flag;
             CgLotteryTableInfo cgLotteryTableInfo = cgLottery.data.lotteries.FirstOrDefault(t => t.id == lotteryId).tables.FirstOrDefault();
@@ -215,7 +215,7 @@ namespace Games
       ""query"":""mutation addLotteryOrders($input: AddLotteryOrdersInput!) {\n  addLotteryOrders(input: $input) {\n    success\n    __typename\n  }\n}\n""
    }
 ]";
-                HttpHelper.GetResponse1(ref result, $"{HttpHelper.CgUrl}/graphql", "POST", betData, HttpHelper.CgUrl, AppState.int_7,
+                HttpHelper.GetResponse1(ref result, $"{HttpHelper.CgUrl}/graphql", "POST", betData, HttpHelper.CgUrl, AppState.BetTimeout,
                     "UTF-8",true, "", true);
                 CgBetResult cgBetResult =JsonConvert.DeserializeObject<IEnumerable<CgBetResult>>(result).FirstOrDefault();
                 if (cgBetResult.errors != null)
@@ -230,7 +230,7 @@ namespace Games
             }
             catch (Exception exception)
             {
-                ErrorLogger.smethod_6(exception.ToString(), "");
+                ErrorLogger.LogError(exception.ToString(), "");
                 return flag;
             }
         }

@@ -131,14 +131,12 @@ namespace IntelligentPlanning
 
         /// <summary>
         /// The plans a settled plan stands for, whose gains and money are summed; a plan settles
-        /// as itself. ProcessAutoBets calls it method_74 when it settles a plan.
+        /// as itself. ProcessAutoBets calls it CollectSubPlans when it settles a plan.
         /// </summary>
         private void CollectSubPlans(ConfigurationStatus.SCPlan plan, List<ConfigurationStatus.SCPlan> plans, object parent)
         {
             plans.Add(plan);
         }
-
-        private void method_74(ConfigurationStatus.SCPlan plan, List<ConfigurationStatus.SCPlan> plans, object parent) => CollectSubPlans(plan, plans, parent);
 
         /// <summary>
         /// Closing hides the window to the tray when Ckb_CloseMin is set; otherwise it asks and

@@ -129,7 +129,7 @@ namespace IntelligentPlanning
                             if (!sCSchemeInfo.IsBetsYes)
                             {
                                 autoBets_0.PlanList.Add(spPlan);
-                                autoBets_0.int_3++;
+                                autoBets_0.BetsTimes++;
                                 autoBets_0.AddMTTZExpect(spPlan);
                                 string key = spPlan.CurrentExpect;
                                 if (!autoBets_0.ShareBetsInfo.FollowPlanCountDic.ContainsKey(key))
@@ -185,7 +185,7 @@ namespace IntelligentPlanning
                     string text10 = exepect;
                     expect.EndExpect = text10;
                     item.BeginExpect = text10;
-                    item.CurrentExpectId = AppState.BackgroundThreads.class14_0.ptbase_0.ExpectID;
+                    item.CurrentExpectId = AppState.BackgroundThreads.Engine.Platform.ExpectID;
                     item.PlayType = sCSchemeInfo2.PlayType;
                     item.PlayName = sCSchemeInfo2.PlayName;
 
@@ -387,7 +387,7 @@ namespace IntelligentPlanning
                                     if (!sCSchemeInfo2.IsBetsYes)
                                     {
                                         autoBets_0.PlanList.Add(item);
-                                        autoBets_0.int_3++;
+                                        autoBets_0.BetsTimes++;
                                         autoBets_0.AddMTTZExpect(item);
 
                                         if (autoBets_0.ShareBetsInfo.BetsTypeInfo == BetsType.SendBets && item.AutoTotalMoney("0", true) != 0.0)
@@ -448,7 +448,7 @@ namespace IntelligentPlanning
                             SCPlan spPlan = enumerator5.Current;
                             BetsScheme betsSchemeInfo = spPlan.SchemeInfo;
                             autoBets_0.PlanList.Add(spPlan);
-                            autoBets_0.int_3++;
+                            autoBets_0.BetsTimes++;
                             autoBets_0.AddMTTZExpect(spPlan);
                             if (autoBets_0.ShareBetsInfo.BetsTypeInfo == BetsType.FollowBets || autoBets_0.ShareBetsInfo.BetsTypeInfo == BetsType.const_3 || autoBets_0.ShareBetsInfo.BetsTypeInfo == BetsType.const_4)
                             {
@@ -535,7 +535,7 @@ namespace IntelligentPlanning
                     {
                         if (value5 != "")
                         {
-                            string st2 = BetCalculator.DecryptDes(value5, AppState.scaccountData_0.Configuration.FNEncryptKey);
+                            string st2 = BetCalculator.DecryptDes(value5, AppState.AccountData.Configuration.FNEncryptKey);
                             SCPlan sCPlan0 = new SCPlan();
                             sCPlan0.LoadPlanListData = st2;
                             if (sCPlan0.LotteryName != null)
@@ -577,7 +577,7 @@ namespace IntelligentPlanning
                     foreach (SCPlan sCPlan0 in autoBets.PlanList)
                     {
                         string item = sCPlan0.LoadPlanListData;
-                        item = BetCalculator.EncryptDes(item, AppState.scaccountData_0.Configuration.FNEncryptKey);
+                        item = BetCalculator.EncryptDes(item, AppState.AccountData.Configuration.FNEncryptKey);
                         list.Add(item);
                     }
                     BetCalculator.WriteFileLines(path, list);

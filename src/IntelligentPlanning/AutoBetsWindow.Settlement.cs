@@ -4,7 +4,7 @@
  * grid. ProcessAutoBets walks every AutoBets in AutoBetsByName and calls SettlePlanCycle on each
  * waiting plan. SettlePlanCycle writes gains into the plan and into per-scheme totals on the
  * account's last plan, and the rules that follow read those totals and the per-expect counters.
- * AppState.bool_19, set by the 虚拟模式 checkbox, decides whether virtual or real totals are read.
+ * AppState.SelectMN, set by the 虚拟模式 checkbox, decides whether virtual or real totals are read.
  * InitSchemeGrid must run before the virtual-mode grid asks CellValueNeeded for values.
  */
 using System;
@@ -136,15 +136,15 @@ namespace IntelligentPlanning
                 }
 
                 #region 追投以利回头
-                // The rule is on only when string_2 parses as a number. Gain reads virtual or real
-                // totals according to AppState.bool_19, so the mode switch changes which money is
+                // The rule is on only when ZTYLHTMoney parses as a number. Gain reads virtual or real
+                // totals according to AppState.SelectMN, so the mode switch changes which money is
                 // compared.
-                if (BetCalculator.IsNumeric(autoBets.string_2))
+                if (BetCalculator.IsNumeric(autoBets.ZTYLHTMoney))
                 {
                     //追投盈利：金额
                     double ztylhtMoney = autoBets.GetZTYLHTMoney;
                     //利回头
-                    double totalGain1 = autoBets.Gain(AppState.bool_19);
+                    double totalGain1 = autoBets.Gain(AppState.SelectMN);
                     //利回头判断
                     bool isProfitReturn = false;
                     // A threshold fires only when it shares a sign with the gain; the sign is
@@ -174,28 +174,28 @@ namespace IntelligentPlanning
                     if (isProfitReturn)
                     {
                         // After the account-wide reset through method_1, the current gain is saved
-                        // as the new reference and int_0 counts how often this rule fired.
+                        // as the new reference and ZTYLHTCount counts how often this rule fired.
                         autoBets.method_1();
                         autoBets.ZTYLHTGainSave = totalGain1;
-                        autoBets.int_0++;
+                        autoBets.ZTYLHTCount++;
                     }
                     else
                     {
                         //检测是否启用追投才盈回头
-                        if (BetCalculator.IsNumeric(autoBets.string_3) && autoBets.ZTYLHTGainSave > 0)
+                        if (BetCalculator.IsNumeric(autoBets.ZTCJHTMoney) && autoBets.ZTYLHTGainSave > 0)
                         {
-                            // The 追才回头 fallback applies only when string_3 is numeric and a profit
+                            // The 追才回头 fallback applies only when ZTCJHTMoney is numeric and a profit
                             // turn-back has already saved a positive gain.
                             double ztcjhtMoney = autoBets.GetZTCJHTMoney;
                             // NextLHTGain is how far the gain still falls short of the next
                             // target. For example, a target of 500 and a gain of 200 give 300,
-                            // which fires when GetZTCJHTMoney is 300 or less; int_1 counts these.
+                            // which fires when GetZTCJHTMoney is 300 or less; ZTCJHTCount counts these.
                             double NextLHTGain = autoBets.NextZTYLHTGain - totalGain1;
                             if (NextLHTGain >= ztcjhtMoney)
                             {
                                 autoBets.method_1();
                                 autoBets.ZTYLHTGainSave = totalGain1;
-                                autoBets.int_1++;
+                                autoBets.ZTCJHTCount++;
                             }
                         }
                     }
@@ -204,18 +204,18 @@ namespace IntelligentPlanning
                 #endregion
                 #region 方案中奖回头
                 // Fires when the number of winning schemes in the latest expect is one of the
-                // configured counts, for example List_0 {2} with exactly two wins. A null List_0
+                // configured counts, for example FNZJHTCounts {2} with exactly two wins. A null FNZJHTCounts
                 // turns the rule off.
-                if (autoBets.List_0 != null && autoBets.List_0.Contains(autoBets.LastExpectFNZJCount))
+                if (autoBets.FNZJHTCounts != null && autoBets.FNZJHTCounts.Contains(autoBets.LastExpectFNZJCount))
                 {
                     autoBets.method_1();
-                    autoBets.int_2++;
+                    autoBets.FNZJHTCount++;
                 }
                 #endregion
                 #region 当期盈利回头
                 // double_0 holds only the latest expect's gains. The first threshold met with a
                 // matching sign fires the rule and ends the scan, so the rule fires at most once
-                // per pass and int_6 counts it.
+                // per pass and DQYLHTCount counts it.
                 if (autoBets.DQYLHTMoneyList.Count > 0)
                 {
                     bool isDQYLHTMoney = false;
@@ -248,7 +248,7 @@ namespace IntelligentPlanning
                     if (isDQYLHTMoney)
                     {
                         autoBets.method_1();
-                        autoBets.int_6++;
+                        autoBets.DQYLHTCount++;
                     }
                 }
                 #endregion
@@ -256,9 +256,9 @@ namespace IntelligentPlanning
                 if (BetCalculator.IsNumeric(autoBets.DFNYLHTMoney) && autoBets.GetLastPlan != null)
                 {
                     // The per-scheme totals that SettlePlanCycle gathers on the last plan are read
-                    // from dictionary_1 when AppState.bool_19 is set and from dictionary_0
+                    // from dictionary_1 when AppState.SelectMN is set and from dictionary_0
                     // otherwise.
-                    Dictionary<string, double> dictionaryDic = AppState.bool_19 ? autoBets.GetLastPlan.dictionary_1 : autoBets.GetLastPlan.dictionary_0;
+                    Dictionary<string, double> dictionaryDic = AppState.SelectMN ? autoBets.GetLastPlan.dictionary_1 : autoBets.GetLastPlan.dictionary_0;
                     // ManagerList groups totals by top-level scheme. Children of a combination
                     // scheme add into their parent's name, so children with 30 and -10 under
                     // parent A give A = 20, while plain schemes keep their own name.
@@ -369,10 +369,10 @@ namespace IntelligentPlanning
                         }
                         else if (autoBets.BDHT)
                         {
-                            // With only BDHT set, the account is reset through method_1 and int_7
+                            // With only BDHT set, the account is reset through method_1 and BDHTCount
                             // counts it.
                             autoBets.method_1();
-                            autoBets.int_7++;
+                            autoBets.BDHTCount++;
                         }
                     }
                 }
@@ -410,7 +410,7 @@ namespace IntelligentPlanning
                 // rule as above, and the first match sets flag.
                 if (autoBets.GBQKCKMoneyList.Count > 0)
                 {
-                    totalGain = autoBets.Gain(AppState.bool_19);
+                    totalGain = autoBets.Gain(AppState.SelectMN);
                     foreach (double height in autoBets.GBQKCKMoneyList)
                     {
                         if (totalGain >= 0 && height >= 0)
@@ -455,10 +455,10 @@ namespace IntelligentPlanning
                 autoBets.PlanViewList.Clear();
                 if (flag)
                 {
-                    // Only the withdrawal case stores the gain and counts int_4; 不倒取消 resets
+                    // Only the withdrawal case stores the gain and counts GBQKCKCount; 不倒取消 resets
                     // without recording either.
                     autoBets.GBQKCKGainSave = totalGain;
-                    autoBets.int_4++;
+                    autoBets.GBQKCKCount++;
                 }
                 autoBets.bool_3 = false;
             }
@@ -540,7 +540,7 @@ namespace IntelligentPlanning
                     }
                     if (code != "")
                     {
-                        // With a draw, the plan is settled against its code list. method_74 then
+                        // With a draw, the plan is settled against its code list. CollectSubPlans then
                         // fills plans, and the Gain and FNAutoTotalMoney of those entries are
                         // summed into num2 and num3.
                         BetCalculator.SettlePlanAgainstCodes(betsScheme, scPlan, openData.CodeList);
@@ -553,7 +553,7 @@ namespace IntelligentPlanning
                         }
                         List<ConfigurationStatus.SCPlan> plans = new List<ConfigurationStatus.SCPlan>();
                         scPlan.Code = code;
-                        this.method_74(scPlan, plans, null);
+                        this.CollectSubPlans(scPlan, plans, null);
                         double num2 = 0;
                         double num3 = 0;
                         foreach (ConfigurationStatus.SCPlan plan in plans)
@@ -596,9 +596,9 @@ namespace IntelligentPlanning
                             }
 
                             // double_0 only collects gains from plans whose method_0 result
-                            // matches AppState.bool_19, so 当期盈利回头 compares money from the current
+                            // matches AppState.SelectMN, so 当期盈利回头 compares money from the current
                             // mode only.
-                            if (AppState.bool_19)
+                            if (AppState.SelectMN)
                             {
                                 if (scPlan.method_0("", true))
                                 {
@@ -756,10 +756,10 @@ namespace IntelligentPlanning
         /// </summary>
         private void Ckb_MNBets_CheckedChanged(object sender, EventArgs e)
         {
-            // AppState.bool_19 is the mode flag read by SettlePlanCycle and Gain. The right-side
+            // AppState.SelectMN is the mode flag read by SettlePlanCycle and Gain. The right-side
             // panel is locked in virtual mode, and SortPlans re-runs so views follow the new mode.
             this.Pnl_BetsInfoMNRight.Enabled = !this.Ckb_MNBets.Checked;
-            AppState.bool_19 = this.Ckb_MNBets.Checked;
+            AppState.SelectMN = this.Ckb_MNBets.Checked;
             this.SortPlans();
         }
         /// <summary>
@@ -1299,7 +1299,7 @@ namespace IntelligentPlanning
                 true,   //玩法
                 true,   //投注位置
             };
-            this.Egv_SchemeList.method_0(items, items2, items3, items4, items5, null);
+            this.Egv_SchemeList.BuildColumns(items, items2, items3, items4, items5, null);
             this.Egv_SchemeList.MultiSelect = false;
             // In virtual mode the grid stores no cell values. It asks CellValueNeeded for each
             // visible cell and hands edits to CellValuePushed, both of which are hooked below.
@@ -1327,11 +1327,11 @@ namespace IntelligentPlanning
             try
             {
                 // Row e.RowIndex reads the scheme whose name sits at the same index of TJFNList in
-                // scaccountData_0.SchemeDic, so the grid's RowCount has to match that list.
+                // AccountData.SchemeDic, so the grid's RowCount has to match that list.
                 if (this.Egv_SchemeList.RowCount != 0 && AppState.TJFNList.Count != 0)
                 {
                     string s = AppState.TJFNList[e.RowIndex];
-                    ConfigurationStatus.Scheme scheme = AppState.scaccountData_0.SchemeDic[s];
+                    ConfigurationStatus.Scheme scheme = AppState.AccountData.SchemeDic[s];
                     DataGridViewCell cell = this.Egv_SchemeList.Rows[e.RowIndex].Cells[e.ColumnIndex];
                     // Column 0 gives the Selected flag, column 1 ViewName, column 2 String_0 and
                     // column 3 ViewPlay.

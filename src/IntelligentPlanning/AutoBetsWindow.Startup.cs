@@ -7,7 +7,7 @@
  * loadConfigurationDelegate_0 on a background thread. LoadImagesAndConfig fills the image lists
  * without touching controls and then hands off to loadConfigurationLaterDelegate_0 through Invoke,
  * while ApplyLoadedImages writes to controls directly. Shared state lives in AppState, above all
- * scaccountData_0.Configuration, AppState.ConfigurationState.Lottery and
+ * AccountData.Configuration, AppState.ConfigurationState.Lottery and
  * AppState.BackgroundThreads.
  */
 using System;
@@ -54,17 +54,17 @@ namespace IntelligentPlanning
 
                 // A non-empty SwitchHint wins over StopLogin: the hint is shown, SwitchUrl is
                 // opened only when it is set, and the app exits whatever StopLogin holds.
-                if (AppState.scaccountData_0.Configuration.SwitchHint != "")
+                if (AppState.AccountData.Configuration.SwitchHint != "")
                 {
-                    AppHelper.ShowMessage(AppState.scaccountData_0.Configuration.SwitchHint, true, MessageBoxIcon.Information, "");
-                    if (AppState.scaccountData_0.Configuration.SwitchUrl != "")
-                        AppHelper.OpenTarget(AppState.scaccountData_0.Configuration.SwitchUrl);
+                    AppHelper.ShowMessage(AppState.AccountData.Configuration.SwitchHint, true, MessageBoxIcon.Information, "");
+                    if (AppState.AccountData.Configuration.SwitchUrl != "")
+                        AppHelper.OpenTarget(AppState.AccountData.Configuration.SwitchUrl);
                     this.ExitApplication(false, false);
                     return;
                 }
-                else if (AppState.scaccountData_0.Configuration.StopLogin)
+                else if (AppState.AccountData.Configuration.StopLogin)
                 {
-                    string msg = AppState.scaccountData_0.Configuration.StopLoginHint;
+                    string msg = AppState.AccountData.Configuration.StopLoginHint;
                     // An empty StopLoginHint falls back to the built-in maintenance text.
                     if (msg == "")
                         msg = "系统维护中，请稍后在使用！";
@@ -72,14 +72,14 @@ namespace IntelligentPlanning
                     this.ExitApplication(false, false);
                     return;
                 }
-                this.Txt_AppName.Text = AppState.scaccountData_0.Configuration.AppTag;
+                this.Txt_AppName.Text = AppState.AccountData.Configuration.AppTag;
                 // AppConfig runs for every app type, including TEST builds, which skip the whole
                 // update and login block that follows.
                 AppConfig();
 
                 // TEST builds skip the update check, the login and the LastSite footer text, and
                 // go straight to panel setup.
-                if (AppState.appType_0 != ConfigurationStatus.AppType.TEST)
+                if (AppState.CurrentAppType != ConfigurationStatus.AppType.TEST)
                 {
                     if (AppHelper.IsUpdateAvailable())
                     {
@@ -87,22 +87,22 @@ namespace IntelligentPlanning
                         // The built-in text is shown with auto-close, while a custom UpdateHint
                         // sets isAutoClose to false.
                         bool isAutoClose = true;
-                        if (AppState.scaccountData_0.Configuration.UpdateHint != "")
+                        if (AppState.AccountData.Configuration.UpdateHint != "")
                         {
-                            msg = AppState.scaccountData_0.Configuration.UpdateHint;
+                            msg = AppState.AccountData.Configuration.UpdateHint;
                             isAutoClose = false;
                         }
                         bool isOpen = true;
                         // With MustUpdate the message is informational only and isOpen stays true,
                         // so the updater always starts. Otherwise a declined confirm leaves isOpen
                         // false and startup continues on the current build.
-                        if (AppState.scaccountData_0.Configuration.MustUpdate)
+                        if (AppState.AccountData.Configuration.MustUpdate)
                             AppHelper.ShowMessage(msg, isAutoClose, MessageBoxIcon.Information, "");
                         else if (!AppHelper.ShowConfirm(msg, isAutoClose, MessageBoxIcon.Information, ""))
                             isOpen = false;
                         if (isOpen)
                         {
-                            AppHelper.RestartAutoUpdater(AppState.scaccountData_0.AppPerName);
+                            AppHelper.RestartAutoUpdater(AppState.AccountData.AppPerName);
                             this.ExitApplication(false, false);
                             return;
                         }
@@ -114,7 +114,7 @@ namespace IntelligentPlanning
                     if (AppState.bool_8 == false)
                     {
                         this.Tsp_LoginKey.Visible = this.Tsp_LoginValue.Visible = false;
-                        AppState.scaccountData_0.LoginStatus = true;
+                        AppState.AccountData.LoginStatus = true;
                     }
                     else
                         if (WebLoginMain() == false)
@@ -125,12 +125,12 @@ namespace IntelligentPlanning
 
                     // With ViewAppName false, appName is empty, so LastSite starts directly with
                     // "V" followed by AppVer and the notice text.
-                    string appName = AppState.scaccountData_0.Configuration.ViewAppName ? AppState.AppCnName : "";
+                    string appName = AppState.AccountData.Configuration.ViewAppName ? AppState.AppCnName : "";
                     LastSite = appName + "V" + AppState.AppVer + " 本软件仅供研究学习代码交流使用，请勿用于非法用途。";
                     // The authorisation suffix is appended only when both ID and ActiveTimeString
                     // are non-empty.
-                    if (AppState.scaccountData_0.ID != "" && AppState.scaccountData_0.ActiveTimeString != "")
-                        LastSite += "     授权至：" + AppState.scaccountData_0.ID + "  " + AppState.scaccountData_0.ActiveTimeString;
+                    if (AppState.AccountData.ID != "" && AppState.AccountData.ActiveTimeString != "")
+                        LastSite += "     授权至：" + AppState.AccountData.ID + "  " + AppState.AccountData.ActiveTimeString;
                     // The handler is invoked with null sender and args, so it must not depend on
                     // either.
                     Ckb_AppName_Click(null, null);
@@ -143,7 +143,7 @@ namespace IntelligentPlanning
                 InitPanels();
                 InitControlLists();
                 SetControlInfoByReg();
-                ErrorLogger.smethod_1();
+                ErrorLogger.RemoveOldLogs();
                 // The runner's verify-code thread makes the platform logins LoginPlatform asks for.
                 AppState.analysisVerifyCodeDelegate_0 = new AnalysisVerifyCodeDelegate(AnalysisVerifyCode);
                 InitLotteryAndSchemes();
@@ -238,7 +238,7 @@ namespace IntelligentPlanning
 
         /// <summary>
         /// Hands each control list to its AppHelper smethod, even the empty ones. It then applies
-        /// theme colours, rearranges panels and tabs from configuration flags and appType_0, and
+        /// theme colours, rearranges panels and tabs from configuration flags and CurrentAppType, and
         /// finally records the surviving tabs in OpenedTabs.
         /// </summary>
         private void InitControlLists()
@@ -254,19 +254,19 @@ namespace IntelligentPlanning
                 Ckb_PWClear,Ckb_ShowHideUser,Ckb_ImportScheme,Ckb_ExportScheme,Ckb_ClearScheme,Ckb_ShareSchemeManage,
                 Ckb_ShareScheme,Ckb_ShareBetsManage,Ckb_DownMore,Ckb_TJPT, pendingCheckBox, Ckb_GFCP,Ckb_ImportCXG,
                 Ckb_QSGain,Ckb_TJTop,Ckb_ViewTop,Ckb_DownMore1};
-            AppHelper.smethod_375(checkBoxList);
+            AppHelper.ApplyCheckBoxStyle(checkBoxList);
             //列表中的Button
             buttonList = new List<Button>() { };
-            AppHelper.smethod_378(buttonList);
+            AppHelper.ApplyButtonStyle(buttonList);
             //其他CheckBox
             checkBoxList2 = new List<CheckBox>() { };
-            AppHelper.smethod_379(checkBoxList2);
+            AppHelper.ApplyCheckBoxStyle(checkBoxList2);
             #endregion
 
             #region RadioButton
             //其他RadioButton
             radioButtonList = new List<RadioButton>() { };
-            AppHelper.smethod_380(radioButtonList);
+            AppHelper.ApplyRadioButtonStyle(radioButtonList);
             #endregion
 
             #region Label
@@ -278,7 +278,7 @@ namespace IntelligentPlanning
                 Lbl_ZTYLHTValue,Lbl_ZTYLHTGainValue,Lbl_FNZJHTValue,Lbl_GBQKCKValue,Lbl_GBQKCKGainValue,
                 Lbl_ZTCJHTValue,Lbl_MNYZCountValue,Lbl_DFNYLHTValue,Lbl_DQYLHTValue,Lbl_BDHTValue
             };
-            AppHelper.smethod_382(labelList);
+            AppHelper.ApplyLabelStyle(labelList);
             #endregion
 
             #region ComboBox
@@ -288,14 +288,14 @@ namespace IntelligentPlanning
                 Cbb_BTFNEdit,
                 Cbb_ZTTimes,Cbb_MNBets,             
             };
-            AppHelper.smethod_381(comboBoxList, 8);
+            AppHelper.ApplyComboBoxStyle(comboBoxList, 8);
             #endregion
            
-            // These default colours are set first so that the imkmxNjwOq branch below can override
+            // These default colours are set first so that the IsCXGGJ branch below can override
             // some of them.
-            Tsp_LoginValue.ForeColor = Tsp_PeopleValue.ForeColor = AppState.duTmTxKopf();
+            Tsp_LoginValue.ForeColor = Tsp_PeopleValue.ForeColor = AppState.GetFontColor();
             Tsp_QQValue.ForeColor = Tsp_QQGroupValue.ForeColor = LoginHintLabel.ForeColor = Lbl_LoginHint.ForeColor = AppState.GetWinColor();
-            this.Pnl_CurrentExpect.BackColor = AppState.smethod_2();
+            this.Pnl_CurrentExpect.BackColor = AppState.PanelBackColor;
             this.Lbl_CurrentExpect.ForeColor = this.Lbl_NextExpect.ForeColor = AppState.color_1;
             this.Lbl_NextTime.ForeColor = AppState.color_10;
             this.Lbl_AppHint.ForeColor = AppState.GetWinColor();
@@ -304,9 +304,9 @@ namespace IntelligentPlanning
             Cbb_MNYZExpect2.SetSearchMode();
             Cbb_Lottery.SetSearchMode();
             
-            // smethod_16 is only consulted when imkmxNjwOq returns false, so the two layouts never
+            // smethod_16 is only consulted when IsCXGGJ returns false, so the two layouts never
             // combine.
-            if (AppState.imkmxNjwOq())
+            if (AppState.IsCXGGJ())
             {
                 Cbb_LoginPT.SetSearchMode();
                 Lbl_LoginPT.Text = "搜索平台：";
@@ -340,30 +340,30 @@ namespace IntelligentPlanning
                     Pnl_Top.Visible = false;
                 }
 
-            if (AppState.scaccountData_0.Configuration.QQ != "")
+            if (AppState.AccountData.Configuration.QQ != "")
             {
-                this.Tsp_QQValue.Text = AppState.scaccountData_0.Configuration.QQ;
+                this.Tsp_QQValue.Text = AppState.AccountData.Configuration.QQ;
                 this.Tsp_QQKey.Visible = this.Tsp_QQValue.Visible = true;
-                if (AppState.scaccountData_0.Configuration.QQHint != "")
-                    this.Tsp_QQKey.Text = AppState.scaccountData_0.Configuration.QQHint + "：";
+                if (AppState.AccountData.Configuration.QQHint != "")
+                    this.Tsp_QQKey.Text = AppState.AccountData.Configuration.QQHint + "：";
             }
-            if (AppState.scaccountData_0.Configuration.QQGroup != "")
+            if (AppState.AccountData.Configuration.QQGroup != "")
             {
-                this.Tsp_QQGroupValue.Text = AppState.scaccountData_0.Configuration.QQGroup;
+                this.Tsp_QQGroupValue.Text = AppState.AccountData.Configuration.QQGroup;
                 this.Tsp_QQGroupKey.Visible = this.Tsp_QQGroupValue.Visible = true;
             }
-            if (AppState.scaccountData_0.Configuration.BetsHint != "")
+            if (AppState.AccountData.Configuration.BetsHint != "")
             {
                 Lbl_BetsHint.ForeColor = AppState.GetWinColor();
-                Lbl_BetsHint.Text = AppState.scaccountData_0.Configuration.BetsHint;
+                Lbl_BetsHint.Text = AppState.AccountData.Configuration.BetsHint;
             }
 
             // IsDL accounts have ScrollText cleared before it is tested. They therefore always get
             // the info-panel layout and never the scrolling notice.
-            if (AppState.scaccountData_0.IsDL)
-                AppState.scaccountData_0.Configuration.ScrollText = "";
+            if (AppState.AccountData.IsDL)
+                AppState.AccountData.Configuration.ScrollText = "";
             //添加信息区域
-            if (AppState.scaccountData_0.Configuration.ScrollText == "")
+            if (AppState.AccountData.Configuration.ScrollText == "")
             {
                 // Index 0 puts Egv_ShowTapList at the front of Pnl_LTUserInfo's z-order.
                 this.Pnl_LTUserInfo.Controls.Add(this.Egv_ShowTapList);
@@ -373,11 +373,11 @@ namespace IntelligentPlanning
 
             // Only the listed app types may keep the ZBJ tab, and only when ZBJUrl is set. Setting
             // Parent to null removes a page from Tab_Main.
-            if (AppState.appType_0 == ConfigurationStatus.AppType.JHC2GJ || AppState.appType_0 == ConfigurationStatus.AppType.HUIZGJ || AppState.appType_0 == ConfigurationStatus.AppType.HDYLGJ
-                || AppState.appType_0 == ConfigurationStatus.AppType.HDGJ || AppState.appType_0 == ConfigurationStatus.AppType.HONDGJ || AppState.appType_0 == ConfigurationStatus.AppType.QFZXGJ
-                || AppState.appType_0 == ConfigurationStatus.AppType.LDZXGJ || AppState.appType_0 == ConfigurationStatus.AppType.ASHCGJ || AppState.appType_0 == ConfigurationStatus.AppType.CXGGJ || AppState.appType_0 == ConfigurationStatus.AppType.ZCMGJ)
+            if (AppState.CurrentAppType == ConfigurationStatus.AppType.JHC2GJ || AppState.CurrentAppType == ConfigurationStatus.AppType.HUIZGJ || AppState.CurrentAppType == ConfigurationStatus.AppType.HDYLGJ
+                || AppState.CurrentAppType == ConfigurationStatus.AppType.HDGJ || AppState.CurrentAppType == ConfigurationStatus.AppType.HONDGJ || AppState.CurrentAppType == ConfigurationStatus.AppType.QFZXGJ
+                || AppState.CurrentAppType == ConfigurationStatus.AppType.LDZXGJ || AppState.CurrentAppType == ConfigurationStatus.AppType.ASHCGJ || AppState.CurrentAppType == ConfigurationStatus.AppType.CXGGJ || AppState.CurrentAppType == ConfigurationStatus.AppType.ZCMGJ)
             {
-                if (AppState.scaccountData_0.Configuration.ZBJUrl == "")
+                if (AppState.AccountData.Configuration.ZBJUrl == "")
                     this.Tap_ZBJ.Parent = null;
             }
             else
@@ -389,9 +389,9 @@ namespace IntelligentPlanning
 
             if (Tap_ZBJ.Parent != null)
                 index++;
-            if (AppState.scaccountData_0.Configuration.MoreAppList.Count > 0)
+            if (AppState.AccountData.Configuration.MoreAppList.Count > 0)
             {
-                foreach (ConfigurationStatus.MoreAppData moreData in AppState.scaccountData_0.Configuration.MoreAppList)
+                foreach (ConfigurationStatus.MoreAppData moreData in AppState.AccountData.Configuration.MoreAppList)
                 {
                     TabPage tap = new TabPage();
                     tap.Text = moreData.ViewName;                    
@@ -407,7 +407,7 @@ namespace IntelligentPlanning
             }
 
 
-            if (AppState.scaccountData_0.Configuration.HideLSTJ)
+            if (AppState.AccountData.Configuration.HideLSTJ)
             {
                 // This removal happens after index was computed and the extra tabs were placed, so
                 // they stay where they were inserted.
@@ -415,12 +415,12 @@ namespace IntelligentPlanning
             }
 
             //滚动公告
-            if (AppState.scaccountData_0.Configuration.ScrollText != "")
+            if (AppState.AccountData.Configuration.ScrollText != "")
             {
                 this.Pnl_Info.Visible = true;
                 this.Pnl_LTUserInfo.Visible = false;
-                this.Sct_Notice.ScrollText = AppState.scaccountData_0.Configuration.ScrollText;
-                this.Sct_Notice.ForeColor = AppState.duTmTxKopf();
+                this.Sct_Notice.ScrollText = AppState.AccountData.Configuration.ScrollText;
+                this.Sct_Notice.ForeColor = AppState.GetFontColor();
                 this.Pnl_InfoRight.Controls.Add(this.Ckb_BQKJ);
                 this.Pnl_InfoRight.Controls.Add(this.Ckb_SaveLog);
                 this.Pnl_InfoRight.Controls.Add(this.Ckb_CloseMin);
@@ -441,10 +441,10 @@ namespace IntelligentPlanning
                 this.Ckb_SaveLog.Location = new System.Drawing.Point(491, 5);
                 this.Ckb_BQKJ.Location = new System.Drawing.Point(572, 5);
             }
-            if (AppState.scaccountData_0.Configuration.FixAppText)
+            if (AppState.AccountData.Configuration.FixAppText)
                 this.Pnl_AppName.Visible = false;
             //不显示模拟统计
-            if (AppState.scaccountData_0.Configuration.IsHideMNBets)
+            if (AppState.AccountData.Configuration.IsHideMNBets)
             {
                 this.Pnl_BetsInfoMN.Visible = false;
                 this.Lbl_MNBetsGainPlanKey.Visible = this.Lbl_MNBetsGainPlanValue.Visible =
@@ -452,7 +452,7 @@ namespace IntelligentPlanning
             }
 
             // When bool_2 is false, the add and delete line buttons are hidden.
-            if (!AppState.scaccountData_0.Configuration.bool_2)
+            if (!AppState.AccountData.Configuration.bool_2)
             {
                 this.Ckb_AddLine.Visible =
                 this.Ckb_DeleteLine.Visible = false;
@@ -467,16 +467,16 @@ namespace IntelligentPlanning
                 this.Tsp_PeopleKey.Visible = this.Tsp_PeopleValue.Visible = false;
             }
 
-            if (AppState.scaccountData_0.Configuration.DownMore)
+            if (AppState.AccountData.Configuration.DownMore)
                 AppHelper.ShowFieldError(errorProvider, Lbl_MNYZCountValue, "如果需要更多的验证期数请点击【下载】按钮。");
             // HENDGJ hides the platform picker. SYAOGJ hides the second stats grid and lets the
             // first one fill its panel.
-            if (AppState.appType_0 == ConfigurationStatus.AppType.HENDGJ)
+            if (AppState.CurrentAppType == ConfigurationStatus.AppType.HENDGJ)
             {
                 Lbl_LoginPT.Visible = Cbb_LoginPT.Visible = false;
             }
             else
-                if (AppState.appType_0 == ConfigurationStatus.AppType.SYAOGJ)
+                if (AppState.CurrentAppType == ConfigurationStatus.AppType.SYAOGJ)
                 {
                     Pnl_TJDataTop2.Visible = Egv_TJDataList2.Visible = false;
                     Egv_TJDataList1.Dock = DockStyle.Fill;
@@ -500,8 +500,8 @@ namespace IntelligentPlanning
             AppHelper.ShowFieldError(errorProvider, Ckb_DFNYLHT, "单个方案盈利或亏损达到指定数值则单个方案跳转到倍投起点，输入500表示盈利500跳转，输入-500表示亏损500跳转。");
             AppHelper.ShowFieldError(errorProvider, Ckb_DQYLHT, "单期盈利或亏损达到指定数值则全部方案跳转到倍投起点，支持盈利和亏损一起输入，例如500;-500。");
             AppHelper.ShowFieldError(errorProvider, Ckb_BDHT, "单个方案投注到最后一轮还没有中奖则全部方案跳转到倍投起点。");
-            this.Cbb_LoginPT.SetImageList(global::IntelligentPlanning.Properties.Resources.Finger1, AppState.scaccountData_0.Configuration.PTImageNameList,
-            AppState.scaccountData_0.Configuration.CXGLMNameList);
+            this.Cbb_LoginPT.SetImageList(global::IntelligentPlanning.Properties.Resources.Finger1, AppState.AccountData.Configuration.PTImageNameList,
+            AppState.AccountData.Configuration.CXGLMNameList);
 
             #region 页面标签
             // Only tabs still in Tab_Main after the removals and insertions above reach
@@ -512,7 +512,7 @@ namespace IntelligentPlanning
             {
                 string tabText = tap_0.Text;
                 if (tap_0 == Tap_Setting)
-                    if (AppState.appType_0 == ConfigurationStatus.AppType.SKYGJ || AppState.appType_0 == ConfigurationStatus.AppType.JFYLGJ || AppState.appType_0 == ConfigurationStatus.AppType.TCYLGJ || AppState.appType_0 == ConfigurationStatus.AppType.TYUEGJ)
+                    if (AppState.CurrentAppType == ConfigurationStatus.AppType.SKYGJ || AppState.CurrentAppType == ConfigurationStatus.AppType.JFYLGJ || AppState.CurrentAppType == ConfigurationStatus.AppType.TCYLGJ || AppState.CurrentAppType == ConfigurationStatus.AppType.TYUEGJ)
                         tabText = "辅助功能";
                 tap_0.Tag = tabText;
                 OpenedTabs.Add(tap_0);
@@ -531,7 +531,7 @@ namespace IntelligentPlanning
             List<Label> imageList = new List<Label>() { Lbl_CurrentCode1,
                 Lbl_CurrentCode2,Lbl_CurrentCode3,
                 Lbl_CurrentCode4,Lbl_CurrentCode5 };
-            if (AppState.appType_0 == ConfigurationStatus.AppType.TCYLGJ || AppState.appType_0 == ConfigurationStatus.AppType.JFYLGJ || AppState.appType_0 == ConfigurationStatus.AppType.CXGGJ || AppState.smethod_16())
+            if (AppState.CurrentAppType == ConfigurationStatus.AppType.TCYLGJ || AppState.CurrentAppType == ConfigurationStatus.AppType.JFYLGJ || AppState.CurrentAppType == ConfigurationStatus.AppType.CXGGJ || AppState.smethod_16())
             {
                 foreach (Label lbl in imageList)
                 {
@@ -627,21 +627,21 @@ namespace IntelligentPlanning
         private void LoadImagesAndConfig()
         {
             string tempPath = AppHelper.GetOpenCodeDirectory();
-            string srcPath = AppState.smethod_10();
-            foreach (string key in AppState.scaccountData_0.Configuration.ImageLinkDic.Keys)
+            string srcPath = AppInfo.ImageUrl;
+            foreach (string key in AppState.AccountData.Configuration.ImageLinkDic.Keys)
             {
-                AppHelper.LoadCachedImage(ref AppState.scaccountData_0.Configuration.ImageList, srcPath, tempPath, key, true);
+                AppHelper.LoadCachedImage(ref AppState.AccountData.Configuration.ImageList, srcPath, tempPath, key, true);
             }
-            foreach (string key in AppState.scaccountData_0.Configuration.FNPHImageLinkDic.Keys)
+            foreach (string key in AppState.AccountData.Configuration.FNPHImageLinkDic.Keys)
             {
-                AppHelper.LoadCachedImage(ref AppState.scaccountData_0.Configuration.FNPHImageList, srcPath, tempPath, key, false);
+                AppHelper.LoadCachedImage(ref AppState.AccountData.Configuration.FNPHImageList, srcPath, tempPath, key, false);
             }
-            if (AppState.scaccountData_0.GGImage != null)
+            if (AppState.AccountData.GGImage != null)
             {
-                AppState.scaccountData_0.Configuration.ImageList.Add(AppState.scaccountData_0.GGImage);
-                AppState.scaccountData_0.Configuration.ImageLinkDic["ImageLink"] = AppState.scaccountData_0.Configuration.ImageLink;
+                AppState.AccountData.Configuration.ImageList.Add(AppState.AccountData.GGImage);
+                AppState.AccountData.Configuration.ImageLinkDic["ImageLink"] = AppState.AccountData.Configuration.ImageLink;
             }
-            AppState.scaccountData_0.RandomNum = RandomHelper.smethod_24();
+            AppState.AccountData.RandomNum = RandomHelper.smethod_24();
             //加载图片
             this.Invoke(AppState.loadConfigurationLaterDelegate_0);
         }
@@ -655,16 +655,16 @@ namespace IntelligentPlanning
         private void ApplyLoadedImages()
         {
             //加载图片
-            if (AppState.scaccountData_0.Configuration.ImageList.Count > 0)
-                Piw_Main.LoadImageList(AppState.scaccountData_0.Configuration.ImageList, AppState.scaccountData_0.Configuration.ImageLinkDic);
+            if (AppState.AccountData.Configuration.ImageList.Count > 0)
+                Piw_Main.LoadImageList(AppState.AccountData.Configuration.ImageList, AppState.AccountData.Configuration.ImageLinkDic);
 
-            Tsp_PeopleValue.Text = AppState.scaccountData_0.RandomNum;
+            Tsp_PeopleValue.Text = AppState.AccountData.RandomNum;
 
-            if (AppState.scaccountData_0.IsDL == false)
+            if (AppState.AccountData.IsDL == false)
             {
-                if (AppState.scaccountData_0.Configuration.OpenXYPT)
+                if (AppState.AccountData.Configuration.OpenXYPT)
                     Ckb_XYPT_Click(null, null);
-                if (AppState.scaccountData_0.Configuration.OpenHMBG)
+                if (AppState.AccountData.Configuration.OpenHMBG)
                     Ckb_HMBG_Click(null, null);
             }
         }
@@ -737,7 +737,7 @@ namespace IntelligentPlanning
                 {
                     if (isLoadingSettings == false)
                     {
-                        Egv_SchemeList.method_15();
+                        Egv_SchemeList.UpdateHeaderCheckBox();
                         UpdateSchemeButtons();
                     }
                 }
@@ -761,12 +761,12 @@ namespace IntelligentPlanning
             IsReady = reqBool;
         }
         /// <summary>
-        /// The handler is called explicitly after smethod_403, so the selected tab's refresh runs
+        /// The handler is called explicitly after SelectTabByText, so the selected tab's refresh runs
         /// even when the selection did not change.
         /// </summary>
         private void SelectTabByText(string tabText)
         {
-            AppHelper.smethod_403(this.Tab_Main, tabText);
+            AppHelper.SelectTabByText(this.Tab_Main, tabText);
             Tab_Main_SelectedIndexChanged(null, null);
         }
     }

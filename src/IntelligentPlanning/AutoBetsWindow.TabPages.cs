@@ -156,7 +156,7 @@ namespace IntelligentPlanning
 			try
 			{
 				Txt_FNName.Text = scheme_0.Name;
-				AppHelper.smethod_385(Cbb_FNCHType, scheme_0.CHType);
+				AppHelper.SelectComboBoxItem(Cbb_FNCHType, scheme_0.CHType);
 				// Each panel is visible only when its type equals FNCHType, so at most one panel
 				// shows; a type with no panel here, such as NZJH, leaves all of them hidden.
 				FN_DMLH.Visible = (scheme_0.FNCHType == ConfigurationStatus.SchemeCHType.DMLH);
@@ -212,11 +212,11 @@ namespace IntelligentPlanning
 
 			/// <summary>
 			/// Has the event-handler shape; it passes the grid and the current number of stored
-			/// error messages to smethod_397.
+			/// error messages to SetGridRowCount.
 			/// </summary>
 			internal void UpdateErrorCount(object e, EventArgs k)
 			{
-				AppHelper.smethod_397(Owner.egv_ExecutionHistory, AppStatus.ErrorMessage.Count());
+				AppHelper.SetGridRowCount(Owner.egv_ExecutionHistory, AppStatus.ErrorMessage.Count());
 			}
 		}
 
@@ -431,17 +431,17 @@ namespace IntelligentPlanning
 
 			internal void UpdateErrorCountFirst(object e, EventArgs k)
 			{
-				AppHelper.smethod_397(Window.egv_ExecutionHistory, AppStatus.ErrorMessage.Count());
+				AppHelper.SetGridRowCount(Window.egv_ExecutionHistory, AppStatus.ErrorMessage.Count());
 			}
 
 			internal void UpdateErrorCountSecond(object e, EventArgs k)
 			{
-				AppHelper.smethod_397(Window.egv_ExecutionHistory, AppStatus.ErrorMessage.Count());
+				AppHelper.SetGridRowCount(Window.egv_ExecutionHistory, AppStatus.ErrorMessage.Count());
 			}
 
 			internal void UpdateErrorCountThird(object e, EventArgs k)
 			{
-				AppHelper.smethod_397(Window.egv_ExecutionHistory, AppStatus.ErrorMessage.Count());
+				AppHelper.SetGridRowCount(Window.egv_ExecutionHistory, AppStatus.ErrorMessage.Count());
 			}
 
 			/// <summary>

@@ -1,13 +1,12 @@
 /*
  * One automatic betting run (自动投注): its schemes, its plans, the settings ApplyBetsSettings copies
  * in on each pass and the state of the turn-back and stop rules. Several settings are read under a
- * second name, each pair one value: ZTYLHTMoney is string_2, ZTCJHTMoney is string_3, FNZJHTMoney is
- * read as the list List_0, YLStopBets is StopGainMoney, KSStopBets is StopLossMoney, MTTZExpect is
- * DailyExpectLimit. The rule counters shown in the status panel are the ones the rules count up:
- * ZTYLHTCount is int_0, ZTCJHTCount int_1, FNZJHTCount int_2, GBQKCKCount int_4, DQYLHTCount int_6,
- * BDHTCount int_7, and the bets counted by int_3 are BetsTimes. The totals are those the latest plan
- * carries (SCPlan.dictionary_0...); a 关闭清空重开 restart clears the plans and keeps the gain it
- * fired at in GBQKCKGainSave.
+ * second name, each pair one value: FNZJHTMoney is read as the list FNZJHTCounts, YLStopBets is
+ * StopGainMoney, KSStopBets is StopLossMoney, MTTZExpect is DailyExpectLimit. The rule counters
+ * shown in the status panel are the ones the rules count up (ZTYLHTCount, ZTCJHTCount, FNZJHTCount,
+ * GBQKCKCount, DQYLHTCount, BDHTCount), and BetsTimes counts the bets. The totals are those the
+ * latest plan carries (SCPlan.dictionary_0...); a 关闭清空重开 restart clears the plans and keeps the
+ * gain it fired at in GBQKCKGainSave.
  */
 using System;
 using System.Collections.Generic;
@@ -78,7 +77,7 @@ namespace IntelligentPlanning
             public int DQYLHTCount;
             public int DFNYLHTCount;
             public int BDHTCount;
-            public int int_3;
+            public int BetsTimes;
             public int LastExpectFNZJCount;
             public int LZMax;
             public int LGMax;
@@ -105,18 +104,6 @@ namespace IntelligentPlanning
                 this.Name = name;
             }
 
-            public string string_2
-            {
-                get { return this.ZTYLHTMoney; }
-                set { this.ZTYLHTMoney = value; }
-            }
-
-            public string string_3
-            {
-                get { return this.ZTCJHTMoney; }
-                set { this.ZTCJHTMoney = value; }
-            }
-
             public string StopGainMoney
             {
                 get { return this.YLStopBets; }
@@ -135,52 +122,11 @@ namespace IntelligentPlanning
                 set { this.MTTZExpect = value; }
             }
 
-            public int int_0
-            {
-                get { return this.ZTYLHTCount; }
-                set { this.ZTYLHTCount = value; }
-            }
-
-            public int int_1
-            {
-                get { return this.ZTCJHTCount; }
-                set { this.ZTCJHTCount = value; }
-            }
-
-            public int int_2
-            {
-                get { return this.FNZJHTCount; }
-                set { this.FNZJHTCount = value; }
-            }
-
-            public int int_4
-            {
-                get { return this.GBQKCKCount; }
-                set { this.GBQKCKCount = value; }
-            }
-
-            public int int_6
-            {
-                get { return this.DQYLHTCount; }
-                set { this.DQYLHTCount = value; }
-            }
-
-            public int int_7
-            {
-                get { return this.BDHTCount; }
-                set { this.BDHTCount = value; }
-            }
-
-            public int BetsTimes
-            {
-                get { return this.int_3; }
-            }
-
             /// <summary>
             /// The winning-scheme counts of 方案中奖回头, "2;3" or "2,3"; null (rule off) when empty or
             /// not all numbers.
             /// </summary>
-            public List<int> List_0
+            public List<int> FNZJHTCounts
             {
                 get
                 {
@@ -534,7 +480,7 @@ namespace IntelligentPlanning
                 this.GBQKCKMoneyList = new List<double>();
                 this.DQYLHTMoneyList = new List<double>();
                 this.ZTYLHTCount = this.ZTCJHTCount = this.FNZJHTCount = this.GBQKCKCount = this.DQYLHTCount = this.DFNYLHTCount = this.BDHTCount = 0;
-                this.int_3 = 0;
+                this.BetsTimes = 0;
                 this.ZTYLHTGainSave = this.GBQKCKGainSave = 0.0;
                 this.DFNYLHTGainSaveDic.Clear();
                 this.MTTZExpectDic.Clear();

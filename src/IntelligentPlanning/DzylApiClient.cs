@@ -109,7 +109,7 @@ namespace IntelligentPlanning
         {
             if (AppState.ConfigurationState.Lottery.Group == ConfigurationStatus.LotteryGroup.UpDown)
             {
-                string key = $"{AppState.scaccountData_0.PTID}_{pType}";
+                string key = $"{AppState.AccountData.PTID}_{pType}";
                 if (PrizeStorage.TryGetValue(key, out string value))
                 {
                     Prize = value;
@@ -122,7 +122,7 @@ namespace IntelligentPlanning
             try
             {
                 string gameId;
-                string key = $"{AppState.scaccountData_0.PTID}_{pType}_{playName}";
+                string key = $"{AppState.AccountData.PTID}_{pType}_{playName}";
                 if (PrizeStorage.TryGetValue(key, out string value))
                     return value;
 
@@ -226,7 +226,7 @@ namespace IntelligentPlanning
                     var responseModel = Newtonsoft.Json.JsonConvert.DeserializeObject<DzylMoneyResponse>(responseText);
                     // With no balance type chosen (a build that offers none), the account's first currency, which a bet without token_id spends.
                     var model = responseModel.data.FirstOrDefault(t => t.token_id.ToString().Equals(AppStatus.BalanceType) || AppStatus.BalanceType == "");
-                    AppState.scaccountData_0.BankBalance = model.money;
+                    AppState.AccountData.BankBalance = model.money;
                 }
             }
             catch
@@ -382,7 +382,7 @@ namespace IntelligentPlanning
             try
             {
                 string vd1 = String.Empty;
-                if (!this.WebLoginMain(AppState.scaccountData_0.PTID, AppState.scaccountData_0.PTPW, ref vd1))
+                if (!this.WebLoginMain(AppState.AccountData.PTID, AppState.AccountData.PTPW, ref vd1))
                 {
                     AppStatus.AddErrorMessage(new ExecutionHistory()
                     {
@@ -512,7 +512,7 @@ namespace IntelligentPlanning
                 };
                 if (!string.IsNullOrEmpty(AppStatus.BalanceType))
                     requestModel.token_id = int.Parse(AppStatus.BalanceType);
-                HttpHelper.GetResponse1(ref responseText, line, "POST", requestModel.ToJson(), line, AppState.int_7, "UTF-8", true, "", true);
+                HttpHelper.GetResponse1(ref responseText, line, "POST", requestModel.ToJson(), line, AppState.BetTimeout, "UTF-8", true, "", true);
                 var responseModel = Newtonsoft.Json.JsonConvert.DeserializeObject<DzylAddBetResponse>(responseText);
                 var returnRM = responseModel?.code == 200;
                 if (responseModel?.code == 401)
@@ -522,7 +522,7 @@ namespace IntelligentPlanning
             }
             catch (Exception ex)
             {
-                ErrorLogger.smethod_6(ex.ToString(), "");
+                ErrorLogger.LogError(ex.ToString(), "");
                 WebLog.WebLogAgent.Error($"投注报错: {ex.Message} {ex.StackTrace}");
                 pHint = ex.Message;
             }
@@ -570,7 +570,7 @@ namespace IntelligentPlanning
                 }
                 else if (playName.Contains("不定位") || playName.Contains("一帆风顺") || playName.Contains("好事成双"))
                 {
-                    result = BetCalculator.rbriGeXpnX(pNumberList);
+                    result = BetCalculator.ConcatStrings(pNumberList);
                 }
                 else if (playName.Contains("组选24") || playName.Contains("组选120"))
                 {
@@ -583,14 +583,14 @@ namespace IntelligentPlanning
                 }
                 else if (playName.Contains("定位胆"))
                 {
-                    int position = AppState.dictionary_1[playName[3].ToString()];
+                    int position = AppState.PositionIndexMap[playName[3].ToString()];
                     List<string> list = new List<string>();
                     for (int i = 0; i < 5; i++)
                     {
                         string text = "*";
                         if (i == position)
                         {
-                            text = BetCalculator.rbriGeXpnX(pNumberList);
+                            text = BetCalculator.ConcatStrings(pNumberList);
                         }
                         list.Add(text);
                     }
@@ -599,7 +599,7 @@ namespace IntelligentPlanning
                 }
                 else
                 {
-                    result = BetCalculator.IsDragonTigerPlay(playName) ? BetCalculator.JoinStrings(pNumberList, ",") : (!BetCalculator.IsGroupPlay(playName) ? BetCalculator.JoinStrings(pNumberList, ",") : (!playName.Contains("复式") ? BetCalculator.JoinStrings(pNumberList, ",") : BetCalculator.rbriGeXpnX(pNumberList)));
+                    result = BetCalculator.IsDragonTigerPlay(playName) ? BetCalculator.JoinStrings(pNumberList, ",") : (!BetCalculator.IsGroupPlay(playName) ? BetCalculator.JoinStrings(pNumberList, ",") : (!playName.Contains("复式") ? BetCalculator.JoinStrings(pNumberList, ",") : BetCalculator.ConcatStrings(pNumberList)));
                 }
             }
             else if (AppState.ConfigurationState.Lottery.Group == ConfigurationStatus.LotteryGroup.GP11X5)
@@ -1275,7 +1275,7 @@ namespace IntelligentPlanning
 
         public override string GetBetsLotteryID(ConfigurationStatus.LotteryType pType)
         {
-            AppState.scaccountData_0.Configuration.LotteryPlatformMapping.TryGetValue(pType.ToString(), out string result);
+            AppState.AccountData.Configuration.LotteryPlatformMapping.TryGetValue(pType.ToString(), out string result);
             return result;
         }
     }

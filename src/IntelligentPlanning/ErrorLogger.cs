@@ -1,9 +1,8 @@
 /*
  * Writes errors to a dated text file in the Log folder beside the program, one time-stamped line
- * per entry, while the 保存日志 option (AppState.bool_1) is on. LogError, WriteLog and smethod_6 are
- * the same call under the names the files use;
- * LogException and LogBetsFailure format what they are given and go through it. smethod_1 runs
- * at start-up and removes log files older than a week.
+ * per entry, while the 保存日志 option (AppState.bool_1) is on. LogError and WriteLog are the same
+ * call under the names the files use; LogException and LogBetsFailure format what they are given
+ * and go through it. RemoveOldLogs runs at start-up and removes log files older than a week.
  */
 using System;
 using System.IO;
@@ -42,8 +41,6 @@ namespace IntelligentPlanning
 
         public static void WriteLog(string message, string name) => LogError(message, name);
 
-        public static void smethod_6(string message, string name) => LogError(message, name);
-
         public static void LogException(Exception ex, string message)
         {
             LogError((message == "" ? "" : message + " ") + ex.ToString(), "");
@@ -62,7 +59,7 @@ namespace IntelligentPlanning
         /// <summary>
         /// Deletes log files written more than seven days ago.
         /// </summary>
-        public static void smethod_1()
+        public static void RemoveOldLogs()
         {
             try
             {

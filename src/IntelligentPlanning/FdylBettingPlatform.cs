@@ -60,7 +60,7 @@ namespace IntelligentPlanning
 				string text = "";
                 HttpHelper.GetResponse1(ref text, accountsMemLine, "GET",string.Empty, indexLine, 10000, "UTF-8", true, "", false);
 				List<FdylWallet> list = JsonConvert.DeserializeObject<List<FdylWallet>>(text);
-				AppState.scaccountData_0.BankBalance = list.FirstOrDefault((FdylWallet t) => t.code.Equals("100")).balance;
+				AppState.AccountData.BankBalance = list.FirstOrDefault((FdylWallet t) => t.code.Equals("100")).balance;
 			}
 			catch (Exception pEx)
 			{
@@ -77,7 +77,7 @@ namespace IntelligentPlanning
 				Prize = CgHelper.GetCgPrize(GetBetsLotteryID(pType));
 				return Prize;
 			}
-			string key = string.Format("{0}_{1}_{2}", AppState.scaccountData_0.PTID, pType, playName);
+			string key = string.Format("{0}_{1}_{2}", AppState.AccountData.PTID, pType, playName);
 			string text = string.Empty;
 			checked
 			{
@@ -327,7 +327,7 @@ namespace IntelligentPlanning
 				}
 				catch (Exception ex)
 				{
-					ErrorLogger.smethod_6(ex.ToString(), "");
+					ErrorLogger.LogError(ex.ToString(), "");
 				}
 				if (AppState.ConfigurationState.Lottery.Group == ConfigurationStatus.LotteryGroup.UpDown)
 				{
@@ -550,7 +550,7 @@ namespace IntelligentPlanning
 						data = o3,
 						password = this.BetPassword
 					};
-					HttpHelper.GetResponse1(ref text, betsLine.Replace("#", sCPlan.CurrentExpect), "POST", JsonConvert.SerializeObject(obj), line, AppState.int_5, "UTF-8", true, "", true);
+					HttpHelper.GetResponse1(ref text, betsLine.Replace("#", sCPlan.CurrentExpect), "POST", JsonConvert.SerializeObject(obj), line, AppState.IoTimeout, "UTF-8", true, "", true);
 					FdylBetResult fdylBetResult = JsonConvert.DeserializeObject<FdylBetResult>(text);
 					if ("RequestValidationError".Equals(fdylBetResult.type) && "888.007.422".Equals(fdylBetResult.code))
 					{
@@ -567,7 +567,7 @@ namespace IntelligentPlanning
 			catch (Exception ex)
 			{
 				WebLog.WebLogAgent.Error("投注报错:" + JsonConvert.SerializeObject(o3) + " " + ex.StackTrace);
-				ErrorLogger.smethod_6(ex.ToString(), "");
+				ErrorLogger.LogError(ex.ToString(), "");
 			}
 			return result;
 		}
@@ -612,7 +612,7 @@ namespace IntelligentPlanning
 					}
 					else if (AppHelper.IsUnorderedPlay(playName))
 					{
-						text = AppHelper.rbriGeXpnX(pNumberList);
+						text = AppHelper.ConcatStrings(pNumberList);
 					}
 					else if (AppHelper.IsMixedGroupPlay(playName))
 					{
@@ -622,7 +622,7 @@ namespace IntelligentPlanning
 					{
 						if (playName.Contains("复式"))
 						{
-							text = AppHelper.rbriGeXpnX(pNumberList);
+							text = AppHelper.ConcatStrings(pNumberList);
 						}
 						else
 						{
@@ -636,14 +636,14 @@ namespace IntelligentPlanning
 				}
 				else
 				{
-					int num = AppState.dictionary_1[playName[3].ToString()];
+					int num = AppState.PositionIndexMap[playName[3].ToString()];
 					List<string> list2 = new List<string>();
 					for (int j = 0; j < 5; j++)
 					{
 						string text2 = "*";
 						if (j == num)
 						{
-							text2 = AppHelper.rbriGeXpnX(pNumberList);
+							text2 = AppHelper.ConcatStrings(pNumberList);
 						}
 						list2.Add(text2);
 					}
@@ -751,7 +751,7 @@ namespace IntelligentPlanning
 		public override string GetBetsLotteryID(ConfigurationStatus.LotteryType pType)
 		{
 			string result = string.Empty;
-			AppState.scaccountData_0.Configuration.LotteryPlatformMapping.TryGetValue(pType.ToString(), out result);
+			AppState.AccountData.Configuration.LotteryPlatformMapping.TryGetValue(pType.ToString(), out result);
 			return result;
 		}
 

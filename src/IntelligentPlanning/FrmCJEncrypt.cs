@@ -1,5 +1,5 @@
 /*
- * A dialog that pre-fills the entry box from AppState.scaccountData_0.string_1 on load, then shows
+ * A dialog that pre-fills the entry box from AppState.AccountData.string_1 on load, then shows
  * the list returned by RandomHelper.getCJEncrypt in a read-only box. The add button sends the
  * entry text to RandomHelper.updateCJEncrypt. Only when that call succeeds is the text stored back
  * into the shared account field, the box cleared and the list reloaded. Ok and Cancel only set
@@ -190,7 +190,7 @@ namespace IntelligentPlanning
             // An empty reply leaves the previous list text in place rather than blanking it.
             if (users != "") this.Txt_FollowMode.Text = users;
         }
-        private void LoadCurrentUser(){this.Txt_AddCJEncryptUser.Text = AppState.scaccountData_0.string_1;}
+        private void LoadCurrentUser(){this.Txt_AddCJEncryptUser.Text = AppState.AccountData.string_1;}
         /// <summary>
         /// The Cancel button starts hidden in the layout, so Yes is the only result a visible
         /// button sets.
@@ -207,7 +207,7 @@ namespace IntelligentPlanning
             {
                 // The field is written before the box is cleared, so it keeps the added name; a
                 // failed update changes nothing and shows no message.
-                AppState.scaccountData_0.string_1 = this.Txt_AddCJEncryptUser.Text;
+                AppState.AccountData.string_1 = this.Txt_AddCJEncryptUser.Text;
                 this.Txt_AddCJEncryptUser.Text = string.Empty;
 
                 this.LoadCJEncryptUsers();

@@ -15,7 +15,7 @@ namespace IntelligentPlanning
             IsCgUpDown = true;
         }
 
-        protected virtual string Key => AppState.scaccountData_0.Configuration.EncryptKey;
+        protected virtual string Key => AppState.AccountData.Configuration.EncryptKey;
 
         private DateTime ExpireTime { get; set; }
 
@@ -130,7 +130,7 @@ namespace IntelligentPlanning
                 return Prize;
             }
 
-            var key = $"{AppState.scaccountData_0.PTID}_{pType}_{playName}";
+            var key = $"{AppState.AccountData.PTID}_{pType}_{playName}";
             try
             {
                 if (AppState.ConfigurationState.Lottery.Group != ConfigurationStatus.LotteryGroup.UpDown &&
@@ -154,11 +154,11 @@ namespace IntelligentPlanning
                     Rebate = AppHelper.ExtractBetween(pResponseText, "\"UserReturnPoint\":", ",", 0);
                     var num3 = Convert.ToDouble(Rebate);
                     var basePrize = "1800";
-                    if (AppState.scaccountData_0.Configuration.BasePrize != "")
-                        basePrize = AppState.scaccountData_0.Configuration.BasePrize;
+                    if (AppState.AccountData.Configuration.BasePrize != "")
+                        basePrize = AppState.AccountData.Configuration.BasePrize;
 
-                    if (AppState.scaccountData_0.Configuration.MaxRebateDic.ContainsKey(AppState.PrizeService.PTID))
-                        basePrize = AppState.scaccountData_0.Configuration.MaxRebateDic[AppState.PrizeService.PTID];
+                    if (AppState.AccountData.Configuration.MaxRebateDic.ContainsKey(AppState.PrizeService.PTID))
+                        basePrize = AppState.AccountData.Configuration.MaxRebateDic[AppState.PrizeService.PTID];
                     
                     var id = GetBetsLotteryID(pType);
                     var url1 = $"{GetLine()}/api/Bet/GameInfo/{id}";
@@ -251,7 +251,7 @@ namespace IntelligentPlanning
                 var pResponseText = "";
                 HttpHelper.GetResponse(ref pResponseText, url, "POST", data, referer, 10000, "UTF-8", true);
                 var str3 = pResponseText;
-                AppState.scaccountData_0.BankBalance = Convert.ToDouble(str3);
+                AppState.AccountData.BankBalance = Convert.ToDouble(str3);
             }
             catch
             {
@@ -399,7 +399,7 @@ namespace IntelligentPlanning
             var pReferer = GetIndexLine();
             var url= $"{GetLine()}/Home/VR?id={GetBetsLotteryID(pType)}";
             var pResponseText = "";
-            HttpHelper.GetResponse(ref pResponseText, url, "GET", string.Empty, pReferer, AppState.int_5, "UTF-8", true);
+            HttpHelper.GetResponse(ref pResponseText, url, "GET", string.Empty, pReferer, AppState.IoTimeout, "UTF-8", true);
             bool flag;
             if ((flag = pResponseText.Contains("url=")))
             {
@@ -414,7 +414,7 @@ namespace IntelligentPlanning
         {
             var referer = "";
             var pResponseText = "";
-            HttpHelper.GetResponse(ref pResponseText, pVRData, "GET", string.Empty, referer, AppState.int_5, "UTF-8", true);
+            HttpHelper.GetResponse(ref pResponseText, pVRData, "GET", string.Empty, referer, AppState.IoTimeout, "UTF-8", true);
           return  pResponseText.Contains("VR GAMING");
         }
 
@@ -470,7 +470,7 @@ namespace IntelligentPlanning
               
 
                 HttpHelper.GetResponse1(ref responseText1, VerPTLine(), "POST", "",
-                    GetLotteryLine(pType, true), AppState.int_5, "UTF-8", true);
+                    GetLotteryLine(pType, true), AppState.IoTimeout, "UTF-8", true);
 
                 var uid= AppHelper.ExtractBetween(responseText1, "uid\":\"", "\"", 0);
 
@@ -487,7 +487,7 @@ namespace IntelligentPlanning
                 var data1 = JsonConvert.SerializeObject(postModel);
                
                 var responseText = "";
-                HttpHelper.GetResponse1(ref responseText, url, "POST", data1, url, AppState.int_7, "UTF-8", true, "", true);
+                HttpHelper.GetResponse1(ref responseText, url, "POST", data1, url, AppState.BetTimeout, "UTF-8", true, "", true);
                 var pResult = CheckReturn(responseText, true);
                 pHint = GetReturn(responseText);
                 if (!pResult && CheckBreakConnect(responseText)) AppState.PrizeService.bool_0 = true;
@@ -496,7 +496,7 @@ namespace IntelligentPlanning
             catch (Exception ex)
             {
                 WebLog.WebLogAgent.Error("投注报错:" + JsonConvert.SerializeObject(paramListObjectList) + " " + ex.StackTrace);
-                ErrorLogger.smethod_6(ex.ToString(), "");
+                ErrorLogger.LogError(ex.ToString(), "");
                 return false;
             }
         }
@@ -527,7 +527,7 @@ namespace IntelligentPlanning
                 }
                 else if (playName.Contains("不定位") || playName.Contains("一帆风顺") || playName.Contains("好事成双"))
                 {
-                    str = AppHelper.rbriGeXpnX(pNumberList);
+                    str = AppHelper.ConcatStrings(pNumberList);
                 }
                 else if (playName.Contains("组选24") || playName.Contains("组选120"))
                 {
@@ -540,13 +540,13 @@ namespace IntelligentPlanning
                 }
                 else if (playName.Contains("定位胆"))
                 {
-                    var num = AppState.dictionary_1[playName[3].ToString()];
+                    var num = AppState.PositionIndexMap[playName[3].ToString()];
                     var strList = new List<string>();
                     for (var index = 0; index < 5; ++index)
                     {
                         var str2 = "*";
                         if (index == num)
-                            str2 = AppHelper.rbriGeXpnX(pNumberList);
+                            str2 = AppHelper.ConcatStrings(pNumberList);
                         strList.Add(str2);
                     }
 
@@ -556,7 +556,7 @@ namespace IntelligentPlanning
                 else
                 {
                     str = AppHelper.IsDragonTigerPlay(playName) ? AppHelper.JoinStrings(pNumberList, ",")
-                        : AppHelper.IsGroupPlay(playName) ? playName.Contains("复式") ? AppHelper.rbriGeXpnX(pNumberList) : AppHelper.JoinStrings(pNumberList, ",") :
+                        : AppHelper.IsGroupPlay(playName) ? playName.Contains("复式") ? AppHelper.ConcatStrings(pNumberList) : AppHelper.JoinStrings(pNumberList, ",") :
                         AppHelper.JoinStrings(pNumberList, ",");
                 }
             }
@@ -1110,7 +1110,7 @@ namespace IntelligentPlanning
         public override string GetBetsLotteryID(ConfigurationStatus.LotteryType pType)
         {
             string str5 = string.Empty;
-            AppState.scaccountData_0.Configuration.LotteryPlatformMapping.TryGetValue(pType.ToString(), out str5);
+            AppState.AccountData.Configuration.LotteryPlatformMapping.TryGetValue(pType.ToString(), out str5);
             return str5;
         }
 

@@ -87,7 +87,7 @@ namespace IntelligentPlanning
                 return Prize;
             }
 
-            var pCode = string.Format("{0}_{1}_{2}", AppState.scaccountData_0.PTID, pType, playName);
+            var pCode = string.Format("{0}_{1}_{2}", AppState.AccountData.PTID, pType, playName);
             string str;
             try
             {
@@ -115,11 +115,11 @@ namespace IntelligentPlanning
                         this.Rebate = AppHelper.ExtractBetween(str1, "\"UserReturnPoint\":", ",", 0);
                         var num = Convert.ToDouble(this.Rebate);
                         string bp = "1800";
-                        if (AppState.scaccountData_0.Configuration.BasePrize != "")
-                            bp = AppState.scaccountData_0.Configuration.BasePrize;
+                        if (AppState.AccountData.Configuration.BasePrize != "")
+                            bp = AppState.AccountData.Configuration.BasePrize;
 
-                        if (AppState.scaccountData_0.Configuration.MaxRebateDic.ContainsKey(AppState.PrizeService.PTID))
-                            bp = AppState.scaccountData_0.Configuration.MaxRebateDic[AppState.PrizeService.PTID];
+                        if (AppState.AccountData.Configuration.MaxRebateDic.ContainsKey(AppState.PrizeService.PTID))
+                            bp = AppState.AccountData.Configuration.MaxRebateDic[AppState.PrizeService.PTID];
                         var id = GetBetsLotteryID(pType);
                         var line = string.Format("{0}/api/Bet/GameInfo/{1}", this.GetLine(), id);
                         string reqUrl = GetLotteryLine(pType, false);
@@ -250,7 +250,7 @@ namespace IntelligentPlanning
                 string itemValue = "";
                 HttpHelper.GetResponse(ref pText, accountsMemUrl, "POST", itemValue, gotoURL, 10000, "UTF-8", true, false, "");
                 string accountsMemUrl1 = pText;
-                AppState.scaccountData_0.BankBalance = Convert.ToDouble(accountsMemUrl1);
+                AppState.AccountData.BankBalance = Convert.ToDouble(accountsMemUrl1);
             }
             catch
             {
@@ -388,7 +388,7 @@ namespace IntelligentPlanning
             string reqUrl = GetIndexLine();
             string line = GetLine() + "/Home/VR?id=" + GetBetsLotteryID(pType);
             string pText = "";
-            HttpHelper.GetResponse(ref pText, line, "GET", string.Empty, reqUrl, AppState.int_5, "UTF-8", true, false, "");
+            HttpHelper.GetResponse(ref pText, line, "GET", string.Empty, reqUrl, AppState.IoTimeout, "UTF-8", true, false, "");
             bool success;
 
             if (success = pText.Contains("url="))
@@ -404,7 +404,7 @@ namespace IntelligentPlanning
         {
             string reqUrl = "";
             string pText = "";
-            HttpHelper.GetResponse(ref pText, pVRData, "GET", string.Empty, reqUrl, AppState.int_5, "UTF-8", true, false, "");
+            HttpHelper.GetResponse(ref pText, pVRData, "GET", string.Empty, reqUrl, AppState.IoTimeout, "UTF-8", true, false, "");
             return pText.Contains("VR GAMING");
         }
 
@@ -477,7 +477,7 @@ namespace IntelligentPlanning
                     BetMode = "0",
                     Bets = objList
                 };
-                HttpHelper.GetResponse1(ref pText, betsLine, "POST", Newtonsoft.Json.JsonConvert.SerializeObject(order), betsLine, AppState.int_7, "UTF-8", true, "", true);
+                HttpHelper.GetResponse1(ref pText, betsLine, "POST", Newtonsoft.Json.JsonConvert.SerializeObject(order), betsLine, AppState.BetTimeout, "UTF-8", true, "", true);
 
                 bool success = CheckReturn(pText, true);
                 pHint = GetReturn(pText);
@@ -491,7 +491,7 @@ namespace IntelligentPlanning
             catch (Exception ex)
             {
                 WebLog.WebLogAgent.Error("投注报错:" + Newtonsoft.Json.JsonConvert.SerializeObject(objList) + " " + ex.StackTrace);
-                ErrorLogger.smethod_6(ex.ToString(), "");
+                ErrorLogger.LogError(ex.ToString(), "");
                 return false;
             }
         }
@@ -521,17 +521,17 @@ namespace IntelligentPlanning
                 }
                 else if (!playName.Contains("定位胆"))
                 {
-                    str = AppHelper.IsDragonTigerPlay(playName) ? AppHelper.JoinStrings(pNumberList, ",") : (!AppHelper.IsGroupPlay(playName) ? AppHelper.JoinStrings(pNumberList, ",") : (!playName.Contains("复式") ? AppHelper.JoinStrings(pNumberList, ",") : AppHelper.rbriGeXpnX(pNumberList)));
+                    str = AppHelper.IsDragonTigerPlay(playName) ? AppHelper.JoinStrings(pNumberList, ",") : (!AppHelper.IsGroupPlay(playName) ? AppHelper.JoinStrings(pNumberList, ",") : (!playName.Contains("复式") ? AppHelper.JoinStrings(pNumberList, ",") : AppHelper.ConcatStrings(pNumberList)));
                 }
                 else
                 {
-                    int d = AppState.dictionary_1[playName[3].ToString()];
+                    int d = AppState.PositionIndexMap[playName[3].ToString()];
                     List<string> strs1 = new List<string>();
                     for (int i = 0; i < 5; i++)
                     {
                         string str1 = "*";
                         if (i == d)
-                            str1 = AppHelper.rbriGeXpnX(pNumberList);
+                            str1 = AppHelper.ConcatStrings(pNumberList);
                         strs1.Add(str1);
                     }
                     str = AppHelper.JoinStrings(strs1, ",");
@@ -1198,7 +1198,7 @@ namespace IntelligentPlanning
         public override string GetBetsLotteryID(ConfigurationStatus.LotteryType pType)
         {
             string str;
-            AppState.scaccountData_0.Configuration.LotteryPlatformMapping.TryGetValue(pType.ToString(), out str);
+            AppState.AccountData.Configuration.LotteryPlatformMapping.TryGetValue(pType.ToString(), out str);
             return str;
         }
 

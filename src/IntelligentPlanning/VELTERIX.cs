@@ -217,7 +217,7 @@ namespace IntelligentPlanning
                 }
 
 
-                AppState.scaccountData_0.BankBalance = (double)money;
+                AppState.AccountData.BankBalance = (double)money;
             }
             catch
             {
@@ -229,7 +229,7 @@ namespace IntelligentPlanning
             try
             {
                 var lotteryId = GetBetsLotteryID(pType);
-                var key = $"{AppState.scaccountData_0.PTID}_{pType}_{playName}";
+                var key = $"{AppState.AccountData.PTID}_{pType}_{playName}";
                 if (PrizeStorage.TryGetValue(key, out string prizeValue))
                 {
                     return prizeValue;
@@ -392,7 +392,7 @@ namespace IntelligentPlanning
                             decimal num4 = ptTimes * betsCodeCount * unitMoney;
 
                             int v6Solo = 0;
-                            string soloKey = $"{AppState.scaccountData_0.PTID}_{s.Type}_{s.Play}";
+                            string soloKey = $"{AppState.AccountData.PTID}_{s.Type}_{s.Play}";
                             SoloDic.TryGetValue(soloKey, out v6Solo);
                             bool solo = false;
                             if (v6Solo > 0 && betsCodeCount <= v6Solo)
@@ -431,7 +431,7 @@ namespace IntelligentPlanning
                     bet_contents = V6BetInputContent,
                     bet_multiple = new List<Models.VELTERIX.V6BetMultiple>(),
                 };
-                HttpStatusCode httpStatusCode = HttpHelper.GetResponse1(ref text, betsLine, "POST", v6BetInput.ToJson(), betsLine, AppState.int_7, "UTF-8", true, "", true);
+                HttpStatusCode httpStatusCode = HttpHelper.GetResponse1(ref text, betsLine, "POST", v6BetInput.ToJson(), betsLine, AppState.BetTimeout, "UTF-8", true, "", true);
                 var v6BetResult = (Models.VELTERIX.V6BetResult)null;
 
                 try
@@ -467,7 +467,7 @@ namespace IntelligentPlanning
             }
             catch (Exception ex2)
             {
-                ErrorLogger.smethod_6(ex2.ToString(), "");
+                ErrorLogger.LogError(ex2.ToString(), "");
                 WebLog.WebLogAgent.Error("投注报错: " + ex2.Message + " " + ex2.StackTrace);
                 pHint = ex2.Message;
                 return false;
@@ -775,7 +775,7 @@ namespace IntelligentPlanning
             }
 
             string lotteryPlatformMapping;
-            AppState.scaccountData_0.Configuration.LotteryPlatformMapping.TryGetValue(pType.ToString(), out lotteryPlatformMapping);
+            AppState.AccountData.Configuration.LotteryPlatformMapping.TryGetValue(pType.ToString(), out lotteryPlatformMapping);
             return lotteryPlatformMapping;
         }
     }

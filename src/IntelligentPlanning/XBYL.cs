@@ -25,7 +25,7 @@ namespace IntelligentPlanning
                 string param = "";
                 HttpHelper.GetResponse1(ref html, uri, "POST", param, @ret, 10000);
                 var dz = JsonConvert.DeserializeObject<XbylMoneyResponse>(html);
-                AppState.scaccountData_0.BankBalance = dz.data.money;
+                AppState.AccountData.BankBalance = dz.data.money;
                 // The draw fetcher refreshes no rates for XBYL, so its balance call brings them:
                 // a bet in another currency than the balance's needs them.
                 HttpHelper.GetResponse1(ref html, GetLine() + "/app/tokens_price", "POST", param, @ret, 10000);
@@ -41,7 +41,7 @@ namespace IntelligentPlanning
         public override string GetBetsLotteryID(ConfigurationStatus.LotteryType pType)
         {
             string lotteryPlatformMapping;
-            AppState.scaccountData_0.Configuration.LotteryPlatformMapping.TryGetValue(pType.ToString(), out lotteryPlatformMapping);
+            AppState.AccountData.Configuration.LotteryPlatformMapping.TryGetValue(pType.ToString(), out lotteryPlatformMapping);
             return lotteryPlatformMapping;
         }
     }

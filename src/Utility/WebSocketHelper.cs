@@ -2,7 +2,7 @@
  * Keeps one shared websocket to the site and turns its lottery messages into period updates. Each
  * message records the next period per lottery type in expectDic and saves that whole map to v6.txt
  * as JSON. When the message is for the configured lottery, a background worker waits until the
- * current period is absent from AppState.list_1, then sets the new expect and hands
+ * current period is absent from AppState.OpenDataList, then sets the new expect and hands
  * "periods<TAB>last5_num" to SetOpenCode. Close and error events retry the connection. Start must
  * run before IsConnected can report true.
  */
@@ -53,7 +53,7 @@ namespace Utility
 
             // Both expects are cleared before connecting; only the message handler sets them
             // again.
-            AppState.ptbase_0.Expect = string.Empty;
+            AppState.PrizeService.Expect = string.Empty;
             BetCalculator.NextExpect = string.Empty;
             // The old socket is let go before it closes, so its handlers, which retry only the
             // socket still current, leave it closed and the restart uses the new one.
@@ -162,7 +162,7 @@ namespace Utility
 
                 // Only a message for the lottery currently configured in AppState, with a stored
                 // next period, can advance the planner.
-                if (lotteryType.Equals(AppState.configurationStatus_0.Lottery.Type.ToString()) && expectDic.TryGetValue(AppState.configurationStatus_0.Lottery.Type.ToString(), out var expect))
+                if (lotteryType.Equals(AppState.ConfigurationState.Lottery.Type.ToString()) && expectDic.TryGetValue(AppState.ConfigurationState.Lottery.Type.ToString(), out var expect))
                 {
                     backgroundWorker = new BackgroundWorker();
                     backgroundWorker.DoWork += (obj, args) =>
@@ -177,7 +177,7 @@ namespace Utility
                             try
                             {
                                 // 检测是否尚未包含开奖
-                                if (!AppState.list_1.Where(t => t.Expect.Equals(AppState.ptbase_0.Expect)).Any())
+                                if (!AppState.OpenDataList.Where(t => t.Expect.Equals(AppState.PrizeService.Expect)).Any())
                                 {
                                     // For example, periods "1001" and last5_num "1,2,3,4,5" give
                                     // "1001\t1,2,3,4,5".
@@ -187,11 +187,11 @@ namespace Utility
 
                                     // Both expects are set before SetOpenCode runs, so the planner
                                     // already sees the next period when it receives the result.
-                                    AppState.ptbase_0.Expect = expect;
+                                    AppState.PrizeService.Expect = expect;
 
-                                    BetCalculator.NextExpect = AppState.ptbase_0.Expect;
+                                    BetCalculator.NextExpect = AppState.PrizeService.Expect;
 
-                                    AppState.class24_0.class14_0.SetOpenCode(result);
+                                    AppState.BackgroundThreads.Engine.SetOpenCode(result);
 
                                     break;
                                 }

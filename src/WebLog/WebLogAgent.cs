@@ -49,7 +49,7 @@ namespace WebLog
                     projectName = PROJECT_NAME,
                     level = sLevel,
                     tag = string.Format(TAG, ProductName),
-                    msg = "v" + IntelligentPlanning.AppInfo.AppVer + " " + AppState.scaccountData_0.PTID + " " + sMessage
+                    msg = "v" + IntelligentPlanning.AppInfo.AppVer + " " + AppState.AccountData.PTID + " " + sMessage
                 };
                 try
                 {

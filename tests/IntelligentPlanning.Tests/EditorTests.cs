@@ -19,7 +19,7 @@ namespace IntelligentPlanning.Tests
         {
             ConfigurationStatus status = (ConfigurationStatus)FormatterServices.GetUninitializedObject(typeof(ConfigurationStatus));
             status.Lottery = new LotteryConfig { Group = LotteryGroup.CQ, Min = 0, Max = 9 };
-            AppState.ConfigurationState = AppState.configurationStatus_0 = status;
+            AppState.ConfigurationState = AppState.ConfigurationState = status;
             AppState.dictionary_14 = new Dictionary<string, List<PlayBase>>
             {
                 { "定位胆", new List<PlayBase> { new PlayBase { PlayType = "定位胆", PlayName = "定位胆", IndexList = new List<int> { 1, 2 }, CodeCount = 1 } } },
@@ -92,7 +92,7 @@ namespace IntelligentPlanning.Tests
         [Fact]
         public void CombinationEditorsGiveBackTheirMembers()
         {
-            AppState.AccountData = AppState.scaccountData_0 = new SCAccountData { SchemeDic = new Dictionary<string, Scheme>(), Configuration = new AccountConfiguration() };
+            AppState.AccountData = AppState.AccountData = new SCAccountData { SchemeDic = new Dictionary<string, Scheme>(), Configuration = new AccountConfiguration() };
             Scheme zhfnch = NewScheme("组合方案出号", Common + "FN.ZHFNCHZJ=1-2\nFN.ZHFNCHValueList=方案A|方案B\n");
             Scheme zhfnlt = NewScheme("组合方案轮投", Common);
             ((FNZHFNLT)zhfnlt.FNBaseInfo).ZHFNLTValueList = new List<ZHFNLT>

@@ -25,7 +25,7 @@ namespace IntelligentPlanning.Tests
             config.Lottery.Type = LotteryType.CQSSC;
             config.Lottery.Name = "重庆时时彩";
             AppState.ConfigurationState = config;
-            AppState.configurationStatus_0 = config;
+            AppState.ConfigurationState = config;
         }
 
         /// <summary>

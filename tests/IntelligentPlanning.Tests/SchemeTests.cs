@@ -17,7 +17,7 @@ namespace IntelligentPlanning.Tests
         {
             ConfigurationStatus status = (ConfigurationStatus)FormatterServices.GetUninitializedObject(typeof(ConfigurationStatus));
             status.Lottery = new LotteryConfig { Group = LotteryGroup.CQ, Min = 0, Max = 9 };
-            AppState.ConfigurationState = AppState.configurationStatus_0 = status;
+            AppState.ConfigurationState = AppState.ConfigurationState = status;
             AppState.dictionary_14 = new Dictionary<string, List<PlayBase>>
             {
                 { "定位胆", new List<PlayBase> { new PlayBase { PlayType = "定位胆", PlayName = "定位胆", IndexList = new List<int> { 1, 2 }, CodeCount = 1 } } }
@@ -29,7 +29,7 @@ namespace IntelligentPlanning.Tests
                 foreach (char c in Draws[i]) codes.Add(c.ToString());
                 AppState.OpenDataList.Add(new OpenData { Expect = "2024010100" + (6 - i), CodeList = codes, Code = string.Join(",", codes) });
             }
-            AppState.AccountData = AppState.scaccountData_0 = new SCAccountData { SchemeDic = new Dictionary<string, Scheme>() };
+            AppState.AccountData = AppState.AccountData = new SCAccountData { SchemeDic = new Dictionary<string, Scheme>() };
         }
 
         private static BetsScheme NewBetsScheme(Scheme scheme)

@@ -63,7 +63,7 @@ namespace IntelligentPlanning.CustomControls {
 		private DragRowGrid Egv_ZHFNCHList;
 		private Label Lbl_ZHFNCHZJHint;
 		/// <summary>
-		/// Filled on first Load with the name label and handed to AppHelper.smethod_382; null until
+		/// Filled on first Load with the name label and handed to AppHelper.ApplyLabelStyle; null until
 		/// then.
 		/// </summary>
 		public List<Label> LabelList;
@@ -669,9 +669,9 @@ namespace IntelligentPlanning.CustomControls {
 		private void FNZHFNCHLine_Load(object sender, EventArgs e) {
 			if (!isLoaded) {
 				this.LabelList = new List<Label>() { Lbl_Name };
-				AppHelper.smethod_382(LabelList);
+				AppHelper.ApplyLabelStyle(LabelList);
 				this.moreControls = new List<Control>() { Pnl_More };
-				Ckb_More.ForeColor = AppState.duTmTxKopf();
+				Ckb_More.ForeColor = AppState.GetFontColor();
 				Lbl_MoreHint.ForeColor = AppState.GetWinColor();
 				Lbl_ZHFNCHZJHint.ForeColor = AppState.GetWinColor();
 				InitGrid();
@@ -684,7 +684,7 @@ namespace IntelligentPlanning.CustomControls {
 				list.Add(Ckb_BTFN);
 				list.Add(Ckb_More);
 				AppHelper.StyleToggleButtons(list);
-				bool showMNBets = !AppState.scaccountData_0.Configuration.IsHideMNBets;
+				bool showMNBets = !AppState.AccountData.Configuration.IsHideMNBets;
 				Lbl_MNBets.Visible = showMNBets;
 				Txt_MN4.Visible = showMNBets;
 				Ckb_MN4.Visible = showMNBets;
@@ -731,7 +731,7 @@ namespace IntelligentPlanning.CustomControls {
 				schemeList.Add(zhfnch);
 				AppHelper.smethod_330(schemeList);
 				RefreshGrid();
-				AppHelper.smethod_387(Egv_ZHFNCHList, outValue, 0);
+				AppHelper.SelectGridRow(Egv_ZHFNCHList, outValue, 0);
 			}
 		}
 		/// <summary>
@@ -795,14 +795,14 @@ namespace IntelligentPlanning.CustomControls {
 		}
 		/// <summary>
 		/// Throws InvalidCastException if pInfo is not an FNZHFNCH. Cbb_BTFN is rebound from
-		/// AppState.list_7 before smethod_385 looks up BTFNName in it.
+		/// AppState.BTFNList before SelectComboBoxItem looks up BTFNName in it.
 		/// </summary>
 		public void SetControlValue(ConfigurationStatus.FNBase pInfo) {
 			// Multiplier settings are locked for lotteries in the UpDown group; a null Lottery
 			// leaves them enabled.
 			if (AppState.ConfigurationState.Lottery != null && AppState.ConfigurationState.Lottery.Group == ConfigurationStatus.LotteryGroup.UpDown) this.Pnl_Times.Enabled = false;
 			else this.Pnl_Times.Enabled = true;
-			AppHelper.BindComboBox(Cbb_BTFN, AppState.list_7);
+			AppHelper.BindComboBox(Cbb_BTFN, AppState.BTFNList);
 			ConfigurationStatus.FNZHFNCH fNZHFNCH = (ConfigurationStatus.FNZHFNCH) pInfo;
 			// The enum value is used as the item index, so FBType values must match the order of
 			// the two combo items.
@@ -810,7 +810,7 @@ namespace IntelligentPlanning.CustomControls {
 			this.Rdb_BTPlan.Checked = (pInfo.BTType == ConfigurationStatus.SCTimesType.Plan);
 			this.Rdb_BTFN.Checked = (pInfo.BTType == ConfigurationStatus.SCTimesType.FN);
 			this.Txt_BTPlan.Text = BetCalculator.JoinStrings(pInfo.list_0, ",");
-			AppHelper.smethod_385(this.Cbb_BTFN, pInfo.BTFNName);
+			AppHelper.SelectComboBoxItem(this.Cbb_BTFN, pInfo.BTFNName);
 			this.isMoreVisible = pInfo.VisibleMore;
 			// Control numbers do not follow field numbers: MN1/MN3 hold the ZS fields and MN2/MN4
 			// the MN fields. GetControlValue uses the same mapping, so values round-trip.
@@ -991,11 +991,11 @@ namespace IntelligentPlanning.CustomControls {
 		/// </summary>
 		private void Egv_ZHFNCHList_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e) { Ckb_EditZHFNCH_Click(null, null); }
 		/// <summary>
-		/// Passes the list size to smethod_397 for the grid, and disables edit and delete while the
+		/// Passes the list size to SetGridRowCount for the grid, and disables edit and delete while the
 		/// list is empty.
 		/// </summary>
 		private void RefreshGrid() {
-			AppHelper.smethod_397(this.Egv_ZHFNCHList, this.schemeList.Count);
+			AppHelper.SetGridRowCount(this.Egv_ZHFNCHList, this.schemeList.Count);
 			Ckb_DeleteZHFNCH.Enabled = Ckb_EditZHFNCH.Enabled = (this.schemeList.Count > 0);
 		}
 	}
