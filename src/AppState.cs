@@ -34,7 +34,7 @@ public static partial class AppState
     public static List<string> BTFNNames { get => BTFNList; set => BTFNList = value; }
     public static List<string> BTFNNameList { get => BTFNList; set => BTFNList = value; }
     // Separators that ReplaceSeparators turns into the play's own separator.
-    public static List<string> list_2 = new List<string> { " ", ",", "-", "|", ";", "，", "\t" };
+    public static List<string> Separators = new List<string> { " ", ",", "-", "|", ";", "，", "\t" };
     public static Dictionary<string, GJBTScheme> BTFNDic = new Dictionary<string, GJBTScheme>();
     public static Dictionary<string, GJBTScheme> BTFNSchemes { get => BTFNDic; set => BTFNDic = value; }
     public static Dictionary<string, GJBTScheme> BTFNSchemeDic { get => BTFNDic; set => BTFNDic = value; }
@@ -69,17 +69,17 @@ public static partial class AppState
     public static FrmQSGain QSGainForm;
     public static Action<object> RefreshLSDataDelegate;
     public static Action<object> RefreshTJDataDelegate;
-    public static Action loadConfigurationDelegate_0;
-    public static Delegate loadConfigurationLaterDelegate_0;
+    public static Action LoadConfigurationDelegate;
+    public static Delegate LoadConfigurationLaterDelegate;
     public static Delegate RefreshLSDataLaterDelegate, RefreshTJDataLaterDelegate, SpeedLineLater, BankRefreshHandler;
     public static Delegate BetsRefreshHandler;
     public static Delegate BetsMainDelegate;
     public static Delegate AutoBetsMainDelegate;
     public static Delegate RefreshListCallback;
-    public static Delegate loadDelegate_0, loadDelegate_1;
+    public static Delegate ThreadStartDelegate, ThreadEndDelegate;
     public static RefreshFNPHLaterDelegate RefreshFNPHLater;
     public static AnalysisVerifyCodeDelegate analysisVerifyCodeDelegate_0;
-    public static Action gdelegate0_0, webDataDelegate_0;
+    public static Action RefreshUserStateDelegate, WebDataDelegate;
     public static string AppCnName = "智能计划";
     public static string AppVer { get => AppInfo.AppVer; set => AppInfo.AppVer = value; }
     public static string FNEncryptSuffix = "CXG";
@@ -92,7 +92,7 @@ public static partial class AppState
     public static int DownloadTimeout = 60000;
     public static int ZTTimes = -1, ZTTimesType;
     public static bool ConfigLoaded, StartupCheck, ExtendedMode, LoadingSilently, LoginRunning, LoginCancelled, ServerDataLoaded, IsShareEnabled, IsRecommendPT, NoDefaultSchemes, IgnoreExpectTimeout, CheckTXFFCRepeat,
-    FullDownloadDone, FullDownloadRequested, OpenCodesImported, OpenDataRejected, bool_0, bool_1, bool_2, bool_3, bool_9, bool_12, bool_20;
+    FullDownloadDone, FullDownloadRequested, OpenCodesImported, OpenDataRejected, IsPlaySound, IsSaveLog, IsBQKJ, IsMultiDevice, bool_9, bool_12, bool_20;
     // The window asks for the history download, the draw fetcher does it and clears the request.
     public static bool DownloadMore { get => FullDownloadRequested; set => FullDownloadRequested = value; }
     // Imported draws go to the fetcher's queue; the window reports the import and the download

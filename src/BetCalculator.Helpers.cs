@@ -66,7 +66,7 @@ internal partial class BetCalculator
 		string text = source;
 		if (replace)
 		{
-			foreach (string text2 in AppState.list_2)
+			foreach (string text2 in AppState.Separators)
 			{
 				text = text.Replace(text2, play.PlayChar);
 			}
@@ -361,7 +361,7 @@ internal partial class BetCalculator
 		{
 			string path = BetCalculator.GetAppDirectory() + "\\Sound\\";
 			string text = path + soundName + ".wav";
-			if (File.Exists(text) && AppState.bool_0)
+			if (File.Exists(text) && AppState.IsPlaySound)
 			{
 				SoundPlayer soundPlayer = new SoundPlayer(text);
 				soundPlayer.Play();

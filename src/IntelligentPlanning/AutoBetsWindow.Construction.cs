@@ -71,8 +71,8 @@ namespace IntelligentPlanning
             btfnSchemeNames = new List<string>();
             lotteryNames = new List<string>();
             AppState.RefreshListCallback = new Action<List<string>, ConfigurationStatus.LotteryType, int>(RefreshData);
-            AppState.loadConfigurationDelegate_0 = new Action(LoadImagesAndConfig);
-            AppState.loadConfigurationLaterDelegate_0 = new Action(ApplyLoadedImages);
+            AppState.LoadConfigurationDelegate = new Action(LoadImagesAndConfig);
+            AppState.LoadConfigurationLaterDelegate = new Action(ApplyLoadedImages);
             AppState.BankRefreshHandler = new Action(UpdateBankBalanceLabel);
             AppState.SpeedLineLater = new Action(RefreshLineCount);
             AppState.BetsMainDelegate = new Func<ConfigurationStatus.AutoBets, bool>(ApplyBetsSettings);
@@ -83,9 +83,9 @@ namespace IntelligentPlanning
             AppState.RefreshTJDataDelegate = new Action<object>(RunAutoBetSimulation);
             AppState.RefreshTJDataLaterDelegate = new Action(RefreshTJGrids);
             // The runner's first refresh shows the loading window and closes it when done.
-            AppState.loadDelegate_0 = new Action(ThreadStart);
-            AppState.loadDelegate_1 = new Action(ThreadEnd);
-            AppState.gdelegate0_0 = new Action(RefreshUserState);
+            AppState.ThreadStartDelegate = new Action(ThreadStart);
+            AppState.ThreadEndDelegate = new Action(ThreadEnd);
+            AppState.RefreshUserStateDelegate = new Action(RefreshUserState);
             // The handle is made here, on the window's thread, as Windows has it before Load: Mono
             // raises the first Show's Load before it knows the handle's thread, and the runner that
             // Load starts would then run its Invoke (the 加载中... box, the draws) on its own thread.

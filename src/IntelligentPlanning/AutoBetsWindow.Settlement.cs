@@ -810,14 +810,14 @@ namespace IntelligentPlanning
         {
             // This and the next few handlers only copy their checkbox into a global AppState flag
             // that is read elsewhere.
-            AppState.bool_0 = this.Ckb_PlaySound.Checked;
+            AppState.IsPlaySound = this.Ckb_PlaySound.Checked;
         }
         /// <summary>
         /// 保存投注日志
         /// </summary>
         private void Ckb_SaveLog_CheckedChanged(object sender, EventArgs e)
         {
-            AppState.bool_1 = this.Ckb_SaveLog.Checked;
+            AppState.IsSaveLog = this.Ckb_SaveLog.Checked;
         }
 
         /// <summary>
@@ -825,14 +825,14 @@ namespace IntelligentPlanning
         /// </summary>
         private void Ckb_BQKJ_CheckedChanged(object sender, EventArgs e)
         {
-            AppState.bool_2 = this.Ckb_BQKJ.Checked;
+            AppState.IsBQKJ = this.Ckb_BQKJ.Checked;
         }
         /// <summary>
         /// 多窗口投注
         /// </summary>
         private void Ckb_MultiDevice_CheckedChanged(object sender, EventArgs e)
         {
-            AppState.bool_3 = this.Ckb_MultiDevice.Checked;
+            AppState.IsMultiDevice = this.Ckb_MultiDevice.Checked;
         }
         /// <summary>
         /// 共享方案

@@ -4,8 +4,8 @@
  * fails exits the application. Once past the gates, it builds the grids, registers control lists
  * with AppHelper, shapes the layout from configuration flags and the app type, selects the lottery
  * and its schemes, and only then sets IsReady. StartConfigLoadThread runs
- * loadConfigurationDelegate_0 on a background thread. LoadImagesAndConfig fills the image lists
- * without touching controls and then hands off to loadConfigurationLaterDelegate_0 through Invoke,
+ * LoadConfigurationDelegate on a background thread. LoadImagesAndConfig fills the image lists
+ * without touching controls and then hands off to LoadConfigurationLaterDelegate through Invoke,
  * while ApplyLoadedImages writes to controls directly. Shared state lives in AppState, above all
  * AccountData.Configuration, AppState.ConfigurationState.Lottery and
  * AppState.BackgroundThreads.
@@ -612,7 +612,7 @@ namespace IntelligentPlanning
         private void StartConfigLoadThread()
         {
             //启动
-            AppState.BackgroundThreads.ThreadSpare5 = new Thread(new ThreadStart(AppState.loadConfigurationDelegate_0.Invoke));
+            AppState.BackgroundThreads.ThreadSpare5 = new Thread(new ThreadStart(AppState.LoadConfigurationDelegate.Invoke));
             AppState.BackgroundThreads.ThreadSpare5.IsBackground = true;
             AppState.BackgroundThreads.ThreadSpare5.Start();
         }
@@ -621,7 +621,7 @@ namespace IntelligentPlanning
         /// Loads each linked image through LoadCachedImage into the shared lists: main images with
         /// true, FNPH images with false. GGImage, when present, is appended last and its link is
         /// written through the indexer, so an existing "ImageLink" key is overwritten rather than
-        /// causing a throw. Invoke runs loadConfigurationLaterDelegate_0 on the UI thread and
+        /// causing a throw. Invoke runs LoadConfigurationLaterDelegate on the UI thread and
         /// blocks this method until it returns.
         /// </summary>
         private void LoadImagesAndConfig()
@@ -643,7 +643,7 @@ namespace IntelligentPlanning
             }
             AppState.AccountData.RandomNum = RandomHelper.smethod_24();
             //加载图片
-            this.Invoke(AppState.loadConfigurationLaterDelegate_0);
+            this.Invoke(AppState.LoadConfigurationLaterDelegate);
         }
 
         /// <summary>

@@ -1,6 +1,6 @@
 /*
  * Writes errors to a dated text file in the Log folder beside the program, one time-stamped line
- * per entry, while the 保存日志 option (AppState.bool_1) is on. LogError and WriteLog are the same
+ * per entry, while the 保存日志 option (AppState.IsSaveLog) is on. LogError and WriteLog are the same
  * call under the names the files use; LogException and LogBetsFailure format what they are given
  * and go through it. RemoveOldLogs runs at start-up and removes log files older than a week.
  */
@@ -22,7 +22,7 @@ namespace IntelligentPlanning
         /// </summary>
         public static void LogError(string message, string name)
         {
-            if (!AppState.bool_1)
+            if (!AppState.IsSaveLog)
             {
                 return;
             }

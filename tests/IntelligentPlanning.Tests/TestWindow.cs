@@ -55,7 +55,7 @@ namespace IntelligentPlanning.Tests
                 {
                     Application.ThreadException += (s, e) => { Messages.Add(e.Exception.ToString()); };
                     // The error log on, for the timeout messages.
-                    AppState.bool_1 = true;
+                    AppState.IsSaveLog = true;
                     // The draw engine reads the draws within the stand-in's period, so the issue it
                     // puts on sale is not one drawn already.
                     AppInfo.OpenCodeInterval = 1000;
