@@ -2,9 +2,8 @@
  * FNBase is the rule part of a betting scheme (方案). It holds what every scheme type shares: the
  * play and bet positions, the multiplier settings (直线倍投 list or 高级倍投 name, 挂/中翻倍), the
  * profit and loss jumps, the profit and loss stops, the 虚拟/真实 switch amounts and the bet-time
- * window. The two existing editors spell several of these differently (list_0 / BTPlanList,
- * bool_0 / YLHTSelect, string_4 / YLHTMoney ...); each pair is one storage here. The Get* members
- * give a setting only while its switch is on, and "" otherwise.
+ * window. The editors read the multiplier list as PlanList or BTPlanList, one storage. The Get*
+ * members give a setting only while its switch is on, and "" otherwise.
  * CountNumber turns the draws at and after `index` (AppState.OpenDataList is newest first) into the
  * codes to bet on the next draw, under key "0": each type works out which numbers it takes for each
  * bet position and GetCodeDic shapes them into the play's code list. The combination types run
@@ -68,14 +67,7 @@ namespace IntelligentPlanning
             public string DJSEndTime = "";
             public StopBetsType EndType = StopBetsType.AddFN;
 
-            public List<string> list_0 { get { return PlanList; } set { PlanList = value; } }
             public List<string> BTPlanList { get { return PlanList; } set { PlanList = value; } }
-            public bool bool_0 { get { return YLHTSelect; } set { YLHTSelect = value; } }
-            public bool bool_1 { get { return KSHTSelect; } set { KSHTSelect = value; } }
-            public string string_4 { get { return YLHTMoney; } set { YLHTMoney = value; } }
-            public string string_5 { get { return KSHTMoney; } set { KSHTMoney = value; } }
-            public string string_6 { get { return YLStopMoney; } set { YLStopMoney = value; } }
-            public string string_7 { get { return KSStopMoney; } set { KSStopMoney = value; } }
 
             public string GetZSBetsMoney1 { get { return ZSBetsSelect1 ? ZSBetsMoney1 : ""; } }
             public string GetZSBetsMoney2 { get { return ZSBetsSelect2 ? ZSBetsMoney2 : ""; } }

@@ -809,7 +809,7 @@ namespace IntelligentPlanning.CustomControls {
 			this.Cbb_FBType.SelectedIndex = (int) pInfo.FBInfo;
 			this.Rdb_BTPlan.Checked = (pInfo.BTType == ConfigurationStatus.SCTimesType.Plan);
 			this.Rdb_BTFN.Checked = (pInfo.BTType == ConfigurationStatus.SCTimesType.FN);
-			this.Txt_BTPlan.Text = BetCalculator.JoinStrings(pInfo.list_0, ",");
+			this.Txt_BTPlan.Text = BetCalculator.JoinStrings(pInfo.PlanList, ",");
 			AppHelper.SelectComboBoxItem(this.Cbb_BTFN, pInfo.BTFNName);
 			this.isMoreVisible = pInfo.VisibleMore;
 			// Control numbers do not follow field numbers: MN1/MN3 hold the ZS fields and MN2/MN4
@@ -822,18 +822,18 @@ namespace IntelligentPlanning.CustomControls {
 			this.Txt_MN3.Text = pInfo.ZSBetsMoney2;
 			this.Txt_MN2.Text = pInfo.MNBetsMoney1;
 			this.Txt_MN4.Text = pInfo.MNBetsMoney2;
-			this.Ckb_YLHT.Checked = pInfo.bool_0;
-			this.Ckb_KSHT.Checked = pInfo.bool_1;
-			this.Txt_YLHT.Text = pInfo.string_4;
-			this.Txt_KSHT.Text = pInfo.string_5;
+			this.Ckb_YLHT.Checked = pInfo.YLHTSelect;
+			this.Ckb_KSHT.Checked = pInfo.KSHTSelect;
+			this.Txt_YLHT.Text = pInfo.YLHTMoney;
+			this.Txt_KSHT.Text = pInfo.KSHTMoney;
 			// NumericUpDown rejects values outside its 0 to 100 range with
 			// ArgumentOutOfRangeException.
 			this.Nm_YLHT.Value = pInfo.YLHTID;
 			this.Nm_KSHT.Value = pInfo.KSHTID;
 			this.Ckb_YLStopBets.Checked = pInfo.YLStopSelect;
 			this.Ckb_KSStopBets.Checked = pInfo.KSStopSelect;
-			this.Txt_YLStopBets.Text = pInfo.string_6;
-			this.Txt_KSStopBets.Text = pInfo.string_7;
+			this.Txt_YLStopBets.Text = pInfo.YLStopMoney;
+			this.Txt_KSStopBets.Text = pInfo.KSStopMoney;
 			this.BT_Time.SetControlValue(pInfo);
 			// If this runs before Load has built moreControls, only the button image and hint
 			// change.
@@ -874,16 +874,16 @@ namespace IntelligentPlanning.CustomControls {
 				fNZHFNCH.BTType = (Rdb_BTPlan.Checked ? ConfigurationStatus.SCTimesType.Plan : ConfigurationStatus.SCTimesType.FN);
 				// Full-width commas become ASCII commas first, so "1，2,3" yields the same list as
 				// "1,2,3".
-				fNZHFNCH.list_0 = BetCalculator.SplitWithPadding((Txt_BTPlan.Text.Replace("，", ",")), ",", -1);
+				fNZHFNCH.PlanList = BetCalculator.SplitWithPadding((Txt_BTPlan.Text.Replace("，", ",")), ",", -1);
 				// An empty list is only an error in Plan mode.
-				if (Rdb_BTPlan.Checked && fNZHFNCH.list_0.Count == 0) {
+				if (Rdb_BTPlan.Checked && fNZHFNCH.PlanList.Count == 0) {
 					pError = "至少要输入一个直线倍投！";
 					Txt_BTPlan.Focus();
 					result = null;
 				} else {
 					// The first entry that fails stops the save, with the whole text selected for
 					// correction.
-					foreach (string text in fNZHFNCH.list_0) {
+					foreach (string text in fNZHFNCH.PlanList) {
 						if (!BetCalculator.ValidateIntegerAmount(text, ref pError)) {
 							Txt_BTPlan.SelectAll();
 							Txt_BTPlan.Focus();
@@ -900,16 +900,16 @@ namespace IntelligentPlanning.CustomControls {
 					fNZHFNCH.ZSBetsMoney2 = Txt_MN3.Text;
 					fNZHFNCH.MNBetsMoney1 = Txt_MN2.Text;
 					fNZHFNCH.MNBetsMoney2 = Txt_MN4.Text;
-					fNBase.bool_0 = Ckb_YLHT.Checked;
-					fNBase.bool_1 = Ckb_KSHT.Checked;
-					fNBase.string_4 = Txt_YLHT.Text;
-					fNBase.string_5 = Txt_KSHT.Text;
+					fNBase.YLHTSelect = Ckb_YLHT.Checked;
+					fNBase.KSHTSelect = Ckb_KSHT.Checked;
+					fNBase.YLHTMoney = Txt_YLHT.Text;
+					fNBase.KSHTMoney = Txt_KSHT.Text;
 					fNBase.YLHTID = Convert.ToInt32(Nm_YLHT.Value);
 					fNBase.KSHTID = Convert.ToInt32(Nm_KSHT.Value);
 					fNZHFNCH.YLStopSelect = Ckb_YLStopBets.Checked;
 					fNZHFNCH.KSStopSelect = Ckb_KSStopBets.Checked;
-					fNZHFNCH.string_6 = Txt_YLStopBets.Text;
-					fNZHFNCH.string_7 = Txt_KSStopBets.Text;
+					fNZHFNCH.YLStopMoney = Txt_YLStopBets.Text;
+					fNZHFNCH.KSStopMoney = Txt_KSStopBets.Text;
 					result = fNZHFNCH;
 				}
 			}
