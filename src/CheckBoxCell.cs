@@ -106,7 +106,7 @@ internal  class  CheckBoxCell : DataGridViewCheckBoxCell
 			// the column is notified.
 			Checked = !Checked;
 			this.DataGridView.InvalidateCell(this);
-			GetOwningColumn().method_2(this, e);
+			GetOwningColumn().UpdateHeaderCheck(this, e);
 			return;
 		}
 		base.OnMouseClick(e);

@@ -1,7 +1,7 @@
 /*
  * Check-box column with a check box in its header (CheckBoxHeaderCell) and CheckBoxCell cells.
- * Ticking the header ticks or clears every row (method_1); a cell that changes makes the header
- * show all, none or, for a three-state header, some rows ticked (method_2).
+ * Ticking the header ticks or clears every row (ApplyHeaderCheck); a cell that changes makes the
+ * header show all, none or, for a three-state header, some rows ticked (UpdateHeaderCheck).
  */
 using System.Windows.Forms;
 
@@ -13,7 +13,7 @@ internal class CheckBoxColumn : DataGridViewCheckBoxColumn
         CellTemplate = new CheckBoxCell();
     }
 
-    public CheckBoxHeaderCell method_0()
+    public CheckBoxHeaderCell GetHeaderCell()
     {
         return (CheckBoxHeaderCell)HeaderCell;
     }
@@ -21,7 +21,7 @@ internal class CheckBoxColumn : DataGridViewCheckBoxColumn
     /// <summary>
     /// The header was clicked: every row takes the header's new state.
     /// </summary>
-    public void method_1(CheckBoxHeaderCell headerCell, DataGridViewCellMouseEventArgs e)
+    public void ApplyHeaderCheck(CheckBoxHeaderCell headerCell, DataGridViewCellMouseEventArgs e)
     {
         if (DataGridView == null)
         {
@@ -40,9 +40,9 @@ internal class CheckBoxColumn : DataGridViewCheckBoxColumn
     /// ticked, Unchecked when none is or the grid has no rows, and otherwise Indeterminate for a
     /// three-state header and Unchecked for a two-state one.
     /// </summary>
-    public void method_2(CheckBoxCell cell, DataGridViewCellMouseEventArgs e)
+    public void UpdateHeaderCheck(CheckBoxCell cell, DataGridViewCellMouseEventArgs e)
     {
-        CheckBoxHeaderCell headerCell = method_0();
+        CheckBoxHeaderCell headerCell = GetHeaderCell();
         if (DataGridView == null)
         {
             return;
@@ -55,7 +55,7 @@ internal class CheckBoxColumn : DataGridViewCheckBoxColumn
                 count++;
             }
         }
-        if (!headerCell.bool_0 || count == 0)
+        if (!headerCell.HasRows || count == 0)
         {
             headerCell.checkState = CheckState.Unchecked;
         }

@@ -1,7 +1,7 @@
 /*
- * CheckBoxHeaderCell.bool_0: whether the grid has rows, set by DragRowGrid.UpdateHeaderCheckBox.
+ * CheckBoxHeaderCell.HasRows: whether the grid has rows, set by DragRowGrid.UpdateHeaderCheckBox.
  */
 internal partial class CheckBoxHeaderCell
 {
-    public bool bool_0;
+    public bool HasRows;
 }

@@ -128,7 +128,7 @@ internal partial class CheckBoxHeaderCell : DataGridViewColumnHeaderCell
 				break;
 			}
 			this.DataGridView.InvalidateCell(this);
-			GetOwningColumn().method_1(this, e);
+			GetOwningColumn().ApplyHeaderCheck(this, e);
 			return;
 		}
 		// Clicks outside the glyph keep the default header behaviour.

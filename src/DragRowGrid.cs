@@ -605,14 +605,14 @@ internal partial class DragRowGrid : DataGridView {
     }
 
     /// <summary>
-    /// Only the first CheckBoxColumn is updated; bool_0 receives whether any rows exist, then
+    /// Only the first CheckBoxColumn is updated; HasRows receives whether any rows exist, then
     /// method_2 is called, and the return ends the loop.
     /// </summary>
     public void UpdateHeaderCheckBox() {
         foreach (DataGridViewColumn column in Columns) {
             if (column is CheckBoxColumn) {
-                ((CheckBoxColumn)column).method_0().bool_0 = Rows.Count > 0;
-                ((CheckBoxColumn)column).method_2(null, null);
+                ((CheckBoxColumn)column).GetHeaderCell().HasRows = Rows.Count > 0;
+                ((CheckBoxColumn)column).UpdateHeaderCheck(null, null);
                 return;
             }
         }
