@@ -142,7 +142,7 @@ namespace Games
                         Dictionary<string, List<string>> r = dictionary[subItem];
                         foreach (var subItem1 in r.Keys)
                         {
-                            if (!item.method_0(subItem1, true))
+                            if (!item.IsExcluded(subItem1, true))
                             {
                                 string betInfo = "";
                                 decimal betAmout = default(decimal);

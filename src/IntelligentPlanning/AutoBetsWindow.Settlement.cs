@@ -173,9 +173,9 @@ namespace IntelligentPlanning
                     //进行追投以利回头
                     if (isProfitReturn)
                     {
-                        // After the account-wide reset through method_1, the current gain is saved
+                        // After the account-wide reset through TurnBack, the current gain is saved
                         // as the new reference and ZTYLHTCount counts how often this rule fired.
-                        autoBets.method_1();
+                        autoBets.TurnBack();
                         autoBets.ZTYLHTGainSave = totalGain1;
                         autoBets.ZTYLHTCount++;
                     }
@@ -193,7 +193,7 @@ namespace IntelligentPlanning
                             double NextLHTGain = autoBets.NextZTYLHTGain - totalGain1;
                             if (NextLHTGain >= ztcjhtMoney)
                             {
-                                autoBets.method_1();
+                                autoBets.TurnBack();
                                 autoBets.ZTYLHTGainSave = totalGain1;
                                 autoBets.ZTCJHTCount++;
                             }
@@ -208,7 +208,7 @@ namespace IntelligentPlanning
                 // turns the rule off.
                 if (autoBets.FNZJHTCounts != null && autoBets.FNZJHTCounts.Contains(autoBets.LastExpectFNZJCount))
                 {
-                    autoBets.method_1();
+                    autoBets.TurnBack();
                     autoBets.FNZJHTCount++;
                 }
                 #endregion
@@ -247,7 +247,7 @@ namespace IntelligentPlanning
                     //当前盈利回头
                     if (isDQYLHTMoney)
                     {
-                        autoBets.method_1();
+                        autoBets.TurnBack();
                         autoBets.DQYLHTCount++;
                     }
                 }
@@ -316,9 +316,9 @@ namespace IntelligentPlanning
                         //大方案盈利回头
                         if (isDFNYLHTMoney)
                         {
-                            // Only this scheme is reset, through method_0, unlike the account-wide
-                            // method_1. Its gain is stored per scheme in DFNYLHTGainSaveDic.
-                            autoBets.method_0(schemeStr);
+                            // Only this scheme is reset, through TurnBackScheme, unlike the account-wide
+                            // TurnBack. Its gain is stored per scheme in DFNYLHTGainSaveDic.
+                            autoBets.TurnBackScheme(schemeStr);
 
                             autoBets.DFNYLHTGainSaveDic[schemeStr] = dfnGain;
                             autoBets.DFNYLHTCount++;
@@ -369,9 +369,9 @@ namespace IntelligentPlanning
                         }
                         else if (autoBets.BDHT)
                         {
-                            // With only BDHT set, the account is reset through method_1 and BDHTCount
+                            // With only BDHT set, the account is reset through TurnBack and BDHTCount
                             // counts it.
-                            autoBets.method_1();
+                            autoBets.TurnBack();
                             autoBets.BDHTCount++;
                         }
                     }
@@ -442,14 +442,14 @@ namespace IntelligentPlanning
                 #endregion
             }
 
-            // bool_3 is true only while DefaultOption runs and both plan lists are cleared. The
+            // IsRestarting is true only while DefaultOption runs and both plan lists are cleared. The
             // object comes from GetOrCreateAutoBets, the same call that ClearBetRecords uses, not
             // from the loop variable.
             if (flag || flag1)
             {
                 //取款撤卡和不倒取消切换方案除盈利全部切换外，盈利方案额保留
                 ConfigurationStatus.AutoBets autoBets = this.GetOrCreateAutoBets("");
-                autoBets.bool_3 = true;
+                autoBets.IsRestarting = true;
                 autoBets.DefaultOption(true);
                 autoBets.PlanList.Clear();
                 autoBets.PlanViewList.Clear();
@@ -460,7 +460,7 @@ namespace IntelligentPlanning
                     autoBets.GBQKCKGainSave = totalGain;
                     autoBets.GBQKCKCount++;
                 }
-                autoBets.bool_3 = false;
+                autoBets.IsRestarting = false;
             }
         }
         /// <summary>
@@ -595,19 +595,19 @@ namespace IntelligentPlanning
                                 }
                             }
 
-                            // double_0 only collects gains from plans whose method_0 result
+                            // double_0 only collects gains from plans whose IsExcluded result
                             // matches AppState.SelectMN, so 当期盈利回头 compares money from the current
                             // mode only.
                             if (AppState.SelectMN)
                             {
-                                if (scPlan.method_0("", true))
+                                if (scPlan.IsExcluded("", true))
                                 {
                                     autoBets.double_0 += num2;
                                 }
                             }
                             else
                             {
-                                if (!scPlan.method_0("", true))
+                                if (!scPlan.IsExcluded("", true))
                                 {
                                     autoBets.double_0 += num2;
                                 }
@@ -626,11 +626,11 @@ namespace IntelligentPlanning
                             string fnName = scPlan.FNName;
                             double lastGain = scPlan.Gain;
                             double lastTotalMoney = scPlan.TotalMoney;
-                            // Plans for which method_0 returns true add into dictionary_1 and
+                            // Plans for which IsExcluded returns true add into dictionary_1 and
                             // FNMNMoneyDic, and the rest add into dictionary_0 and dictionary_2.
                             // Settlements of the same FNName accumulate, so gains of 50 then -20
                             // leave 30.
-                            if (scPlan.method_0("", true))
+                            if (scPlan.IsExcluded("", true))
                             {
                                 if (!lastPlan.dictionary_1.ContainsKey(fnName))
                                 {
@@ -1264,7 +1264,7 @@ namespace IntelligentPlanning
         private void InitSchemeGrid()
         {
             // The lists hold one entry per column in the order marked by their inline notes, and
-            // they are passed together to method_0.
+            // they are passed together to BuildColumns.
             List<int> items = new List<int>
             {
                 0,  //选

@@ -40,7 +40,7 @@ namespace IntelligentPlanning
             public bool LHBT;
             public bool BDHT;
             public bool BDQKCK;
-            public bool bool_3;
+            public bool IsRestarting;
             public int BetsTime = -1;
             public int BetsNumber;
             public ShareBets ShareBetsInfo = new ShareBets();
@@ -232,12 +232,12 @@ namespace IntelligentPlanning
             /// </summary>
             public double PlanGain(bool isMN, SCPlan plan)
             {
-                return (plan.method_0("", true) == isMN) ? plan.Gain : 0.0;
+                return (plan.IsExcluded("", true) == isMN) ? plan.Gain : 0.0;
             }
 
             public double PlanMoney(bool isMN, SCPlan plan)
             {
-                return (plan.method_0("", true) == isMN) ? plan.TotalMoney : 0.0;
+                return (plan.IsExcluded("", true) == isMN) ? plan.TotalMoney : 0.0;
             }
 
             public int ExpectCount()
@@ -318,7 +318,7 @@ namespace IntelligentPlanning
             /// The account turn-back (回头): all schemes start again, and each scheme's own profit and
             /// loss turn-back counts from the gain it has now.
             /// </summary>
-            public void method_1()
+            public void TurnBack()
             {
                 this.DefaultTimes(true);
                 foreach (string name in this.BetsSchemeDic.Keys.Concat(this.BetsZHFNSchemeDic.Keys))
@@ -330,7 +330,7 @@ namespace IntelligentPlanning
             /// <summary>
             /// The turn-back of one top scheme (大方案盈利回头), its children with it.
             /// </summary>
-            public void method_0(string name)
+            public void TurnBackScheme(string name)
             {
                 foreach (string key in this.BetsSchemeDic.Keys.Concat(this.BetsZHFNSchemeDic.Keys).ToList())
                 {
@@ -446,7 +446,7 @@ namespace IntelligentPlanning
             /// <summary>
             /// With full, the run starts afresh: stopped, every rule setting cleared (an unticked rule
             /// is then off), schemes rebuilt, counters but the runs and the longest runs (kept with the
-            /// plans) and saved gains zeroed. While bool_3 is set (关闭
+            /// plans) and saved gains zeroed. While IsRestarting is set (关闭
             /// 清空重开 and 不倒取消 restarting a running account) only the schemes start again; the
             /// settings and the saved gains stay. Each pass (full false) clears the pass's error and bet count.
             /// </summary>
@@ -461,7 +461,7 @@ namespace IntelligentPlanning
                 }
                 this.BetsSchemeDic.Clear();
                 this.BetsZHFNSchemeDic.Clear();
-                if (this.bool_3)
+                if (this.IsRestarting)
                 {
                     return;
                 }

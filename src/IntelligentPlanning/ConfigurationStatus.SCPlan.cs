@@ -292,7 +292,7 @@ namespace IntelligentPlanning
             /// True when the key is not sent to the platform: the plan is virtual, or (with
             /// checkTimes) the key's multiple is 0 (跳过不投). An empty key asks for the plan only.
             /// </summary>
-            public bool method_0(string key, bool checkTimes)
+            public bool IsExcluded(string key, bool checkTimes)
             {
                 if (this.IsMNBets)
                 {
@@ -303,17 +303,12 @@ namespace IntelligentPlanning
 
             public bool IsPlayGroupSkipped(string key, bool checkTimes)
             {
-                return this.method_0(key, checkTimes);
-            }
-
-            public bool IsExcluded(string key, bool checkTimes)
-            {
-                return this.method_0(key, checkTimes);
+                return this.IsExcluded(key, checkTimes);
             }
 
             public bool IsAllEmptyPlan(string key, bool checkTimes)
             {
-                return this.method_0(key, checkTimes);
+                return this.IsExcluded(key, checkTimes);
             }
 
             /// <summary>

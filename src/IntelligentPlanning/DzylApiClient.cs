@@ -432,7 +432,7 @@ namespace IntelligentPlanning
                             Dictionary<string, List<string>> dictionary = dictionary_[key];
                             foreach (string key2 in dictionary.Keys)
                             {
-                                if (!scplan2.method_0(key2, true))
+                                if (!scplan2.IsExcluded(key2, true))
                                 {
                                     List<string> numberList = scplan2.GetPTNumberList(dictionary[key2]);
                                     int io = Convert.ToInt32(scplan2.AutoTimes(key2, true));

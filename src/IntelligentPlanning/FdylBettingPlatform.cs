@@ -511,7 +511,7 @@ namespace IntelligentPlanning
 							Dictionary<string, List<string>> dictionary = dictionary_[key];
 							foreach (string text2 in dictionary.Keys)
 							{
-								if (!sCPlan2.method_0(text2, true))
+								if (!sCPlan2.IsExcluded(text2, true))
 								{
 									List<string> pPTNumberList = sCPlan2.GetPTNumberList(dictionary[text2]);
 									sCPlan2.FNNumber(text2);

@@ -4,7 +4,7 @@
  * the prize cache) and the defaults each client overrides: URL builders, login, balance, odds and
  * bets. Where one thing goes by several names the names lead to one place: the bet-response
  * message methods each fall through to the next until a client overrides one, the three VR-host
- * methods likewise, and NeedRelogin, IsDisconnected and IsConnectBreak all keep bool_0.
+ * methods likewise, and NeedRelogin and IsDisconnected are IsConnectBreak.
  */
 using System;
 using System.Collections.Generic;
@@ -99,13 +99,11 @@ namespace IntelligentPlanning
         /// <summary>
         /// Set when a response shows the session has ended; the fetchers then log in again.
         /// </summary>
-        public bool bool_0;
+        public bool IsConnectBreak;
 
-        public bool NeedRelogin { get => bool_0; set => bool_0 = value; }
+        public bool NeedRelogin { get => IsConnectBreak; set => IsConnectBreak = value; }
 
-        public bool IsDisconnected { get => bool_0; set => bool_0 = value; }
-
-        public bool IsConnectBreak { get => bool_0; set => bool_0 = value; }
+        public bool IsDisconnected { get => IsConnectBreak; set => IsConnectBreak = value; }
 
         /// <summary>
         /// Set by a client that bets the 涨跌 group through CgHelper.Bet, which stakes 1 a note at
@@ -233,7 +231,7 @@ namespace IntelligentPlanning
                     if (WebLoginMain(AppState.AccountData.PTID, AppState.AccountData.PTPW, ref pHint))
                     {
                         PTLoginStatus = true;
-                        bool_0 = false;
+                        IsConnectBreak = false;
                         IsLoginVR = false;
                         VRWebLoginMain(pType);
                         return;
@@ -261,7 +259,7 @@ namespace IntelligentPlanning
         {
             PTLoginStatus = false;
             IsLoginVR = false;
-            bool_0 = false;
+            IsConnectBreak = false;
             LineIndex = -1;
             Expect = "";
             ExpectID = "";
@@ -286,7 +284,7 @@ namespace IntelligentPlanning
 
         public virtual void DoRefreshToken()
         {
-            if (bool_0)
+            if (IsConnectBreak)
             {
                 AgainLoginMain(AppState.ConfigurationState.Lottery.Type, "", 3, false);
             }

@@ -440,7 +440,7 @@ namespace IntelligentPlanning
                             var dictionary2 = dictionary[allKey];
                             foreach (var key in dictionary2.Keys)
                             {
-                                if (plan.method_0(key, true)) continue;
+                                if (plan.IsExcluded(key, true)) continue;
                                 var pTNumberList = plan.GetPTNumberList(dictionary2[key]);
                                 object paramList = new
                                 {
@@ -490,7 +490,7 @@ namespace IntelligentPlanning
                 HttpHelper.GetResponse1(ref responseText, url, "POST", data1, url, AppState.BetTimeout, "UTF-8", true, "", true);
                 var pResult = CheckReturn(responseText, true);
                 pHint = GetReturn(responseText);
-                if (!pResult && CheckBreakConnect(responseText)) AppState.PrizeService.bool_0 = true;
+                if (!pResult && CheckBreakConnect(responseText)) AppState.PrizeService.IsConnectBreak = true;
                 return pResult;
             }
             catch (Exception ex)

@@ -439,7 +439,7 @@ namespace IntelligentPlanning
                             var gpNumberDic = sCPlan.Dictionary_0[pcode];
                             foreach (string gpName in gpNumberDic.Keys)
                             {
-                                if (!sCPlan.method_0(gpName, true))
+                                if (!sCPlan.IsExcluded(gpName, true))
                                 {
                                     List<string> numberList = sCPlan.GetPTNumberList(gpNumberDic[gpName]);
 
@@ -483,7 +483,7 @@ namespace IntelligentPlanning
                 pHint = GetReturn(pText);
                 if (!success && CheckBreakConnect(pText))
                 {
-                    AppState.PrizeService.bool_0 = true;
+                    AppState.PrizeService.IsConnectBreak = true;
                 }
 
                 return success;

@@ -99,7 +99,7 @@ namespace IntelligentPlanning
             if ((int)result["code"] != 0)
             {
                 pHint = (string)result["msg"];
-                bool_0 = CheckBreakConnect(pHint);
+                IsConnectBreak = CheckBreakConnect(pHint);
                 return false;
             }
             AppState.AccountData.BankBalance = betsBalance = (double)result["data"]["b"];

@@ -382,7 +382,7 @@ namespace IntelligentPlanning
                         Dictionary<string, List<string>> subDictionary = s.Dictionary_0[groupKey];
                         foreach (string subGroupKey in subDictionary.Keys)
                         {
-                            if (s.method_0(subGroupKey, true)) continue;
+                            if (s.IsExcluded(subGroupKey, true)) continue;
 
                             var gameId = GetPlayMethodID(s.Type, s.Play);
                             List<string> ptNumberList = s.GetPTNumberList(subDictionary[subGroupKey]);

@@ -69,7 +69,7 @@ namespace IntelligentPlanning.Tests
             last.dictionary_0["A"] = 20;
             autoBets.YLHTMain(scheme, "A");
             Assert.Equal(0, scheme.FNBTIndexDic["0"]);
-            autoBets.method_1();
+            autoBets.TurnBack();
             Assert.False(scheme.IsBD);
             Assert.Empty(scheme.FNBTIndexDic);
         }
@@ -127,7 +127,7 @@ namespace IntelligentPlanning.Tests
             Assert.NotNull(loaded.SchemeInfo);
 
             plan.IsMNBets = true;
-            Assert.True(plan.method_0("0", true));
+            Assert.True(plan.IsExcluded("0", true));
         }
 
         [Fact]
@@ -140,11 +140,11 @@ namespace IntelligentPlanning.Tests
             autoBets.MTTZExpect = 30;
             autoBets.ZTYLHTCount = 1;
             autoBets.GBQKCKGainSave = 80;
-            autoBets.bool_3 = true;
+            autoBets.IsRestarting = true;
             autoBets.DefaultOption(true);
             Assert.Equal("200", autoBets.ZTYLHTMoney);
             Assert.Equal(80, autoBets.GBQKCKGainSave);
-            autoBets.bool_3 = false;
+            autoBets.IsRestarting = false;
             autoBets.DefaultOption(true);
             Assert.Equal("", autoBets.YLStopBets);
             Assert.Equal(-1, autoBets.MTTZExpect);

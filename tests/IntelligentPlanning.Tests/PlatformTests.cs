@@ -114,7 +114,7 @@ namespace IntelligentPlanning.Tests
             FlakyPlatform locked = new FlakyPlatform { Failures = 5, IsConnectBreak = true };
             locked.AgainLoginMain(LotteryType.CQSSC, "", 3, false);
             Assert.Equal(3, locked.Attempts);
-            Assert.True(locked.bool_0);
+            Assert.True(locked.IsConnectBreak);
             Assert.False(locked.PTLoginStatus);
         }
 
