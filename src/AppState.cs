@@ -53,8 +53,8 @@ public static partial class AppState
     public static Dictionary<string, int> PositionIndexMap = new Dictionary<string, int> { { "万", 0 }, { "千", 1 }, { "百", 2 }, { "十", 3 }, { "个", 4 } };
     public static Dictionary<string, int> DragonTigerIndexMap = new Dictionary<string, int> { { "龙", 1 }, { "虎", 2 }, { "和", 3 } };
     public static Dictionary<string, int> dictionary_11 = new Dictionary<string, int>();
-    public static Dictionary<string, List<PlayBase>> dictionary_14 = new Dictionary<string, List<PlayBase>>();
-    public static Dictionary<string, int> dictionary_16 = new Dictionary<string, int>();
+    public static Dictionary<string, List<PlayBase>> PlayDic = new Dictionary<string, List<PlayBase>>();
+    public static Dictionary<string, int> VerifyCodeRunnerCounts = new Dictionary<string, int>();
     public static Dictionary<string, List<string>> dictionary_7 = new Dictionary<string, List<string>>();
     public static Dictionary<string, string> PlatformLotteryCodes = new Dictionary<string, string>();
     public static List<string> SelectedPlatformNames = new List<string>();
@@ -65,7 +65,7 @@ public static partial class AppState
     public static bool IsMnyzMode;
     public static bool IsSimulating { get => IsMnyzMode; set => IsMnyzMode = value; }
     public static bool IsSimulationMode { get => IsMnyzMode; set => IsMnyzMode = value; }
-    public static FrmProgress frmProgress_0;
+    public static FrmProgress ProgressForm;
     public static FrmQSGain QSGainForm;
     public static Action<object> RefreshLSDataDelegate;
     public static Action<object> RefreshTJDataDelegate;
@@ -150,14 +150,14 @@ public static partial class AppState
     // The CXG layout, with its own images.
     public static bool IsCXGGJ() => CurrentAppType == AppType.CXGGJ;
     // The compact layout: the draw panel moves into the draw list and the top panel hides.
-    public static bool smethod_16() => CurrentAppType == AppType.SKYGJ || CurrentAppType == AppType.TYUEGJ;
+    public static bool IsCompactLayout() => CurrentAppType == AppType.SKYGJ || CurrentAppType == AppType.TYUEGJ;
     // The platform combo searches when there are several platforms to choose from.
-    public static bool smethod_17() => !IsSinglePlatform();
+    public static bool HasPlatformChoice() => !IsSinglePlatform();
 
     /// <summary>
     /// The round background behind each drawn number.
     /// </summary>
-    public static Image smethod_14()
+    public static Image GetCodeBackImage()
     {
         Bitmap bitmap = new Bitmap(24, 24);
         using (Graphics graphics = Graphics.FromImage(bitmap))

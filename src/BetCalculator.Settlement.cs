@@ -1,6 +1,6 @@
 /*
  * Settles automatic betting plans against a drawn code list and supplies the lookups that
- * settlement needs. Play definitions come from AppState.dictionary_14, keyed by lottery type, and
+ * settlement needs. Play definitions come from AppState.PlayDic, keyed by lottery type, and
  * lottery and group settings come from AppState.ConfigurationState. SettlePlanAgainstCodes
  * walks every bet line of a plan and gets index lists from GetPlayIndexLists. It counts hits
  * through VerificationCode, rewrites each line with its mode and hit count, and then marks the
@@ -66,12 +66,12 @@ internal partial class BetCalculator
         return result;
     }
     /// <summary>
-    /// Unlike FindPlayByName, this does not check for the key before indexing dictionary_14.
+    /// Unlike FindPlayByName, this does not check for the key before indexing PlayDic.
     /// </summary>
     public static List<string> GetPlayNames(string string_0)
     {
         List<string> list = new List<string>();
-        List<IntelligentPlanning.ConfigurationStatus.PlayBase> list_ = AppState.dictionary_14[string_0];
+        List<IntelligentPlanning.ConfigurationStatus.PlayBase> list_ = AppState.PlayDic[string_0];
         foreach (IntelligentPlanning.ConfigurationStatus.PlayBase playBase in list_)
         {
             list.Add(playBase.PlayName);
@@ -85,11 +85,11 @@ internal partial class BetCalculator
     public static IntelligentPlanning.ConfigurationStatus.PlayBase FindPlayByName(string string_0, string string_1)
     {
         IntelligentPlanning.ConfigurationStatus.PlayBase playBase = null;
-        if (!AppState.dictionary_14.ContainsKey(string_0))
+        if (!AppState.PlayDic.ContainsKey(string_0))
         {
             return playBase;
         }
-        List<IntelligentPlanning.ConfigurationStatus.PlayBase> list_ = AppState.dictionary_14[string_0];
+        List<IntelligentPlanning.ConfigurationStatus.PlayBase> list_ = AppState.PlayDic[string_0];
         foreach (IntelligentPlanning.ConfigurationStatus.PlayBase playBase2 in list_)
         {
             if (playBase2.PlayName == string_1)
@@ -108,9 +108,9 @@ internal partial class BetCalculator
     public static IntelligentPlanning.ConfigurationStatus.PlayBase FindPlayByKeyedName(string string_0)
     {
         IntelligentPlanning.ConfigurationStatus.PlayBase playBase = null;
-        foreach (string text in AppState.dictionary_14.Keys)
+        foreach (string text in AppState.PlayDic.Keys)
         {
-            List<IntelligentPlanning.ConfigurationStatus.PlayBase> list = AppState.dictionary_14[text];
+            List<IntelligentPlanning.ConfigurationStatus.PlayBase> list = AppState.PlayDic[text];
             foreach (IntelligentPlanning.ConfigurationStatus.PlayBase playBase2 in list)
             {
                 if (text + playBase2.PlayName == string_0)

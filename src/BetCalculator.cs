@@ -6,7 +6,7 @@
  * and go through WriteRegistryValue or the ReadRegistry converters. Combo box items and grid rows
  * go in a subkey named after the control; selections are handled separately by SaveSelectionState
  * and RestoreSelectionState, which should run after the items are restored. The progress dialog
- * lives in the shared AppState.frmProgress_0 and is driven by ShowProgress, then UpdateProgress,
+ * lives in the shared AppState.ProgressForm and is driven by ShowProgress, then UpdateProgress,
  * then CloseProgress.
  */
 using IntelligentPlanning;
@@ -1057,13 +1057,13 @@ internal partial class BetCalculator
 			bool needProgress = count >= (float)threshold;
 			if (needProgress)
 			{
-				AppState.frmProgress_0 = new FrmProgress();
-				AppState.frmProgress_0.Show(new WindowWrap(owner.Handle));
-				AppState.frmProgress_0.HandCount = count;
-				AppState.frmProgress_0.ParentWindow = owner;
-				AppState.frmProgress_0.ParentWindow.Enabled = false;
-				AppState.frmProgress_0.NeedShowBar = true;
-				AppState.frmProgress_0.SetHint(hint);
+				AppState.ProgressForm = new FrmProgress();
+				AppState.ProgressForm.Show(new WindowWrap(owner.Handle));
+				AppState.ProgressForm.HandCount = count;
+				AppState.ProgressForm.ParentWindow = owner;
+				AppState.ProgressForm.ParentWindow.Enabled = false;
+				AppState.ProgressForm.NeedShowBar = true;
+				AppState.ProgressForm.SetHint(hint);
 			}
 		}
 		catch
@@ -1080,10 +1080,10 @@ internal partial class BetCalculator
 		bool value = false;
 		try
 		{
-			bool isShowing = AppState.frmProgress_0 != null && AppState.frmProgress_0.NeedShowBar;
+			bool isShowing = AppState.ProgressForm != null && AppState.ProgressForm.NeedShowBar;
 			if (isShowing)
 			{
-				value = AppState.frmProgress_0.SetValue();
+				value = AppState.ProgressForm.SetValue();
 			}
 		}
 		catch
@@ -1097,20 +1097,20 @@ internal partial class BetCalculator
 	{
 		try
 		{
-			bool isOpen = AppState.frmProgress_0 != null;
+			bool isOpen = AppState.ProgressForm != null;
 			if (isOpen)
 			{
 				try
 				{
 					// The owner is re-enabled before the progress window closes; failures here
 					// still let the close run.
-					AppState.frmProgress_0.ParentWindow.Enabled = true;
+					AppState.ProgressForm.ParentWindow.Enabled = true;
 				}
 				catch
 				{
 				}
-				AppState.frmProgress_0.Close();
-				AppState.frmProgress_0 = null;
+				AppState.ProgressForm.Close();
+				AppState.ProgressForm = null;
 			}
 		}
 		catch

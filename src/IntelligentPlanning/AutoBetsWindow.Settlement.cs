@@ -927,9 +927,9 @@ namespace IntelligentPlanning
         /// </summary>
         private void LoadPlayConfig()
         {
-            // dictionary_14 is cleared first so a reload keeps no stale play types; when there is
+            // PlayDic is cleared first so a reload keeps no stale play types; when there is
             // no XmlPlayNode it stays empty.
-            AppState.dictionary_14.Clear();
+            AppState.PlayDic.Clear();
             XmlNode xmlNode = AppState.ConfigurationState.Lottery.XmlPlayNode;
             if (xmlNode == null)
             {
@@ -955,7 +955,7 @@ namespace IntelligentPlanning
                         playBaseList.Add(play);
                     }
                     // A later node with the same Name replaces the earlier list.
-                    AppState.dictionary_14[playType] = playBaseList;
+                    AppState.PlayDic[playType] = playBaseList;
                 }
             }
             //PK十的和值另外定义2

@@ -304,8 +304,8 @@ namespace IntelligentPlanning
             Cbb_MNYZExpect2.SetSearchMode();
             Cbb_Lottery.SetSearchMode();
             
-            // smethod_16 is only consulted when IsCXGGJ returns false, so the two layouts never
-            // combine.
+            // IsCompactLayout is only consulted when IsCXGGJ returns false, so the two layouts
+            // never combine.
             if (AppState.IsCXGGJ())
             {
                 Cbb_LoginPT.SetSearchMode();
@@ -325,9 +325,9 @@ namespace IntelligentPlanning
                 Ckb_Login.Image = global::IntelligentPlanning.Properties.Resources.UserCXG;
             }
             else
-                if (AppState.smethod_16())
+                if (AppState.IsCompactLayout())
                 {
-                    if (AppState.smethod_17())
+                    if (AppState.HasPlatformChoice())
                     {
                         Cbb_LoginPT.SetSearchMode();
                         Lbl_LoginPT.Text = "搜索平台：";
@@ -523,19 +523,20 @@ namespace IntelligentPlanning
         }
 
         /// <summary>
-        /// For TCYLGJ, JFYLGJ, CXGGJ or when smethod_16 is true, all five labels get the image from
-        /// smethod_14, called once per label. For every other case the labels are left as they are.
+        /// For TCYLGJ, JFYLGJ, CXGGJ or when IsCompactLayout is true, all five labels get the image
+        /// from GetCodeBackImage, called once per label. For every other case the labels are left as
+        /// they are.
         /// </summary>
         private void ApplyCurrentCodeImages()
         {
             List<Label> imageList = new List<Label>() { Lbl_CurrentCode1,
                 Lbl_CurrentCode2,Lbl_CurrentCode3,
                 Lbl_CurrentCode4,Lbl_CurrentCode5 };
-            if (AppState.CurrentAppType == ConfigurationStatus.AppType.TCYLGJ || AppState.CurrentAppType == ConfigurationStatus.AppType.JFYLGJ || AppState.CurrentAppType == ConfigurationStatus.AppType.CXGGJ || AppState.smethod_16())
+            if (AppState.CurrentAppType == ConfigurationStatus.AppType.TCYLGJ || AppState.CurrentAppType == ConfigurationStatus.AppType.JFYLGJ || AppState.CurrentAppType == ConfigurationStatus.AppType.CXGGJ || AppState.IsCompactLayout())
             {
                 foreach (Label lbl in imageList)
                 {
-                    lbl.Image = AppState.smethod_14();
+                    lbl.Image = AppState.GetCodeBackImage();
                 }
             }
         }

@@ -18,7 +18,7 @@ namespace IntelligentPlanning.Tests
             ConfigurationStatus status = (ConfigurationStatus)FormatterServices.GetUninitializedObject(typeof(ConfigurationStatus));
             status.Lottery = new LotteryConfig { Group = LotteryGroup.CQ, Min = 0, Max = 9 };
             AppState.ConfigurationState = AppState.ConfigurationState = status;
-            AppState.dictionary_14 = new Dictionary<string, List<PlayBase>>
+            AppState.PlayDic = new Dictionary<string, List<PlayBase>>
             {
                 { "定位胆", new List<PlayBase> { new PlayBase { PlayType = "定位胆", PlayName = "定位胆", IndexList = new List<int> { 1, 2 }, CodeCount = 1 } } }
             };

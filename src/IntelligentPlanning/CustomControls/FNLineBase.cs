@@ -111,7 +111,7 @@ namespace IntelligentPlanning.CustomControls
         public void SetControlValue(ConfigurationStatus.FNBase pInfo)
         {
             SetTypeValue(pInfo);
-            AppHelper.BindComboBox(Cbb_PlayType, new List<string>(AppState.dictionary_14.Keys));
+            AppHelper.BindComboBox(Cbb_PlayType, new List<string>(AppState.PlayDic.Keys));
             AppHelper.SelectComboBoxItem(Cbb_PlayType, pInfo.PlayType);
             AppHelper.SelectComboBoxItem(Cbb_PlayName, pInfo.PlayName);
             Txt_RXWZ.Text = AppHelper.JoinInts(pInfo.RXWZ, ",");
