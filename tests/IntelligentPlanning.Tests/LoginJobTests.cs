@@ -198,7 +198,8 @@ namespace IntelligentPlanning.Tests
             Assert.StartsWith("距第 ", Get("Lbl_NextExpect.Text") + "\n");
             // The 加载中... boxes of the draw refreshes are gone.
             Assert.Equal("0", w.Ui((b, a) => Application.OpenForms.OfType<FrmRunProgress>().Count().ToString()));
-            Assert.Equal(Get("Egv_DataList.RowCount"), Get("AppState.FilteredOpenDataList.Count"));
+            // The login sets the header; the grid is sized by the runner's first refresh, which may come later.
+            Until(() => Get("Egv_DataList.RowCount") != "0" && Get("Egv_DataList.RowCount") == Get("AppState.FilteredOpenDataList.Count"), "the draws in the grid");
             // The stand-in draws every two seconds: the next round of the runner brings a new one,
             // told in the tray with 开奖提示 ticked.
             Set("Ckb_OpenHint.Checked", true);
