@@ -53,7 +53,7 @@ namespace IntelligentPlanning
                 try
                 {
                     string item = System.IO.Path.GetFileNameWithoutExtension(info2.FullName);
-                    item = item.Split('-')[0];
+                    item = item.Contains("-") ? item.Remove(item.LastIndexOf('-')) : item;
                     string fileValue = AppHelper.ReadFileText(info2.FullName);
                     ConfigurationStatus.Scheme schemeByFileValue = ConfigurationStatus.Scheme.GetSchemeByFileValue(fileValue, item);
                     if (schemeByFileValue != null)
@@ -115,7 +115,7 @@ namespace IntelligentPlanning
             DirectoryInfo info = new DirectoryInfo(path);
             foreach (FileInfo info2 in info.GetFiles(schemeName + "-*.txt"))
             {
-                info2.Delete();
+                if (info2.Name.LastIndexOf('-') == schemeName.Length) info2.Delete();
             }
             AppHelper.WriteFileText(filename, fileValue);
         }
@@ -134,7 +134,7 @@ namespace IntelligentPlanning
                 DirectoryInfo info = new DirectoryInfo(path);
                 foreach (FileInfo info2 in info.GetFiles(schemeName + "-*.txt"))
                 {
-                    info2.Delete();
+                    if (info2.Name.LastIndexOf('-') == schemeName.Length) info2.Delete();
                 }
                 AppHelper.WriteFileText(filename, fileValue);
             }

@@ -458,18 +458,23 @@ namespace IntelligentPlanning.Tests
         [Fact]
         public void SchemeCopiedDeletedAndCleared()
         {
-            Assert.Equal("15|True|14|False|0|0", w.Ui((b, a) =>
+            Assert.Equal("16|2|True|15|1|0|0", w.Ui((b, a) =>
             {
                 DataGridView grid = TestWindow.Get<DataGridView>(b.Window, "Egv_SchemeList");
                 string path = TestWindow.Get<string>(b.Window, "SchemePath");
                 grid.Rows[0].Selected = true;
+                // 副本 saved after 副本-甲 keeps its file, and both load under their own names.
+                b.Answers.Enqueue("副本-甲");
+                TestWindow.Do(b, "Ckb_CopyScheme_Click");
                 b.Answers.Enqueue("副本");
                 TestWindow.Do(b, "Ckb_CopyScheme_Click");
-                string copied = AppState.TJFNList.Count + "|" + Directory.GetFiles(path, "副本-*").Any();
+                AppState.TJFNList.Clear();
+                TestWindow.Call(b.Window, "LoadSchemesFromFolder", path, false);
+                string copied = AppState.TJFNList.Count + "|" + Directory.GetFiles(path, "副本-*").Length + "|" + AppState.TJFNList.Contains("副本-甲");
                 grid.ClearSelection();
                 grid.Rows[AppState.TJFNList.IndexOf("副本")].Selected = true;
                 TestWindow.Do(b, "Ckb_DeleteScheme_Click");
-                string deleted = AppState.TJFNList.Count + "|" + Directory.GetFiles(path, "副本-*").Any();
+                string deleted = AppState.TJFNList.Count + "|" + Directory.GetFiles(path, "副本-*").Length;
                 TestWindow.Do(b, "Ckb_ClearScheme_Click");
                 return copied + "|" + deleted + "|" + AppState.TJFNList.Count + "|" + Directory.GetFiles(path).Length;
             }));
