@@ -187,10 +187,11 @@ namespace IntelligentPlanning
                                         List<ConfigurationStatus.ExpectCount> eyct = expectCountDic[fnb_zuKey];
                                         ConfigurationStatus.ExpectCount last = eyct[eyct.Count - 1];
                                         // Collapses a miss run: if the last entry is itself a
-                                        // miss, it is removed so that the entry added below
-                                        // replaces it with the longer count. The sequence hit,
+                                        // miss of the same day, it is removed so that the entry
+                                        // added below replaces it with the longer count. A run
+                                        // that a new day restarts keeps its entry. The sequence hit,
                                         // miss, miss, hit, miss leaves the counts 0, 2, 0, 1.
-                                        if (last.Count != 0) eyct.RemoveAt(eyct.Count - 1);
+                                        if (last.Count != 0 && last.Data == yesterday) eyct.RemoveAt(eyct.Count - 1);
                                     }
                                     // On a miss the roles swap: BZFB advances the index and ZFB
                                     // restarts it at 0.

@@ -105,6 +105,10 @@ namespace IntelligentPlanning.Tests
                 w.Ui((b, a) => "" + (Get<DateTimePicker>(b, "Dtp_LSDataRange").Value = Day2));
                 Run(w, "Btn_LSRefresh");
                 string today = w.Ui(row);
+                // Today opening with a miss, after yesterday's closing miss run, leaves that run yesterday's.
+                w.Ui((b, a) => AppState.OpenDataList.Where(o => o.Time.Date == Day2).OrderBy(o => o.Expect).First().CodeList[4] = "9");
+                Run(w, "Btn_LSRefresh");
+                today += "," + w.Ui(row);
                 // A combination scheme is refused with a message and no thread.
                 w.Ui((b, a) => Pick(b, "Cbb_LSFN", "LSZH"));
                 Run(w, "Btn_LSRefresh");
@@ -116,7 +120,8 @@ namespace IntelligentPlanning.Tests
             // Up to today: 2 3 9 0 1 -> 2 hits now, 2 hits before the last miss, 上次开出 1, longest
             // miss 1 today, 3 yesterday and over the week.
             string[] today = result[1].Split(',');
-            Assert.Equal(new[] { "2", "2", "", "1", "1", "3", "3" }, today.Skip(2));
+            Assert.Equal(new[] { "2", "2", "", "1", "1", "3", "3" }, today.Skip(2).Take(7));
+            Assert.Equal(new[] { "3", "3" }, today.Skip(16));
             Assert.Contains("0", today[1]);
             Assert.Contains("属于组合方案类型，无法计算", string.Join("|", result.Skip(2)));
         }
