@@ -288,8 +288,7 @@ namespace IntelligentPlanning
         }
         /// <summary>
         /// Keeps asking until the user cancels with empty input or enters a host that is not
-        /// already in the live line list. Input that is not an absolute URI makes the Uri
-        /// constructor throw.
+        /// already in the live line list. Input that is not an absolute URI is asked for again.
         /// </summary>
         private void Ckb_AddLine_Click(object sender, EventArgs e)
         {
@@ -301,7 +300,12 @@ namespace IntelligentPlanning
                 {
                     return;
                 }
-                Uri uri = new Uri(text);
+                Uri uri;
+                if (!Uri.TryCreate(text, UriKind.Absolute, out uri))
+                {
+                    AppHelper.ShowMessage("线路【" + text + "】格式不正确，请重新输入！", true, MessageBoxIcon.Asterisk, "");
+                    continue;
+                }
                 text = uri.Scheme + "://" + uri.Host;
                 if (!AppState.PrizeService.LineList.Contains(text))
                 {

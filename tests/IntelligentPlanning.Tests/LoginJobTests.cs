@@ -154,9 +154,10 @@ namespace IntelligentPlanning.Tests
         public void ALineThatDoesNotAnswerIsTimedLastFailsTheLoginAndIsDeleted()
         {
             Choose("测试XBYL");
+            Answer("127.0.0.2");
             Answer("http://127.0.0.2/x");
             Call("Ckb_AddLine_Click");
-            Assert.True(Shown("请输入添加平台线路"));
+            Assert.True(Shown("请输入添加平台线路") && Shown("线路【127.0.0.2】格式不正确"));
             Until(() => Get("Egv_PTLineList.RowCount") == "2", "added");
             Assert.Equal("http://127.0.0.2", Cell("Egv_PTLineList", 0, 0));
             // Chosen again, the lines are timed and the one that does not answer goes last.
