@@ -440,7 +440,7 @@ internal partial class BetCalculator
 		RegistryKey registryKey = Registry.CurrentUser.CreateSubKey(keyPath);
 		try
 		{
-			registryKey.DeleteSubKey("");
+			foreach (string name in registryKey.GetValueNames()) registryKey.DeleteValue(name);
 			registryKey.Close();
 		}
 		catch

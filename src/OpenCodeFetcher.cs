@@ -527,8 +527,8 @@ partial class OpenCodeFetcher
     }
 
     /// <summary>
-    /// Downloads one page of history from the shared results service into Codes and returns true
-    /// while more pages remain. The request path is built only when LotteryMapping has an entry for
+    /// Downloads one page of history from the shared results service into Codes and NewCodes, which
+    /// a successful round saves, and returns true while more pages remain. The request path is built only when LotteryMapping has an entry for
     /// this lottery code; otherwise it stays empty and the response is not decrypted. Any exception
     /// returns false.
     /// </summary>
@@ -583,6 +583,7 @@ partial class OpenCodeFetcher
                 if (!this.Codes.Contains(item))
                 {
                     this.Codes.Add(item);
+                    this.NewCodes.Add(item);
                 }
             }
             if (this.DownLoadCount > this.DownLoadTotal)

@@ -126,7 +126,7 @@ namespace Games
             string result = string.Empty;
             HttpHelper.GetResponse1(ref result, $"{HttpHelper.CgUrl}/graphql", "POST", data, HttpHelper.CgUrl, AppState.BetTimeout, "UTF-8", true, "", true);
             CgLottery cgLottery = JsonConvert.DeserializeObject<CgLottery>(result);
-            if (cgLottery.data == null)return flag;
+            if (cgLottery?.data == null)return flag;
             CgLotteryTableInfo cgLotteryTableInfo = cgLottery.data.lotteries.FirstOrDefault(t => t.id == lotteryId).tables.FirstOrDefault();
             CgLotteryTable = cgLotteryTableInfo.table_id;
             CgLotteryTableAt = cgLotteryTableInfo.updated_at;

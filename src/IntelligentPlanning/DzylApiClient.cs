@@ -313,7 +313,7 @@ namespace IntelligentPlanning
                                 pHint = "请输入正确资讯";
                                 return false;
                             }
-                            li = new LoginInput() { username = pID, password = pW, valid = result1 };
+                            li.valid = result1;
                             HttpHelper.GetResponse1(ref responseText1, this.GetLoginLine(), "POST", li.ToJson(), this.GetLoginLine());
                             model = Newtonsoft.Json.JsonConvert.DeserializeObject<LoginResponse>(responseText1);
                             if (model.code == 200 && !string.IsNullOrEmpty(model.data))
@@ -352,7 +352,7 @@ namespace IntelligentPlanning
                             pHint = "请输入正确资讯";
                             return false;
                         }
-                        li = new LoginInput() { username = pID, password = pW, valid = result1 };
+                        li.valid = result1;
                         HttpHelper.GetResponse1(ref responseText1, this.GetLoginLine(), "POST", li.ToJson(), this.GetLoginLine());
                         model = Newtonsoft.Json.JsonConvert.DeserializeObject<LoginResponse>(responseText1);
                         if (model.code == 200 && !string.IsNullOrEmpty(model.data))

@@ -328,6 +328,7 @@ namespace IntelligentPlanning
 				catch (Exception ex)
 				{
 					ErrorLogger.LogError(ex.ToString(), "");
+					return string.Empty;
 				}
 				if (AppState.ConfigurationState.Lottery.Group == ConfigurationStatus.LotteryGroup.UpDown)
 				{

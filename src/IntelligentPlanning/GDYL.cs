@@ -343,6 +343,7 @@ namespace IntelligentPlanning
             }
             catch (Exception)
             {
+                bRet = false;
             }
             return bRet;
         }

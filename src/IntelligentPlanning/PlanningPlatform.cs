@@ -199,6 +199,7 @@ namespace IntelligentPlanning
             }
             catch
             {
+                return "";
             }
 
             if (GetMixPrize(pType, playName, Prize, out var mixPrize))
@@ -278,7 +279,7 @@ namespace IntelligentPlanning
                     GetLine());
 
                 var cgLoginResponse = JsonConvert.DeserializeObject<DdCgLoginResponse>(responseText);
-                if (cgLoginResponse.Success) CgHelper.DoCgLogin(cgLoginResponse.LoginUrl, false);
+                if (cgLoginResponse != null && cgLoginResponse.Success) CgHelper.DoCgLogin(cgLoginResponse.LoginUrl, false);
                 else
                 {
                     pHint = "CG游戏登入失败，请确认";

@@ -156,6 +156,7 @@ namespace IntelligentPlanning
 
             catch
             {
+                return "";
             }
            
             if (this.GetMixPrize(pType, playName, Prize,out str))
@@ -338,6 +339,7 @@ namespace IntelligentPlanning
             }
             catch (Exception ex)
             {
+                r = false;
                 pHint = "系统异常(exception)";
                 WebLog.WebLogAgent.Error("系统异常(exception) " + ex.ToString());
             }

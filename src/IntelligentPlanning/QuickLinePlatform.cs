@@ -246,14 +246,24 @@ namespace IntelligentPlanning
 
 
 
+        /// <summary>
+        /// The text as it stands inside a JSON string, its brackets written as \u escapes, so that
+        /// the payload's bracket swap leaves them alone.
+        /// </summary>
+        private static string JsonText(string text)
+        {
+            string json = JsonConvert.ToString(text);
+            return json.Substring(1, json.Length - 2).Replace("(", "\\u0028").Replace(")", "\\u0029").Replace("[", "\\u005b").Replace("]", "\\u005d");
+        }
+
         public bool InputWeb(string pID, string pW, string pGoogleCode, string pBankName, string pTwoToken, string captchaId, string captchaCode, ref string pHint)
         {
             string pUrl = GetLoginLine();
             string Html = "";
-            string pW2 = pW;
+            string pW2 = JsonText(pW);
 
             //字符替换
-            string pPostdata = string.Format("(\"operationName\":null,\"variables\":(\"app_key\":\"{0}\",\"account\":\"{1}\",\"password\":\"{2}\",\"captcha_id\":\"{3}\",\"captcha_code\":\"{4}\",\"google_code\":\"{5}\",\"bank_card_real_name\":\"{6}\",\"two_step_token\":\"{7}\"),\"query\":\"mutation [$app_key: String!, $account: String!, $password: String!, $captcha_id: String, $captcha_code: String, $google_code: String, $bank_card_real_name: String, $two_step_token: String] (\n  info: Login[app_key: $app_key, account: $account, password: $password, captcha_id: $captcha_id, captcha_code: $captcha_code, google_code: $google_code, bank_card_real_name: $bank_card_real_name, two_step_token: $two_step_token] (\n    user_id\n    token\n    user_info (\n      id\n      user_account\n      user_email\n      user_name\n      is_beta\n      mobile_number\n      is_bind_google_code\n      has_bind_bank_card\n      has_set_balance_password\n      __typename\n    )\n    __typename\n  )\n)\n\")", App_Key, pID, pW2, captchaId, captchaCode, pGoogleCode, pBankName, pTwoToken);
+            string pPostdata = string.Format("(\"operationName\":null,\"variables\":(\"app_key\":\"{0}\",\"account\":\"{1}\",\"password\":\"{2}\",\"captcha_id\":\"{3}\",\"captcha_code\":\"{4}\",\"google_code\":\"{5}\",\"bank_card_real_name\":\"{6}\",\"two_step_token\":\"{7}\"),\"query\":\"mutation [$app_key: String!, $account: String!, $password: String!, $captcha_id: String, $captcha_code: String, $google_code: String, $bank_card_real_name: String, $two_step_token: String] (\n  info: Login[app_key: $app_key, account: $account, password: $password, captcha_id: $captcha_id, captcha_code: $captcha_code, google_code: $google_code, bank_card_real_name: $bank_card_real_name, two_step_token: $two_step_token] (\n    user_id\n    token\n    user_info (\n      id\n      user_account\n      user_email\n      user_name\n      is_beta\n      mobile_number\n      is_bind_google_code\n      has_bind_bank_card\n      has_set_balance_password\n      __typename\n    )\n    __typename\n  )\n)\n\")", App_Key, JsonText(pID), pW2, captchaId, captchaCode, pGoogleCode, pBankName, pTwoToken);
 
             pPostdata = ReplacePostdataChar(pPostdata).Replace("[", "(").Replace("]", ")");
 
