@@ -527,10 +527,10 @@ partial class OpenCodeFetcher
     }
 
     /// <summary>
-    /// Downloads one page of history from the shared results service into Codes and NewCodes, which
-    /// a successful round saves, and returns true while more pages remain. The request path is built only when LotteryMapping has an entry for
+    /// Downloads one page of history from the shared results service into Codes and returns true
+    /// while more pages remain. The request path is built only when LotteryMapping has an entry for
     /// this lottery code; otherwise it stays empty and the response is not decrypted. Any exception
-    /// returns false.
+    /// returns false. New lines go into NewCodes too, so that a successful round saves them.
     /// </summary>
     private bool GetOpenData(string referer, string handlerUrl)
     {

@@ -188,8 +188,8 @@ namespace IntelligentPlanning
                                         ConfigurationStatus.ExpectCount last = eyct[eyct.Count - 1];
                                         // Collapses a miss run: if the last entry is itself a
                                         // miss of the same day, it is removed so that the entry
-                                        // added below replaces it with the longer count. A run
-                                        // that a new day restarts keeps its entry. The sequence hit,
+                                        // added below replaces it with the longer count; a run
+                                        // a new day restarts keeps its entry. The sequence hit,
                                         // miss, miss, hit, miss leaves the counts 0, 2, 0, 1.
                                         if (last.Count != 0 && last.Data == yesterday) eyct.RemoveAt(eyct.Count - 1);
                                     }
